@@ -1,0 +1,13 @@
+public enum JobType : byte
+{
+    None,
+
+    Rock,
+    Scissors,
+    Paper,
+
+    /// <summary>
+    /// Max is 4, one past Paper. None is 0, the default of a JobType field.
+    /// </summary>
+    Max
+}

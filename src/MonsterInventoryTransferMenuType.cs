@@ -1,0 +1,10 @@
+public enum MonsterInventoryTransferMenuType
+{
+	/// <summary>
+	/// None is 0, the default value.
+	/// </summary>
+	None,
+
+	MonsterInventoryToLobby,
+	MonsterInventoryToHeroInfo,
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty MonoBehaviour with no behaviour.
+/// </summary>
+public class OptionPushTabPage : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+}

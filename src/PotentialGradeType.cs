@@ -1,0 +1,12 @@
+/// <summary>
+/// None is last (5), so a default instance is UnLock, not None.
+/// </summary>
+public enum PotentialGradeType
+{
+	UnLock,
+	Normal,
+	Best,
+	Perfect,
+	Lock,
+	None
+}

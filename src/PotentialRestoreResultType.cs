@@ -1,0 +1,8 @@
+/// <summary>
+/// RestoreNonExist is 0 and is also the default.
+/// </summary>
+public enum PotentialRestoreResultType
+{
+	RestoreNonExist,
+	RestoreExist
+}

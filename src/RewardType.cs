@@ -1,0 +1,47 @@
+/// <summary>
+/// Stored as a byte. None sits in the middle at value 20, so a default instance is Gold, not None.
+/// Append new types after GuildRaidKey so existing values do not shift.
+/// </summary>
+public enum RewardType : byte
+{
+	Gold,
+	RedRuby,
+	LordEXP,
+	ManaStone,
+	Creature,
+	Equipment,
+	Monster,
+	FriendshipPoint,
+	Stamina,
+	Gacha,
+	Coin,
+	Gene,
+	RealCash,
+	PVPStaminaPotion,
+	DimensionStaminaPoint,
+	Costume,
+	Item,
+	SmeltMaterial,
+	RevivalStone,
+	HeroEXP,
+	None,
+	LordSkill,
+	UnknownGene,
+	HonorCoin,
+	PVPStamina,
+	OptionChangeSton,
+	PerpectGene,
+	CoinEvent,
+	Diamond,
+	PerpectDivert,
+	Divert1Grade,
+	Divert2Grade,
+	Divert3Grade,
+	Divert4Grade,
+	Divert5Grade,
+	SoulStone,
+	SoulGearChangePiece,
+	SoulGearChange,
+	SoulGear,
+	GuildRaidKey
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class TestEnable : MonoBehaviour {
+
+	void OnEnable()
+	{
+	}
+
+	void OnDisable()
+	{
+	}
+}
