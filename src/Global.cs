@@ -1,0 +1,15 @@
+/// <summary>
+/// Game-wide constants and checks. An id, count or code of 0 or less means "none".
+/// </summary>
+public static class Global
+{
+    public static bool IsValidValue(int value) { return value > 0; }
+    public static bool IsValidValue(long value) { return value > 0; }
+    public static bool IsValidValue(float value) { return value > 0f; }
+    public static bool IsValidValue(byte value) { return value > 0; }
+
+    public static bool IsInvalidValue(int value) { return !IsValidValue(value); }
+    public static bool IsInvalidValue(long value) { return !IsValidValue(value); }
+    public static bool IsInvalidValue(float value) { return !IsValidValue(value); }
+    public static bool IsInvalidValue(byte value) { return !IsValidValue(value); }
+}

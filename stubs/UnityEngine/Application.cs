@@ -1,0 +1,255 @@
+// Stand-in for the Unity engine's host services: Application (paths, quit, language), PlayerPrefs (a file),
+// Debug (log messages), scene loading, WWW/WWWForm (real HTTP through HttpClient), and the Android bridge
+// (the device is not there: calls do nothing and return defaults).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum SystemLanguage
+    {
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish,
+        French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish,
+        Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese,
+        ChineseSimplified, ChineseTraditional, Unknown, Hungarian = 18
+    }
+
+    public static class Application
+    {
+        static string _dataPath, _persistentDataPath;
+        internal static bool quitting;
+
+        /// <summary>The game's data folder (data/): the host's setting.</summary>
+        public static string dataPath
+        {
+            get { return _dataPath ?? (_dataPath = Path.Combine(Directory.GetCurrentDirectory(), "data")); }
+            set { _dataPath = value; }
+        }
+        /// <summary>Where saves and PlayerPrefs live: the host's setting.</summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                if (_persistentDataPath == null)
+                    _persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), productName);
+                Directory.CreateDirectory(_persistentDataPath);
+                return _persistentDataPath;
+            }
+            set { _persistentDataPath = value; PlayerPrefs.Reload(); }
+        }
+        public static string temporaryCachePath { get { var p = Path.Combine(persistentDataPath, "cache"); Directory.CreateDirectory(p); return p; } }
+        public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
+        public static string productName = "Game";
+        public static string version = "1.0.0";
+        public static string identifier = "com.game";
+        public static bool isPlaying { get { return true; } }
+        public static bool isEditor { get { return false; } }
+        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
+        public static RuntimePlatform platform = RuntimePlatform.Android;
+        public static SystemLanguage systemLanguage = SystemLanguage.English;
+        public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static int targetFrameRate = -1;
+        public static bool runInBackground;
+        public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
+        /// <summary>The last URL the game asked the device to open.</summary>
+        public static string openedURL { get; private set; }
+
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        public static event LogCallback logMessageReceived;
+        internal static void RaiseLog(string condition, string stackTrace, LogType type) { logMessageReceived?.Invoke(condition, stackTrace, type); }
+
+        public static void Quit() { quitting = true; }
+        public static bool quitRequested { get { return quitting; } }
+        public static void OpenURL(string url) { openedURL = url; }
+        public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
+    }
+
+    public static class Debug
+    {
+        /// <summary>Whether plain and warning messages are written to standard error too (errors always are).</summary>
+        public static bool echo;
+        public static bool isDebugBuild { get { return false; } }
+        static void Write(object message, LogType type, string trace = "")
+        {
+            var text = message == null ? "Null" : message.ToString();
+            if (echo || type == LogType.Error || type == LogType.Exception) Console.Error.WriteLine("[" + type + "] " + text);
+            Application.RaiseLog(text, trace, type);
+        }
+        public static void Log(object message) { Write(message, LogType.Log); }
+        public static void Log(object message, Object context) { Write(message, LogType.Log); }
+        public static void LogFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Log); }
+        public static void LogWarning(object message) { Write(message, LogType.Warning); }
+        public static void LogWarning(object message, Object context) { Write(message, LogType.Warning); }
+        public static void LogWarningFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Warning); }
+        public static void LogError(object message) { Write(message, LogType.Error); }
+        public static void LogError(object message, Object context) { Write(message, LogType.Error); }
+        public static void LogErrorFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Error); }
+        public static void LogException(Exception e) { Write(e, LogType.Exception, e == null ? "" : e.StackTrace); }
+        public static void Assert(bool condition) { if (!condition) Write("Assertion failed", LogType.Assert); }
+        public static void Assert(bool condition, object message) { if (!condition) Write(message, LogType.Assert); }
+    }
+
+    /// <summary>Key-value settings kept in a file in the persistent folder.</summary>
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, object> values;
+        static string file { get { return Path.Combine(Application.persistentDataPath, "playerprefs.json"); } }
+        static Dictionary<string, object> all
+        {
+            get
+            {
+                if (values == null)
+                    values = File.Exists(file) ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(file)) : new Dictionary<string, object>();
+                return values;
+            }
+        }
+        internal static void Reload() { values = null; }
+        static void Set(string key, object value) { all[key] = value; Save(); }
+        public static void Save() { File.WriteAllText(file, JsonConvert.SerializeObject(all)); }
+        public static bool HasKey(string key) { return all.ContainsKey(key); }
+        public static void DeleteKey(string key) { if (all.Remove(key)) Save(); }
+        public static void DeleteAll() { all.Clear(); Save(); }
+        public static void SetString(string key, string value) { Set(key, value); }
+        public static void SetInt(string key, int value) { Set(key, value); }
+        public static void SetFloat(string key, float value) { Set(key, value); }
+        public static string GetString(string key) { return GetString(key, ""); }
+        public static string GetString(string key, string defaultValue) { return all.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
+        public static int GetInt(string key) { return GetInt(key, 0); }
+        public static int GetInt(string key, int defaultValue) { return all.TryGetValue(key, out var v) && (v is long || v is int) ? Convert.ToInt32(v) : defaultValue; }
+        public static float GetFloat(string key) { return GetFloat(key, 0f); }
+        public static float GetFloat(string key, float defaultValue) { return all.TryGetValue(key, out var v) && (v is double || v is float || v is long) ? Convert.ToSingle(v) : defaultValue; }
+    }
+
+    /// <summary>An HTTP request made through HttpClient; a coroutine that yields it resumes when it is done.</summary>
+    public class WWW : IDisposable
+    {
+        static readonly HttpClient client = new HttpClient();
+        readonly Task<HttpResponseMessage> request;
+        byte[] body;
+        string failure;
+        bool finished;
+
+        public WWW(string url) : this(url, null, null) { }
+        public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
+        public WWW(string url, byte[] postData) : this(url, postData, null) { }
+        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        {
+            this.url = url;
+            var message = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+            if (postData != null)
+            {
+                message.Content = new ByteArrayContent(postData);
+                message.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
+            }
+            if (headers != null)
+                foreach (var h in headers)
+                {
+                    if (message.Content != null && h.Key.StartsWith("Content-", StringComparison.OrdinalIgnoreCase))
+                    {
+                        message.Content.Headers.Remove(h.Key);
+                        message.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
+                    }
+                    else message.Headers.TryAddWithoutValidation(h.Key, h.Value);
+                }
+            try { request = client.SendAsync(message); }
+            catch (Exception e) { failure = e.Message; finished = true; body = new byte[0]; }
+        }
+
+        public string url { get; }
+        public bool isDone { get { Poll(); return finished; } }
+        public float progress { get { return isDone ? 1f : 0f; } }
+        public string error { get { Poll(); return failure; } }
+        public byte[] bytes { get { Poll(); return body ?? new byte[0]; } }
+        public string text { get { return Encoding.UTF8.GetString(bytes); } }
+        public Dictionary<string, string> responseHeaders { get; private set; } = new Dictionary<string, string>();
+        public Texture2D texture { get { return new Texture2D(1, 1); } }
+        public AssetBundle assetBundle { get { return null; } }
+
+        void Poll()
+        {
+            if (finished || !request.IsCompleted) return;
+            finished = true;
+            if (request.IsFaulted || request.IsCanceled)
+            {
+                failure = request.Exception?.GetBaseException().Message ?? "canceled";
+                body = new byte[0];
+                return;
+            }
+            var response = request.Result;
+            body = response.Content.ReadAsByteArrayAsync().Result;
+            foreach (var h in response.Headers.Concat(response.Content.Headers)) responseHeaders[h.Key.ToUpperInvariant()] = string.Join(",", h.Value);
+            if (!response.IsSuccessStatusCode) failure = (int)response.StatusCode + " " + response.ReasonPhrase;
+        }
+
+        /// <summary>Waits for the reply (the tests' way to finish a request without running frames).</summary>
+        public void Wait() { try { request?.Wait(); } catch (AggregateException) { } Poll(); }
+        public void Dispose() { }
+        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
+        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
+    }
+
+    public class WWWForm
+    {
+        readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+        public Dictionary<string, string> headers { get; } = new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } };
+        public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
+        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+        public byte[] data
+        {
+            get { return Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value ?? "")))); }
+        }
+    }
+
+    public class AndroidJavaObject : IDisposable
+    {
+        public AndroidJavaObject(string className, params object[] args) { }
+        public void Call(string methodName, params object[] args) { }
+        public T Call<T>(string methodName, params object[] args) { return default(T); }
+        public void CallStatic(string methodName, params object[] args) { }
+        public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
+        public T Get<T>(string fieldName) { return default(T); }
+        public T GetStatic<T>(string fieldName) { return default(T); }
+        public void Dispose() { }
+    }
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public string name { get; internal set; }
+        public int buildIndex { get; internal set; }
+        public bool IsValid() { return name != null; }
+    }
+    public enum LoadSceneMode { Single, Additive }
+
+    /// <summary>Scenes are not written: loading one drops the objects not marked DontDestroyOnLoad.</summary>
+    public static class SceneManager
+    {
+        static Scene active = new Scene { name = "", buildIndex = 0 };
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
+        public static Scene GetActiveScene() { return active; }
+        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
+        public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex.ToString(), LoadSceneMode.Single); }
+        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        {
+            if (mode == LoadSceneMode.Single) Player.UnloadScene();
+            active = new Scene { name = sceneName };
+            sceneLoaded?.Invoke(active, mode);
+        }
+        public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return new AsyncOperation(); }
+    }
+}
