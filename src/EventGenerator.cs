@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// The game's events: each Update... method raises its On... event to the listeners.
 /// </summary>
-public class EventGenerator
+public partial class EventGenerator
 {
     private static EventGenerator _instance;
     public static EventGenerator instance

@@ -2,7 +2,7 @@
 /// The player's settings. A change of language is announced through EventGenerator.OnUpdateLanguage,
 /// so that the language-bound tables load again.
 /// </summary>
-public class GameConfig
+public partial class GameConfig
 {
     private static GameConfig _instance;
     public static GameConfig instance
