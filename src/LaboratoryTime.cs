@@ -1,0 +1,30 @@
+using System;
+
+/// <summary>
+/// One level row of the laboratory time table; the row's position is the level minus one.
+/// </summary>
+[Serializable]
+public class LaboratoryTime
+{
+	#region Members
+	[UnityEngine.SerializeField]
+	private int _workIdx;
+	[UnityEngine.SerializeField]
+	private int _exp;
+	#endregion // Members
+
+	#region Properties
+	public int workIdx { get { return _workIdx; } set { _workIdx = value; } }
+	public int exp { get { return _exp; } set { _exp = value; } }
+	#endregion // Properties
+
+	public object GetValueAtIndex(int index)
+	{
+		switch (index)
+		{
+			case 0: return workIdx;
+			case 1: return exp;
+		}
+		return null;
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+
+/// <summary>
+/// One row of the monster table: the creature whose look it takes and its boss value (100 marks a boss).
+/// </summary>
+[Serializable]
+public class MonsterData
+{
+	#region Members
+	[UnityEngine.SerializeField]
+	private int _creatureid;
+	[UnityEngine.SerializeField]
+	private int _boss;
+	#endregion // Members
+
+	#region Properties
+	public int creatureid { get { return _creatureid; } set { _creatureid = value; } }
+	public int boss { get { return _boss; } set { _boss = value; } }
+	#endregion // Properties
+
+	public object GetValueAtIndex(int index)
+	{
+		switch (index)
+		{
+			case 0: return creatureid;
+			case 1: return boss;
+		}
+		return null;
+	}
+}
