@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Conversions of the hexadecimal codes that the tables and the server use for ids.
 /// </summary>
-public static class DataFunc
+public static partial class DataFunc
 {
     public static int ConvertHexU32(string hex)
     {

@@ -1,7 +1,7 @@
 /// <summary>
 /// Game-wide constants and checks. An id, count or code of 0 or less means "none".
 /// </summary>
-public static class Global
+public static partial class Global
 {
     public static bool IsValidValue(int value) { return value > 0; }
     public static bool IsValidValue(long value) { return value > 0; }

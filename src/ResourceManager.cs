@@ -4,7 +4,7 @@ using UnityEngine;
 /// Loads the game's assets. The data tables are asset bundles: a bundle is the folder
 /// &lt;data&gt;/&lt;bundle folder&gt;/&lt;name&gt;, which holds the table asset of that name.
 /// </summary>
-public class ResourceManager : MonoBehaviour
+public partial class ResourceManager : MonoBehaviour
 {
     /// <summary>
     /// The bundle of the given name in a bundle folder such as "/Resources/datatable" (data/datatable/name).

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Shared helpers: JSON in Unity's serialization rule (public and [SerializeField] fields), used for
 /// packets and for the tables' local caches, and the names of the save files.
 /// </summary>
-public static class UtilFunc
+public static partial class UtilFunc
 {
     public static string JsonSerialize(object obj)
     {
