@@ -9,7 +9,7 @@ public partial class GameRule : MonoBehaviour {
 	private void OnMessageBoxResultRechargeDungeonClearCount(MessageBoxResult result)
 	{
 		// Any answer other than OK cancels the recharge without a message.
-		if (result.resultType != ResultType.OK)
+		if (result.resultType != MessageBoxResultType.OK)
 			return;
 
 		DungeonClear dungeonClear = DungeonManager.instance.GetDungeonClear(DungeonManager.instance.curDungeonId);

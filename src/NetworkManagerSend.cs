@@ -47,8 +47,8 @@ public partial class NetworkManager : MonoBehaviour, NPA.INPListenerType, NPA.IN
 	#region GET_SERVER_INFO
 	public void ResendGetServerInfo(MessageBoxResult result)
 	{
-		// Anything other than Yes drops the retry.
-		if (result.resultType == MessageBoxResultType.Yes)
+		// Anything other than OK drops the retry.
+		if (result.resultType == MessageBoxResultType.OK)
 			SendGetServerInfo();
 	}
 	#endregion //! GET_SERVER_INFO

@@ -4,8 +4,9 @@ public enum OptionTabPageType : int
 	Notification,
 	Voice,
 	Misc,
+	Support,
     /// <summary>
-    /// Max is 4, the number of tabs before it.
+    /// Max is 5, the number of tabs before it.
     /// </summary>
     Max,
 }

@@ -165,7 +165,7 @@ internal class PatchHandler : NPatch.LauncherHandler
 
     public void OnAcceptRetryPatchAfterRemove(MessageBoxResult result)
     {
-        if (result.resultType == MessageBoxResultType.RESULT_OK)
+        if (result.resultType == MessageBoxResultType.OK)
         {
             // The patch log is backed up under a timestamped name before the resource folder is
             // deleted; any copy failure is ignored so the retry still runs.
@@ -190,7 +190,7 @@ internal class PatchHandler : NPatch.LauncherHandler
 
     public void OnAcceptRetryPatch(MessageBoxResult result)
     {
-        if (result.resultType == MessageBoxResultType.RESULT_OK)
+        if (result.resultType == MessageBoxResultType.OK)
         {
             RestartPatch();
         }

@@ -1335,4 +1335,5 @@ public enum UIText
  	/// every existing number untouched.
  	/// </summary>
  	Tutorial,
+	AccountAlreadyLinkedWithInfo, AddSlots, DailyRewardInfoPopup, DateFormat, DateFormatUS, DropOutAccountGuest, DropOutAccountRegistered, GuideQuestOrder, LostHeroesInfoCurrent, LostHeroesInfoDate, LostHeroesInfoDesc, LostHeroesInfoSubTitle, LostHeroesInfoTitle, LostHeroesInfoUpcoming, OfferwallFailedNotification, OfferwallRewardNotification, Privacy, SwitchAccount, TermsOfService, UsefulTips,
 }

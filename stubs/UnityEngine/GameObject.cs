@@ -145,6 +145,12 @@ namespace UnityEngine
     {
         GameObject _gameObject;
         public GameObject gameObject { get { return _gameObject; } internal set { _gameObject = value; } }
+        /// <summary>A component's name is its object's name, as in Unity.</summary>
+        public override string name
+        {
+            get { return _gameObject != null ? _gameObject.name : base.name; }
+            set { if (_gameObject != null) _gameObject.name = value; else base.name = value; }
+        }
         public Transform transform { get { return _gameObject != null ? _gameObject.transform : null; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public bool CompareTag(string t) { return gameObject.tag == t; }

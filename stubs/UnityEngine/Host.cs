@@ -1,5 +1,7 @@
 // Stand-in for the Unity player's host program: sets the data and persistent folders, creates the first
-// scene's root object with the game's start class, and runs frames until Application.Quit.
+// scene's root object with the game's start class, starts the screen-and-touch device on standard input
+// (the UI kit's Touchscreen: a typed line taps a button, "?" shows the screen), and runs frames until
+// Application.Quit.
 // Usage: Game [--data <folder>] [--save <folder>]
 using System;
 
@@ -21,6 +23,7 @@ namespace UnityEngine
                 return 1;
             }
             new GameObject("GameApp").AddComponent(start);
+            global::Touchscreen.StartConsole();
             Player.paced = true;
             Player.Run();
             return 0;

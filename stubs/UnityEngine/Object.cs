@@ -16,7 +16,7 @@ namespace UnityEngine
         internal bool destroyed;
         string _name;
 
-        public string name { get { return _name ?? ""; } set { _name = value; } }
+        public virtual string name { get { return _name ?? ""; } set { _name = value; } }
         public HideFlags hideFlags { get; set; }
         public int GetInstanceID() { return id; }
 
@@ -70,7 +70,7 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }

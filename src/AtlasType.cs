@@ -1,0 +1,7 @@
+/// <summary>
+/// The sprite atlases AtlasManager loads by type.
+/// </summary>
+public enum AtlasType
+{
+	PlayerIcon,
+}

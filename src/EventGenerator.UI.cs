@@ -1,0 +1,15 @@
+using System;
+
+/// <summary>
+/// The interface's events: a screen asks for a window (Create) or announces a change the screens listen for.
+/// </summary>
+public partial class EventGenerator
+{
+	public event Action<GUIEventType, WindowType> OnUpdateGUI;
+
+	public void UpdateGUI(GUIEventType type, WindowType windowType = WindowType.None)
+	{
+		if (OnUpdateGUI != null)
+			OnUpdateGUI(type, windowType);
+	}
+}

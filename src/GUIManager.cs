@@ -1,0 +1,244 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The interface's root: the UI camera with its anchor, under which the windows live, and the windows by
+/// type. A window is created hidden from its prefab Resources/GUI/&lt;WindowType&gt; (its root component is
+/// the window class) when it is asked for by EventGenerator.UpdateGUI(Create, type) or opened, prepared
+/// once, then opened and closed through it. The message boxes and the back-key stack live on the same object.
+/// </summary>
+public partial class GUIManager : MonoBehaviour
+{
+	private static GUIManager _instance;
+
+	public static GUIManager instance
+	{
+		get
+		{
+			if (_instance == null)
+				_instance = FindObjectOfType<GUIManager>();
+			return _instance;
+		}
+	}
+
+	/// <summary>The folder under Resources that holds the window prefabs.</summary>
+	public const string WindowPrefabFolder = "GUI/";
+
+	[SerializeField] private Camera _uiCamera;
+	[SerializeField] private Transform _uiAnchor;
+
+	private readonly Dictionary<WindowType, WindowGUI> windows = new Dictionary<WindowType, WindowGUI>();
+
+	/// <summary>The camera that shows the interface; its first child is the anchor.</summary>
+	public static Camera uiCamera
+	{
+		get { return instance != null ? instance._uiCamera : null; }
+	}
+
+	/// <summary>The object the windows are created under.</summary>
+	public Transform uiAnchor
+	{
+		get { return _uiAnchor; }
+	}
+
+	private VisitMode _visitMode = VisitMode.None;
+	/// <summary>Whose camp the screens show: None for the player's own, else the mode of the visit.</summary>
+	public VisitMode visitMode
+	{
+		get { return _visitMode; }
+	}
+
+	/// <summary>The lord whose camp is visited (SetVisitMode).</summary>
+	public long visitLordId { get; private set; }
+
+	/// <summary>The visit waiting for its camp to arrive from the server.</summary>
+	public VisitMode visitReserveMode = VisitMode.None;
+
+	/// <summary>The package popup whose goods a window opened from it shows.</summary>
+	public int packagePopupID = -1;
+
+	protected virtual void Awake()
+	{
+		_instance = this;
+
+		if (_uiCamera == null)
+		{
+			var cameraObject = new GameObject("Camera");
+			cameraObject.transform.SetParent(transform, false);
+			_uiCamera = cameraObject.AddComponent<Camera>();
+			cameraObject.AddComponent<UICamera>();
+		}
+		if (_uiAnchor == null)
+		{
+			var anchorObject = new GameObject("Anchor");
+			anchorObject.transform.SetParent(_uiCamera.transform, false);
+			_uiAnchor = anchorObject.transform;
+		}
+		if (GetComponent<MessageBoxManager>() == null)
+			gameObject.AddComponent<MessageBoxManager>();
+		if (GetComponent<InputController>() == null)
+			gameObject.AddComponent<InputController>();
+
+		EventGenerator.instance.OnUpdateGUI += OnUpdateGUI;
+
+		// The prefab holder is asked for (GetWindow) without ever being created by a screen: it is there from the start.
+		if (Resources.Load<GameObject>(WindowPrefabFolder + WindowType.WidgetGUIPrefabs) != null)
+			CreateWindow(WindowType.WidgetGUIPrefabs);
+	}
+
+	protected virtual void OnDestroy()
+	{
+		EventGenerator.instance.OnUpdateGUI -= OnUpdateGUI;
+		if (_instance == this)
+			_instance = null;
+	}
+
+	private void OnUpdateGUI(GUIEventType type, WindowType windowType)
+	{
+		if (type == GUIEventType.Create)
+			CreateWindow(windowType);
+	}
+
+	/// <summary>
+	/// Loads an interface prefab under the parent, hidden: its scripts wake when it is first shown. A window
+	/// is a panel, so its root gets one when the prefab has none. Null when there is no such prefab.
+	/// </summary>
+	public static GameObject LoadGUI(string resourcePath, Transform parent)
+	{
+		var prefab = Resources.Load<GameObject>(resourcePath);
+		if (prefab == null)
+			return null;
+		bool active = prefab.activeSelf;
+		prefab.SetActive(false);
+		var go = Instantiate(prefab, parent);
+		prefab.SetActive(active);
+		go.name = prefab.name;
+		if (go.GetComponent<UIPanel>() == null)
+			go.AddComponent<UIPanel>();
+		return go;
+	}
+
+	/// <summary>Creates the window of the type (hidden and prepared) if it is not there yet; null when it has
+	/// no prefab.</summary>
+	private WindowGUI CreateWindow(WindowType type)
+	{
+		var window = GetWindow(type);
+		if (window != null)
+			return window;
+		return CreateWindow(type, _uiAnchor);
+	}
+
+	private WindowGUI CreateWindow(WindowType type, Transform parent)
+	{
+		var go = LoadGUI(WindowPrefabFolder + type, parent);
+		if (go == null)
+		{
+			Debug.LogError("GUIManager: no window prefab Resources/" + WindowPrefabFolder + type);
+			return null;
+		}
+		go.name = type.ToString();
+		var window = go.GetComponent<WindowGUI>();
+		if (window == null)
+		{
+			Debug.LogError("GUIManager: the prefab of " + type + " has no window component");
+			Destroy(go);
+			return null;
+		}
+		windows[type] = window;
+		window.PrepareWindow();
+		return window;
+	}
+
+	/// <summary>The window of the type if it has been created, else null.</summary>
+	public WindowGUI GetWindow(WindowType type)
+	{
+		WindowGUI window;
+		if (windows.TryGetValue(type, out window) && window != null)
+			return window;
+		windows.Remove(type);
+		return null;
+	}
+
+	/// <summary>The created window of that class, else null.</summary>
+	public T GetWindow<T>() where T : WindowGUI
+	{
+		foreach (var window in windows.Values)
+		{
+			var found = window as T;
+			if (found != null)
+				return found;
+		}
+		return null;
+	}
+
+	/// <summary>Opens the window of the type, creating it first if needed.</summary>
+	public void OpenWindow(WindowType type)
+	{
+		var window = CreateWindow(type);
+		if (window != null)
+			window.OpenWindow();
+	}
+
+	/// <summary>Opens the window of the type and gives it back (null when it has no prefab).</summary>
+	public WindowGUI OpenAndReturnWindow(WindowType type)
+	{
+		OpenWindow(type);
+		return GetWindow(type);
+	}
+
+	/// <summary>Closes the window of the type when it is there.</summary>
+	public void CloseWindow(WindowType type)
+	{
+		var window = GetWindow(type);
+		if (window != null)
+			window.CloseWindow();
+	}
+
+	public bool IsOpen(WindowType type)
+	{
+		var window = GetWindow(type);
+		return window != null && window.isOpened;
+	}
+
+	/// <summary>True when every open window is of one of the types.</summary>
+	public bool AreOnlyWindowTypesOpen(List<WindowType> types)
+	{
+		foreach (var each in windows)
+		{
+			if (each.Value != null && each.Value.isOpened && !types.Contains(each.Key))
+				return false;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Creates a new window of the type under the parent (hidden and prepared), in place of any window of the
+	/// type created before, and gives it back as T (null when there is no prefab or it is not a T).
+	/// </summary>
+	public T CreateGUI<T>(WindowType type, Transform parent) where T : WindowGUI
+	{
+		return CreateWindow(type, parent != null ? parent : _uiAnchor) as T;
+	}
+
+	/// <summary>Forgets the window of the type (its owner keeps or destroys its object).</summary>
+	public void UnregisterGUI(WindowType type)
+	{
+		windows.Remove(type);
+	}
+
+	/// <summary>Destroys the window of the type and forgets it.</summary>
+	public void DestroyWindowsGUI(WindowType type)
+	{
+		var window = GetWindow(type);
+		windows.Remove(type);
+		if (window != null)
+			Destroy(window.gameObject);
+	}
+
+	/// <summary>Makes the screens show the camp of the lord visited in the mode, or the player's own with None.</summary>
+	public void SetVisitMode(VisitMode mode, long lordId)
+	{
+		_visitMode = mode;
+		visitLordId = mode == VisitMode.None ? 0L : lordId;
+	}
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// The guild screens' texts (StringTableManager.GetGuildText).
+/// </summary>
+public enum GuildText
+{
+	AlreadyReceiveReward,
+	CanNotFindInfo,
+	GetAlramRewardAttendance,
+	GuildBuildNotEnoughStatge,
+	NotFoundGuildList,
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The built-in texts, there before the game's tables (patch, sign-in): Resources/StringTableDefine/&lt;Language&gt;.json,
+/// in the string table's format (see StringTableManager).
+/// </summary>
+public class StringTableDefineManager
+{
+	private static StringTableDefineManager _instance;
+
+	private static StringTableDefineManager instance
+	{
+		get { return _instance ?? (_instance = new StringTableDefineManager()); }
+	}
+
+	public const string TableFolder = "StringTableDefine/";
+
+	private VALRITOLanguage loadedLanguage = VALRITOLanguage.None;
+	private Dictionary<string, string> rows;
+
+	private Dictionary<string, string> Rows
+	{
+		get
+		{
+			VALRITOLanguage language = GameConfig.instance.language;
+			if (rows == null || loadedLanguage != language)
+			{
+				rows = StringTableManager.LoadTable(TableFolder, language);
+				loadedLanguage = language;
+			}
+			return rows;
+		}
+	}
+
+	/// <summary>The text of the value; its name when the table has no row for it.</summary>
+	public static string GetString(ClientMessageDefine key)
+	{
+		string text;
+		if (instance.Rows.TryGetValue(StringTableManager.KeyOf(key), out text))
+			return text;
+		return key.ToString();
+	}
+
+	/// <summary>The text found by number; "§" and the number when there is none.</summary>
+	public static string GetStringAtValue(int value)
+	{
+		string text;
+		if (instance.Rows.TryGetValue(value.ToString(), out text))
+			return text;
+		return StringTableManager.MissingMark + value;
+	}
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The game's texts in the player's language (GameConfig.language), from the string table
+/// Resources/StringTable/&lt;Language&gt;.json: one JSON object whose keys are "&lt;Enum&gt;.&lt;Name&gt;" for
+/// the texts the code names by an enum value (e.g. "UIText.OK", "ClientMessage.ConfirmLogout") and the
+/// decimal number for the texts found by number (coupon, event and set texts named by the data). A key
+/// with no row gives the enum value's name; a number with no row gives "§" and the number.
+/// </summary>
+public class StringTableManager
+{
+	private static StringTableManager _instance;
+
+	private static StringTableManager instance
+	{
+		get { return _instance ?? (_instance = new StringTableManager()); }
+	}
+
+	public const string TableFolder = "StringTable/";
+	/// <summary>What a number with no row gives in front of the number.</summary>
+	public const string MissingMark = "§";
+
+	private VALRITOLanguage loadedLanguage = VALRITOLanguage.None;
+	private Dictionary<string, string> rows;
+
+	private Dictionary<string, string> Rows
+	{
+		get
+		{
+			VALRITOLanguage language = GameConfig.instance.language;
+			if (rows == null || loadedLanguage != language)
+			{
+				rows = LoadTable(TableFolder, language);
+				loadedLanguage = language;
+			}
+			return rows;
+		}
+	}
+
+	/// <summary>The table Resources/&lt;folder&gt;&lt;language&gt;.json; empty when there is none.</summary>
+	public static Dictionary<string, string> LoadTable(string folder, VALRITOLanguage language)
+	{
+		TextAsset asset = Resources.Load<TextAsset>(folder + language);
+		if (asset == null)
+		{
+			Debug.LogWarning("No string table Resources/" + folder + language);
+			return new Dictionary<string, string>();
+		}
+		return UtilFunc.JsonDeserialize<Dictionary<string, string>>(asset.text) ?? new Dictionary<string, string>();
+	}
+
+	/// <summary>The key of an enum value's row.</summary>
+	public static string KeyOf(Enum key)
+	{
+		return key.GetType().Name + "." + key;
+	}
+
+	/// <summary>The text of the enum value (UIText, ClientMessage, MenuType, ErrorCodes, ...); its name when
+	/// the table has no row for it.</summary>
+	public static string GetString(Enum key)
+	{
+		string text;
+		if (instance.Rows.TryGetValue(KeyOf(key), out text))
+			return text;
+		return key.ToString();
+	}
+
+	public static string GetGuildText(GuildText key)
+	{
+		return GetString(key);
+	}
+
+	/// <summary>The text found by number; "§" and the number when there is none.</summary>
+	public static string GetStringAtValue(int value)
+	{
+		string text;
+		if (instance.Rows.TryGetValue(value.ToString(), out text))
+			return text;
+		return MissingMark + value;
+	}
+
+	/// <summary>The first row whose field (0 the number, 1 the text) has the value, or null.</summary>
+	public static StringTable GetDataWithValue(int fieldNo, object value)
+	{
+		foreach (KeyValuePair<string, string> each in instance.Rows)
+		{
+			int id;
+			if (!int.TryParse(each.Key, out id))
+				continue;
+			StringTable row = new StringTable { id = id, text = each.Value };
+			object field = row.GetValueAtIndex(fieldNo);
+			if (field != null && field.ToString() == value.ToString())
+				return row;
+		}
+		return null;
+	}
+
+	/// <summary>The name of the kind of skill in the slot (row "SkillIndex.&lt;index&gt;").</summary>
+	public static string GetStringBySkillIndex(int skillIndex)
+	{
+		string key = "SkillIndex." + skillIndex;
+		string text;
+		if (instance.Rows.TryGetValue(key, out text))
+			return text;
+		return key;
+	}
+}

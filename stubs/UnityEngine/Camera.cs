@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine's Camera component: a camera that renders nothing. The UI kit's camera
+// (UICamera) sits on an object that carries one.
+namespace UnityEngine
+{
+    public class Camera : Behaviour
+    {
+        public float orthographicSize = 1f;
+        public bool orthographic = true;
+        public int cullingMask = -1;
+        public float depth;
+    }
+}
