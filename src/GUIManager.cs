@@ -26,6 +26,7 @@ public partial class GUIManager : MonoBehaviour
 
 	[SerializeField] private Camera _uiCamera;
 	[SerializeField] private Transform _uiAnchor;
+	[SerializeField] private TouchEffectManager _touchEffectManager;
 
 	private readonly Dictionary<WindowType, WindowGUI> windows = new Dictionary<WindowType, WindowGUI>();
 
@@ -39,6 +40,12 @@ public partial class GUIManager : MonoBehaviour
 	public Transform uiAnchor
 	{
 		get { return _uiAnchor; }
+	}
+
+	/// <summary>Holds the touch effects that play over the interface.</summary>
+	public TouchEffectManager touchEffectManager
+	{
+		get { return _touchEffectManager; }
 	}
 
 	private VisitMode _visitMode = VisitMode.None;
@@ -73,6 +80,12 @@ public partial class GUIManager : MonoBehaviour
 			var anchorObject = new GameObject("Anchor");
 			anchorObject.transform.SetParent(_uiCamera.transform, false);
 			_uiAnchor = anchorObject.transform;
+		}
+		if (_touchEffectManager == null)
+		{
+			var effectObject = new GameObject("TouchEffectManager");
+			effectObject.transform.SetParent(_uiAnchor, false);
+			_touchEffectManager = effectObject.AddComponent<TouchEffectManager>();
 		}
 		if (GetComponent<MessageBoxManager>() == null)
 			gameObject.AddComponent<MessageBoxManager>();
