@@ -85,4 +85,18 @@ public class CompareType
 
         return 0;
     }
+
+    public static int CompareValue(MonsterUtilType lhs, MonsterUtilType rhs, MonsterUtilType first, MonsterUtilType second)
+    {
+        // The preferred first use leads, then the second; all other pairs compare equal.
+        if (lhs == rhs) {
+            return 0;
+        } else if (lhs == first || (lhs == second && rhs != first)) {
+            return -1;
+        } else if (rhs == first || rhs == second) {
+            return 1;
+        }
+
+        return 0;
+    }
 }

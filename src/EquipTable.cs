@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// One row of the equipment table.
+/// One row of the equipment table, found by its equipId (EquipTableManager).
 /// </summary>
 [Serializable]
 public class EquipTable
@@ -19,6 +19,14 @@ public class EquipTable
 	private int _quality;
 	[UnityEngine.SerializeField]
 	private int _secretegrade;
+	[UnityEngine.SerializeField]
+	private int _equipId;
+	[UnityEngine.SerializeField]
+	private int _equipCategory;
+	[UnityEngine.SerializeField]
+	private int _setgroupid;
+	[UnityEngine.SerializeField]
+	private int _magicequip;
 	#endregion // Members
 
 	#region Properties
@@ -28,6 +36,19 @@ public class EquipTable
 	public int equipType { get { return _equipType; } set { _equipType = value; } }
 	public int quality { get { return _quality; } set { _quality = value; } }
 	public int secretegrade { get { return _secretegrade; } set { _secretegrade = value; } }
+	public int equipId { get { return _equipId; } set { _equipId = value; } }
+	/// <summary>
+	/// The slot the equipment fills (EquipCategory).
+	/// </summary>
+	public int equipCategory { get { return _equipCategory; } set { _equipCategory = value; } }
+	/// <summary>
+	/// The set a set piece belongs to (SetItemTableManager).
+	/// </summary>
+	public int setgroupid { get { return _setgroupid; } set { _setgroupid = value; } }
+	/// <summary>
+	/// The magic kind of the equipment (MagicEquipType).
+	/// </summary>
+	public int magicequip { get { return _magicequip; } set { _magicequip = value; } }
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)
@@ -40,6 +61,10 @@ public class EquipTable
 			case 3: return equipType;
 			case 4: return quality;
 			case 5: return secretegrade;
+			case 6: return equipId;
+			case 7: return equipCategory;
+			case 8: return setgroupid;
+			case 9: return magicequip;
 		}
 		return null;
 	}

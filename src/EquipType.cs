@@ -6,4 +6,5 @@ public enum EquipType : byte
 {
 	Normal = 0,
 	Set = 1,
+	Platinum = 2,
 }

@@ -25,6 +25,11 @@ public enum LimitCountPeriodType : byte
     Lifely = 3,
     Honor = 4,
     GuildRaid = 5,
+    Week = 6,
+
+    // Other names the callers use for the same periods.
+    Day = Daily,
+    OnceAWeek = Week,
 
     /// <summary>
     /// None is 255, the byte maximum, kept apart from the periods 1 to 5.
@@ -35,4 +40,5 @@ public enum LimitCountPeriodType : byte
 public enum LimitCountEvent : int
 {
     UpdateHonorOnWeek,
+    UpdateACC,
 }

@@ -113,4 +113,8 @@ public enum LordType : byte
     /// None is 4. The default value 0 is MyLord, not None.
     /// </summary>
     None,
+
+    // The player's own creatures, as the network code names them.
+    User = MyLord,
+    Normal = MyLord,
 }

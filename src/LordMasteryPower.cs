@@ -1,11 +1,21 @@
+using System.Collections.Generic;
+
 /// <summary>
-/// The lord's mastery bonuses in effect (LordData.lordMasteryPower). Each value is 0 until a
-/// mastery that gives it is active; the mastery update (UpdateActiveMastery, a later issue) sets them.
+/// The lord's masteries in effect (LordData.lordMasteryPower): the level of each mastery learned,
+/// by its code, and the bonuses they give. Create empties it before the server's masteries are put
+/// in (UpdateActiveMastery); ResetMastery takes one kind of mastery away again. Each bonus is 0
+/// until a mastery that gives it is active.
 /// </summary>
 public class LordMasteryPower
 {
 	private float _needGoldReduceRateInComposeCreature = 0f;
 	private float _coOpGradeAttackLordBonus = 0f;
+	private float _rockBonus = 0f;
+	private float _scissorBonus = 0f;
+	private float _paperBonus = 0f;
+
+	private readonly Dictionary<int, int> _activeMasteries = new Dictionary<int, int>();
+	private readonly Dictionary<int, LordMasteryType> _masteryTypes = new Dictionary<int, LordMasteryType>();
 
 	/// <summary>
 	/// Share of the exp compose gold cost taken off (0.1 = 10 %); EXPComposeCostManager rounds the
@@ -25,5 +35,92 @@ public class LordMasteryPower
 	{
 		get { return _coOpGradeAttackLordBonus; }
 		set { _coOpGradeAttackLordBonus = value; }
+	}
+
+	/// <summary>
+	/// Added to the job factor of this lord's rock, scissors and paper creatures in battle.
+	/// </summary>
+	public float rockBonus
+	{
+		get { return _rockBonus; }
+		set { _rockBonus = value; }
+	}
+
+	public float scissorBonus
+	{
+		get { return _scissorBonus; }
+		set { _scissorBonus = value; }
+	}
+
+	public float paperBonus
+	{
+		get { return _paperBonus; }
+		set { _paperBonus = value; }
+	}
+
+	/// <summary>
+	/// Starts the lord with no mastery: every learned level and every bonus goes.
+	/// </summary>
+	public void Create()
+	{
+		_activeMasteries.Clear();
+		_masteryTypes.Clear();
+		ClearBonuses();
+	}
+
+	/// <summary>
+	/// Sets a mastery the server says the lord has learned to its level; a level of 0 or less
+	/// means the mastery is not learned.
+	/// </summary>
+	public void UpdateActiveMastery(MasteryInfo info)
+	{
+		if (info == null || string.IsNullOrEmpty(info.mastery_code))
+			return;
+
+		int code = DataFunc.ConvertHexU32(info.mastery_code);
+		if (info.mastery_level <= 0)
+		{
+			_activeMasteries.Remove(code);
+			_masteryTypes.Remove(code);
+			return;
+		}
+
+		_activeMasteries[code] = info.mastery_level;
+		_masteryTypes[code] = info.mastery_type;
+	}
+
+	/// <summary>
+	/// Forgets the masteries of one kind (battle or support), or all of them and their bonuses for
+	/// None (as Create).
+	/// </summary>
+	public void ResetMastery(LordMasteryType type)
+	{
+		if (type == LordMasteryType.None)
+		{
+			Create();
+			return;
+		}
+
+		List<int> removeCodes = new List<int>();
+		foreach (KeyValuePair<int, LordMasteryType> pair in _masteryTypes)
+		{
+			if (pair.Value == type)
+				removeCodes.Add(pair.Key);
+		}
+
+		foreach (int code in removeCodes)
+		{
+			_activeMasteries.Remove(code);
+			_masteryTypes.Remove(code);
+		}
+	}
+
+	private void ClearBonuses()
+	{
+		_needGoldReduceRateInComposeCreature = 0f;
+		_coOpGradeAttackLordBonus = 0f;
+		_rockBonus = 0f;
+		_scissorBonus = 0f;
+		_paperBonus = 0f;
 	}
 }

@@ -1,0 +1,8 @@
+/// <summary>
+/// What a save of the attack teams changed (EventGenerator.UpdateAttackTeamSave).
+/// </summary>
+public enum AttackTeamSaveKind
+{
+	ChangeMember,
+	ChangeTeamName,
+}

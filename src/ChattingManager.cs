@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// A chat server alert (the "alert" event's cmd): new mail of a kind, friend requests and new
+/// friends, an operator notice or toast, and guild changes.
+/// </summary>
+public enum ChattingAlertCMD
+{
+	FriendPoint,
+	Mail,
+	Event,
+	Reward,
+	Friend_Req,
+	Friend_Made,
+	Notice,
+	Toast,
+	GuildJoined,
+	GuildEliminate,
+	GuildTakeOver,
+}
+
+/// <summary>
+/// Why the chat failed: no connection to the chat server, or a line that could not be sent.
+/// </summary>
+public enum ChattingErrorType
+{
+	ServerConnectFail,
+	ChattingFail,
+}
+
+/// <summary>
+/// The chat's state: the lines of each tab (common and guild), the lords whose lines are blocked,
+/// the last error, and the guild a "joined" alert named until the guild info arrives.
+/// </summary>
+public class ChattingManager
+{
+	private static ChattingManager _instance;
+
+	public static ChattingManager instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				_instance = new ChattingManager();
+			}
+			return _instance;
+		}
+	}
+
+	/// <summary>
+	/// One chat line: its text and, for a lord's line, what the chat server sent.
+	/// </summary>
+	public class ChattingLine
+	{
+		public string text;
+		public ChatPacket_ChatInfo chatInfo;
+	}
+
+	private readonly Dictionary<ChatTabType, List<ChattingLine>> _lines = new Dictionary<ChatTabType, List<ChattingLine>>();
+	private readonly HashSet<long> _blockUsers = new HashSet<long>();
+	private ChattingErrorType? _lastError;
+
+	/// <summary>
+	/// The guild a GuildJoined alert named (-1 / null for none).
+	/// </summary>
+	public long guild_idx_temp = -1;
+	public string guild_name_temp;
+
+	/// <summary>
+	/// Raised for each line added, with its tab.
+	/// </summary>
+	public event Action<ChatTabType, ChattingLine> OnChattingText;
+
+	/// <summary>
+	/// Raised for each error.
+	/// </summary>
+	public event Action<ChattingErrorType> OnChattingError;
+
+	public ChattingErrorType? lastError { get { return _lastError; } }
+
+	public List<ChattingLine> GetChattingLines(ChatTabType tabType)
+	{
+		List<ChattingLine> list;
+		if (_lines.TryGetValue(tabType, out list) == false)
+		{
+			list = new List<ChattingLine>();
+			_lines.Add(tabType, list);
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// Adds a line to a tab. Tab None takes the line's own tab (its chat info's), and a line with
+	/// neither goes to the common tab.
+	/// </summary>
+	public void UpdateChattingText(string text, ChatPacket_ChatInfo chatInfo, ChatTabType tabType)
+	{
+		if (tabType == ChatTabType.None)
+		{
+			tabType = (chatInfo != null && chatInfo.tab_type != ChatTabType.None) ? chatInfo.tab_type : ChatTabType.Common;
+		}
+
+		ChattingLine line = new ChattingLine();
+		line.text = text;
+		line.chatInfo = chatInfo;
+		GetChattingLines(tabType).Add(line);
+
+		if (OnChattingText != null)
+		{
+			OnChattingText(tabType, line);
+		}
+	}
+
+	public void AddBlockUser(long lordIdx)
+	{
+		_blockUsers.Add(lordIdx);
+	}
+
+	public void RemoveBlockUser(long lordIdx)
+	{
+		_blockUsers.Remove(lordIdx);
+	}
+
+	/// <summary>
+	/// The lord's lines are not shown.
+	/// </summary>
+	public bool IsContainBlockUser(long lordIdx)
+	{
+		return _blockUsers.Contains(lordIdx);
+	}
+
+	/// <summary>
+	/// Keeps the error and tells it in the common tab.
+	/// </summary>
+	public void ResponseError(ChattingErrorType errorType)
+	{
+		_lastError = errorType;
+		UpdateChattingText(StringTableManager.GetString(errorType), null, ChatTabType.Common);
+		if (OnChattingError != null)
+		{
+			OnChattingError(errorType);
+		}
+	}
+
+	public void Clear()
+	{
+		_lines.Clear();
+		_lastError = null;
+		guild_idx_temp = -1;
+		guild_name_temp = null;
+	}
+}

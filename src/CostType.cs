@@ -1,0 +1,12 @@
+/// <summary>
+/// The currency a price is paid in (ShopManager.CheckCostAndGuidanceShop).
+/// </summary>
+public enum CostType
+{
+	Gold,
+	Cash,
+	ManaStone,
+	Coin,
+	FriendshipPoint,
+	Stamina,
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// The combat power a rebirth result shows before and after.
+/// </summary>
+public partial class CreatureRebirthResult
+{
+	partial void RecordCombatPower(InventoryCreatureData creature, bool isBefore)
+	{
+		int combatPower = GameRule.GetCombatPower(creature);
+		if (isBefore)
+			beforeCombat = combatPower;
+		else
+			afterCombat = combatPower;
+	}
+}

@@ -1,0 +1,28 @@
+/// <summary>
+/// The short-term attendance events, by the popup code of their popup row (ShortAttendPopup.popupCode).
+/// </summary>
+public enum EventState
+{
+	None = 0,
+	EVENT_STONE_LIBRARY = 1,
+}
+
+/// <summary>
+/// What happened to the event coin (EventGenerator.UpdateEventCoinChangeState).
+/// </summary>
+public enum CoinEventStateType
+{
+	Changed,
+	Ended,
+	ServerError,
+}
+
+/// <summary>
+/// Where an event coin is spent: each coin event names its use (EventCoinEventInfo.useType).
+/// </summary>
+public enum CoinEventUseType
+{
+	None,
+	CoinEventUseShop,
+	CoinEventUseEquipment,
+}

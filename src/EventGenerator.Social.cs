@@ -1,0 +1,436 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The events of the social side: achievements, strategy boards, friends, mail, the shop and
+/// purchases, the guild and its raid, and the chat. Each UpdateX raises its OnX to the listeners.
+/// </summary>
+public partial class EventGenerator
+{
+	#region Achievements
+	/// <summary>
+	/// An achievement request ended (its result and the server's error).
+	/// </summary>
+	public event Action<AchievementNetworkEventType, ErrorCodes> OnAchievementNetworkEvent;
+
+	public void UpdateAchievementNetwork(AchievementNetworkEventType eventType, ErrorCodes errorCode)
+	{
+		if (OnAchievementNetworkEvent != null)
+			OnAchievementNetworkEvent(eventType, errorCode);
+	}
+
+	/// <summary>
+	/// An achievement's reward was taken.
+	/// </summary>
+	public event Action<int> OnAchievementRewardEvent;
+
+	public void UpdateAchievementReward(int managedAchievementId)
+	{
+		if (OnAchievementRewardEvent != null)
+			OnAchievementRewardEvent(managedAchievementId);
+	}
+
+	#endregion
+
+	#region Strategy boards
+	/// <summary>
+	/// A strategy board request (dungeon or hero board) ended.
+	/// </summary>
+	public event Action<BoardNetworkEventType, ErrorCodes> OnDungeonBoardNetworkEvent;
+
+	public void UpdateDungeonBoardNetwork(BoardNetworkEventType eventType, ErrorCodes errorCode)
+	{
+		if (OnDungeonBoardNetworkEvent != null)
+			OnDungeonBoardNetworkEvent(eventType, errorCode);
+	}
+
+	#endregion
+
+	#region Friends and mail
+	/// <summary>
+	/// A friend list changed, about the lord userId (-1 for none).
+	/// </summary>
+	public event Action<FriendEventType, long> OnFriendEvent;
+
+	public void UpdateFriend(FriendEventType eventType, long userId = -1)
+	{
+		if (OnFriendEvent != null)
+			OnFriendEvent(eventType, userId);
+	}
+
+	/// <summary>
+	/// A mailbox changed.
+	/// </summary>
+	public event Action<MailEventType, int> OnMailEvent;
+
+	public void UpdateMail(MailEventType eventType, int value = 0)
+	{
+		if (OnMailEvent != null)
+			OnMailEvent(eventType, value);
+	}
+
+	#endregion
+
+	#region Shop
+	/// <summary>
+	/// A purchase's reply came, before its goods are applied.
+	/// </summary>
+	public event Action<int, Result_SHOP_BUY> OnShopBuyReadyComplete;
+
+	public void UpdateShopBuyReadyComplete(int shopId, Result_SHOP_BUY result)
+	{
+		if (OnShopBuyReadyComplete != null)
+			OnShopBuyReadyComplete(shopId, result);
+	}
+
+	/// <summary>
+	/// A purchase was applied.
+	/// </summary>
+	public event Action<int, Result_SHOP_BUY> OnShopBuyComplete;
+
+	public void UpdateShopBuyComplete(int shopId, Result_SHOP_BUY result)
+	{
+		if (OnShopBuyComplete != null)
+			OnShopBuyComplete(shopId, result);
+	}
+
+	/// <summary>
+	/// The shop window opened.
+	/// </summary>
+	public event Action OnShopOpenComplete;
+
+	public void UpdateShopOpenComplete()
+	{
+		if (OnShopOpenComplete != null)
+			OnShopOpenComplete();
+	}
+
+	/// <summary>
+	/// Items were sold to the shop.
+	/// </summary>
+	public event Action OnShopSellItem;
+
+	public void UpdateShopSellItem()
+	{
+		if (OnShopSellItem != null)
+			OnShopSellItem();
+	}
+
+	/// <summary>
+	/// A contents shop purchase was applied, or a row asks the others to refresh.
+	/// </summary>
+	public event Action<ContentsShopEvent, int, int> OnContentsShopEvent;
+
+	public void UpdateContentsShopEvent(ContentsShopEvent contentsShopEvent, int shopId, int itemId)
+	{
+		if (OnContentsShopEvent != null)
+			OnContentsShopEvent(contentsShopEvent, shopId, itemId);
+	}
+
+	/// <summary>
+	/// A step of the restoration of bought products.
+	/// </summary>
+	public event Action<PurchaseRestorationEvent> OnPurchaseRestorationEvent;
+
+	public void UpdatePurchaseRestorationEvent(PurchaseRestorationEvent restorationEvent)
+	{
+		if (OnPurchaseRestorationEvent != null)
+			OnPurchaseRestorationEvent(restorationEvent);
+	}
+
+	#endregion
+
+	#region Guild
+	/// <summary>
+	/// A guild result for the guild windows.
+	/// </summary>
+	public event Action<GuildEventType> OnGuildEvent;
+
+	public void UpdateGuildEvent(GuildEventType eventType)
+	{
+		if (OnGuildEvent != null)
+			OnGuildEvent(eventType);
+	}
+
+	/// <summary>
+	/// A guild event to tell (and what it is about, when known).
+	/// </summary>
+	public event Action<GuildEvent, GuildReserveEventData> OnGuildNoticeEvent;
+
+	public void UpdateGuildNoticeEvent(GuildEvent guildEvent, GuildReserveEventData data)
+	{
+		if (OnGuildNoticeEvent != null)
+			OnGuildNoticeEvent(guildEvent, data);
+	}
+
+	/// <summary>
+	/// The guild mark changed (its part ids).
+	/// </summary>
+	public event Action<int[]> OnGuildMarkComplete;
+
+	public void UpdateGuildMarkComplete(int[] markData)
+	{
+		if (OnGuildMarkComplete != null)
+			OnGuildMarkComplete(markData);
+	}
+
+	/// <summary>
+	/// The lords asking to join, for the master's new mark.
+	/// </summary>
+	public event Action<List<LordFriend>> OnGuildNewMark;
+
+	public void UpdateGuildNewMark(List<LordFriend> requestList)
+	{
+		if (OnGuildNewMark != null)
+			OnGuildNewMark(requestList);
+	}
+
+	/// <summary>
+	/// The day before's attendance count, for the attendance mark.
+	/// </summary>
+	public event Action<int> OnGuildAttendanceNewMark;
+
+	public void UpdateGuildAttendanceNewMark(int rewardCount)
+	{
+		if (OnGuildAttendanceNewMark != null)
+			OnGuildAttendanceNewMark(rewardCount);
+	}
+
+	/// <summary>
+	/// The guild lobby is to open, as what the lord is there.
+	/// </summary>
+	public event Action<GuildUserType> OnGuildOpenLobby;
+
+	public void UpdateGuildOpenLobby(GuildUserType guildUserType)
+	{
+		if (OnGuildOpenLobby != null)
+			OnGuildOpenLobby(guildUserType);
+	}
+
+	/// <summary>
+	/// A tab of the no-member guild screen is to open.
+	/// </summary>
+	public event Action<GuildNoMemberTabType> OnGuildOpenTab;
+
+	public void UpdateGuildOpenTab(GuildNoMemberTabType tabType)
+	{
+		if (OnGuildOpenTab != null)
+			OnGuildOpenTab(tabType);
+	}
+
+	/// <summary>
+	/// The guild lobby is to close.
+	/// </summary>
+	public event Action OnGuildLobbyClose;
+
+	public void UpdateGuildLobbyClose()
+	{
+		if (OnGuildLobbyClose != null)
+			OnGuildLobbyClose();
+	}
+
+	/// <summary>
+	/// The guild was disbanded: its show plays.
+	/// </summary>
+	public event Action OnGuildDirectingEvent;
+
+	public void UpdateGuildDirectingEvent()
+	{
+		if (OnGuildDirectingEvent != null)
+			OnGuildDirectingEvent();
+	}
+
+	/// <summary>
+	/// The master's act on a member was done.
+	/// </summary>
+	public event Action<GuildManageType> OnGuildMasterRequestMember;
+
+	public void UpdateGuildMasterRequestMember(GuildManageType manageType)
+	{
+		if (OnGuildMasterRequestMember != null)
+			OnGuildMasterRequestMember(manageType);
+	}
+
+	/// <summary>
+	/// The guild's notice or introduction changed.
+	/// </summary>
+	public event Action<GuildIntroType, string> OnGuildNotice;
+
+	public void UpdateGuildNotice(GuildIntroType introType, string message)
+	{
+		if (OnGuildNotice != null)
+			OnGuildNotice(introType, message);
+	}
+
+	/// <summary>
+	/// The recommended guilds arrived.
+	/// </summary>
+	public event Action OnGuildRecommendGuild;
+
+	public void UpdateGuildRecommendGuild()
+	{
+		if (OnGuildRecommendGuild != null)
+			OnGuildRecommendGuild();
+	}
+
+	/// <summary>
+	/// A join request failed.
+	/// </summary>
+	public event Action<ErrorCodes> OnGuildRequstErrorProcess;
+
+	public void UpdateGuildRequstErrorProcess(ErrorCodes errorCode)
+	{
+		if (OnGuildRequstErrorProcess != null)
+			OnGuildRequstErrorProcess(errorCode);
+	}
+
+	/// <summary>
+	/// The lords the master can invite arrived.
+	/// </summary>
+	public event Action OnInviteMemberList;
+
+	public void UpdateInviteMemberList()
+	{
+		if (OnInviteMemberList != null)
+			OnInviteMemberList();
+	}
+
+	/// <summary>
+	/// The lords asking to join arrived.
+	/// </summary>
+	public event Action OnRequestMember;
+
+	public void UpdateRequestMember()
+	{
+		if (OnRequestMember != null)
+			OnRequestMember();
+	}
+
+	/// <summary>
+	/// A join request was answered: the master's new mark is to be checked.
+	/// </summary>
+	public event Action OnRequestNewMarkEvent;
+
+	public void UpdateRequestNewMarkEvent()
+	{
+		if (OnRequestNewMarkEvent != null)
+			OnRequestNewMarkEvent();
+	}
+
+	/// <summary>
+	/// Whether there is something new in the guild menu (an invitation, a join request).
+	/// </summary>
+	public event Action<bool> OnRequstInviteNewMark;
+
+	public void UpdateRequstInviteNewMark(bool isOn)
+	{
+		if (OnRequstInviteNewMark != null)
+			OnRequstInviteNewMark(isOn);
+	}
+
+	/// <summary>
+	/// A visited lord's guild arrived: the main lobby closes for the guild lobby.
+	/// </summary>
+	public event Action OnCloseMainLobbyEnterGuildEvent;
+
+	public void UpdateCloseMainLobbyEnterGuildEvent()
+	{
+		if (OnCloseMainLobbyEnterGuildEvent != null)
+			OnCloseMainLobbyEnterGuildEvent();
+	}
+
+	/// <summary>
+	/// The lord's guild attendance was recorded.
+	/// </summary>
+	public event Action OnCheckCompletedAttendanceEvent;
+
+	public void UpdateCheckCompletedAttendanceEvent()
+	{
+		if (OnCheckCompletedAttendanceEvent != null)
+			OnCheckCompletedAttendanceEvent();
+	}
+
+	/// <summary>
+	/// The guild attendance reward changed (taken, or not to be taken).
+	/// </summary>
+	public event Action OnAttendaceRewradUpdateEvent;
+
+	public void UpdateAttendaceRewradUpdateEvent()
+	{
+		if (OnAttendaceRewradUpdateEvent != null)
+			OnAttendaceRewradUpdateEvent();
+	}
+
+	#endregion
+
+	#region Guild raid
+	/// <summary>
+	/// A guild raid request ended.
+	/// </summary>
+	public event Action<GuildRaidEventType> OnGuildRaidEvent;
+
+	public void UpdateGuildRaidEvent(GuildRaidEventType eventType)
+	{
+		if (OnGuildRaidEvent != null)
+			OnGuildRaidEvent(eventType);
+	}
+
+	/// <summary>
+	/// A guild raid rank request ended.
+	/// </summary>
+	public event Action<GuildRaidRankEventType> OnGuildRaidRankEvent;
+
+	public void UpdateGuildRaidRankEvent(GuildRaidRankEventType eventType)
+	{
+		if (OnGuildRaidRankEvent != null)
+			OnGuildRaidRankEvent(eventType);
+	}
+
+	#endregion
+
+	#region Chat
+	/// <summary>
+	/// A chat room was joined.
+	/// </summary>
+	public event Action<ChatTabType> OnChattingChanelChange;
+
+	public void UpdateChattingChanelChange(ChatTabType tabType)
+	{
+		if (OnChattingChanelChange != null)
+			OnChattingChanelChange(tabType);
+	}
+
+	/// <summary>
+	/// The guild chat room was joined.
+	/// </summary>
+	public event Action OnChattingJoinWhenGuildJoin;
+
+	public void UpdateChattingJoinWhenGuildJoin()
+	{
+		if (OnChattingJoinWhenGuildJoin != null)
+			OnChattingJoinWhenGuildJoin();
+	}
+
+	/// <summary>
+	/// What to do once the lord's guild info has come again (a guild window queues it before the
+	/// request); it runs once.
+	/// </summary>
+	public event Action OnPostAfterReqGuildInfo;
+
+	public void UpdatePostAfterReqGuildInfo()
+	{
+		Action postAction = OnPostAfterReqGuildInfo;
+		OnPostAfterReqGuildInfo = null;
+		if (postAction != null)
+			postAction();
+	}
+
+	/// <summary>
+	/// The request failed: the queued action is dropped.
+	/// </summary>
+	public void RemovePostAfterReqGuildInfo()
+	{
+		OnPostAfterReqGuildInfo = null;
+	}
+	#endregion
+}

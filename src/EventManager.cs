@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The events the server runs: the timed events of regions and dungeons (eventList), and the event
+/// coin events with their rewards and enchant chances. The coin tables are kept on the device with
+/// their version (eventCoinEventTableIdx), so the server sends them only when they changed.
+/// </summary>
+public class EventManager
+{
+	/// <summary>
+	/// What the device keeps of the event coin tables.
+	/// </summary>
+	[Serializable]
+	public class EventCoinDataCache
+	{
+		public int eventCoinEventTableIdx;
+		public List<EventCoinEventInfo> events = new List<EventCoinEventInfo>();
+		public List<EventCoinRewardInfo> rewards = new List<EventCoinRewardInfo>();
+		public List<EventCoinEquipSuccessInfo> equipSuccesses = new List<EventCoinEquipSuccessInfo>();
+	}
+
+	private static EventManager _instance;
+
+	public static EventManager instance
+	{
+		get { return _instance ?? (_instance = new EventManager()); }
+	}
+
+	private readonly List<GameEventInfo> _eventList = new List<GameEventInfo>();
+	private EventCoinDataCache _eventCoin = new EventCoinDataCache();
+	private EventCoinEventInfo _currentEventCoin = null;
+
+	/// <summary>
+	/// Minutes after midnight at which the server's day begins.
+	/// </summary>
+	public int midnightOffsetMinute = 0;
+
+	public static string EventCoinCacheFilePath
+	{
+		get { return UtilFunc.VALRITOSaveFilePath(VALRITOSaveDataType.VALRITOEventCoin, "eventcoindata"); }
+	}
+
+	#region Timed events
+	/// <summary>
+	/// The timed events held.
+	/// </summary>
+	public List<GameEventInfo> eventList { get { return _eventList; } }
+
+	/// <summary>
+	/// Holds an event; one with the same id is replaced.
+	/// </summary>
+	public void AddEvent(GameEventInfo eventInfo)
+	{
+		if (eventInfo == null)
+			return;
+
+		_eventList.RemoveAll(held => held.idx == eventInfo.idx);
+		_eventList.Add(eventInfo);
+	}
+
+	/// <summary>
+	/// Forgets every timed event (the server's list follows).
+	/// </summary>
+	public void ClearOnTimeEvent()
+	{
+		_eventList.Clear();
+	}
+
+	/// <summary>
+	/// The event of an id, or null.
+	/// </summary>
+	public GameEventInfo GetEventInfo(int idx)
+	{
+		return _eventList.Find(held => held.idx == idx);
+	}
+
+	/// <summary>
+	/// The event held for a dungeon, or null.
+	/// </summary>
+	public GameEventInfo GetEventInfoFromDungeonID(int dungeonId)
+	{
+		return _eventList.Find(held => Global.IsValidValue(held.dungeonID) && held.dungeonID == dungeonId);
+	}
+
+	/// <summary>
+	/// The event held for a region as a whole (not for one of its dungeons), or null.
+	/// </summary>
+	public GameEventInfo GetEventInfoFromRegionID(int regionId)
+	{
+		return _eventList.Find(held => held.regionID == regionId && Global.IsInvalidValue(held.dungeonID));
+	}
+
+	public void RemoveEventFromRegionID(int regionId)
+	{
+		_eventList.RemoveAll(held => held.regionID == regionId && Global.IsInvalidValue(held.dungeonID));
+	}
+
+	public void RemoveEventFromDungeonID(int dungeonId)
+	{
+		_eventList.RemoveAll(held => Global.IsValidValue(held.dungeonID) && held.dungeonID == dungeonId);
+	}
+
+	/// <summary>
+	/// An event runs now in a region (eventInfo is it, else null).
+	/// </summary>
+	public bool IsValidEventRegion(int regionId, out GameEventInfo eventInfo)
+	{
+		eventInfo = _eventList.Find(held => held.IsValidEventRegion(regionId));
+		return eventInfo != null;
+	}
+
+	/// <summary>
+	/// The extra reward an event gives while it runs; None for no event.
+	/// </summary>
+	public RewardType GetEventRewardType(GameEventInfo eventInfo)
+	{
+		if (eventInfo == null || !eventInfo.IsRunning())
+			return RewardType.None;
+
+		return eventInfo.rewardType;
+	}
+	#endregion
+
+	#region Event coin
+	/// <summary>
+	/// The version of the coin tables held.
+	/// </summary>
+	public int eventCoinEventTableIdx
+	{
+		get { return _eventCoin.eventCoinEventTableIdx; }
+		set { _eventCoin.eventCoinEventTableIdx = value; }
+	}
+
+	/// <summary>
+	/// Forgets the coin tables (new ones, or the device's copy, follow).
+	/// </summary>
+	public void EventCoinClear()
+	{
+		int tableIdx = _eventCoin.eventCoinEventTableIdx;
+		_eventCoin = new EventCoinDataCache();
+		_eventCoin.eventCoinEventTableIdx = tableIdx;
+		_currentEventCoin = null;
+	}
+
+	public void AddEventInfo(EventCoinEventInfo info)
+	{
+		if (info != null)
+			_eventCoin.events.Add(info);
+	}
+
+	public void AddEventRewardInfo(EventCoinRewardInfo info)
+	{
+		if (info != null)
+			_eventCoin.rewards.Add(info);
+	}
+
+	public void AddEventEquipSuccessInfo(EventCoinEquipSuccessInfo info)
+	{
+		if (info != null)
+			_eventCoin.equipSuccesses.Add(info);
+	}
+
+	/// <summary>
+	/// Keeps the coin tables and their version on the device.
+	/// </summary>
+	public void SaveEventCoinDataCache()
+	{
+		ES2.Save(UtilFunc.JsonSerialize(_eventCoin), EventCoinCacheFilePath);
+	}
+
+	/// <summary>
+	/// Takes the coin tables the device kept (nothing when it kept none).
+	/// </summary>
+	public void LoadEventCoinDataCache()
+	{
+		if (!ES2.Exists(EventCoinCacheFilePath))
+			return;
+
+		EventCoinDataCache cache = UtilFunc.JsonDeserialize<EventCoinDataCache>(ES2.Load<string>(EventCoinCacheFilePath));
+		if (cache != null)
+			_eventCoin = cache;
+	}
+
+	/// <summary>
+	/// Picks the coin event that runs now (none when no event runs).
+	/// </summary>
+	public void SetCurrentEventCoin()
+	{
+		DateTime now = DateTime.Now;
+		_currentEventCoin = _eventCoin.events.Find(info => info.IsRunning(now));
+	}
+
+	/// <summary>
+	/// The coin event running now whose coin is spent where asked, or null.
+	/// </summary>
+	public EventCoinEventInfo GetCoinEventInfo(CoinEventUseType useType)
+	{
+		if (_currentEventCoin != null && _currentEventCoin.useType == useType && _currentEventCoin.IsRunning(DateTime.Now))
+			return _currentEventCoin;
+
+		DateTime now = DateTime.Now;
+		return _eventCoin.events.Find(info => info.useType == useType && info.IsRunning(now));
+	}
+
+	/// <summary>
+	/// The coin event of a code, or null.
+	/// </summary>
+	public EventCoinEventInfo GetCoinEventInfoAtCode(int eventCode)
+	{
+		return _eventCoin.events.Find(info => info.eventCode == eventCode);
+	}
+	#endregion
+}

@@ -1,0 +1,30 @@
+/// <summary>
+/// The friends seen on this device: a save file per lord, one tag per friend. A friend with no tag
+/// in an existing file is new.
+/// </summary>
+public partial class FriendManager
+{
+	public string GetFriendCacheFileName()
+	{
+		return UtilFunc.VALRITOSaveFilePath(VALRITOSaveDataType.VALRITOUserData, string.Format("friendlist_{0}", LordUserManager.instance.lordData.lordID));
+	}
+
+	public string GetFriendListCacheTag(long friendId)
+	{
+		return string.Format("{0}?tag={1}", GetFriendCacheFileName(), friendId);
+	}
+
+	/// <summary>
+	/// Records the friends as seen (the friend list was shown): each gets its tag, and none is new
+	/// any more.
+	/// </summary>
+	public void SaveFriendListCache()
+	{
+		ES2.Save(GetCount(FriendType.Game), GetFriendCacheFileName());
+		foreach (FriendInfo friendInfo in GetFriendList(FriendType.Game))
+		{
+			ES2.Save(friendInfo.nickName ?? string.Empty, GetFriendListCacheTag(friendInfo.userId));
+			_newFriends.Remove(friendInfo.userId);
+		}
+	}
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// What a guild notice or show is about, kept until it is told: the guild's name.
+/// </summary>
+public class GuildReserveEventData
+{
+	public string guildname;
+}
+
+/// <summary>
+/// What founding a guild costs.
+/// </summary>
+public class GuildBuildData
+{
+	public int requireGold;
+}

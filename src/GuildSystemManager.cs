@@ -1,0 +1,397 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The lord's guild state: his guild (or none) and what he is in it, the guild he is visiting, the
+/// lists the no-member and master screens show (recommended and inviting guilds, join requests,
+/// lords to invite), the attendance reward count, the guild chat's state, and the visits made from
+/// the guild screens (the lords and windows to go back to).
+/// </summary>
+public partial class GuildSystemManager
+{
+	private static GuildSystemManager _instance;
+
+	public static GuildSystemManager instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				_instance = new GuildSystemManager();
+			}
+			return _instance;
+		}
+	}
+
+	private GuildCustomInfo _guilduserinfo = new GuildCustomInfo(null, GuildVisitType.Member);
+	private GuildUserType _guildUserType = GuildUserType.Unknown;
+	private GuildCustomInfo _visitGuildInfo;
+
+	private readonly List<GuildInfo> _recommendGuildList = new List<GuildInfo>();
+	private readonly List<GuildInfo> _invitedGuildList = new List<GuildInfo>();
+	private readonly List<LordFriend> _requestMemberList = new List<LordFriend>();
+	private readonly List<LordFriend> _recommendMemberList = new List<LordFriend>();
+	private readonly HashSet<long> _invitedMembers = new HashSet<long>();
+
+	private readonly Stack<long> _visitLords = new Stack<long>();
+	private readonly Stack<WindowType> _visitWindows = new Stack<WindowType>();
+
+	private GuildDirectingEvent _directingEvent = GuildDirectingEvent.None;
+	private GuildReserveEventData _directingEventData;
+
+	private int _attendanceRewardCount;
+	private bool _isAttendanceRewardOnLobby;
+
+	private readonly GuildBuildData _guildBuildData = new GuildBuildData();
+
+	/// <summary>
+	/// What the next guild notice is about (set before the request that raises it).
+	/// </summary>
+	public GuildReserveEventData guildReserveData;
+
+	/// <summary>
+	/// An introduction to send once the notice edit in flight succeeds.
+	/// </summary>
+	public string tempIntroMessage;
+
+	/// <summary>
+	/// The recommended guild list stays as it is (the lord went to visit one of them).
+	/// </summary>
+	public bool IsReceommendGuildLock;
+
+	/// <summary>
+	/// The guild chat is closed (the server turned it off, or the lord left its room).
+	/// </summary>
+	public bool isClosingChat;
+
+	public bool isConnectedGuildChat;
+
+	/// <summary>
+	/// A friend visit's reply, kept while the visited lord's guild is asked for.
+	/// </summary>
+	public Result_VISIT_FRIEND resultFriendPacketData;
+
+	/// <summary>
+	/// A PVP lord visit's reply, kept while his guild is asked for.
+	/// </summary>
+	public Result_GET_VISIT_ATTACK_TEAM_PVP resutlPvpPacketData;
+
+	/// <summary>
+	/// The lord being visited; -1 for none.
+	/// </summary>
+	public long resultlordidx = -1;
+
+	/// <summary>
+	/// The lord's own guild (its info is null when he has none).
+	/// </summary>
+	public GuildCustomInfo guilduserinfo { get { return _guilduserinfo; } }
+
+	public GuildUserType guildUserType { get { return _guildUserType; } }
+
+	/// <summary>
+	/// The lord's guild id; -1 for none.
+	/// </summary>
+	public long guildID { get { return _guilduserinfo.guildID; } }
+
+	/// <summary>
+	/// The lord is in a guild (its member or master).
+	/// </summary>
+	public bool isGuildMember
+	{
+		get { return (_guildUserType == GuildUserType.Member || _guildUserType == GuildUserType.Master) && Global.IsValidValue(guildID); }
+	}
+
+	public GuildCustomInfo visitGuildInfo { get { return _visitGuildInfo; } }
+
+	public GuildBuildData guildBuildData { get { return _guildBuildData; } }
+
+	public List<GuildInfo> recommendGuildList { get { return _recommendGuildList; } }
+
+	public List<GuildInfo> invitedGuildList { get { return _invitedGuildList; } }
+
+	public List<LordFriend> requestMemberList { get { return _requestMemberList; } }
+
+	public List<LordFriend> recommendMemberList { get { return _recommendMemberList; } }
+
+	public GuildDirectingEvent directingEvent { get { return _directingEvent; } }
+
+	public GuildReserveEventData directingEventData { get { return _directingEventData; } }
+
+	/// <summary>
+	/// How many members attended the day before (the attendance reward's count).
+	/// </summary>
+	public int attendanceRewardCount { get { return _attendanceRewardCount; } }
+
+	/// <summary>
+	/// The attendance reward list is to be shown in the lobby (not only its mark).
+	/// </summary>
+	public bool isAttendanceRewardOnLobby { get { return _isAttendanceRewardOnLobby; } }
+
+	#region The lord's guild
+	/// <summary>
+	/// The lord's guild as the server sent it (null for none), and its members; sets what the lord
+	/// is in it (master when he is its master lord).
+	/// </summary>
+	public void SetMyGuildInfo(GuildInfo guildInfo, List<GuildMemberInfo> members)
+	{
+		_guilduserinfo = new GuildCustomInfo(guildInfo, GuildVisitType.Member);
+		_guilduserinfo.SetMembers(members);
+
+		if (guildInfo == null || Global.IsInvalidValue(guildInfo.guild_idx))
+		{
+			_guildUserType = GuildUserType.NoMember;
+			return;
+		}
+
+		IsReceommendGuildLock = false;
+		_guildUserType = guildInfo.master_lord_idx == LordUserManager.instance.lordData.lordID ? GuildUserType.Master : GuildUserType.Member;
+	}
+
+	/// <summary>
+	/// SetMyGuildInfo, then, when asked, opens the guild lobby as what the lord now is.
+	/// </summary>
+	public void SetMyGuildState(GuildInfo guildInfo, List<GuildMemberInfo> members, bool isOpenLobby)
+	{
+		SetMyGuildInfo(guildInfo, members);
+
+		if (isOpenLobby)
+		{
+			EventGenerator.instance.UpdateGuildOpenLobby(_guildUserType);
+		}
+	}
+
+	/// <summary>
+	/// New info of the lord's guild (its mark changed); the members stay.
+	/// </summary>
+	public void UpdateMyGuildInfo(GuildInfo guildInfo)
+	{
+		if (guildInfo == null)
+		{
+			return;
+		}
+		_guilduserinfo.guildInfo = guildInfo;
+	}
+
+	/// <summary>
+	/// The lord left his guild: he is in none, and his guild's lists and chat are gone.
+	/// </summary>
+	public void ClearGuildMyInfo()
+	{
+		_guilduserinfo = new GuildCustomInfo(null, GuildVisitType.Member);
+		_guildUserType = GuildUserType.NoMember;
+		_requestMemberList.Clear();
+		_recommendMemberList.Clear();
+		_invitedMembers.Clear();
+		isClosingChat = true;
+		isConnectedGuildChat = false;
+		InitGuildAttInfo();
+	}
+
+	/// <summary>
+	/// Forgets the members held (they changed: the master role moved); the next guild info brings
+	/// them again.
+	/// </summary>
+	public void ClearMemberInfo()
+	{
+		_guilduserinfo.ClearMembers();
+		_requestMemberList.Clear();
+		_recommendMemberList.Clear();
+	}
+
+	/// <summary>
+	/// The guild chat can be used: the lord is in a guild and its chat is not closed.
+	/// </summary>
+	public bool PossibleChatting()
+	{
+		return isGuildMember && isClosingChat == false;
+	}
+	#endregion
+
+	#region Lists
+	public void UpdateRecommendGuildList(List<GuildInfo> guildList)
+	{
+		_recommendGuildList.Clear();
+		if (guildList != null)
+		{
+			_recommendGuildList.AddRange(guildList);
+		}
+	}
+
+	public void UpdateInvitedGuildList(List<GuildInfo> guildList)
+	{
+		_invitedGuildList.Clear();
+		if (guildList != null)
+		{
+			_invitedGuildList.AddRange(guildList);
+		}
+	}
+
+	/// <summary>
+	/// The lords asking to join the lord's guild.
+	/// </summary>
+	public void UpdateRequestMember(List<LordFriend> requestList)
+	{
+		_requestMemberList.Clear();
+		if (requestList != null)
+		{
+			_requestMemberList.AddRange(requestList);
+		}
+	}
+
+	/// <summary>
+	/// The lords the master can invite (recommended, or found by a search).
+	/// </summary>
+	public void UpdateRecommendMember(List<LordFriend> memberList)
+	{
+		_recommendMemberList.Clear();
+		if (memberList != null)
+		{
+			_recommendMemberList.AddRange(memberList);
+		}
+	}
+
+	/// <summary>
+	/// The master invited the lord lordIdx.
+	/// </summary>
+	public void SetGuildMasterInvitedMember(long lordIdx)
+	{
+		_invitedMembers.Add(lordIdx);
+	}
+
+	public bool IsGuildMasterInvitedMember(long lordIdx)
+	{
+		return _invitedMembers.Contains(lordIdx);
+	}
+
+	/// <summary>
+	/// Tells the guild menu whether there is something new for the lord: an invitation when he has
+	/// no guild, a join request when he is a master.
+	/// </summary>
+	public void UpdateGuildNewInfo()
+	{
+		bool hasNew = false;
+		if (_guildUserType == GuildUserType.NoMember)
+		{
+			hasNew = _invitedGuildList.Count > 0;
+		}
+		else if (_guildUserType == GuildUserType.Master)
+		{
+			hasNew = _requestMemberList.Count > 0;
+		}
+		EventGenerator.instance.UpdateRequstInviteNewMark(hasNew);
+	}
+	#endregion
+
+	#region Showing a guild event
+	/// <summary>
+	/// Keeps the show to play when the lobby opens (None forgets it).
+	/// </summary>
+	public void SetGuildDirectingEvent(GuildDirectingEvent directingEvent, GuildReserveEventData data)
+	{
+		_directingEvent = directingEvent;
+		_directingEventData = directingEvent == GuildDirectingEvent.None ? null : data;
+	}
+	#endregion
+
+	#region Attendance
+	public void InitGuildAttInfo()
+	{
+		_attendanceRewardCount = 0;
+		_isAttendanceRewardOnLobby = false;
+	}
+
+	/// <summary>
+	/// The day before's attendance count, and whether the lobby goes on to show the reward list.
+	/// </summary>
+	public void SetGuildRewardAttendanceOnLobby(int rewardCount, bool isShowRewardList)
+	{
+		_attendanceRewardCount = rewardCount;
+		_isAttendanceRewardOnLobby = isShowRewardList;
+	}
+
+	/// <summary>
+	/// The attendance count is not known: its mark goes off.
+	/// </summary>
+	public void RemoveAttendanceNewMarkEvent()
+	{
+		_attendanceRewardCount = 0;
+		EventGenerator.instance.UpdateGuildAttendanceNewMark(0);
+	}
+	#endregion
+
+	#region Visits
+	/// <summary>
+	/// The guild of the lord being visited (null for none).
+	/// </summary>
+	public void SetVisitGuildInfo(GuildInfo guildInfo)
+	{
+		_visitGuildInfo = guildInfo == null ? null : new GuildCustomInfo(guildInfo, GuildVisitType.Visitor);
+	}
+
+	public void SetVisitGuildInfo(GuildCustomInfo guildInfo)
+	{
+		_visitGuildInfo = guildInfo;
+	}
+
+	/// <summary>
+	/// The visited guild's members (null: none held).
+	/// </summary>
+	public void SetVisitGuildMemberInfo(List<GuildMemberInfo> members)
+	{
+		if (_visitGuildInfo == null)
+		{
+			return;
+		}
+		_visitGuildInfo.SetMembers(members);
+	}
+
+	/// <summary>
+	/// Keeps a visit's reply (a friend's or a PVP lord's) and the lord while his guild is asked
+	/// for; (null, null, -1) forgets them.
+	/// </summary>
+	public void SetGuildVisitInfo(Result_VISIT_FRIEND friendResult, Result_GET_VISIT_ATTACK_TEAM_PVP pvpResult, long lordIdx)
+	{
+		resultFriendPacketData = friendResult;
+		resutlPvpPacketData = pvpResult;
+		resultlordidx = lordIdx;
+	}
+
+	public void PushVisitLord(long lordIdx)
+	{
+		_visitLords.Push(lordIdx);
+	}
+
+	/// <summary>
+	/// The window a visit was made from, to go back to.
+	/// </summary>
+	public void PushVisitMode(WindowType windowType)
+	{
+		_visitWindows.Push(windowType);
+	}
+
+	/// <summary>
+	/// Takes back the last visit pushed (its window and lord) and returns the window; None when no
+	/// visit was pushed.
+	/// </summary>
+	public WindowType PopWindowType()
+	{
+		if (_visitLords.Count > 0)
+		{
+			_visitLords.Pop();
+		}
+		if (_visitWindows.Count == 0)
+		{
+			return WindowType.None;
+		}
+		return _visitWindows.Pop();
+	}
+
+	/// <summary>
+	/// The lord of the last visit pushed; -1 for none.
+	/// </summary>
+	public long PeekVisitLord()
+	{
+		return _visitLords.Count > 0 ? _visitLords.Peek() : -1;
+	}
+	#endregion
+}

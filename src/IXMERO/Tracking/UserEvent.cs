@@ -1,0 +1,25 @@
+namespace IXMERO.Tracking
+{
+	/// <summary>
+	/// A change of the player's account, such as a new nickname.
+	/// </summary>
+	public class UserEvent : TrackingEvent
+	{
+		public const string EventType = "user_f";
+
+		public UserEvent(string action, string username)
+			: base(EventType)
+		{
+			SetParameter("action", action);
+			SetParameter("username", username);
+		}
+
+		/// <summary>
+		/// Reports the lord's nickname after a rename.
+		/// </summary>
+		public static void SendNewUsername()
+		{
+			new UserEvent("rename", LordUserManager.instance.lordUser.nickName).Send();
+		}
+	}
+}

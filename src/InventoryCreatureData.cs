@@ -1,0 +1,514 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// An owned creature (hero): its creature table row, level and experience, the levels of its skill
+/// slots, its potential slots, and what it wears: equipment (one piece per category and grade; the
+/// pieces whose wearer is this creature), costume and soul gears (one per part). Its grade is the job level its id carries (the id's lowest
+/// hex digit), so a rebirth, which makes it the next creature id, raises it; rebirthCount is the
+/// rebirths that took it there from grade 1. Its stats (UpdateDynamicData) are the table's base
+/// values grown by level, with the costume's and the potentials' bonuses.
+/// </summary>
+[Serializable]
+public partial class InventoryCreatureData : InventoryDataBase
+{
+	/// <summary>
+	/// The number of skill slots and potential slots a creature has.
+	/// </summary>
+	public const int SkillSlotCount = 5;
+	public const int PotentialSlotCount = 5;
+
+	[SerializeField] private int _level = 1;
+	[SerializeField] private int _exp = 0;
+	[SerializeField] private byte[] _skillLevels = new byte[SkillSlotCount];
+	[SerializeField] private PotentialData[] _potentials = NewPotentials();
+
+	private LordType _lordType = LordType.MyLord;
+	private int _dimensionHp = -1;
+	private InventoryCostumeData _costume = null;
+	private readonly List<InventoryCostumeData> _retentionCostumes = new List<InventoryCostumeData>();
+	private readonly List<InventorySoulGearData> _retentionSoulGears = new List<InventorySoulGearData>();
+	private readonly float[] _stats = new float[(int)StatIndex.Count];
+
+	/// <summary>
+	/// The creature's stats in the order of the creature table's stat columns.
+	/// </summary>
+	public enum StatIndex
+	{
+		HP,
+		MP,
+		MPRegen,
+		AP,
+		MovePoint,
+		DR,
+		CR,
+		DGR,
+		HR,
+		CAR,
+		CADR,
+		Mastery,
+		Count
+	}
+
+	public InventoryCreatureData()
+	{
+	}
+
+	public InventoryCreatureData(CreatureInfo info) : this(info, LordType.MyLord)
+	{
+	}
+
+	public InventoryCreatureData(CreatureInfo info, LordType lordType)
+	{
+		_lordType = lordType;
+		_instanceId = info.crs_idx;
+		Update(info);
+	}
+
+	public LordType lordType { get { return _lordType; } }
+
+	public int level { get { return _level; } }
+	public int exp { get { return _exp; } }
+
+	/// <summary>
+	/// The job level the creature id carries (1 to 5).
+	/// </summary>
+	public int grade { get { return _dataId & 0xF; } }
+
+	/// <summary>
+	/// The rebirths from grade 1 to the grade the creature has.
+	/// </summary>
+	public int rebirthCount { get { return Math.Max(grade - 1, 0); } }
+
+	/// <summary>
+	/// The creature's row of the creature table.
+	/// </summary>
+	public CreatureData data { get { return CreatureDataManager.GetData(_dataId); } }
+
+	public string name
+	{
+		get
+		{
+			CreatureData creature = data;
+			return creature != null ? creature.name : string.Empty;
+		}
+	}
+
+	/// <summary>
+	/// Rock, scissors or paper: the creature table's combat type.
+	/// </summary>
+	public JobType jobType
+	{
+		get
+		{
+			CreatureData creature = data;
+			return creature != null ? (JobType)creature.combatType : JobType.None;
+		}
+	}
+
+	/// <summary>
+	/// The creature's HP left in the dimension break (-1 before the dimension break gave one).
+	/// </summary>
+	public int dimensionHp
+	{
+		get { return _dimensionHp; }
+		set { _dimensionHp = value; }
+	}
+
+	public PotentialData[] potentials { get { return _potentials; } }
+
+	/// <summary>
+	/// The costume it wears, null for none.
+	/// </summary>
+	public InventoryCostumeData costume { get { return _costume; } }
+
+	public int maxHp { get { return (int)_stats[(int)StatIndex.HP]; } }
+	public int maxMp { get { return (int)_stats[(int)StatIndex.MP]; } }
+	public float attackPoint { get { return _stats[(int)StatIndex.AP]; } }
+	public float defenseRate { get { return _stats[(int)StatIndex.DR]; } }
+
+	/// <summary>
+	/// Every stat, in StatIndex order.
+	/// </summary>
+	public List<float> GetStatList()
+	{
+		List<float> list = new List<float>();
+		for (int i = 0; i < (int)StatIndex.Count; ++i)
+			list.Add(_stats[i]);
+		return list;
+	}
+
+	/// <summary>
+	/// Takes the creature's state as the server sends it: id, level, experience, skill levels and
+	/// potential slots (a part the reply leaves out keeps what is held), then works its stats out.
+	/// </summary>
+	public void Update(CreatureInfo info)
+	{
+		_dataId = ConvertCode(info.crs_code);
+		_level = info.crs_level;
+		_exp = info.experience;
+
+		if (info.skill_levels != null)
+		{
+			for (int i = 0; i < SkillSlotCount; ++i)
+				_skillLevels[i] = i < info.skill_levels.Count ? (byte)Math.Max(info.skill_levels[i], 0) : (byte)0;
+		}
+
+		if (info.potentials != null)
+		{
+			foreach (PotentialInfo potential in info.potentials)
+				UpdatePotential(potential, false);
+		}
+
+		UpdateDynamicData();
+	}
+
+	/// <summary>
+	/// The creature's id for the reports: its creature code in hex.
+	/// </summary>
+	public string GetCreatureId()
+	{
+		return _dataId.ToString("X");
+	}
+
+	/// <summary>
+	/// The creature as the packets carry it.
+	/// </summary>
+	public CreatureInfo ConvertCreatureData()
+	{
+		CreatureInfo info = new CreatureInfo();
+		info.crs_idx = _instanceId;
+		info.crs_code = _dataId.ToString("X");
+		info.crs_level = _level;
+		info.experience = _exp;
+		info.skill_levels = new List<int>();
+		foreach (byte skillLevel in _skillLevels)
+			info.skill_levels.Add(skillLevel);
+		info.potentials = new List<PotentialInfo>();
+		foreach (PotentialData potential in _potentials)
+		{
+			PotentialInfo potentialInfo = new PotentialInfo();
+			potentialInfo.idx = potential.instanceID;
+			potentialInfo.pt_no = potential.number;
+			potentialInfo.pt_code = potential.dataID;
+			potentialInfo.pt_phase = potential.potentialPhase;
+			potentialInfo.pt_level = potential.potentialLevel;
+			info.potentials.Add(potentialInfo);
+		}
+		return info;
+	}
+
+	#region Skills
+	/// <summary>
+	/// The skill id in a skill slot, -1 for an empty slot.
+	/// </summary>
+	public int skillId(int skillIndex)
+	{
+		return SkillDataManager.GetSkillIdAtIndex(data, skillIndex);
+	}
+
+	/// <summary>
+	/// The slot that holds a skill, -1 when the creature has no such skill.
+	/// </summary>
+	public int skillIndex(int skillId)
+	{
+		for (int i = 0; i < SkillSlotCount; ++i)
+		{
+			if (skillId > 0 && this.skillId(i) == skillId)
+				return i;
+		}
+		return -1;
+	}
+
+	/// <summary>
+	/// The level of one of the creature's skills, 0 when it has no such skill.
+	/// </summary>
+	public byte skillLevel(int skillId)
+	{
+		int index = skillIndex(skillId);
+		return index >= 0 ? _skillLevels[index] : (byte)0;
+	}
+	#endregion
+
+	#region Potentials
+	/// <summary>
+	/// Takes a potential slot as the server sends it (the slot pt_no names) and works the stats out
+	/// again.
+	/// </summary>
+	public void UpdatePotential(PotentialInfo info)
+	{
+		UpdatePotential(info, true);
+	}
+
+	private void UpdatePotential(PotentialInfo info, bool isUpdateDynamicData)
+	{
+		if (info == null || info.pt_no < 1 || info.pt_no > PotentialSlotCount)
+			return;
+
+		_potentials[info.pt_no - 1].CopyPotential(info);
+		if (isUpdateDynamicData)
+			UpdateDynamicData();
+	}
+
+	private static PotentialData[] NewPotentials()
+	{
+		PotentialData[] potentials = new PotentialData[PotentialSlotCount];
+		for (int i = 0; i < PotentialSlotCount; ++i)
+		{
+			potentials[i] = new PotentialData();
+			potentials[i].number = i + 1;
+		}
+		return potentials;
+	}
+	#endregion
+
+	#region Equipment
+	/// <summary>
+	/// Puts a piece of equipment on: the piece of the same category and grade worn before comes
+	/// off. isUpdateModel builds the creature's figure again at once (a caller changing several
+	/// pieces builds it once at the end, UpdateModel).
+	/// </summary>
+	public void SetEquipment(long equipInstanceId, bool isUpdateModel)
+	{
+		InventoryEquipmentData equipment = InventoryEquipmentManager.instance.GetItem(equipInstanceId);
+		if (equipment == null)
+			return;
+
+		EquipTable table = equipment.data;
+		if (table != null)
+		{
+			InventoryEquipmentData worn = GetEquipment((EquipCategory)(byte)table.equipCategory, table.equipGrade);
+			if (worn != null && worn != equipment)
+				worn.creatureInstanceID = -1;
+		}
+		equipment.creatureInstanceID = _instanceId;
+
+		UpdateDynamicData();
+		if (isUpdateModel)
+			RebuildModel();
+	}
+
+	/// <summary>
+	/// Takes a piece of equipment off.
+	/// </summary>
+	public void UnSetEquipment(long equipInstanceId)
+	{
+		InventoryEquipmentData equipment = InventoryEquipmentManager.instance.GetItem(equipInstanceId);
+		if (equipment == null || equipment.creatureInstanceID != _instanceId)
+			return;
+
+		equipment.creatureInstanceID = -1;
+		UpdateDynamicData();
+	}
+
+	/// <summary>
+	/// The piece the creature wears in a category and grade, null for none.
+	/// </summary>
+	public InventoryEquipmentData GetEquipment(EquipCategory category, int equipGrade)
+	{
+		foreach (InventoryEquipmentData equipment in InventoryEquipmentManager.instance.items)
+		{
+			if (equipment.creatureInstanceID != _instanceId)
+				continue;
+
+			EquipTable table = equipment.data;
+			if (table != null && (EquipCategory)(byte)table.equipCategory == category && table.equipGrade == equipGrade)
+				return equipment;
+		}
+		return null;
+	}
+	#endregion
+
+	#region Costume
+	/// <summary>
+	/// A costume of this creature the lord has.
+	/// </summary>
+	public void AddRetentionCostumes(InventoryCostumeData costume)
+	{
+		if (costume == null || _retentionCostumes.Contains(costume))
+			return;
+
+		_retentionCostumes.Add(costume);
+		if (costume.creatureInstanceID == _instanceId)
+			_costume = costume;
+	}
+
+	/// <summary>
+	/// Puts a costume on (null takes it off) and works the stats out again; isUpdateModel builds the
+	/// creature's figure again at once.
+	/// </summary>
+	public void SetCostome(InventoryCostumeData costume, bool isUpdateModel = false)
+	{
+		_costume = costume;
+		if (costume != null && !_retentionCostumes.Contains(costume))
+			_retentionCostumes.Add(costume);
+
+		UpdateDynamicData();
+		if (isUpdateModel)
+			RebuildModel();
+	}
+	#endregion
+
+	#region SoulGear
+	/// <summary>
+	/// A soul gear of this creature the lord has.
+	/// </summary>
+	public void AddRetentionSoulGear(InventorySoulGearData soulGear)
+	{
+		if (soulGear == null || _retentionSoulGears.Contains(soulGear))
+			return;
+
+		_retentionSoulGears.Add(soulGear);
+	}
+
+	/// <summary>
+	/// Sets a soul gear on its part: the one set there before comes off.
+	/// </summary>
+	public void SetSoulGear(InventorySoulGearData soulGear, bool isUpdateModel)
+	{
+		if (soulGear == null)
+			return;
+
+		AddRetentionSoulGear(soulGear);
+		SoulGearTable table = soulGear.data;
+		foreach (InventorySoulGearData other in _retentionSoulGears)
+		{
+			if (other == soulGear || other.creatureInstanceID != _instanceId)
+				continue;
+
+			SoulGearTable otherTable = other.data;
+			if (table != null && otherTable != null && otherTable.parts == table.parts)
+				other.creatureInstanceID = -1;
+		}
+		soulGear.creatureInstanceID = _instanceId;
+
+		UpdateDynamicData();
+		if (isUpdateModel)
+			RebuildModel();
+	}
+
+	/// <summary>
+	/// Takes a soul gear off.
+	/// </summary>
+	public void UnsetSoulGear(long soulGearInstanceId, bool isUpdateModel)
+	{
+		foreach (InventorySoulGearData soulGear in _retentionSoulGears)
+		{
+			if (soulGear.instanceId == soulGearInstanceId && soulGear.creatureInstanceID == _instanceId)
+				soulGear.creatureInstanceID = -1;
+		}
+
+		UpdateDynamicData();
+		if (isUpdateModel)
+			RebuildModel();
+	}
+
+	/// <summary>
+	/// The soul gear set on a part, null for none.
+	/// </summary>
+	public InventorySoulGearData GetActiveSoulGear(SoulGearParts part)
+	{
+		foreach (InventorySoulGearData soulGear in _retentionSoulGears)
+		{
+			if (soulGear.creatureInstanceID != _instanceId)
+				continue;
+
+			SoulGearTable table = soulGear.data;
+			if (table != null && table.parts == (byte)part)
+				return soulGear;
+		}
+		return null;
+	}
+	#endregion
+
+	#region Stats
+	/// <summary>
+	/// Works the creature's stats out again: each base stat of the creature table grown by its
+	/// factor for every level above 1, then the costume's bonuses, then, unless the inventory says
+	/// not to (InventoryCreatureManager.updateDynamicPotentialData), the potentials' constant and
+	/// rate raises of HP, MP, AP, DGR, DR and CR.
+	/// </summary>
+	public void UpdateDynamicData()
+	{
+		Array.Clear(_stats, 0, _stats.Length);
+		CreatureData creature = data;
+		if (creature == null)
+			return;
+
+		int growth = Math.Max(_level - 1, 0);
+		_stats[(int)StatIndex.HP] = creature.baseHp + creature.hpf * growth;
+		_stats[(int)StatIndex.MP] = creature.baseMp + creature.mpf * growth;
+		_stats[(int)StatIndex.MPRegen] = creature.baseMpRegen + creature.mprf * growth;
+		_stats[(int)StatIndex.AP] = creature.baseAttackPoint + creature.apf * growth;
+		_stats[(int)StatIndex.MovePoint] = creature.movePoint;
+		_stats[(int)StatIndex.DR] = creature.baseDr + creature.drf * growth;
+		_stats[(int)StatIndex.CR] = creature.baseCr + creature.crf * growth;
+		_stats[(int)StatIndex.DGR] = creature.baseDgr + creature.dgrf * growth;
+		_stats[(int)StatIndex.HR] = creature.baseHr + creature.hrf * growth;
+		_stats[(int)StatIndex.CAR] = creature.baseCar + creature.carf * growth;
+		_stats[(int)StatIndex.CADR] = creature.baseCadr + creature.cadrf * growth;
+		_stats[(int)StatIndex.Mastery] = creature.mastery;
+
+		CostumeData costumeData = _costume != null ? _costume.data : null;
+		if (costumeData != null)
+		{
+			_stats[(int)StatIndex.HP] += costumeData.costumeHp;
+			_stats[(int)StatIndex.MP] += costumeData.costumeMp;
+			_stats[(int)StatIndex.MPRegen] += costumeData.costumeMpRegen;
+			_stats[(int)StatIndex.AP] += costumeData.costumeAttack;
+			_stats[(int)StatIndex.MovePoint] += costumeData.costumeMovePoint;
+			_stats[(int)StatIndex.DR] += costumeData.costumeDr;
+			_stats[(int)StatIndex.CR] += costumeData.costumeCr;
+			_stats[(int)StatIndex.DGR] += costumeData.costumeDgr;
+			_stats[(int)StatIndex.HR] += costumeData.costumeHr;
+			_stats[(int)StatIndex.CAR] += costumeData.costumeCar;
+			_stats[(int)StatIndex.CADR] += costumeData.costumeCadr;
+			_stats[(int)StatIndex.Mastery] += costumeData.costumeMastery;
+		}
+
+		if (!InventoryCreatureManager.instance.updateDynamicPotentialData)
+			return;
+
+		// Constant raises first, then the rate raises on the sum.
+		foreach (PotentialData potential in _potentials)
+		{
+			PotentialTable table = potential.data;
+			if (table == null)
+				continue;
+
+			switch ((PotentialType)table.potentialtype)
+			{
+				case PotentialType.HPConstUp: _stats[(int)StatIndex.HP] += table.value; break;
+				case PotentialType.MPConstUp: _stats[(int)StatIndex.MP] += table.value; break;
+				case PotentialType.APConstUp: _stats[(int)StatIndex.AP] += table.value; break;
+				case PotentialType.DGRConstUp: _stats[(int)StatIndex.DGR] += table.value; break;
+				case PotentialType.DRConstUp: _stats[(int)StatIndex.DR] += table.value; break;
+				case PotentialType.CRConstUp: _stats[(int)StatIndex.CR] += table.value; break;
+			}
+		}
+
+		foreach (PotentialData potential in _potentials)
+		{
+			PotentialTable table = potential.data;
+			if (table == null)
+				continue;
+
+			switch ((PotentialType)table.potentialtype)
+			{
+				case PotentialType.HPRateUp: _stats[(int)StatIndex.HP] *= 1f + table.value; break;
+				case PotentialType.MPRateUp: _stats[(int)StatIndex.MP] *= 1f + table.value; break;
+				case PotentialType.APRateUp: _stats[(int)StatIndex.AP] *= 1f + table.value; break;
+				case PotentialType.DGRRateUp: _stats[(int)StatIndex.DGR] *= 1f + table.value; break;
+				case PotentialType.DRRateUp: _stats[(int)StatIndex.DR] *= 1f + table.value; break;
+				case PotentialType.CRRateUp: _stats[(int)StatIndex.CR] *= 1f + table.value; break;
+			}
+		}
+	}
+	#endregion
+
+	/// <summary>
+	/// Builds the creature's figure again (InventoryCreatureData.Model.cs).
+	/// </summary>
+	partial void RebuildModel();
+}

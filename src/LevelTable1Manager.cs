@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// The creature level table of job level 1, a lazily loaded single asset.
+/// </summary>
+public class LevelTable1Manager : ScriptableObject
+{
+    static LevelTable1Manager _instance = null;
+
+    // SERIALIZED ====================================================
+    [SerializeField]
+    private LevelTable[] _data = new LevelTable[0];
+
+    // PROPERTIES ===================================================
+    public LevelTable[] data { get { return _data; } }
+
+    public static LevelTable1Manager instance
+    {
+        get
+        {
+            return LoadInstance();
+        }
+    }
+
+    private static LevelTable1Manager LoadInstance()
+    {
+        // Loaded from the asset bundle on first access only; later calls reuse the cached
+        // instance.
+        if (_instance == null)
+            _instance = ResourceManager.LoadResourceFromAssetBundle<LevelTable1Manager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "leveltable1", false), "leveltable1", false);
+
+        return _instance;
+    }
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A mail held in a MailBox: its id, who sent it, what kind of thing it gives, and its parameters
+/// (mail[0] is the first: an amount, a shop code in hex, or a text).
+/// </summary>
+public class MailInfo
+{
+	private long _mailID;
+	private MailKind _mailKind;
+	private MailSendType _mailSendType;
+	private ServerResourceType _serverResourceType;
+	private readonly List<string> _parameters = new List<string>();
+
+	public MailInfo(MailListInfo info)
+	{
+		_mailID = info.mail_idx;
+		_mailKind = info.m_kind;
+		_mailSendType = info.send_type;
+		_serverResourceType = (ServerResourceType)info.item_type;
+		if (info.param != null)
+		{
+			_parameters.AddRange(info.param);
+		}
+	}
+
+	public long mailID { get { return _mailID; } }
+
+	public MailKind mailKind { get { return _mailKind; } }
+
+	public MailSendType mailSendType { get { return _mailSendType; } }
+
+	public ServerResourceType serverResourceType { get { return _serverResourceType; } }
+
+	public int parameterCount { get { return _parameters.Count; } }
+
+	/// <summary>
+	/// The parameter at index; an index the mail does not have gives an empty text.
+	/// </summary>
+	public string this[int index]
+	{
+		get
+		{
+			if (index < 0 || index >= _parameters.Count)
+			{
+				return string.Empty;
+			}
+			return _parameters[index];
+		}
+	}
+}

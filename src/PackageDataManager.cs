@@ -1,0 +1,116 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The packages' contents (ShopPackageInfo rows: a package, a product in it and how many), as the server sends them, kept in a cache between sessions.
+/// </summary>
+public class PackageDataManager : ScriptableObject
+{
+	static PackageDataManager _instance;
+
+	[SerializeField]
+	private ShopPackageInfo[] _data = new ShopPackageInfo[0];
+
+	public ShopPackageInfo[] data { get { return _data; } }
+
+	/// <summary>
+	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
+	/// </summary>
+	public static PackageDataManager instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				string bundlePath = ResourceManager.GetAssetBundlePath("/Resources/datatable", "packagedata", false);
+				_instance = ResourceManager.LoadResourceFromAssetBundle<PackageDataManager>(bundlePath, "packagedata", false);
+				if (_instance == null)
+				{
+					_instance = ScriptableObject.CreateInstance<PackageDataManager>();
+				}
+			}
+			return _instance;
+		}
+	}
+
+	/// <summary>
+	/// What a package product holds: each product in it with its counts. Null when shopData is not
+	/// a package (no package id).
+	/// </summary>
+	public static PackageProductData GetPackageProductData(ShopData packageShopData)
+	{
+		if (packageShopData == null || Global.IsInvalidValue(packageShopData.packageId))
+		{
+			return null;
+		}
+
+		PackageProductData product = new PackageProductData(packageShopData);
+		foreach (ShopPackageInfo row in instance.data)
+		{
+			if (row == null || row.package_id != packageShopData.packageId)
+			{
+				continue;
+			}
+			ShopData item = ShopDataManager.GetData(DataFunc.ConvertHexU32(row.shop_code));
+			if (item != null)
+			{
+				product.AddItem(item, row.item_count, row.bonus_count);
+			}
+		}
+		return product;
+	}
+
+	/// <summary>
+	/// Takes the rows the server sent (GET_SHOP_LIST); a missing list leaves the table empty.
+	/// </summary>
+	public void SetPackageData(List<ShopPackageInfo> rows)
+	{
+		List<ShopPackageInfo> data = new List<ShopPackageInfo>();
+		if (rows != null)
+		{
+			foreach (ShopPackageInfo row in rows)
+			{
+				if (row != null)
+				{
+					data.Add(row);
+				}
+			}
+		}
+		_data = data.ToArray();
+	}
+
+	#region A CacheSystem
+	public void SaveDataCache()
+	{
+		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
+	}
+
+	/// <summary>
+	/// Loads the table saved by SaveDataCache; without a saved one the table stays as it is.
+	/// </summary>
+	public void LoadDataCache()
+	{
+		string cacheFileName = GetCacheFileName();
+		if (ES2.Exists(cacheFileName) == false)
+		{
+			return;
+		}
+		ShopPackageInfo[] saved = UtilFunc.JsonDeserialize<ShopPackageInfo[]>(ES2.Load<string>(cacheFileName));
+		if (saved != null)
+		{
+			_data = saved;
+		}
+	}
+
+	public bool IsHaveDataCache()
+	{
+		return ES2.Exists(GetCacheFileName());
+	}
+
+	string GetCacheFileName()
+	{
+		// Each language keeps its own copy: the rows carry their texts.
+		return string.Format("PackageData{0}", GameConfig.instance.language.ToString());
+	}
+	#endregion
+}

@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A package product and what it holds: each product in it (a ShopData) with its count and bonus,
+/// in the order of the package table.
+/// </summary>
+public class PackageProductData
+{
+	/// <summary>
+	/// How many of a product the package gives, and the bonus on top.
+	/// </summary>
+	public class CountInfo
+	{
+		public int itemCount;
+		public int bonusCount;
+	}
+
+	private readonly ShopData _packageShopData;
+	private readonly Dictionary<ShopData, CountInfo> _itemShopDataDic = new Dictionary<ShopData, CountInfo>();
+
+	public PackageProductData(ShopData packageShopData)
+	{
+		_packageShopData = packageShopData;
+	}
+
+	/// <summary>
+	/// The package itself (its price, name and limits).
+	/// </summary>
+	public ShopData packageShopData { get { return _packageShopData; } }
+
+	public Dictionary<ShopData, CountInfo> itemShopDataDic { get { return _itemShopDataDic; } }
+
+	/// <summary>
+	/// The count of all the products in it.
+	/// </summary>
+	public int mainItemCount
+	{
+		get
+		{
+			int count = 0;
+			foreach (CountInfo info in _itemShopDataDic.Values)
+			{
+				count += info.itemCount;
+			}
+			return count;
+		}
+	}
+
+	/// <summary>
+	/// The bonus of all the products in it.
+	/// </summary>
+	public int subItemCount
+	{
+		get
+		{
+			int count = 0;
+			foreach (CountInfo info in _itemShopDataDic.Values)
+			{
+				count += info.bonusCount;
+			}
+			return count;
+		}
+	}
+
+	/// <summary>
+	/// Adds a product; one listed twice adds up.
+	/// </summary>
+	public void AddItem(ShopData itemShopData, int itemCount, int bonusCount)
+	{
+		CountInfo info;
+		if (_itemShopDataDic.TryGetValue(itemShopData, out info) == false)
+		{
+			info = new CountInfo();
+			_itemShopDataDic.Add(itemShopData, info);
+		}
+		info.itemCount += itemCount;
+		info.bonusCount += bonusCount;
+	}
+}
+
+/// <summary>
+/// What a package popup sells: its popup and package group, and the package products of the group.
+/// </summary>
+public class PackageSaleData
+{
+	private readonly int _popupId;
+	private readonly int _packageGroupId;
+	private readonly List<PackageProductData> _productDatas = new List<PackageProductData>();
+
+	public PackageSaleData(int popupId, int packageGroupId)
+	{
+		_popupId = popupId;
+		_packageGroupId = packageGroupId;
+	}
+
+	public int popupId { get { return _popupId; } }
+
+	public int packageGroupId { get { return _packageGroupId; } }
+
+	public List<PackageProductData> productDatas { get { return _productDatas; } }
+}

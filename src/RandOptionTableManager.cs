@@ -1,0 +1,72 @@
+using UnityEngine;
+
+/// <summary>
+/// Random option table, a lazily loaded single asset.
+/// </summary>
+public class RandOptionTableManager : ScriptableObject
+{
+    static RandOptionTableManager _instance = null;
+
+    // SERIALIZED ====================================================
+    [SerializeField]
+    private RandOptionTable[] _data = new RandOptionTable[0];
+
+    // PROPERTIES ===================================================
+    public RandOptionTable[] data { get { return _data; } }
+
+    public static RandOptionTableManager instance
+    {
+        get
+        {
+            return LoadInstance();
+        }
+    }
+
+    private static RandOptionTableManager LoadInstance()
+    {
+        // Loaded from the asset bundle on first access only; later calls reuse the cached
+        // instance.
+        if (_instance == null)
+            _instance = ResourceManager.LoadResourceFromAssetBundle<RandOptionTableManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "randoptiontable", false), "randoptiontable", false);
+
+        return _instance;
+    }
+
+    /// <summary>
+    /// The rows of the table, none when its asset is missing.
+    /// </summary>
+    private static RandOptionTable[] rows
+    {
+        get { return instance != null ? instance.data : new RandOptionTable[0]; }
+    }
+
+    // FUNCTIONS =======================================================
+    /// <summary>
+    /// The first row with this id, or null.
+    /// </summary>
+    public static RandOptionTable GetData(int id)
+    {
+        foreach (RandOptionTable row in rows)
+        {
+            if (row.randoptionId == id)
+            {
+                return row;
+            }
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// The row at the index, or null outside the table.
+    /// </summary>
+    public static RandOptionTable GetDataAtIndex(int index)
+    {
+        if (index >= 0 && index < rows.Length)
+        {
+            return rows[index];
+        }
+
+        return null;
+    }
+}

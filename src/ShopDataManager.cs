@@ -1,0 +1,120 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The shop's products (ShopData rows): the shipped table, replaced by the server's when it sends a newer one, and kept in a cache between sessions.
+/// </summary>
+public class ShopDataManager : ScriptableObject
+{
+	static ShopDataManager _instance;
+
+	[SerializeField]
+	private ShopData[] _data = new ShopData[0];
+
+	public ShopData[] data { get { return _data; } }
+
+	/// <summary>
+	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
+	/// </summary>
+	public static ShopDataManager instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				string bundlePath = ResourceManager.GetAssetBundlePath("/Resources/datatable", "shopdata", false);
+				_instance = ResourceManager.LoadResourceFromAssetBundle<ShopDataManager>(bundlePath, "shopdata", false);
+				if (_instance == null)
+				{
+					_instance = ScriptableObject.CreateInstance<ShopDataManager>();
+				}
+			}
+			return _instance;
+		}
+	}
+
+	/// <summary>
+	/// The product with the shop id; null if there is none.
+	/// </summary>
+	public static ShopData GetData(int shopId)
+	{
+		foreach (ShopData row in instance.data)
+		{
+			if (row != null && row.shopId == shopId)
+			{
+				return row;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// The products of a category (ShopCategory).
+	/// </summary>
+	public static List<ShopData> GetDatasWithCategory(int category)
+	{
+		List<ShopData> result = new List<ShopData>();
+		foreach (ShopData row in instance.data)
+		{
+			if (row != null && row.category == category)
+			{
+				result.Add(row);
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Takes the rows the server sent (GET_SHOP_LIST); a missing list leaves the table empty.
+	/// </summary>
+	public void SetShopData(List<ShopData> rows)
+	{
+		List<ShopData> data = new List<ShopData>();
+		if (rows != null)
+		{
+			foreach (ShopData row in rows)
+			{
+				if (row != null)
+				{
+					data.Add(row);
+				}
+			}
+		}
+		_data = data.ToArray();
+	}
+
+	#region A CacheSystem
+	public void SaveDataCache()
+	{
+		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
+	}
+
+	/// <summary>
+	/// Loads the table saved by SaveDataCache; without a saved one the table stays as it is.
+	/// </summary>
+	public void LoadDataCache()
+	{
+		string cacheFileName = GetCacheFileName();
+		if (ES2.Exists(cacheFileName) == false)
+		{
+			return;
+		}
+		ShopData[] saved = UtilFunc.JsonDeserialize<ShopData[]>(ES2.Load<string>(cacheFileName));
+		if (saved != null)
+		{
+			_data = saved;
+		}
+	}
+
+	public bool IsHaveDataCache()
+	{
+		return ES2.Exists(GetCacheFileName());
+	}
+
+	string GetCacheFileName()
+	{
+		// Each language keeps its own copy: the rows carry their texts.
+		return string.Format("ShopData{0}", GameConfig.instance.language.ToString());
+	}
+	#endregion
+}

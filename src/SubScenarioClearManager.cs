@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The side stories the lord has read, and those whose reward he got: the server's list at login,
+/// then each story read and each reward got.
+/// </summary>
+public class SubScenarioClearManager
+{
+	private static SubScenarioClearManager _instance;
+
+	public static SubScenarioClearManager instance
+	{
+		get { return _instance ?? (_instance = new SubScenarioClearManager()); }
+	}
+
+	private readonly HashSet<int> _readStories = new HashSet<int>();
+	private readonly HashSet<int> _rewardStories = new HashSet<int>();
+
+	/// <summary>
+	/// Takes a story of the server's list: read, and rewarded when the server says so.
+	/// </summary>
+	public void VerifyStoryListData(ReadSubStoryInfo info)
+	{
+		if (info == null)
+			return;
+
+		_readStories.Add(info.ss_code);
+		if (info.is_reward)
+			_rewardStories.Add(info.ss_code);
+	}
+
+	/// <summary>
+	/// A story was read.
+	/// </summary>
+	public void ReadStoryResponse(int subStoryCode)
+	{
+		_readStories.Add(subStoryCode);
+	}
+
+	/// <summary>
+	/// A story's reward was got (it was read, too).
+	/// </summary>
+	public void SubScenarioRewardGet(int subStoryCode)
+	{
+		_readStories.Add(subStoryCode);
+		_rewardStories.Add(subStoryCode);
+	}
+
+	public bool IsReadStory(int subStoryCode)
+	{
+		return _readStories.Contains(subStoryCode);
+	}
+
+	public bool IsRewardGet(int subStoryCode)
+	{
+		return _rewardStories.Contains(subStoryCode);
+	}
+}

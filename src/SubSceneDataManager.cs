@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// Sub scene table, a lazily loaded single asset.
+/// </summary>
+public class SubSceneDataManager : ScriptableObject
+{
+    static SubSceneDataManager _instance = null;
+
+    // SERIALIZED ====================================================
+    [SerializeField]
+    private SubSceneData[] _data = new SubSceneData[0];
+
+    // PROPERTIES ===================================================
+    public SubSceneData[] data { get { return _data; } }
+
+    public static SubSceneDataManager instance
+    {
+        get
+        {
+            return LoadInstance();
+        }
+    }
+
+    private static SubSceneDataManager LoadInstance()
+    {
+        // Loaded from the asset bundle on first access only; later calls reuse the cached
+        // instance.
+        if (_instance == null)
+            _instance = ResourceManager.LoadResourceFromAssetBundle<SubSceneDataManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "subscenedata", false), "subscenedata", false);
+
+        return _instance;
+    }
+
+    /// <summary>
+    /// The rows of the table, none when its asset is missing.
+    /// </summary>
+    private static SubSceneData[] rows
+    {
+        get { return instance != null ? instance.data : new SubSceneData[0]; }
+    }
+
+    // FUNCTIONS =======================================================
+    /// <summary>
+    /// The first row with this id, or null.
+    /// </summary>
+    public static SubSceneData GetData(int id)
+    {
+        foreach (SubSceneData row in rows)
+        {
+            if (row.subsceneId == id)
+            {
+                return row;
+            }
+        }
+
+        return null;
+    }
+}
