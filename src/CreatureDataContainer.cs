@@ -2,7 +2,7 @@
 /// The battle data of a Character (Character.data). lordType tells which lord the creature fights
 /// for, so that GameRule.GetProperLordData finds the lord whose mastery applies to it.
 /// </summary>
-public class CreatureDataContainer
+public partial class CreatureDataContainer
 {
 	private LordType _lordType = LordType.None;
 

@@ -297,6 +297,7 @@ public enum SkillAffectedType : byte
     Buff        = 3,
     Debuff      = 4,
     Utility     = 5,
+    Passive     = 6,
 }
 
 public enum SkillAttackType : int

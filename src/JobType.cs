@@ -9,5 +9,6 @@ public enum JobType : byte
     /// <summary>
     /// Max is 4, one past Paper. None is 0, the default of a JobType field.
     /// </summary>
-    Max
+    Max,
+    Average,    // no job in particular: a mission without a job rule (GameRule.CanChallengeDungeonEnter)
 }

@@ -11,5 +11,6 @@ public enum RegionType : byte
 	InfinityDungeon,
 	PVP,
 	GuildRaid,
-	Count
+	Count,
+	EVENT,	// the event regions the lost heroes popup lists (after Count, which stays the number of regions)
 }

@@ -20,7 +20,7 @@ public abstract class GameTest : IDisposable
         savePath = Path.Combine(root, "save");
         Directory.CreateDirectory(dataPath);
         Directory.CreateDirectory(savePath);
-        Player.Reset();
+        UnityEngine.Player.Reset();
         Application.dataPath = dataPath;
         Application.persistentDataPath = savePath;
         ResetSingletons();
@@ -53,7 +53,7 @@ public abstract class GameTest : IDisposable
 
     public virtual void Dispose()
     {
-        Player.Reset();
+        UnityEngine.Player.Reset();
         try { Directory.Delete(Path.GetDirectoryName(dataPath), true); } catch (IOException) { }
     }
 }

@@ -21,7 +21,7 @@ public static class Touchscreen
     public static TextWriter output = Console.Out;
     static Thread reader;
 
-    static Touchscreen() { Player.beforeFrame += HandleTyped; }
+    static Touchscreen() { UnityEngine.Player.beforeFrame += HandleTyped; }
 
     /// <summary>Starts reading standard input in the background (the host's part); each line is handled at
     /// the start of a frame.</summary>

@@ -12,7 +12,7 @@ namespace UnityEngine
 
         static Input()
         {
-            Player.beforeFrame += () =>
+            UnityEngine.Player.beforeFrame += () =>
             {
                 pressed = pending;
                 pending = KeyCode.None;

@@ -26,7 +26,7 @@ public class MessageBoxTests : UITest
         Assert.Contains("button: Cancel", Touchscreen.Describe());
 
         Type("!back");
-        Player.Frame();
+        UnityEngine.Player.Frame();
         Assert.Equal(new[] { MessageBoxResultType.OK, MessageBoxResultType.Cancel }, answers);
         Assert.Null(MessageBoxManager.instance.current);
     }

@@ -18,7 +18,7 @@ public class TouchEffectTests : UITest
         Assert.NotNull(effect.GetComponent<DestoryEffectTimer>());
 
         gui.touchEffectManager.RemoveAllEffect();
-        Player.Frame();
+        UnityEngine.Player.Frame();
         Assert.Null(gui.touchEffectManager.transform.Find("ButtonOk"));
     }
 }

@@ -31,6 +31,6 @@ public abstract class UITest : GameTest
     protected static void Type(string line)
     {
         Touchscreen.Type(line);
-        Player.Frame();
+        UnityEngine.Player.Frame();
     }
 }

@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// What the battle reads of the creature a unit plays: its table row (cdata; mdata as well for a
+/// monster), its level, its job (the creature's type, the spoke of the job wheel), its co-operative
+/// grade, its skills by slot, and the potentials of the creature and of its equipment (the sum of
+/// the values of a kind).
+/// </summary>
+public partial class CreatureDataContainer
+{
+	private readonly Dictionary<PotentialType, float> _potentials = new Dictionary<PotentialType, float>();
+	private readonly Dictionary<PotentialType, float> _equipmentPotentials = new Dictionary<PotentialType, float>();
+
+	public CreatureDataContainer()
+	{
+	}
+
+	public CreatureDataContainer(CreatureData cdata, int level = 1)
+	{
+		this.cdata = cdata;
+		this.level = level;
+	}
+
+	public CreatureData cdata { get; protected set; }
+
+	/// <summary>
+	/// The monster row when the unit is a monster; null otherwise.
+	/// </summary>
+	public MonsterData mdata { get; set; }
+
+	public int level { get; set; } = 1;
+
+	public JobType jobType { get { return cdata == null ? JobType.None : (JobType)cdata.creatureType; } }
+
+	public byte coopPlayGrade { get { return cdata == null ? (byte)0 : cdata.cooperationGrade; } }
+
+	/// <summary>
+	/// The creature's skill in a slot (0 to 4); -1 for a slot past the last or no creature.
+	/// </summary>
+	public int skillId(int index)
+	{
+		if (cdata == null)
+			return -1;
+		switch (index)
+		{
+			case 0: return cdata.skill0;
+			case 1: return cdata.skill1;
+			case 2: return cdata.skill2;
+			case 3: return cdata.skill3;
+			case 4: return cdata.skill4;
+		}
+		return -1;
+	}
+
+	public void AddPotentialValue(PotentialType type, float value)
+	{
+		_potentials[type] = GetPotentialValue(type) + value;
+	}
+
+	public void AddEquipmentPotentialValue(PotentialType type, float value)
+	{
+		_equipmentPotentials[type] = GetEquipmentPotentialValue(type) + value;
+	}
+
+	/// <summary>
+	/// The creature's own potentials of a kind; 0 when it has none.
+	/// </summary>
+	public float GetPotentialValue(PotentialType type)
+	{
+		float value;
+		return _potentials.TryGetValue(type, out value) ? value : 0f;
+	}
+
+	/// <summary>
+	/// The potentials of a kind on the creature's equipment; 0 when it has none.
+	/// </summary>
+	public float GetEquipmentPotentialValue(PotentialType type)
+	{
+		float value;
+		return _equipmentPotentials.TryGetValue(type, out value) ? value : 0f;
+	}
+}

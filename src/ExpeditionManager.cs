@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The lord's expeditions: those under way by their id, the hero he lends to others (mercenaryID),
+/// his expedition level and its row of the level table, and the reward of the last expedition
+/// ended. A plain class with one instance.
+/// </summary>
+public class ExpeditionManager
+{
+	static ExpeditionManager _instance;
+
+	public static ExpeditionManager instance { get { return _instance ?? (_instance = new ExpeditionManager()); } }
+
+	private readonly Dictionary<long, ExpeditionInfo> _expeditions = new Dictionary<long, ExpeditionInfo>();
+	private readonly ExpeditionServerReward _expeditionServerReward = new ExpeditionServerReward();
+
+	/// <summary>
+	/// The hero the lord lends to friends' expeditions and dungeons; -1 for none.
+	/// </summary>
+	public long mercenaryID = -1;
+
+	/// <summary>
+	/// The lord's expedition level (the shop raises it; its row tells the slots and the price cut of
+	/// an early finish).
+	/// </summary>
+	public int expeditionLevel = 1;
+
+	public ExpeditionServerReward expeditionServerReward { get { return _expeditionServerReward; } }
+
+	/// <summary>
+	/// The level table's row of the lord's level (the last of them when there are several); null
+	/// when the table lacks it.
+	/// </summary>
+	public ExpeditionLevelTable expeditionLevelTable
+	{
+		get
+		{
+			ExpeditionLevelTable row = null;
+			foreach (ExpeditionLevelTable data in ExpeditionLevelTableManager.instance.data)
+			{
+				if (data.expeditionLevel == expeditionLevel)
+					row = data;
+			}
+			return row;
+		}
+	}
+
+	/// <summary>
+	/// Keeps an expedition as the server told it (a new one, or one known already).
+	/// </summary>
+	public ExpeditionInfo UpdateExpedition(ExpeditionGroupInfo info)
+	{
+		ExpeditionInfo expedition;
+		if (_expeditions.TryGetValue(info.ex_idx, out expedition))
+		{
+			expedition.Update(info);
+			return expedition;
+		}
+
+		expedition = new ExpeditionInfo(info);
+		_expeditions.Add(info.ex_idx, expedition);
+		return expedition;
+	}
+
+	public ExpeditionInfo GetExpedition(long expeditionId)
+	{
+		ExpeditionInfo expedition;
+		return _expeditions.TryGetValue(expeditionId, out expedition) ? expedition : null;
+	}
+
+	public void RemoveExpedition(long expeditionId)
+	{
+		_expeditions.Remove(expeditionId);
+	}
+
+	/// <summary>
+	/// The expedition a friend's hero is on; null when he is on none.
+	/// </summary>
+	public ExpeditionInfo GetExpeditionFromFriendID(long friendId)
+	{
+		foreach (ExpeditionInfo expedition in _expeditions.Values)
+		{
+			if (expedition.HasFriend(friendId))
+				return expedition;
+		}
+		return null;
+	}
+}

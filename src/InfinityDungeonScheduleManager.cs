@@ -1,0 +1,91 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// The infinity dungeon's schedule ("infinitydungeonschedule"), looked up by dungeon id.
+/// </summary>
+public class InfinityDungeonScheduleManager : ScriptableObject
+{
+	static InfinityDungeonScheduleManager _instance;
+
+	[SerializeField]
+	private InfinityDungeonSchedule[] _data = new InfinityDungeonSchedule[] { };
+
+	public InfinityDungeonSchedule[] data { get { return _data; } }
+
+	public static InfinityDungeonScheduleManager instance { get { return LoadInstance(); } }
+
+	/// <summary>
+	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
+	/// </summary>
+	private static InfinityDungeonScheduleManager LoadInstance()
+	{
+		if (_instance == null)
+		{
+			string assetBundlePath = ResourceManager.GetAssetBundlePath("/Resources/datatable", "infinitydungeonschedule", false);
+			_instance = ResourceManager.LoadResourceFromAssetBundle<InfinityDungeonScheduleManager>(assetBundlePath, "infinitydungeonschedule", false);
+		}
+		return _instance;
+	}
+
+	public static InfinityDungeonSchedule GetData(int id)
+	{
+		foreach (InfinityDungeonSchedule data in instance.data)
+		{
+			if (data.dgId == id)
+				return data;
+		}
+		return null;
+	}
+
+	public static InfinityDungeonSchedule GetDataAtIndex(int index)
+	{
+		if (index >= 0 && index < instance.data.Length)
+			return instance.data[index];
+		return null;
+	}
+
+	/// <summary>
+	/// Compares by ToString, so 3 and "3" match; the first match, or null.
+	/// </summary>
+	public static InfinityDungeonSchedule GetDataWithValue(int fieldNo, object value)
+	{
+		foreach (InfinityDungeonSchedule data in instance.data)
+		{
+			object fieldObject = data.GetValueAtIndex(fieldNo);
+			if (fieldObject != null && fieldObject.ToString() == value.ToString())
+				return data;
+		}
+		return null;
+	}
+
+	// Cache
+	public void SaveDataCache()
+	{
+		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
+	}
+
+	/// <summary>
+	/// A missing cache file leaves the rows as loaded from the table.
+	/// </summary>
+	public void LoadDataCache()
+	{
+		string fileName = GetCacheFileName();
+		if (ES2.Exists(fileName) == false)
+			return;
+		_data = UtilFunc.JsonDeserialize<InfinityDungeonSchedule[]>(ES2.Load<string>(fileName));
+	}
+
+	public bool IsHaveDataCache()
+	{
+		return ES2.Exists(GetCacheFileName());
+	}
+
+	/// <summary>
+	/// One cache file per language.
+	/// </summary>
+	private string GetCacheFileName()
+	{
+		return string.Format("InfinityDungeonSchedule{0}", GameConfig.instance.language.ToString());
+	}
+}

@@ -1,0 +1,27 @@
+/// <summary>
+/// The PVP steps that go through the network and the dungeon screens (brought in with issue [G]).
+/// </summary>
+public partial class PVPManager
+{
+	/// <summary>
+	/// The combat power that the dimension break matches against (the PVP team's); a new value is
+	/// saved on the server.
+	/// </summary>
+	public int dimensionBreakMatchingCP { get; private set; }
+
+	public void SetDimensionBreakMatchingCP(int teamCP)
+	{
+		if (dimensionBreakMatchingCP == teamCP)
+			return;
+		dimensionBreakMatchingCP = teamCP;
+		NetworkManager.instance.SendDimensionBreakMatchingPP(teamCP);
+	}
+
+	/// <summary>
+	/// The fight starts as a dungeon does.
+	/// </summary>
+	public void OnStartGameCompleted()
+	{
+		GUIManager.instance.dungeonGUIManager.OnStartGameCompleted();
+	}
+}

@@ -1,0 +1,114 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// The route table ("routedata"): which dungeon leads to which, region by region.
+/// </summary>
+public class RouteDataManager : ScriptableObject
+{
+	static RouteDataManager _instance;
+
+	[SerializeField]
+	private RouteData[] _data = new RouteData[] { };
+
+	public RouteData[] data { get { return _data; } }
+
+	public static RouteDataManager instance { get { return LoadInstance(); } }
+
+	/// <summary>
+	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
+	/// </summary>
+	private static RouteDataManager LoadInstance()
+	{
+		if (_instance == null)
+		{
+			string assetBundlePath = ResourceManager.GetAssetBundlePath("/Resources/datatable", "routedata", false);
+			_instance = ResourceManager.LoadResourceFromAssetBundle<RouteDataManager>(assetBundlePath, "routedata", false);
+		}
+		return _instance;
+	}
+
+	public static RouteData GetData(int id)
+	{
+		foreach (RouteData data in instance.data)
+		{
+			if (data.dgId == id)
+				return data;
+		}
+		return null;
+	}
+
+	public static RouteData GetDataAtIndex(int index)
+	{
+		if (index >= 0 && index < instance.data.Length)
+			return instance.data[index];
+		return null;
+	}
+
+	/// <summary>
+	/// Compares by ToString, so 3 and "3" match; the first match, or null.
+	/// </summary>
+	public static RouteData GetDataWithValue(int fieldNo, object value)
+	{
+		foreach (RouteData data in instance.data)
+		{
+			object fieldObject = data.GetValueAtIndex(fieldNo);
+			if (fieldObject != null && fieldObject.ToString() == value.ToString())
+				return data;
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// The route step of a dungeon, or null.
+	/// </summary>
+	public static RouteData GetRouteAtDungeonId(int dungeonId)
+	{
+		return GetData(dungeonId);
+	}
+
+	/// <summary>
+	/// The route steps of a region in table order (the first one is the region's entry); empty when
+	/// the region has none.
+	/// </summary>
+	public static List<RouteData> GetRoutesInRegion(int regionId)
+	{
+		List<RouteData> routes = new List<RouteData>();
+		foreach (RouteData data in instance.data)
+		{
+			if (data.regionId == regionId)
+				routes.Add(data);
+		}
+		return routes;
+	}
+
+	// Cache
+	public void SaveDataCache()
+	{
+		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
+	}
+
+	/// <summary>
+	/// A missing cache file leaves the rows as loaded from the table.
+	/// </summary>
+	public void LoadDataCache()
+	{
+		string fileName = GetCacheFileName();
+		if (ES2.Exists(fileName) == false)
+			return;
+		_data = UtilFunc.JsonDeserialize<RouteData[]>(ES2.Load<string>(fileName));
+	}
+
+	public bool IsHaveDataCache()
+	{
+		return ES2.Exists(GetCacheFileName());
+	}
+
+	/// <summary>
+	/// One cache file per language.
+	/// </summary>
+	private string GetCacheFileName()
+	{
+		return string.Format("RouteData{0}", GameConfig.instance.language.ToString());
+	}
+}

@@ -1,0 +1,61 @@
+/// <summary>
+/// An effect that a unit carries (a buff, debuff, passive or tile effect): the skill effect row it
+/// comes from, at the level of the skill that gave it. It counts (is takable) only while its
+/// precondition holds: the check at that precondition's timing sets isInvoked; an effect without a
+/// precondition is always invoked.
+/// </summary>
+public class StatusEffect
+{
+	public StatusEffect(SkillEffectTable statusEffectData, int level, Character caster)
+	{
+		this.statusEffectData = statusEffectData;
+		this.level = level;
+		this.caster = caster;
+		isInvoked = (EffectConditionType)statusEffectData.precondition == EffectConditionType.None;
+	}
+
+	public SkillEffectTable statusEffectData { get; private set; }
+	public int level { get; private set; }
+	public Character caster { get; private set; }
+
+	public int skillId { get { return statusEffectData.skillId; } }
+
+	public bool isInvoked;
+
+	public SkillEffectType effectType { get { return (SkillEffectType)statusEffectData.skillEffectType; } }
+
+	/// <summary>
+	/// The effect's value for a type: its value at its level when it is of that type, else 0.
+	/// </summary>
+	public float finalEffectValue(SkillEffectType type)
+	{
+		if (!statusEffectData.IsEqual(type))
+			return 0f;
+		return statusEffectData.finalEffectValue(level);
+	}
+
+	/// <summary>
+	/// Caps a power computed from this effect at its maxParameterValue, when it has one.
+	/// </summary>
+	public float LimitFinalEffectValue(float value)
+	{
+		if (Global.IsValidValue(statusEffectData.maxParameterValue))
+			return System.Math.Min(value, statusEffectData.maxParameterValue);
+		return value;
+	}
+
+	/// <summary>
+	/// The container the effect belongs in.
+	/// </summary>
+	public StatusEffectContainerType containerType
+	{
+		get
+		{
+			if (statusEffectData.skillAffectedType == SkillAffectedType.Passive)
+				return StatusEffectContainerType.Passive;
+			if (statusEffectData.IsDebuff())
+				return StatusEffectContainerType.Debuff;
+			return StatusEffectContainerType.Buff;
+		}
+	}
+}

@@ -1,0 +1,71 @@
+using Xunit;
+
+public class ExpeditionAndRewardTests : GameTest
+{
+	[Fact]
+	public void ExpeditionsAreKeptByIdAndFoundByTheFriendsTheyTook()
+	{
+		WriteTable("expeditionleveltable", new object[] { new { _expeditionLevel = 1, _slot = 1 }, new { _expeditionLevel = 2, _slot = 2, _completeCost = 0.2f } });
+		var expeditions = ExpeditionManager.instance;
+		var info = expeditions.UpdateExpedition(new ExpeditionGroupInfo { ex_idx = 9, ex_slot = 1, region_code = "101", friend_idx_1 = 500, friend_idx_2 = -1, left_seconds = 60 });
+		expeditions.UpdateExpedition(new ExpeditionGroupInfo { ex_idx = 9, ex_slot = 1, region_code = "101", friend_idx_1 = 500, friend_idx_2 = -1, left_seconds = 30 });
+		expeditions.expeditionLevel = 2;
+
+		Assert.Same(info, expeditions.GetExpeditionFromFriendID(500));
+		Assert.Null(expeditions.GetExpeditionFromFriendID(-1));
+		Assert.Equal(0x101, info.regionID);
+		Assert.InRange(info.leftSeconds, 29f, 30f);
+		Assert.Equal(0.2f, expeditions.expeditionLevelTable.completeCost);
+		expeditions.RemoveExpedition(9);
+		Assert.Null(expeditions.GetExpedition(9));
+	}
+
+	[Fact]
+	public void RunsAddTheirRewardsUpUntilTheRepeatIsDone()
+	{
+		var reward = LordUserManager.instance.dungeonServerReward;
+		var repeat = RepeatPlayManager.instance;
+		int stops = 0;
+		EventGenerator.instance.OnRepeatPlayEvent += e => { if (e == RepeatPlayEvent.StopRepeat) stops++; };
+		repeat.StartRepeat(2);
+
+		for (int run = 0; run < 2; run++)
+		{
+			reward.ClearReward();
+			reward.RewardFirstClear(run == 0, 100, 0, 5, 0, 0);
+			reward.AddRewardInfo(RewardType.Gold, 50);
+			reward.coocooBoxReward = new ScoreGradeReward(new CoocooBoxReward { reward_type = ServerResourceType.Gacha, reward_code = "120001", reward_count = 1 });
+			reward.AlignDungeonScoreGradeReward();
+			repeat.clearCount++;
+			repeat.AddReward(reward);
+		}
+
+		Assert.Equal(new[] { RewardType.Gold, RewardType.Gold, RewardType.ManaStone }, reward.rewardInfos.ConvertAll(e => e.rewardType));
+		Assert.Equal(100, reward.rewardInfos[0].count);
+		Assert.Equal(RewardType.Gacha, reward.coocooBoxReward.rewardType);
+		Assert.False(repeat.isRepeating);
+		Assert.Equal(RepeatPlayStopReason.CompleteRepeat, repeat.stopReason);
+		Assert.Equal(1, stops);
+		Assert.Equal(new[] { 300, 10 }, new[] { repeat.rewards.Find(e => e.rewardType == RewardType.Gold).count, repeat.rewards.Find(e => e.rewardType == RewardType.ManaStone).count });
+		Assert.Equal(2, repeat.coocooBoxCount);
+	}
+
+	[Fact]
+	public void DimensionStagesAreKeptOnTheDeviceInTheCurrentLayout()
+	{
+		var dimension = DimensionBreakManager.instance;
+		dimension.SetDimensionStageInfo(new Result_REQ_STAGE_MATCHING { stage = 2, dg_code = "500120", is_clear = 0 }, true);
+		dimension.SetCurrentDimensionStageInfo(2);
+		dimension.TakeAndApplyReward(new Result_REQ_STAGE_RESULT(), "500120");
+		Assert.True(ES2.Exists(DimensionBreakManager.SaveFilePath));
+
+		DimensionBreakManager.EnsureNewFileFormat();   // the current layout stays
+		typeof(DimensionBreakManager).GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+		var stage = DimensionBreakManager.instance.GetDimensionStageInfo(2);   // as a new start reads it
+		Assert.True(stage.isClear && !stage.isContinue);
+
+		ES2.Save("{\"version\":0}", DimensionBreakManager.SaveFilePath);   // an older layout goes
+		DimensionBreakManager.EnsureNewFileFormat();
+		Assert.False(ES2.Exists(DimensionBreakManager.SaveFilePath));
+	}
+}
