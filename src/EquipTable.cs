@@ -27,6 +27,8 @@ public class EquipTable
 	private int _setgroupid;
 	[UnityEngine.SerializeField]
 	private int _magicequip;
+	[UnityEngine.SerializeField]
+	private string _equipIcon;
 	#endregion // Members
 
 	#region Properties
@@ -49,6 +51,10 @@ public class EquipTable
 	/// The magic kind of the equipment (MagicEquipType).
 	/// </summary>
 	public int magicequip { get { return _magicequip; } set { _magicequip = value; } }
+	/// <summary>
+	/// The equipment's icon, a sprite of the equipment atlas (AtlasType.EquipIcon).
+	/// </summary>
+	public string equipIcon { get { return _equipIcon; } set { _equipIcon = value; } }
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)
@@ -65,6 +71,7 @@ public class EquipTable
 			case 7: return equipCategory;
 			case 8: return setgroupid;
 			case 9: return magicequip;
+			case 10: return equipIcon;
 		}
 		return null;
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A portrait: the icon of whom it shows (a sprite of an icon atlas) and a level label. It counts as added
-/// once it shows someone.
+/// once it shows someone. The level label shows a level above 0 unless it is hidden (HideLevelOnOff).
 /// </summary>
 public class PortraitIconBase : MonoBehaviour
 {
@@ -10,6 +10,8 @@ public class PortraitIconBase : MonoBehaviour
 	[SerializeField] protected UILabel uiLevel;
 
 	private bool _isAdded;
+	private int _level;
+	private bool _isLevelHidden;
 
 	/// <summary>Whether the portrait shows someone.</summary>
 	public bool isAdded
@@ -20,7 +22,13 @@ public class PortraitIconBase : MonoBehaviour
 	/// <summary>Shows the icon of the atlas type.</summary>
 	protected void ShowIcon(AtlasType atlasType, string spriteName)
 	{
-		uiIcon.atlas = AtlasManager.GetAtlasAsCreatureIcon(atlasType, spriteName);
+		UpdateDisplayAtIcon(AtlasManager.GetAtlasAsCreatureIcon(atlasType, spriteName), spriteName);
+	}
+
+	/// <summary>Shows the sprite of the atlas as the icon.</summary>
+	public void UpdateDisplayAtIcon(UIAtlas atlas, string spriteName)
+	{
+		uiIcon.atlas = atlas;
 		uiIcon.spriteName = spriteName;
 		_isAdded = true;
 	}
@@ -28,7 +36,21 @@ public class PortraitIconBase : MonoBehaviour
 	/// <summary>Shows the level, or hides the label for a level below 1.</summary>
 	protected void ShowLevel(int level)
 	{
+		_level = level;
 		uiLevel.text = level.ToString();
-		uiLevel.gameObject.SetActive(level > 0);
+		uiLevel.gameObject.SetActive(level > 0 && !_isLevelHidden);
+	}
+
+	/// <summary>Shows the level (a level below 1 hides the label).</summary>
+	public void UpdateDisplayAtLevel(int level)
+	{
+		ShowLevel(level);
+	}
+
+	/// <summary>Hides the level label (true) or lets it show the level again (false).</summary>
+	public void HideLevelOnOff(bool hide)
+	{
+		_isLevelHidden = hide;
+		uiLevel.gameObject.SetActive(_level > 0 && !hide);
 	}
 }

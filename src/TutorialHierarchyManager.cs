@@ -162,6 +162,7 @@ public enum TutorialGUIRes : byte
     TutorialSystemMessage       = 16,
     TutorialKeepButton          = 17, // 계속진행 버튼
     TutorialSkipButton          = 18, // 건너띄리기 버튼
+    Marker                      = 19,
 }
 
 public enum TutorialDirectingEvent : byte
