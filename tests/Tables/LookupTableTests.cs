@@ -55,3 +55,24 @@ public class LookupTableTests : GameTest
         Assert.Null(GuildMemberLimitManager.GetDataAtIndex(2));
     }
 }
+
+public class OpenPopupTableTests : GameTest
+{
+    [Fact]
+    public void LearnPopupOfAGuildRaidDungeonAlsoMatchesTheRaidCondition()
+    {
+        new UnityEngine.GameObject("GameRule").AddComponent<GameRule>();
+        WriteTable("openpopup", new[]
+        {
+            new { _popupTag = 2, _popupCondition = 0x400010 },
+            new { _popupTag = 1, _popupCondition = 400010 },
+            new { _popupTag = 1, _popupCondition = 0x100020 },
+        });
+        var popups = OpenPopupManager.instance;
+
+        Assert.Same(OpenPopupManager.GetDataAtIndex(2), popups.GetDataDungeonIndex(0x100020, 1));
+        Assert.Same(OpenPopupManager.GetDataAtIndex(1), popups.GetDataDungeonIndex(0x400011, 1));   // region 0x400 = 1024
+        Assert.Null(popups.GetDataDungeonIndex(0x100021, 1));
+        Assert.Null(popups.GetDataDungeonIndex(0x400011, 2));
+    }
+}
