@@ -3,12 +3,12 @@ using UnityEngine;
 public static partial class UtilFunc
 {
     /// <summary>
-    /// Destroys the object (at the end of the frame); a missing object is ignored.
+    /// Destroys the object or component (at the end of the frame); a missing one is ignored.
     /// </summary>
-    public static void Destroy(GameObject go)
+    public static void Destroy(Object obj)
     {
-        if (go != null)
-            Object.Destroy(go);
+        if (obj != null)
+            Object.Destroy(obj);
     }
 
     /// <summary>
