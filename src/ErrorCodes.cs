@@ -7,6 +7,7 @@
 public enum ErrorCodes : int
 {
 	SUCCESS = 0,
+	OK = SUCCESS, NONE = SUCCESS, Success = SUCCESS, ERROR_NONE = SUCCESS, Error = SUCCESS,
 
 	// account and server state
 	ERROR_NPA_LOGIN_FAIL = 101,
@@ -64,3 +65,7 @@ public enum ErrorCodes : int
 	ERROR_JSON_PARSING_ERROR = 9001,
 	ERROR_NOT_CONNECTED_NETWORK = 9002,
 }
+
+/// <summary>The success value under the names some handlers use.</summary>
+public static class ErrorCode { public const ErrorCodes OK = ErrorCodes.SUCCESS; }
+public static class ResultCode { public const ErrorCodes SUCCESS = ErrorCodes.SUCCESS; }

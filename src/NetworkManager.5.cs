@@ -23,7 +23,7 @@ public partial class NetworkManager
 		//처리실패 이유는 아래에서 확인가능하므로, 아래에서 예외 처리를 할 필요는 없다.( Dic_ErrMsg )
 		if (resultPacket.ERROR != ErrorCodes.Error)
 		{
-			AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, resultPacket);
+			AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
 			return;
 		}
 
@@ -55,7 +55,7 @@ public partial class NetworkManager
 
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
             return;
         }
 
@@ -118,7 +118,7 @@ public partial class NetworkManager
 
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
 
             return;
         }
@@ -243,7 +243,7 @@ public partial class NetworkManager
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
             EventGenerator.instance.UpdateInventoryCreature(CreatureInventoryEventType.PotentialFailUpgrade, -1);
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
             return;
         }
 
@@ -350,7 +350,7 @@ public partial class NetworkManager
 		if (resultPacket.ERROR != ErrorCodes.Error)
         {
             EventGenerator.instance.UpdateInventoryCreature(CreatureInventoryEventType.PotentialFailUpgrade, -1);
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
 
             return;
         }
@@ -465,7 +465,7 @@ public partial class NetworkManager
 
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
             return;
         }
 
@@ -504,7 +504,7 @@ public partial class NetworkManager
 
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
             return;
         }
 
@@ -586,7 +586,7 @@ public partial class NetworkManager
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
             EventGenerator.instance.UpdateInventoryCreature(CreatureInventoryEventType.PotentialFailUpgrade, -1);
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, (ResultPacket)resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, (ResultPacket)resultPacket);
             return;
         }
 
@@ -617,7 +617,7 @@ public partial class NetworkManager
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
             EventGenerator.instance.UpdateInventoryCreature(CreatureInventoryEventType.PotentialFailUpgrade, -1);
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, (ResultPacket)resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, (ResultPacket)resultPacket);
             return;
         }
 
@@ -645,7 +645,7 @@ public partial class NetworkManager
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
             EventGenerator.instance.UpdateInventoryCreature(CreatureInventoryEventType.PotentialFailUpgrade, -1);
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, (ResultPacket)resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, (ResultPacket)resultPacket);
             return;
         }
 
@@ -683,7 +683,7 @@ public partial class NetworkManager
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
             EventGenerator.instance.UpdatePotentialRestore(PotentialRestoreResultType.RestoreNonExist);
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, (ResultPacket)resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, (ResultPacket)resultPacket);
             return;
         }
 
@@ -755,7 +755,7 @@ public partial class NetworkManager
 
         if (resultPacket.ERROR != ErrorCodes.Error)
         {
-            AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, resultPacket);
+            AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
             return;
         }
 
@@ -860,7 +860,7 @@ public partial class NetworkManager
             }
             else
             {
-                AlarmManager.instance.AlarmServerMessage((int)resultPacket.CMD, resultPacket);
+                AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
             }
             return;
         }

@@ -301,3 +301,35 @@ public partial class Result_LOG_SHOP_BIRTHDAY : ResultPacket
 {
 }
 #endregion
+
+#region Replies of the account commands
+public partial class Result_GET_SERVER_INFO : ResultPacket
+{
+}
+
+public partial class Result_LOGIN : ResultPacket
+{
+	public long lord_idx = -1L;
+	public string access_code = string.Empty;
+}
+
+public partial class Result_CREATE_ACCOUNT : Result_LOGIN
+{
+}
+
+public partial class Result_LOGOUT : ResultPacket
+{
+}
+
+public partial class Result_CHANGE_COUNTRY : ResultPacket
+{
+}
+
+public partial class Result_UNREGISTER : ResultPacket
+{
+}
+
+public partial class Result_UNREGISTER_CANCEL : ResultPacket
+{
+}
+#endregion
