@@ -54,6 +54,9 @@ public partial class AlarmManager
 			{
 			}
 		}
+		// A packet kept for resending goes out again once the player has read that the network was not there.
+		if (error == ErrorCodes.ERROR_NOT_CONNECTED_NETWORK && NetworkManager.instance != null && NetworkManager.instance.IsResendPacket(cmd))
+			resultHandler += result => NetworkManager.instance.TryResendPacket(cmd);
 		Show(text, null, resultHandler, isDevelopeMessage);
 	}
 }

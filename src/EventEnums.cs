@@ -26,3 +26,13 @@ public enum CoinEventUseType
 	CoinEventUseShop,
 	CoinEventUseEquipment,
 }
+
+/// <summary>
+/// The lord's answer the server took (EventGenerator.UpdateGameAgreement): the age he confirmed before a
+/// purchase, under age or adult.
+/// </summary>
+public enum GameAgreementEvent
+{
+	ConfirmKidAge,
+	ConfirmAdultAge,
+}

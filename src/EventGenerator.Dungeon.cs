@@ -72,4 +72,15 @@ public partial class EventGenerator
 		if (OnRepeatPlayEvent != null)
 			OnRepeatPlayEvent(type);
 	}
+
+	/// <summary>
+	/// A normal dungeon's start was answered and its mercenary is being chosen before the fight.
+	/// </summary>
+	public event Action OnUpdateNormalStartGameCompleted;
+
+	public void UpdateNormalStartGameCompleted()
+	{
+		if (OnUpdateNormalStartGameCompleted != null)
+			OnUpdateNormalStartGameCompleted();
+	}
 }

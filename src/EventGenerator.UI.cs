@@ -12,4 +12,26 @@ public partial class EventGenerator
 		if (OnUpdateGUI != null)
 			OnUpdateGUI(type, windowType);
 	}
+
+	/// <summary>
+	/// A menu's new-mark goes on or off (isOn).
+	/// </summary>
+	public event Action<MenuNotifyType, bool> OnUpdateMenuNotify;
+
+	public void UpdateMenuNotify(MenuNotifyType type, bool isOn)
+	{
+		if (OnUpdateMenuNotify != null)
+			OnUpdateMenuNotify(type, isOn);
+	}
+
+	/// <summary>
+	/// The server took the lord's answer to an agreement (the age asked before a purchase).
+	/// </summary>
+	public event Action<GameAgreementEvent> OnUpdateGameAgreement;
+
+	public void UpdateGameAgreement(GameAgreementEvent type)
+	{
+		if (OnUpdateGameAgreement != null)
+			OnUpdateGameAgreement(type);
+	}
 }

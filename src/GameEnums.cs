@@ -307,6 +307,7 @@ public enum SkillAttackType : int
     Passive     = 2,
     Counter     = 3,
     LordSkill   = 4,
+    Ordinary    = Normal,   // the battle rules' name for an ordinary (normal) attack
 }
 
 /// <summary>
@@ -359,7 +360,7 @@ public enum SkillEffectTargetType : byte
 
 /// <summary>
 /// None is 255 and 0 is Damage, so a default value reads as Damage. Value 31 is unused; the numbers
-/// run to 142 and can all fit in a byte, so any new member must stay at or below 254.
+/// run to 148 and can all fit in a byte, so any new member must stay at or below 254.
 /// </summary>
 public enum SkillEffectType : byte
 {
@@ -506,6 +507,13 @@ public enum SkillEffectType : byte
     DamageDependsOnMaxHpPassive         = 140,
     DamageDependsOnCurrentHpPassive     = 141,
     AllHitDamageTakenDownRate           = 142,
+    SwapPosition                        = PositionSwap,    // the battle rules' name for PositionSwap
+    Hostage                             = 143,
+    Hostaged                            = 144,
+    CallEachScript                      = 145,
+    DodgeContinuously                   = 146,
+    EvasionHR                           = 147,
+    Exprified                           = 148,
 }
 
 /// <summary>

@@ -16,7 +16,6 @@ public partial class GameRule : MonoBehaviour
 	/// <summary>
 	/// 유일 인스턴스
 	/// </summary>
-	public static GameRule instance { get; private set; }
 
 	/// <summary>
 	/// 주어진 타입의 발동 조건 체크 시점에 대항하는 발동 조건이지 조사

@@ -32,12 +32,11 @@ public partial class GameRule : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A dungeon of the guild raid: its region (the first three hex digits of its id, as
-	/// GetRegionIdFromDungeonId reads them) is 1024, the region GetGameStageTypeFromRegionId maps to
+	/// A dungeon of the guild raid: its region is one GetGameStageTypeFromRegionId maps to
 	/// GameStageType.GuildRaidDungeon.
 	/// </summary>
 	public bool IsGuildRaidDungeon(int dungeonID)
 	{
-		return DataFunc.ConvertHexU32(dungeonID.ToString("X").Substring(0, 3)) == 1024;
+		return GetGameStageTypeFromRegionId(GetRegionIdFromDungeonId(dungeonID)) == GameStageType.GuildRaidDungeon;
 	}
 }

@@ -328,7 +328,10 @@ public partial class GuildSystemManager
 		_visitGuildInfo = guildInfo == null ? null : new GuildCustomInfo(guildInfo, GuildVisitType.Visitor);
 	}
 
-	public void SetVisitGuildInfo(GuildCustomInfo guildInfo)
+	/// <summary>
+	/// Generic so that a null argument picks the overload above.
+	/// </summary>
+	public void SetVisitGuildInfo<T>(T guildInfo) where T : GuildCustomInfo
 	{
 		_visitGuildInfo = guildInfo;
 	}

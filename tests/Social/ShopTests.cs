@@ -37,6 +37,7 @@ public class ShopTests : GameTest
     public void NothingIsBoughtWithoutTheStoresProductOrDuringAnotherPurchase()
     {
         WriteTable("productcodegoogle", new[] { new { _productId = "pkg_starter", _shopId = 0x390001 } });
+        new UnityEngine.GameObject("NetworkManager").AddComponent<NetworkManager>();
         var iap = InAppPurchaseManager.instance;
         Assert.Equal("pkg_starter", iap.GetProductID(0x390001));
         Assert.False(iap.Purchase(0x390002, 7));

@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// The laboratory: the level of each of its tools (gene culture, receipt, collection, draw cuts) as
+/// their managers hold it, drawn again on RefreshWindow. The close button or the back key closes it.
+/// </summary>
+public class LaboratoryGUI : WindowGUI
+{
+	[SerializeField] private UILabel uiGeneCultureLevel;
+	[SerializeField] private UILabel uiGoodsReceiptLevel;
+	[SerializeField] private UILabel uiGoodsCollectionLevel;
+	[SerializeField] private UILabel uiGoodsDrawCutsLevel;
+	[SerializeField] private UIButton uiCloseButton;
+
+	/// <summary>True while the laboratory window is open.</summary>
+	public static bool isOpen
+	{
+		get { return GUIManager.instance != null && GUIManager.instance.IsOpen(WindowType.LaboratoryGUI); }
+	}
+
+	protected override void Awake()
+	{
+		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
+	}
+
+	protected override void OnDestroy()
+	{
+		if (uiCloseButton != null)
+			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
+	}
+
+	public override bool OpenWindow()
+	{
+		RefreshWindow();
+		if (!base.OpenWindow())
+			return false;
+		InputController.instance.PushPopup(OnCloseButtonPressed, false);
+		return true;
+	}
+
+	public override bool CloseWindow()
+	{
+		if (InputController.instance != null)
+			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
+		return base.CloseWindow();
+	}
+
+	public void RefreshWindow()
+	{
+		uiGeneCultureLevel.text = GeneCultureManager.instance.level.ToString();
+		uiGoodsReceiptLevel.text = GoodsReceiptManager.instance.level.ToString();
+		uiGoodsCollectionLevel.text = GoodsCollectionManager.instance.level.ToString();
+		uiGoodsDrawCutsLevel.text = GoodsDrawCutsManager.instance.level.ToString();
+	}
+
+	/// <summary>The gene culture asked for is over, done or failed: the tools are drawn again.</summary>
+	public void FinishGeneCulture()
+	{
+		RefreshWindow();
+	}
+
+	private void OnCloseButtonPressed(GameObject go)
+	{
+		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
+		CloseWindow();
+	}
+}
