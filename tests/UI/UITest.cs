@@ -6,9 +6,15 @@ public abstract class UITest : GameTest
 {
     protected UITest()
     {
-        var shipped = Shipped("Resources/GUI");
-        foreach (var file in Directory.GetFiles(shipped))
-            WriteData(Path.Combine("Resources", "GUI", Path.GetFileName(file)), File.ReadAllText(file));
+        CopyShipped("Resources/GUI");
+    }
+
+    /// <summary>Copies a folder of the shipped data/ into the test's.</summary>
+    protected void CopyShipped(string relative)
+    {
+        var shipped = Shipped(relative);
+        foreach (var file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            WriteData(Path.Combine(relative, Path.GetRelativePath(shipped, file)), File.ReadAllText(file));
     }
 
     /// <summary>The folder of data/ that the game ships.</summary>
