@@ -5,9 +5,10 @@ global using GameScene = GameApp.GameSceneType;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-
 /// <summary>
-/// The game's root object: it lives across scenes, knows which scene is on, and moves between them.
+/// The game's root object: it lives across scenes, creates what the title scene holds (the network, the
+/// rules, the log reporter), knows which scene is on and moves between them, each scene with its own
+/// interface. The login's data is loaded in the lobby scene (Login), before its window opens.
 /// </summary>
 public class GameApp : MonoBehaviour
 {
@@ -18,7 +19,7 @@ public class GameApp : MonoBehaviour
 		Dungeon,
 		TITLE = Title,
 		StartScene = Title,
-		Login = Title,
+		Login = Lobby,
 		Main = Lobby,
 	}
 
@@ -42,10 +43,37 @@ public class GameApp : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 	}
 
+	private void Start()
+	{
+		KeepAcrossScenes<NetworkManager>();
+		KeepAcrossScenes<GameRule>();
+		KeepAcrossScenes<LogReporter>();
+		if (FindObjectOfType<GUIManager>() == null)
+			CreateScene();
+	}
+
+	private static void KeepAcrossScenes<T>() where T : Component
+	{
+		if (FindObjectOfType<T>() != null)
+			return;
+		GameObject holder = new GameObject(typeof(T).Name);
+		DontDestroyOnLoad(holder);
+		holder.AddComponent<T>();
+	}
+
 	public void ChangeScene(GameSceneType sceneType)
 	{
 		gameSceneType = sceneType;
 		SceneManager.LoadScene(sceneType.ToString());
+		CreateScene();
+	}
+
+	/// <summary>What the scene holds: its interface, and on the title the title's manager.</summary>
+	private void CreateScene()
+	{
+		new GameObject("UI Root").AddComponent<GUIManager>();
+		if (gameSceneType == GameSceneType.Title)
+			new GameObject("TitleSceneManager").AddComponent<TitleSceneManager>();
 	}
 
 	public void LogOut(LogOutType logOutType)

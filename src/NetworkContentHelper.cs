@@ -8,7 +8,7 @@ public class NetworkContentHelper
 
 	/// <summary>
 	/// Counts one reply of the login burst; when every request the burst sent has been answered, the packet
-	/// lock is lifted and the lobby scene is entered.
+	/// lock is lifted and the lobby opens.
 	/// </summary>
 	public void ProcessLogin()
 	{
@@ -23,7 +23,7 @@ public class NetworkContentHelper
 		loginReplyCount = 0;
 		locks.loginRequestCount = 0;
 		locks.isAllPacketLock = false;
-		GameApp.instance.ChangeScene(GameApp.GameSceneType.Lobby);
+		GUIManager.instance.OpenWindow(WindowType.MainLobby);
 	}
 
 	public void ProcessPutonAllEquipment()

@@ -319,9 +319,9 @@ public partial class NetworkManager : MonoBehaviour,
 		{
 			AlarmManager.instance.AlarmServerMessage (result.CMD, result);
 			
-			// At the title screen login goes on even when this request fails, so the clear list
+			// During login it goes on even when this request fails, so the clear list
 			// must not block login.
-			if (GameApp.instance.gameSceneType == GameApp.GameSceneType.Title)
+			if (GameApp.instance.gameSceneType == GameApp.GameSceneType.Login)
 				networkContentHelper.ProcessLogin();
 			
 			return;
@@ -339,7 +339,7 @@ public partial class NetworkManager : MonoBehaviour,
 			DungeonInfinityManager.instance.AddDungeonClear (table);
 		}
 		
-		if (GameApp.instance.gameSceneType == GameApp.GameSceneType.Title)
+		if (GameApp.instance.gameSceneType == GameApp.GameSceneType.Login)
 			networkContentHelper.ProcessLogin();
 		else
 			EventGenerator.instance.UpdateInfinityDungeonEvent (InfinityDungeonEvent.UpdateClearList, true);

@@ -133,12 +133,16 @@ public partial class NetworkManager : MonoBehaviour, INPListenerType, INPListene
 		StartSession(result);
 	}
 
-	/// <summary>Takes the session the server opened, starts the keep-alive and asks for the lord's data.</summary>
+	/// <summary>
+	/// Takes the session the server opened, starts the keep-alive, enters the lobby scene and asks there for the
+	/// lord's data.
+	/// </summary>
 	private void StartSession(Result_LOGIN result)
 	{
 		SetAuth(result.lord_idx, result.access_code);
 		isEnableLivePacket = true;
 		StartCoroutine(SendLiveLoop());
+		GameApp.instance.ChangeScene(GameSceneType.Login);
 		SendGetMyInfo();
 	}
 

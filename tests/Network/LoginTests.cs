@@ -1,0 +1,29 @@
+using System.IO;
+using Xunit;
+
+public class LoginTests : NetworkTest
+{
+    /// <summary>The game as Main starts it, against the replies the server stand-in ships.</summary>
+    void StartGame()
+    {
+        foreach (var file in Directory.GetFiles(GameServer.Server.DefaultRepliesFolder))
+            File.Copy(file, Path.Combine(replies, Path.GetFileName(file)), true);
+        CopyShipped("datatable");
+        new UnityEngine.GameObject("GameApp").AddComponent<GameApp>();
+        Assert.True(RunUntil(() => GUIManager.instance != null && GUIManager.instance.IsOpen(WindowType.Title)));
+    }
+
+    [Fact]
+    public void TheTitlesLoginButtonLogsInAndTheLobbyOpensWithTheLordsData()
+    {
+        StartGame();
+
+        Type("Start");
+
+        Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.MainLobby), 20));
+        Assert.Equal(GameApp.GameSceneType.Lobby, GameApp.instance.gameSceneType);
+        Assert.Equal("Tester", LordUserManager.instance.lordUser.nickName);
+        Assert.False(PacketLockManager.instance.isAllPacketLock);
+        Assert.Equal(2, DungeonDataManager.instance.data.Length);
+    }
+}
