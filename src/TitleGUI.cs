@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The title screen: its start button signs in through NPA (NetworkManager.ProcessLoginWithNPA). The
+/// The title screen: its start button logs in with the stored credentials (NetworkManager.TryAutoLogin), or
+/// else signs in through NPA (NetworkManager.ProcessLoginWithNPA). The
 /// buttons are off while a sign-in is on its way and come back when it failed (EnableButtons); once the
 /// login is sent, the screen waits for the lobby (OpenWaitGoLobby).
 /// </summary>
@@ -57,6 +58,7 @@ public class TitleGUI : WindowGUI
 	{
 		SoundManager.PlayTouchSound(UITouchSoundType.ButtonOK);
 		SetButtonsEnabled(false);
-		NetworkManager.instance.ProcessLoginWithNPA();
+		if (NetworkManager.instance.TryAutoLogin() == false)
+			NetworkManager.instance.ProcessLoginWithNPA();
 	}
 }

@@ -5,6 +5,7 @@
 //   <name>=<text> types the text into the active input field of that name and submits it
 //   !back         presses the device's back key
 //   ?             prints the active windows (panels) with their labels' text and their buttons' names
+// When standard input ends, the lines read are handled and the application quits.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -20,6 +21,7 @@ public static class Touchscreen
     /// <summary>Where replies ("?" and unknown names) are written; standard output unless set.</summary>
     public static TextWriter output = Console.Out;
     static Thread reader;
+    static volatile bool inputEnded;
 
     static Touchscreen() { UnityEngine.Player.beforeFrame += HandleTyped; }
 
@@ -32,6 +34,7 @@ public static class Touchscreen
         {
             string line;
             while ((line = Console.In.ReadLine()) != null) lines.Enqueue(line);
+            inputEnded = true;
         }) { IsBackground = true, Name = "Touchscreen" };
         reader.Start();
     }
@@ -42,6 +45,7 @@ public static class Touchscreen
     static void HandleTyped()
     {
         while (lines.TryDequeue(out var line)) Handle(line.Trim());
+        if (inputEnded && lines.IsEmpty) Application.Quit();
     }
 
     static void Handle(string line)

@@ -26,4 +26,37 @@ public class LoginTests : NetworkTest
         Assert.False(PacketLockManager.instance.isAllPacketLock);
         Assert.Equal(2, DungeonDataManager.instance.data.Length);
     }
+
+    [Fact]
+    public void StoredCredentialsLogInWithoutSigningInAgain()
+    {
+        UnityEngine.PlayerPrefs.SetString("npsn", "stored-user");
+        UnityEngine.PlayerPrefs.SetString("npToken", "stored-token");
+        UnityEngine.PlayerPrefs.SetString("npaCode", "stored-code");
+        StartGame();
+
+        Type("Start");
+
+        Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.MainLobby), 20));
+        var login = server.ReceivedPackets()[0];
+        Assert.Equal("LOGIN_ANDROID", login["CMD"].ToString());
+        Assert.Equal("stored-user", login["site_user_id"].ToString());
+        Assert.Equal("stored-token", login["npa_token"].ToString());
+    }
+
+    [Fact]
+    public void ARefusedLoginShowsItsAlarmAndStaysOnTheTitle()
+    {
+        WriteData("Resources/StringTable/English.json", "{ \"ErrorCodes.ERROR_OUT_OF_SERVICE\": \"The server is resting.\" }");
+        StartGame();
+        Reply("LOGIN_ANDROID", "{ \"ERROR\": 103 }");
+
+        Type("Start");
+
+        Assert.True(RunUntil(() => Touchscreen.Describe().Contains("The server is resting.")));
+        Assert.Equal(GameApp.GameSceneType.Title, GameApp.instance.gameSceneType);
+        Type("OK");
+        Type("Start");
+        Assert.True(RunUntil(() => server.ReceivedPackets().Length == 2));
+    }
 }
