@@ -14,8 +14,9 @@ public class LoginTests : NetworkTest
     }
 
     [Fact]
-    public void TheTitlesLoginButtonLogsInAndTheLobbyOpensWithTheLordsData()
+    public void TheTitlesLoginButtonLogsInAndTheLobbyOpensWithTheLordsDataAndTheChatJoinsItsChannel()
     {
+        WriteData("Resources/StringTable/English.json", "{ \"UIText.ChattingChannelJoin\": \"Channel {0} joined.\" }");
         StartGame();
 
         Type("Start");
@@ -25,5 +26,7 @@ public class LoginTests : NetworkTest
         Assert.Equal("Tester", LordUserManager.instance.lordUser.nickName);
         Assert.False(PacketLockManager.instance.isAllPacketLock);
         Assert.Equal(2, DungeonDataManager.instance.data.Length);
+        Assert.True(RunUntil(() => ChattingManager.instance.GetChattingLines(ChatTabType.Common).Count > 0));
+        Assert.Equal("Channel 1 joined.", ChattingManager.instance.GetChattingLines(ChatTabType.Common)[0].text);
     }
 }

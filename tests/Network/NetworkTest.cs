@@ -54,6 +54,7 @@ public abstract class NetworkTest : UITest
 
     public override void Dispose()
     {
+        if (NetworkManager.instance != null) NetworkManager.instance.ChattingLogout();
         server.Dispose();
         base.Dispose();
     }
