@@ -292,4 +292,5 @@ public enum WindowType
     /// </summary>
     GuildSkillInfoPopup, //길드기술 정보 팝업
 	Banner, GuideQuestPopup, HeroPortraitPopupGUI,
+	AccountRestore,
 }
