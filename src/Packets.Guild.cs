@@ -192,6 +192,8 @@ public partial class Result_GET_REQ_LIST : ResultPacket
 
 public partial class Packet_REQ_JOIN_GUILD : PacketAuth
 {
+	public long guild_idx;
+
 	public Packet_REQ_JOIN_GUILD()
 	{
 		CMD = PACKET_CMD.REQ_JOIN_GUILD;

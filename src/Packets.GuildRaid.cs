@@ -116,6 +116,9 @@ public partial class Result_REQ_START_GAME_GUILD : Result_START_GAME_2ND
 /// </summary>
 public partial class Packet_REQ_RESULT_GAME_GUILD : Packet_GAME_RESULT_BASE
 {
+	public int dungeon_key;
+	public bool is_win;
+
 	public Packet_REQ_RESULT_GAME_GUILD()
 	{
 		CMD = PACKET_CMD.REQ_RESULT_GAME_GUILD;
