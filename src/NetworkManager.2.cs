@@ -896,6 +896,7 @@ public partial class NetworkManager : MonoBehaviour, INPListenerType, INPListene
             GameStatistics.instance.SendFunnel("connect_npa_2");
             NPAccount.Instance.pushInit((INPRecvNotificationListener)this, SENDER_ID_FOR_GCM);
             lastLoginType = loginType;
+            GameConfig.npaLoginType = loginType;
             NPAGetUserInfo();
         }
         else if (errorCode == (int)NPErrorCode.NPSSAPINoNeedToRecover)
