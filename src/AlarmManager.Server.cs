@@ -54,8 +54,9 @@ public partial class AlarmManager
 			{
 			}
 		}
-		// A packet kept for resending goes out again once the player has read that the network was not there.
-		if (error == ErrorCodes.ERROR_NOT_CONNECTED_NETWORK && NetworkManager.instance != null && NetworkManager.instance.IsResendPacket(cmd))
+		// A packet kept for resending goes out again once the player has read that the network was not there,
+		// unless the handler resends it itself.
+		if (resultHandler == null && error == ErrorCodes.ERROR_NOT_CONNECTED_NETWORK && NetworkManager.instance != null && NetworkManager.instance.IsResendPacket(cmd))
 			resultHandler += result => NetworkManager.instance.TryResendPacket(cmd);
 		Show(text, null, resultHandler, isDevelopeMessage);
 	}
