@@ -41,7 +41,9 @@ public class EquipmentGradeUPResult
 }
 
 /// <summary>
-/// A smelt: the piece before and after, the gold it cost and the metal spent (item id and count).
+/// A smelt: the piece before (a snapshot) and the piece itself, which the reply then changes in
+/// place (the handler sets both before it applies the reply), the gold it cost and the metal spent
+/// (item id and count).
 /// </summary>
 public class EquipmentSmeltResult
 {
@@ -59,7 +61,7 @@ public class EquipmentSmeltResult
 
 	public void SetCurrentBaseEquipment(InventoryEquipmentData equipment)
 	{
-		currentBaseEquipment = equipment != null ? equipment.Snapshot() : null;
+		currentBaseEquipment = equipment;
 	}
 }
 
