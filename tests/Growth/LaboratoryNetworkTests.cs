@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 public class LaboratoryNetworkTests : NetworkTest
@@ -57,5 +58,22 @@ public class LaboratoryNetworkTests : NetworkTest
         Assert.Equal(12, GeneCultureManager.instance.lastGeneCount);
         Assert.Equal(2, InventoryItemManager.instance.GetItemCount(0x10));
         Assert.Equal(1, GeneCultureManager.instance.useCount);
+    }
+
+    [Fact]
+    public void AFailedLaboratoryReplyAtLoginStillLetsTheLobbyOpen()
+    {
+        foreach (var file in Directory.GetFiles(GameServer.Server.DefaultRepliesFolder))
+            File.Copy(file, Path.Combine(replies, Path.GetFileName(file)), true);
+        CopyShipped("datatable");
+        WriteData("Resources/StringTable/English.json", "{ \"ErrorCodes.ERROR_OUT_OF_SERVICE\": \"The server is resting.\" }");
+        Reply("GET_LABORATORY_INFO", "{ \"ERROR\": 103, \"info\": [ " + Tool + ", " + Tool + ", " + Tool + ", " + Tool + " ] }");
+        var network = StartInLobby();
+
+        network.SendGetMyInfo();
+
+        Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.MainLobby), 20));
+        Assert.Contains("The server is resting.", Touchscreen.Describe());
+        Assert.Equal(1, GoodsCollectionManager.instance.level);
     }
 }
