@@ -17,10 +17,10 @@ public class GameApp : MonoBehaviour
 		Title,
 		Lobby,
 		Dungeon,
+		Main,
 		TITLE = Title,
 		StartScene = Title,
 		Login = Lobby,
-		Main = Lobby,
 	}
 
 	private static GameApp _instance;
