@@ -56,6 +56,11 @@ public class InventoryEquipmentData : InventoryDataBase
 	}
 
 	/// <summary>
+	/// The piece's random options (option table ids).
+	/// </summary>
+	public List<int> options { get { return _options; } }
+
+	/// <summary>
 	/// The piece's row of the equipment table.
 	/// </summary>
 	public EquipTable data { get { return EquipTableManager.GetData(_dataId); } }
