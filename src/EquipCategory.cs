@@ -5,4 +5,5 @@
 public enum EquipCategory : byte
 {
 	None = 0,
+	Weapon = 1,
 }

@@ -387,8 +387,10 @@ public class EquipmentMenuGUI : WindowGUI
         LordInfoGUI uiLordInfo = GUIManager.instance.GetWindow(WindowType.LordInfo) as LordInfoGUI;
         uiLordInfo.OpenWindow();
         uiLordInfo.InitAsMenu(MenuType.EquipmentMenu);
-        // The LordInfo handlers are added on every open and removed in CloseWindow. Opening twice
-        // without closing adds them twice.
+        // The LordInfo handlers are added on every open (once, however often it opens) and removed
+        // in CloseWindow.
+        uiLordInfo.OnCloseButtonInLordInfoEvent -= OnCloseButtonPressed;
+        uiLordInfo.OnHomeButtonInLordInfoEvent -= OnHomeButtonPressed;
         uiLordInfo.OnCloseButtonInLordInfoEvent += OnCloseButtonPressed;
         uiLordInfo.OnHomeButtonInLordInfoEvent += OnHomeButtonPressed;
 

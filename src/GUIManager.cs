@@ -94,9 +94,11 @@ public partial class GUIManager : MonoBehaviour
 
 		EventGenerator.instance.OnUpdateGUI += OnUpdateGUI;
 
-		// The prefab holder is asked for (GetWindow) without ever being created by a screen: it is there from the start.
-		if (Resources.Load<GameObject>(WindowPrefabFolder + WindowType.WidgetGUIPrefabs) != null)
-			CreateWindow(WindowType.WidgetGUIPrefabs);
+		// The prefab holder and the lord's top bar are asked for (GetWindow) without ever being created by a screen:
+		// they are there from the start.
+		foreach (WindowType type in new[] { WindowType.WidgetGUIPrefabs, WindowType.LordInfo })
+			if (Resources.Load<GameObject>(WindowPrefabFolder + type) != null)
+				CreateWindow(type);
 	}
 
 	protected virtual void OnDestroy()
