@@ -93,4 +93,9 @@ public class PlayServiceManager
 				playService.leaderboardScore[each.Key] = score;
 		}
 	}
+
+	public void Disconnect()
+	{
+		playService.Disconnect();
+	}
 }
