@@ -210,8 +210,7 @@ public class OptionGeneralTabPage : PauseInOption
 				break;
 			}
 		}
-		// This assumes IsInvalidValue treats the initial -1 as "nothing selected".
-		if (Global.IsInvalidValue(selectScene))
+		if (selectScene < 0)
 			return;
 
 		GameConfig.instance.optionScene = selectScene;

@@ -127,7 +127,7 @@ public class OptionNotificationTabPage : OptionSubTabPage
 			}
 		}
 
-		if (Global.IsInvalidValue(index))
+		if (index < 0)
 		{
 			return;
 		}
@@ -149,7 +149,7 @@ public class OptionNotificationTabPage : OptionSubTabPage
 			}
 		}
 		
-		if (Global.IsInvalidValue(index))
+		if (index < 0)
 		{
 			return;
 		}
@@ -171,7 +171,7 @@ public class OptionNotificationTabPage : OptionSubTabPage
 			}
 		}
 		
-		if (Global.IsInvalidValue(index))
+		if (index < 0)
 		{
 			return;
 		}
