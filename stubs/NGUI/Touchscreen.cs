@@ -1,7 +1,8 @@
 // Stand-in for the device's screen and touch, seen through NGUI: each line typed on standard input (or given
 // by a test through Type) is handled at the start of the next frame.
 //   <name>        taps the active button of that name (an object with a UIButton, UIToggle or UIEventListener):
-//                 it is sent OnClick, so its UIEventListener/UIButton/UIToggle handlers run
+//                 it is sent OnClick, so its UIEventListener/UIButton/UIToggle handlers run; with no button of
+//                 that name, the button whose label shows that text (a row of a list, whose rows share a name)
 //   <name>=<text> types the text into the active input field of that name and submits it
 //   !back         presses the device's back key
 //   ?             prints the active windows (panels) with their labels' text and their buttons' names
@@ -70,11 +71,13 @@ public static class Touchscreen
         output.WriteLine((disabled ? "The button \"" + line + "\" is disabled" : "No active button \"" + line + "\"") + " (type ? to see the screen).");
     }
 
-    /// <summary>Taps the active button of that name (the one opened last when several share it); false when
-    /// there is none or it is disabled (a disabled UIButton takes no touch, as in NGUI).</summary>
+    /// <summary>Taps the active button of that name, else the one whose label shows that text (the one opened
+    /// last when several share it); false when there is none or it is disabled (a disabled UIButton takes no
+    /// touch, as in NGUI).</summary>
     public static bool Tap(string name)
     {
-        var button = Buttons().LastOrDefault(go => go.name == name && IsEnabled(go));
+        var buttons = Buttons();
+        var button = buttons.LastOrDefault(go => go.name == name && IsEnabled(go)) ?? buttons.LastOrDefault(go => Title(go) == name && IsEnabled(go));
         if (button == null) return false;
         UICamera.currentTouch = button;
         button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -129,8 +132,7 @@ public static class Touchscreen
         }
         foreach (var go in buttons)
         {
-            var label = go.GetComponentInChildren<UILabel>();
-            var title = label != null ? NGUIText.StripSymbols(label.text) : "";
+            var title = Title(go);
             var toggle = go.GetComponent<UIToggle>();
             var state = toggle != null ? (toggle.value ? " [on]" : " [off]") : !IsEnabled(go) ? " [disabled]" : "";
             add(go, "  button: " + go.name + (title.Length > 0 && title != go.name ? " \"" + title + "\"" : "") + state);
@@ -149,6 +151,13 @@ public static class Touchscreen
     }
 
     static readonly object NoPanel = new object();
+
+    /// <summary>The text a button's label shows ("" when it has none).</summary>
+    static string Title(GameObject go)
+    {
+        var label = go.GetComponentInChildren<UILabel>();
+        return label != null ? NGUIText.StripSymbols(label.text) : "";
+    }
 
     static string WindowName(GameObject go)
     {
