@@ -1,5 +1,6 @@
 // Stand-in for the Facebook SDK: the access token a sign-in gives (Facebook.Unity.AccessToken) and the sign-in
 // (FacebookIntegration). Nobody is signed in: Login answers null unless a test sets FacebookIntegration.accessToken.
+// Facebook's store sells nothing: it has no product at any price tier and no user currency.
 using System;
 
 namespace Facebook.Unity
@@ -31,4 +32,9 @@ public class FacebookIntegration
     {
         callback(accessToken == null ? null : new FacebookCredentials(accessToken));
     }
+
+    /// <summary>The store's product at a price tier; null when there is none.</summary>
+    public FacebookProduct GetProduct(int tier) { return null; }
+
+    public string UserCurrency { get { return string.Empty; } }
 }
