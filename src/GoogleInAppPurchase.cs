@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
+using UnionAssets.FLE;
 /// <summary>
 /// Drives store purchases, and the restoration of bought but unconsumed items, through the Android
 /// billing plugin.
 /// </summary>
-public class GoogleInAppPurchase
+public class GoogleInAppPurchase : InAppPurchase
 {
 	/// <summary>
 	/// Found purchases waiting to be restored; Consume and NextRestoration always work on the head
@@ -61,7 +62,7 @@ public class GoogleInAppPurchase
 	/// During a restoration the consumed product must match the list head; on a mismatch the whole
 	/// restoration is dropped as failed.
 	/// </summary>
-	public void Consume(string shopCode)
+	public void Consume(string shopCode, bool needReport)
 	{
 		int num = DataFunc.ConvertHexU32(shopCode);
 		string productID = InAppPurchaseManager.instance.GetProductID(num);
@@ -138,7 +139,7 @@ public class GoogleInAppPurchase
 		RestorePayload restorePayload = new RestorePayload();
 		restorePayload.lordID = LordUserManager.instance.lordData.lordID;
 		// The server URL hash tells a purchase made on this server from one made on another.
-		restorePayload.serverHashCode = NetworkDefine.urlGameServer.GetHashCode();
+		restorePayload.serverHashCode = UtilFunc.GetStableHashCode(NetworkDefine.urlGameServer);
 		restorePayload.shopTableID = shopID;
 		InAppPurchaseManager.instance.IABTransaction = true;
 		AndroidNative.purchase(productID, UtilFunc.JsonSerialize(restorePayload));
@@ -201,7 +202,7 @@ public class GoogleInAppPurchase
 		this.recoveryInfoList.Clear();
 		this.LogBillingResult(billingResult, null);
 		string text = string.Empty;
-		int hashCode = NetworkDefine.urlGameServer.GetHashCode();
+		int hashCode = UtilFunc.GetStableHashCode(NetworkDefine.urlGameServer);
 		// The reserved product ID is looked up so a pending buy can be blocked if an unconsumed
 		// copy already exists.
 		if (Global.IsValidValue(this.reserveShopID))

@@ -25,7 +25,7 @@ public partial class InAppPurchaseManager
 		}
 	}
 
-	private InAppPurchase _inAppPurchase = new DummyInAppPurchase();
+	private InAppPurchase _inAppPurchase = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android ? new GoogleInAppPurchase() : new DummyInAppPurchase();
 	private readonly List<string> _logs = new List<string>();
 	private int _retryCount;
 	private int _purchasingShopId = -1;
@@ -58,7 +58,7 @@ public partial class InAppPurchaseManager
 	public InAppPurchase inAppPurchase { get { return _inAppPurchase; } }
 
 	/// <summary>
-	/// The store to use (the platform's; DummyInAppPurchase by default).
+	/// The store to use (the platform's: Google's billing on Android, DummyInAppPurchase elsewhere).
 	/// </summary>
 	public void SetInAppPurchase(InAppPurchase inAppPurchase)
 	{

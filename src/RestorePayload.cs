@@ -5,8 +5,11 @@ using System;
 [Serializable]
 public class RestorePayload
 {
+	[UnityEngine.SerializeField]
 	private long _lordID;
+	[UnityEngine.SerializeField]
 	private int _serverHashCode;
+	[UnityEngine.SerializeField]
 	private int _shopTableID;
 	public long lordID
 	{

@@ -1,0 +1,78 @@
+using UnityEngine;
+
+/// <summary>
+/// The costume window: a hero and the costume it wears, opened on a hero the lord owns or, from a shop
+/// row, on a hero from the tables (with the lord's own costume for the lord). The close button or the back
+/// key closes it.
+/// </summary>
+public class CostumeGUI : WindowGUI
+{
+	[SerializeField] private UILabel uiCreatureName;
+	[SerializeField] private UILabel uiCostumeName;
+	[SerializeField] private UIButton uiCloseButton;
+
+	private CreatureData _creatureData;
+	private InventoryCreatureData _inventoryCreatureData;
+	private CostumeData _costumeData;
+	private bool _isContentsShop;
+
+	protected override void Awake()
+	{
+		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
+	}
+
+	protected override void OnDestroy()
+	{
+		if (uiCloseButton != null)
+			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
+	}
+
+	public override bool OpenWindow()
+	{
+		InputController.instance.PushPopup(OnCloseButtonPressed, false);
+		return base.OpenWindow();
+	}
+
+	public override bool CloseWindow()
+	{
+		if (InputController.instance != null)
+			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
+		return base.CloseWindow();
+	}
+
+	/// <summary>
+	/// A hero from the tables, with the costume it wears (null for none).
+	/// </summary>
+	public void SetCreatureCostume(CreatureData creatureData, CostumeData costumeData, bool isContentsShop)
+	{
+		_creatureData = creatureData;
+		_inventoryCreatureData = null;
+		_costumeData = costumeData;
+		_isContentsShop = isContentsShop;
+		UpdateDisplay();
+	}
+
+	/// <summary>
+	/// A hero the lord owns, with its costume.
+	/// </summary>
+	public void SetCreatureCostume(InventoryCreatureData inventoryCreatureData, bool isContentsShop)
+	{
+		_inventoryCreatureData = inventoryCreatureData;
+		_creatureData = inventoryCreatureData.data;
+		_costumeData = inventoryCreatureData.costume != null ? inventoryCreatureData.costume.data : null;
+		_isContentsShop = isContentsShop;
+		UpdateDisplay();
+	}
+
+	private void UpdateDisplay()
+	{
+		uiCreatureName.text = _creatureData != null ? _creatureData.name : string.Empty;
+		uiCostumeName.text = _costumeData != null ? _costumeData.costumeName : string.Empty;
+	}
+
+	private void OnCloseButtonPressed(GameObject go)
+	{
+		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
+		CloseWindow();
+	}
+}

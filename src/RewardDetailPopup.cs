@@ -1,0 +1,68 @@
+using UnityEngine;
+
+/// <summary>
+/// The details of what a shop product gives: its name and description. UpdateDisplay fills it and opens
+/// it; the close button or the back key closes it.
+/// </summary>
+public class RewardDetailPopup : WindowGUI
+{
+	[SerializeField] private UILabel uiTitle;
+	[SerializeField] private UILabel uiDesc;
+	[SerializeField] private UIButton uiCloseButton;
+
+	private RewardType _rewardType = RewardType.None;
+	private int _shopId = -1;
+
+	protected override void Awake()
+	{
+		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
+	}
+
+	protected override void OnDestroy()
+	{
+		if (uiCloseButton != null)
+			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
+	}
+
+	public override bool OpenWindow()
+	{
+		InputController.instance.PushPopup(OnCloseButtonPressed, false);
+		return base.OpenWindow();
+	}
+
+	public override bool CloseWindow()
+	{
+		if (InputController.instance != null)
+			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
+		return base.CloseWindow();
+	}
+
+	/// <summary>
+	/// Shows the product of the shop (a contents shop product when the shop has none of that id).
+	/// </summary>
+	public void UpdateDisplay(RewardType rewardType, int shopId)
+	{
+		_rewardType = rewardType;
+		_shopId = shopId;
+
+		ShopData shopData = ShopDataManager.GetData(shopId);
+		if (shopData != null)
+		{
+			uiTitle.text = shopData.name;
+			uiDesc.text = shopData.desc;
+		}
+		else
+		{
+			ShopContentsData contentsData = ShopContentsDataManager.GetData(shopId);
+			uiTitle.text = contentsData != null ? contentsData.name : string.Empty;
+			uiDesc.text = contentsData != null ? contentsData.desc : string.Empty;
+		}
+		OpenWindow();
+	}
+
+	private void OnCloseButtonPressed(GameObject go)
+	{
+		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
+		CloseWindow();
+	}
+}
