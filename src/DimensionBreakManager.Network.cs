@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The dimension break's steps that go through the network and the dungeon screens (brought in
-/// with issue [G]). The stages are the dungeons of the dimension break region, in their order.
+/// The dimension break's steps that go through the network and the dungeon screens. The stages are
+/// the dungeons of the dimension break region, in their order.
 /// </summary>
 public partial class DimensionBreakManager
 {

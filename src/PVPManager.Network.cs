@@ -1,5 +1,5 @@
 /// <summary>
-/// The PVP steps that go through the network and the dungeon screens (brought in with issue [G]).
+/// The PVP steps that go through the network and the dungeon screens.
 /// </summary>
 public partial class PVPManager
 {

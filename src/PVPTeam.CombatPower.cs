@@ -1,5 +1,5 @@
 /// <summary>
-/// The combat power of a PVP team, by the rule of GameRule (brought in with issue [G]).
+/// The combat power of a PVP team, by the rule of GameRule.
 /// </summary>
 public partial class PVPTeam
 {

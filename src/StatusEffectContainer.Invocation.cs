@@ -1,6 +1,5 @@
 /// <summary>
-/// The precondition checks of the effects a unit carries (GameRule decides each). Kept apart
-/// because it needs the GameRule partials that issue [G] brings into the build.
+/// The precondition checks of the effects a unit carries (GameRule decides each).
 /// </summary>
 public partial class StatusEffectContainer
 {
