@@ -34,6 +34,14 @@ public class ShortTermAttendaceCheckPopupGUI : WindowGUI
 		return base.CloseWindow();
 	}
 
+	/// <summary>
+	/// The reward kind of a reward row's resource type (a ServerResourceType number).
+	/// </summary>
+	public static RewardType GetRewardType(byte resourceType)
+	{
+		return ScoreGradeReward.ToRewardType((ServerResourceType)resourceType);
+	}
+
 	private void OnCloseButtonPressed(GameObject go)
 	{
 		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);

@@ -70,7 +70,7 @@ public class TextureSwapAnimator : MonoBehaviour {
 		}
 		
 		if (actualRepeatCount == 0 ||
-		    Global.IsInvalidValue(accumTime)) {
+		    accumTime < 0f) {
 			return;
 		}
 		

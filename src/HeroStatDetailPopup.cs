@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Every stat of a hero, one line each in the order of its stat list.
+/// </summary>
+public class HeroStatDetailPopup : WindowGUI
+{
+	[SerializeField] private UILabel uiStats;
+
+	public void UpdateDisplay(InventoryCreatureData creature)
+	{
+		List<float> stats = creature.GetStatList();
+		List<string> lines = new List<string>();
+		for (int i = 0; i < stats.Count; ++i)
+			lines.Add(string.Format("{0} {1}", (HeroStatType)i, stats[i]));
+
+		uiStats.text = string.Join("\n", lines.ToArray());
+		OpenWindow();
+	}
+}
