@@ -91,4 +91,37 @@ public class HeroScreenTests : UITest
         Assert.Contains("[MessageBoxGUI]" + System.Environment.NewLine + "  label: Genes 2", Touchscreen.Describe());
         Assert.True(GUIManager.instance.IsOpen(WindowType.HeroInfoSkillLevelUp));
     }
+
+    [Fact]
+    public void PortraitPopupSpeaksAHeroLineAndJumpsToTheHeroScreen()
+    {
+        WriteTable("creaturedata", new[] { new { _creatureId = 0x1231, _name = "Rook", _creatureIcon = "rook" } });
+        WriteTable("commentdata", new[]
+        {
+            new { _creatureNumbering = 0x123, _commentType = 1, _creatureFace = 0, _creatureComment = "Ready when you are." },
+            new { _creatureNumbering = 999, _commentType = 1, _creatureFace = 0, _creatureComment = "My lord." },
+        });
+        InventoryCreatureManager.instance.AddItem(new InventoryCreatureData(new CreatureInfo { crs_idx = 7, crs_code = "1231", crs_level = 3 }));
+        StartGUI();
+        var popup = (HeroPortraitPopupGUI)GUIManager.instance.OpenAndReturnWindow(WindowType.HeroPortraitPopupGUI);
+
+        popup.DisplayLord();
+        Assert.False(popup.uiMemberInfoButton.gameObject.activeSelf);
+        Type("Portrait");
+        Assert.Equal("My lord.", Text(popup, "Speech/Text"));
+        Type("Back");
+        Assert.False(popup.isOpened);
+
+        GUIManager.instance.OpenWindow(WindowType.HeroPortraitPopupGUI);
+        popup.DisplayMember(7, true);
+        Type("Portrait");
+        Assert.Equal("Ready when you are.", Text(popup, "Speech/Text"));
+
+        Type("MemberInfo");
+        Assert.False(popup.isOpened);
+        var heroInfo = GUIManager.instance.GetWindow(WindowType.HeroInfo);
+        Assert.True(heroInfo.isOpened);
+        Assert.Equal("Rook", Text(heroInfo, "Hero"));
+        Assert.Equal("DetailStat", Text(heroInfo, "Tab"));
+    }
 }
