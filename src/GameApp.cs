@@ -48,6 +48,7 @@ public class GameApp : MonoBehaviour
 		KeepAcrossScenes<NetworkManager>();
 		KeepAcrossScenes<GameRule>();
 		KeepAcrossScenes<LogReporter>();
+		KeepAcrossScenes<IXMERO.Banner.BannerManager>();
 		if (FindObjectOfType<GUIManager>() == null)
 			CreateScene();
 	}
