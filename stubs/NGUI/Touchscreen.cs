@@ -1,7 +1,8 @@
 // Stand-in for the device's screen and touch, seen through NGUI: each line typed on standard input (or given
 // by a test through Type) is handled at the start of the next frame.
 //   <name>        taps the active button of that name (an object with a UIButton, UIToggle or UIEventListener):
-//                 it is sent OnClick, so its UIEventListener/UIButton/UIToggle handlers run
+//                 it is sent OnClick, so its UIEventListener/UIButton/UIToggle handlers run; while the game
+//                 runs (GameApp), the touch first goes to the game's touch effect (TouchEffectController)
 //   <name>=<text> types the text into the active input field of that name and submits it
 //   !back         presses the device's back key
 //   ?             prints the active windows (panels) with their labels' text and their buttons' names
@@ -77,6 +78,7 @@ public static class Touchscreen
         var button = Buttons().LastOrDefault(go => go.name == name && IsEnabled(go));
         if (button == null) return false;
         UICamera.currentTouch = button;
+        if (GameApp.instance != null) TouchEffectController.HandleInput(button.transform, button.transform.position);
         button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         return true;
     }
