@@ -76,7 +76,7 @@ public abstract class UIRect : MonoBehaviour
     }
 
     /// <summary>Applies the anchors now: the rect spans from its left/bottom anchor to its right/top anchor
-    /// on the target's size (a widget or panel target; anything else has no size).</summary>
+    /// on the target's size (a widget or panel target, or a camera's view; anything else has no size).</summary>
     public void UpdateAnchors()
     {
         if (!isAnchored) return;
@@ -92,6 +92,8 @@ public abstract class UIRect : MonoBehaviour
         {
             var rect = point.target.GetComponent<UIRect>();
             if (rect != null) size = horizontal ? rect.rectWidth : rect.rectHeight;
+            var camera = point.target.GetComponent<Camera>();
+            if (camera != null) size = horizontal ? camera.pixelWidth : camera.pixelHeight;
         }
         return size * point.relative + point.absolute;
     }

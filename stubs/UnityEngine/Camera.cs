@@ -8,5 +8,7 @@ namespace UnityEngine
         public bool orthographic = true;
         public int cullingMask = -1;
         public float depth;
+        /// <summary>The size of the view in pixels: the device's screen.</summary>
+        public int pixelWidth = 1280, pixelHeight = 720;
     }
 }
