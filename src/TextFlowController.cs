@@ -132,14 +132,15 @@ public class TextFlowController
 				int originalWordSum = newText.Length - colorWordSum;					// 숨겨진 문자를 뺀 진짜 글자의 byte
 				if (IsFindEmptyBlank(originalWordSum, gapColumLengthWithText) == true)	// 공간의 여백이 생길 경우(
 				{
-					while (flowCount > 0)
+					int backCount = newText.Length;
+					while (backCount > 0)
 					{
-						char backWord = newText[--flowCount];							//newText의 글자 하나씩  backward find 
+						char backWord = newText[--backCount];							//newText의 글자 하나씩  backward find 
 						if (backWord.Equals(' ') || backWord.Equals(','))				//space or comma(각 아시아 문자)
 						{
-							newText = newText.Remove(flowCount);						//Length == flowCount -> remove all chars
+							flowCount -= newText.Length - backCount;					// read on from the blank again
+							newText = newText.Remove(backCount);						//Length == backCount -> remove all chars
 							newText += '\n';											//. word wrap
-							flowCount --;
 							gapColumLengthWithText += maxLength;						//다음번
 							break;
 						}
