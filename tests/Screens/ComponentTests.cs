@@ -1,0 +1,119 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class ComponentTests : UITest
+{
+    static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) UnityEngine.Player.Frame();
+    }
+
+    [Fact]
+    public void SpriteSheetStepsThroughItsFramesAndStopsAfterItsCycles()
+    {
+        var sheet = new GameObject("Sheet");
+        sheet.SetActive(false);
+        var quad = new GameObject("Quad");
+        quad.AddComponent<MeshRenderer>().sharedMaterial = new Material((Shader)null);
+        quad.transform.SetParent(sheet.transform, false);
+        var animator = sheet.AddComponent<SpriteSheetAnimator>();
+        animator.duration = 1f; animator.slicesX = 2; animator.slicesY = 2; animator.cycles = 1; animator.deactivateOnFinish = true;
+        sheet.SetActive(true);
+        var material = sheet.GetComponentInChildren<MeshRenderer>().material;
+        Assert.Equal(new Vector2(0.5f, 0.5f), material.mainTextureScale);
+
+        Frames(6);    // 0.3 s: the second of four frames
+        Assert.Equal(new Vector2(0.5f, 0f), material.mainTextureOffset);
+        Frames(6);    // 0.6 s: the third, a row down
+        Assert.Equal(new Vector2(0f, 0.5f), material.mainTextureOffset);
+        Frames(10);
+        Assert.False(sheet.activeSelf);
+    }
+
+    [Fact]
+    public void TextureSwapShowsTheHitTextureForItsRepeatsThenTheOriginal()
+    {
+        WriteData("Resources/Effect/Body.mat", "");
+        WriteData("Resources/Effect/Hit.png", "");
+        WriteData("Resources/Effect/Swap.prefab.json", "{ \"name\": \"Swap\", \"components\": { \"MeshRenderer\": { \"sharedMaterial\": \"Effect/Body\" }, "
+            + "\"TextureSwapAnimator\": { \"_repeatCount\": 2, \"_swapTime\": 0.2, \"_swapTextures\": [\"Effect/Hit\"] } } }");
+        var swap = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Effect/Swap"));
+        var renderer = swap.GetComponent<MeshRenderer>();
+        var body = renderer.sharedMaterial;
+
+        swap.GetComponent<TextureSwapAnimator>().StartAnimation();
+        Frames(1);
+        Assert.Equal("Hit", renderer.material.mainTexture.name);
+        Frames(3);
+        Assert.Equal("Hit", renderer.material.mainTexture.name);
+        Frames(2);    // the second swap was the last: the body's own material is back
+        Assert.Same(body, renderer.material);
+    }
+
+    [Fact]
+    public void TextFlowWrapsAColouredTextAtItsWidthWithoutCountingTheColour()
+    {
+        var flow = new TextFlowController();
+        Assert.Equal("[00FF00]green apples\nare sweet", flow.ChangeTextWithLine("[00FF00]green apples are sweet", 12, true));
+        // Word wrap: a line that runs past the width goes back to its last blank and starts the word anew.
+        Assert.Equal("[FF0000]roses \nare red \nand\nviolets \nare blue", flow.ChangeTextWithLine("[FF0000]roses are red and violets are blue", 6, false));
+    }
+
+    [Fact]
+    public void ClipAndAnchorComponentsFitTheirPanelsToTheScreen()
+    {
+        var gui = StartGUI();
+        var camera = GUIManager.uiCamera;
+
+        var clipped = new GameObject("List");
+        clipped.SetActive(false);
+        clipped.transform.SetParent(gui.uiAnchor, false);
+        var panel = clipped.AddComponent<UIPanel>();
+        clipped.AddComponent<UIScrollView>();
+        clipped.AddComponent<PanelClipToScreen>();
+        clipped.SetActive(true);
+        Assert.Same(camera.transform, panel.leftAnchor.target);
+        Assert.Equal(camera.pixelWidth, panel.width);
+        Assert.Equal(camera.pixelHeight, panel.height);
+
+        var bar = new GameObject("Bar");
+        bar.SetActive(false);
+        bar.transform.SetParent(gui.uiAnchor, false);
+        var barPanel = bar.AddComponent<UIPanel>();
+        var anchor = bar.AddComponent<UICameraAnchor>();
+        anchor.leftAnchor = new UIRect.AnchorPoint(0f); anchor.leftAnchor.Set(0f, 10f);
+        anchor.rightAnchor = new UIRect.AnchorPoint(1f); anchor.rightAnchor.Set(1f, -10f);
+        anchor.bottomAnchor = new UIRect.AnchorPoint(1f); anchor.bottomAnchor.Set(1f, -100f);
+        anchor.topAnchor = new UIRect.AnchorPoint(1f); anchor.topAnchor.Set(1f, 0f);
+        bar.SetActive(true);
+        Frames(1);    // applied at the end of the frame
+        Assert.Same(camera.transform, barPanel.topAnchor.target);
+        Assert.Equal(camera.pixelWidth - 20, barPanel.width);
+        Assert.Equal(100, barPanel.height);
+    }
+}
+
+public class TouchInputTests : NetworkTest
+{
+    [Fact]
+    public void ATouchOnAButtonPlaysTheTouchEffectOnceInItsGap()
+    {
+        WriteData("Resources/Effect/ButtonOk.prefab.json", "{ \"name\": \"ButtonOk\" }");
+        StartNetwork();
+        // The gap is kept from the last touch of the program; this one starts anew, as its clock does.
+        typeof(TouchEffectController).GetField("preEffectTime", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0f);
+        var button = new GameObject("Hit");
+        button.transform.SetParent(GUIManager.instance.uiAnchor, false);
+        button.transform.position = new Vector3(3f, 4f, 1f);
+        button.AddComponent<UIButton>();
+        for (int i = 0; i < 5; i++) UnityEngine.Player.Frame();
+
+        Type("Hit");
+        Type("Hit");
+
+        var effects = GUIManager.instance.touchEffectManager.GetComponentsInChildren<DestoryEffectTimer>();
+        Assert.Single(effects);
+        Assert.Equal(new Vector3(3f, 4f, 0.5f), effects[0].transform.position);
+    }
+}
