@@ -49,4 +49,28 @@ public class RebirthResultTests : NetworkTest
         Type("Close");
         Assert.False(result.isOpened);
     }
+
+    [Fact]
+    public void TheRebirthDetailShowsEachStageAndItsLevelCap()
+    {
+        WriteData("Resources/StringTable/English.json", "{ \"UIText.LvPlusValue\": \"Lv.{0}\" }");
+        WriteTable("creaturedata", new[] { new { _creatureId = 0x1231, _name = "Rook" }, new { _creatureId = 0x1232, _name = "Rook+" } });
+        WriteTable("leveltable2", new object[5].Select(_ => new { }));
+        StartGUI();
+        var creature = new InventoryCreatureData(new CreatureInfo { crs_idx = 7, crs_code = "1231", crs_level = 1 });
+        var detail = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("GUI/Widget/HeroInfoRebirthDetailInfoPopup"), GUIManager.instance.uiAnchor)).GetComponent<HeroInfoRebirthDetailInfoPopup>();
+
+        detail.UpdateDisplay(creature);
+        Assert.Equal(new[] { "Rook", "Rook+" }, detail.GetComponentsInChildren<UIButton>().Where(b => b.name.StartsWith("Stage")).Select(b => b.titleText));
+
+        Type("Stage2");
+        Assert.False(detail.transform.Find("Creatures/Stages").gameObject.activeSelf);
+        Assert.Equal("Rook+", Text(detail, "Stat/uiCreatureName"));
+        Assert.Equal("Lv.5", Text(detail, "Stat/uiMaxLevel"));
+
+        Type("StatClose");
+        Assert.True(detail.transform.Find("Creatures/Stages").gameObject.activeSelf);
+        Type("Close");
+        Assert.False(detail.gameObject.activeSelf);
+    }
 }
