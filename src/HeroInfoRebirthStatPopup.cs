@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A hero's creature at one rebirth stage: its name and the level cap of that stage (the stage's level
-/// table). The close button closes it and raises OnCloseEvent; Destory lets the creature go.
+/// table). The close button closes it and raises OnCloseEvent; Destory clears and closes it.
 /// </summary>
 public class HeroInfoRebirthStatPopup : WindowGUI
 {
@@ -12,8 +12,6 @@ public class HeroInfoRebirthStatPopup : WindowGUI
 	[SerializeField] private UILabel uiCreatureName;
 	[SerializeField] private UILabel uiMaxLevel;
 	[SerializeField] private UIButton uiCloseButton;
-
-	private InventoryCreatureData invenCreatureData;
 
 	protected override void Awake()
 	{
@@ -28,7 +26,6 @@ public class HeroInfoRebirthStatPopup : WindowGUI
 
 	public void UpdateDisplay(InventoryCreatureData creature, int rebirthCreatureID, int rebirthCount)
 	{
-		invenCreatureData = creature;
 		CreatureData data = CreatureDataManager.GetData(rebirthCreatureID);
 		uiCreatureName.text = data != null ? data.name : string.Empty;
 		uiMaxLevel.text = string.Format(StringTableManager.GetString(UIText.LvPlusValue), GameRule.GetMaxLevelAsRebirth(rebirthCount));
@@ -36,7 +33,6 @@ public class HeroInfoRebirthStatPopup : WindowGUI
 
 	public void Destory()
 	{
-		invenCreatureData = null;
 		uiCreatureName.text = string.Empty;
 		uiMaxLevel.text = string.Empty;
 		CloseWindow();
