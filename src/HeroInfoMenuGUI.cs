@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The hero screen, as far as the equipment screen uses it: a hero shown on one of its tabs
+/// The hero screen, as far as the equipment screen and the portrait popup use it: a hero shown on one of its tabs
 /// (HeroMenuType), and where its back button ("Back") goes (SetBackMenu): the equipment screen or the lobby.
 /// </summary>
 public class HeroInfoMenuGUI : WindowGUI
@@ -70,6 +70,7 @@ public enum HeroInfoMenuTrasnferType
 {
 	None,
 	HeroInfoMenuToEquipmentMenu,
+	HeroInfoMenuToLobby,
 }
 
 /// <summary>

@@ -2,7 +2,8 @@
 // by a test through Type) is handled at the start of the next frame.
 //   <name>        taps the active button of that name (an object with a UIButton, UIToggle or UIEventListener):
 //                 it is sent OnClick, so its UIEventListener/UIButton/UIToggle handlers run; with no button of
-//                 that name, the button whose label shows that text (a row of a list, whose rows share a name)
+//                 that name, the button whose label shows that text (a row of a list, whose rows share a name);
+//                 while the game runs (GameApp), the touch first goes to the game's touch effect (TouchEffectController)
 //   <name>=<text> types the text into the active input field of that name and submits it
 //   !back         presses the device's back key
 //   ?             prints the active windows (panels) with their labels' text and their buttons' names
@@ -80,6 +81,7 @@ public static class Touchscreen
         var button = buttons.LastOrDefault(go => go.name == name && IsEnabled(go)) ?? buttons.LastOrDefault(go => Title(go) == name && IsEnabled(go));
         if (button == null) return false;
         UICamera.currentTouch = button;
+        if (GameApp.instance != null) TouchEffectController.HandleInput(button.transform, button.transform.position);
         button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         return true;
     }
