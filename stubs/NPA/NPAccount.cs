@@ -3,7 +3,7 @@
 // npaCode, pushAgree), the country and the locale come from data/Resources/NPA/settings.json, read on each
 // call (built-in defaults where it is missing). Platform sign-ins (Google Play, Facebook) answer not signed in
 // unless a test sets signedInGooglePlay / signedInFacebook; web views, banners, notices, plates, leaderboards
-// and achievements show nothing.
+// and achievements show nothing, and a submitted score is kept in submittedScores by its board.
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using NPA.NPCommon;
@@ -116,7 +116,8 @@ namespace NPA
         public void DisconnectGamePlatform(INPListener listener) { Answer(listener, NPRequestTypeTag.DisconnectGamePlatform, 0); }
         public void showAllLeaderBoard(INPListener listener) { Answer(listener, NPRequestTypeTag.NPRequestTypeGameServiceScreen, 0); }
         public void showAchievement(INPListener listener) { Answer(listener, NPRequestTypeTag.NPRequestTypeGameServiceScreen, 0); }
-        public void submitScore(string leaderboardId, long score) { }
+        public readonly Dictionary<string, long> submittedScores = new Dictionary<string, long>();
+        public void submitScore(string leaderboardId, long score) { submittedScores[leaderboardId] = score; }
         public void unlockAchievement(string achievementId) { }
 
         /// <summary>Every score reads as 0 (as "result": {"score": {"rawScore": "0"}}).</summary>

@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine's host services: Application (paths, quit, language), PlayerPrefs (a file),
-// Debug (log messages), scene loading, WWW/WWWForm (real HTTP through HttpClient), and the Android bridge
-// (the device is not there: calls do nothing and return defaults).
+// Debug (log messages), scene loading, WWW/WWWForm (real HTTP through HttpClient, to this machine only: a host
+// the code names reaches the address data/Resources/Network/Hosts.json maps it to, and a request to any other
+// host that is not loopback fails at once), and the Android bridge (the device is not there: calls do nothing
+// and return defaults).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -144,7 +146,15 @@ namespace UnityEngine
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
-            var message = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+            var target = Reachable(url);
+            if (target == null)
+            {
+                failure = "Cannot resolve destination host";
+                finished = true;
+                body = new byte[0];
+                return;
+            }
+            var message = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, target);
             if (postData != null)
             {
                 message.Content = new ByteArrayContent(postData);
@@ -188,6 +198,24 @@ namespace UnityEngine
             body = response.Content.ReadAsByteArrayAsync().Result;
             foreach (var h in response.Headers.Concat(response.Content.Headers)) responseHeaders[h.Key.ToUpperInvariant()] = string.Join(",", h.Value);
             if (!response.IsSuccessStatusCode) failure = (int)response.StatusCode + " " + response.ReasonPhrase;
+        }
+
+        /// <summary>The address a URL reaches through the host map (a URL without a scheme is http), or null
+        /// when it would leave this machine.</summary>
+        static Uri Reachable(string url)
+        {
+            Uri uri;
+            if (!Uri.TryCreate(url.Contains("://") ? url : "http://" + url, UriKind.Absolute, out uri))
+                return null;
+            var hosts = Path.Combine(Application.dataPath, "Resources", "Network", "Hosts.json");
+            if (File.Exists(hosts))
+            {
+                var map = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(hosts));
+                string to;
+                if (map != null && map.TryGetValue(uri.Host, out to))
+                    uri = new Uri(new Uri(to), uri.PathAndQuery);
+            }
+            return uri.IsLoopback ? uri : null;
         }
 
         /// <summary>Waits for the reply (the tests' way to finish a request without running frames).</summary>
