@@ -7,8 +7,9 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The game's root object: it lives across scenes, creates what the title scene holds (the network, the
-/// rules, the log reporter), knows which scene is on and moves between them, each scene with its own
-/// interface. The login's data is loaded in the lobby scene (Login), before its window opens.
+/// rules, the log reporter, the ads), registers the analytics back ends, knows which scene is on and moves
+/// between them, each scene with its own interface. The login's data is loaded in the lobby scene (Login),
+/// before its window opens.
 /// </summary>
 public class GameApp : MonoBehaviour
 {
@@ -45,6 +46,8 @@ public class GameApp : MonoBehaviour
 
 	private void Start()
 	{
+		IXMERO.Tracking.AnalyticsDispatcher.instance.RegisterDefaultServices();
+		KeepAcrossScenes<IXMERO.Ads.AdMediation>();
 		KeepAcrossScenes<NetworkManager>();
 		KeepAcrossScenes<GameRule>();
 		KeepAcrossScenes<LogReporter>();

@@ -52,7 +52,7 @@ public class GooglePlayService : PlayServiceBase {
 	/// Reports immediately when already connected so callers waiting on PlayServiceManager are not
 	/// left hanging; while connecting it returns and waits for the result event.
 	/// </summary>
-	public override void Connect() {
+	public override void Connect(PlayServiceDefines.ServiceType serviceType = PlayServiceDefines.ServiceType.Default) {
 		if( GameApp.instance == null || GameApp.instance.gameSceneType == GameScene.Title) {
 			GameStatistics.instance.SendFunnel("connect_google_id");
 		}

@@ -931,6 +931,7 @@ public partial class NetworkManager : MonoBehaviour, INPListenerType, INPListene
             npaUserId = (string)resultJson["npsn"];
             npaUserToken = (string)resultJson["npToken"];
             npaUserCode = (string)resultJson["npaCode"];
+            IXMERO.Ads.AdMediation.SetUserId(npaUserId);
             MATManager.instance.SetUserID(npaUserCode);
             MATManager.instance.MeasureEvent(MATManager.MATMeasureType.Login, new object[] { npaUserCode });
 

@@ -23,6 +23,8 @@ public static class PlayServiceDefines
 
 	public static readonly Dictionary<LeaderboardType, string> leaderboardTable = new Dictionary<LeaderboardType, string>();
 	public static readonly Dictionary<string, string> achievementTable = new Dictionary<string, string>();
+	/// <summary>The game's names of the achievements the platform keeps, in order.</summary>
+	public static readonly string[] achievementIDs = new string[0];
 }
 
 /// <summary>
@@ -52,6 +54,17 @@ public abstract class PlayServiceBase
 	public virtual void ResetAchievements(PlayServiceDefines.ServiceType serviceType = PlayServiceDefines.ServiceType.Default)
 	{
 	}
+
+	/// <summary>Loads the player's leaderboard scores and achievements from the platform.</summary>
+	public virtual void LoadPlayServiceData(PlayServiceDefines.ServiceType serviceType = PlayServiceDefines.ServiceType.Default)
+	{
+	}
+
+	/// <summary>Answers the platform's sign-in for the game server, or null.</summary>
+	public virtual void GetLoginCredentials(Action<LoginCredentials> callback)
+	{
+		callback(null);
+	}
 }
 
 /// <summary>The game's play service, through NPA's game platform for a player signed in with Google.</summary>
@@ -65,6 +78,10 @@ public class PlayServiceManager
 	}
 
 	private readonly PlayServiceBase playService = new GooglePlayServiceNPA();
+	private Action<bool> onConnected;
+
+	/// <summary>The game's names of the achievements the platform reports completed.</summary>
+	public List<string> completedAchievements = new List<string>();
 
 	/// <summary>True when the lord's NPA account signs in with Google.</summary>
 	public static bool IsGooglePlusUser()
@@ -75,8 +92,24 @@ public class PlayServiceManager
 	/// <summary>Connects the service and answers whether the player is signed in to it.</summary>
 	public void Connect(Action<bool> onConnected)
 	{
+		this.onConnected = onConnected;
 		playService.Connect();
-		onConnected(playService.IsAuthenticated());
+		if (this.onConnected != null)
+			OnPlayServiceConnected(playService.IsAuthenticated());
+	}
+
+	/// <summary>The service's answer to a connect: the waiting caller hears whether the player is signed in.</summary>
+	public void OnPlayServiceConnected(bool connected)
+	{
+		Action<bool> callback = onConnected;
+		onConnected = null;
+		if (callback != null)
+			callback(connected);
+	}
+
+	public void ReplaceCompletedAchivements(List<string> achievements)
+	{
+		completedAchievements = achievements;
 	}
 
 	public void SubmitLeaderBoardScore(PlayServiceDefines.LeaderboardType type, long optainScore, bool isAddValue)
