@@ -110,6 +110,8 @@ public class CreatureData
     [UnityEngine.SerializeField] private byte _utilization;
     [UnityEngine.SerializeField] private string _description;
     [UnityEngine.SerializeField] private byte _notsale;
+    /// <summary>The creature's scale after a rebirth; -1 for none.</summary>
+    [UnityEngine.SerializeField] private float _rebirthscale = -1f;
 
 
     public int creatureId
@@ -613,6 +615,14 @@ public class CreatureData
         set
         {
             _utilization = value;
+        }
+    }
+
+    public float rebirthscale
+    {
+        get
+        {
+            return _rebirthscale;
         }
     }
 

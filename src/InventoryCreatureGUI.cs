@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The hero inventory (WindowType.InventoryCreature): Init chooses the inventory it shows, OpenInventory
+/// lists that inventory's heroes and opens the window.
+/// </summary>
+public class InventoryCreatureGUI : WindowGUI
+{
+	public InventoryKind kind = InventoryKind.Player;
+	public int page = 1;
+	public readonly List<InventoryCreatureData> shownCreatures = new List<InventoryCreatureData>();
+
+	public void Init(InventoryKind kind, int page)
+	{
+		this.kind = kind;
+		this.page = page;
+	}
+
+	public void OpenInventory()
+	{
+		shownCreatures.Clear();
+		shownCreatures.AddRange(InventoryCreatureManager.instance.items);
+		OpenWindow();
+	}
+}
