@@ -10,7 +10,9 @@ public class TrackingTests : GameTest
     {
         mixpanel.Mixpanel.tracked.Clear();
         Analytics.events.Clear();
-        AnalyticsDispatcher.instance.RegisterDefaultServices();
+        // The game's start registers the back ends.
+        new UnityEngine.GameObject("GameApp").AddComponent<GameApp>();
+        UnityEngine.Player.Frame();
         TrackingUtil.AddPlayerId("npsn-7");
 
         FunnelEvent.SendImmediatly("tutorial");
