@@ -54,7 +54,7 @@ public partial class ContentsShopManager
 		if (shopContentsData.content == (int)ShopContentMenuType.CoinEvent)
 		{
 			LordUser lordUser = LordUserManager.instance.lordUser;
-			if (Global.IsValidValue(shopContentsData.eventCode) && shopContentsData.eventCode != lordUser.eventCoinCode)
+			if (shopContentsData.eventCode > 0 && shopContentsData.eventCode != lordUser.eventCoinCode)
 			{
 				ShopManager.instance.OpenShopMessageBox(OpenMessageBoxType.CompletedPopupGUI, null, StringTableManager.GetString(CoinEventStateType.Ended));
 				return false;

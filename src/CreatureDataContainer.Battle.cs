@@ -35,21 +35,11 @@ public partial class CreatureDataContainer
 	public byte coopPlayGrade { get { return cdata == null ? (byte)0 : cdata.cooperationGrade; } }
 
 	/// <summary>
-	/// The creature's skill in a slot (0 to 4); -1 for a slot past the last or no creature.
+	/// The creature's skill in a slot (0 to 4); -1 for an empty slot, a slot past the last or no creature.
 	/// </summary>
 	public int skillId(int index)
 	{
-		if (cdata == null)
-			return -1;
-		switch (index)
-		{
-			case 0: return cdata.skill0;
-			case 1: return cdata.skill1;
-			case 2: return cdata.skill2;
-			case 3: return cdata.skill3;
-			case 4: return cdata.skill4;
-		}
-		return -1;
+		return SkillDataManager.GetSkillIdAtIndex(cdata, index);
 	}
 
 	public void AddPotentialValue(PotentialType type, float value)

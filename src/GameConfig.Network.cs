@@ -19,7 +19,7 @@ public partial class GameConfig
 	/// <summary>The node chosen to take effect at the next logout (None for no change).</summary>
 	public VALRITOServerNode reservedServerNode = VALRITOServerNode.None;
 
-	/// <summary>The chat channel joined last (0 or less: none yet).</summary>
+	/// <summary>The chat channel joined last (-1: none yet).</summary>
 	public int chattingChannel = -1;
 	public bool chattingGuildAlarm = false;
 

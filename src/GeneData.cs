@@ -1,6 +1,6 @@
 /// <summary>
 /// The lord's genes of one creature (geneID, the creature's id): how many he has and how many the
-/// creature takes to be made (the creature gene table's needGene; 0 when the table has no row).
+/// creature takes to be made (the creature gene table's needGene; -1 when the table has no row).
 /// </summary>
 public class GeneData
 {
@@ -26,7 +26,7 @@ public class GeneData
 		get
 		{
 			CreatureGene gene = CreatureGeneManager.instance != null ? CreatureGeneManager.GetData(_geneID) : null;
-			return gene != null ? gene.needGene : 0;
+			return gene != null ? gene.needGene : -1;
 		}
 	}
 }

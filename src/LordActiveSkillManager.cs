@@ -27,7 +27,7 @@ public class LordActiveSkillManager
 
 	/// <summary>
 	/// A dungeon was cleared: each active skill that dungeon opens is taken as new, and the lord's
-	/// listeners hear that a skill opened. A dungeon id of 0 or less opens nothing.
+	/// listeners hear that a skill opened. A dungeon id of -1 (none cleared) opens nothing.
 	/// </summary>
 	public void ProcessNewLordSkillDirection(int clearDungeonId)
 	{

@@ -145,7 +145,7 @@ public class LordUser
 	/// </summary>
 	public bool SetEventCoin(int code, int count, string source = null, string target = null, string action = null)
 	{
-		if (Global.IsInvalidValue(code))
+		if (code <= 0)
 			return false;
 
 		bool isNewCoin = _eventCoinCode != code;
@@ -160,10 +160,10 @@ public class LordUser
 	/// </summary>
 	public bool AddEventCoin(int code, int count, string source = null, string target = null, string action = null)
 	{
-		if (Global.IsInvalidValue(code))
+		if (code <= 0)
 			return false;
 
-		if (Global.IsValidValue(_eventCoinCode) && _eventCoinCode != code)
+		if (_eventCoinCode > 0 && _eventCoinCode != code)
 			return false;
 
 		_eventCoinCode = code;

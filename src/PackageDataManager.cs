@@ -39,7 +39,7 @@ public class PackageDataManager : ScriptableObject
 	/// </summary>
 	public static PackageProductData GetPackageProductData(ShopData packageShopData)
 	{
-		if (packageShopData == null || Global.IsInvalidValue(packageShopData.packageId))
+		if (packageShopData == null || packageShopData.packageId <= 0)
 		{
 			return null;
 		}

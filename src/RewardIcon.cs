@@ -125,6 +125,6 @@ public class RewardIcon : MonoBehaviour
 	private void ShowCount(int count, bool isShown)
 	{
 		uiCount.text = count.ToString();
-		uiCount.gameObject.SetActive(isShown && Global.IsValidValue(count));
+		uiCount.gameObject.SetActive(isShown && count > 0);
 	}
 }

@@ -102,7 +102,7 @@ public partial class ShopManager
 			return;
 		}
 
-		string priceText = Global.IsValidValue(shopData.gamecashPrice)
+		string priceText = shopData.gamecashPrice > 0
 			? string.Format(StringTableManager.GetString(ShopPopupMessage.ItemJewelPrice), shopData.gamecashPrice)
 			: string.Empty;
 
@@ -143,15 +143,15 @@ public partial class ShopManager
 		}
 
 		int count = PotionCount;
-		if (Global.IsValidValue(shopData.gamecashPrice) && CheckCostAndGuidanceShop(CostType.Cash, shopData.gamecashPrice * count) == false)
+		if (shopData.gamecashPrice > 0 && CheckCostAndGuidanceShop(CostType.Cash, shopData.gamecashPrice * count) == false)
 		{
 			return false;
 		}
-		if (Global.IsValidValue(shopData.friendPrice) && CheckCostAndGuidanceShop(CostType.FriendshipPoint, shopData.friendPrice * count) == false)
+		if (shopData.friendPrice > 0 && CheckCostAndGuidanceShop(CostType.FriendshipPoint, shopData.friendPrice * count) == false)
 		{
 			return false;
 		}
-		if (Global.IsValidValue(shopData.coinPrice) && CheckCostAndGuidanceShop(CostType.Coin, shopData.coinPrice * count) == false)
+		if (shopData.coinPrice > 0 && CheckCostAndGuidanceShop(CostType.Coin, shopData.coinPrice * count) == false)
 		{
 			return false;
 		}

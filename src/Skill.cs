@@ -72,7 +72,7 @@ public class Skill
 	{
 		if (effect == null || effectData.Length == 0 || effect == effectData[0])
 			return false;
-		return Global.IsValidValue(effect.effectChance);
+		return effect.effectChance > 0f;
 	}
 
 	/// <summary>
@@ -85,7 +85,7 @@ public class Skill
 		if (source == null || !HasEffectInvocationIndividualChance(source))
 			source = effectData.Length > 0 ? effectData[0] : null;
 
-		if (source == null || !Global.IsValidValue(source.effectChance))
+		if (source == null || source.effectChance <= 0f)
 			return 1f;
 		return source.effectChance;
 	}

@@ -5,7 +5,7 @@ using System;
 /// (SkillEffectType) and to whom (SkillEffectTargetType), its kind (SkillAffectedType), the
 /// precondition that must hold for it (EffectConditionType, with its value), its own chance
 /// (effectChance, 0 for the skill's shared roll), how long it lasts, its value and the growth of
-/// that value per skill level, the cap of its power (maxParameterValue, 0 for none) and what the
+/// that value per skill level, the cap of its power (maxParameterValue, -1 for none) and what the
 /// screen shows for it.
 /// </summary>
 [Serializable]
@@ -43,7 +43,7 @@ public class SkillEffectTable
 	[UnityEngine.SerializeField]
 	private float _effectValueFactor;
 	[UnityEngine.SerializeField]
-	private float _maxParameterValue;
+	private float _maxParameterValue = -1f;
 	#endregion // Members
 
 	#region Properties

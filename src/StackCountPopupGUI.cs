@@ -97,7 +97,7 @@ public class StackCountPopupGUI : WindowGUI
 		{
 			return 0;
 		}
-		return Global.IsValidValue(shopData.coinPrice) ? shopData.coinPrice : shopData.gamecashPrice;
+		return shopData.coinPrice > 0 ? shopData.coinPrice : shopData.gamecashPrice;
 	}
 
 	private void UpdateCount()
