@@ -229,7 +229,7 @@ public class ComposeResultPopupRebirth : WindowGUI {
     private void UpdateSkillIcon( CreatureInventoryEventType type ) {
         int index = GameRule.instance.GetSkillIndexAsCretureInventoryEventType( type );
         // An event type with no skill index leaves the icons and the unlock state unchanged.
-        if(index < 0) return;
+        if(Global.IsInvalidValue(index) == true) return;
 
         // 현재 스킬 데이터 얻기...
         SkillData skillData = SkillDataManager.GetDataAtIndexInCreatureData(invenCreatureData.data, index);
@@ -311,7 +311,7 @@ public class ComposeResultPopupRebirth : WindowGUI {
     // 친밀한 상대 아이콘 갱신...
     private void UpdateFriendSprite( CreatureInventoryEventType type ) {
         int index = GameRule.instance.GetFriendlyIndexAsCretureInventoryEventType(type);
-        if (index < 0) return;
+        if (Global.IsInvalidValue(index) == true) return;
 
         // 친밀한 상대 정보 얻음..
         int friendCreaId = IntimacyDataManager.GetCreatureIDAtIndex(invenCreatureData.dataId, index);

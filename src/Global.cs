@@ -1,11 +1,11 @@
 /// <summary>
-/// Game-wide constants and checks. An id, count or code of 0 or less, or an empty text, means "none".
+/// Game-wide constants and checks. A negative value (the -1 a packet or index leaves unset), a byte of 0, or an empty text, means "none".
 /// </summary>
 public static partial class Global
 {
-    public static bool IsValidValue(int value) { return value > 0; }
-    public static bool IsValidValue(long value) { return value > 0; }
-    public static bool IsValidValue(float value) { return value > 0f; }
+    public static bool IsValidValue(int value) { return value >= 0; }
+    public static bool IsValidValue(long value) { return value >= 0; }
+    public static bool IsValidValue(float value) { return value >= 0f; }
     public static bool IsValidValue(byte value) { return value > 0; }
     public static bool IsValidValue(string value) { return !string.IsNullOrEmpty(value); }
 

@@ -450,7 +450,7 @@ public class HeroInfoCreatureSkillGUI : WindowGUI
 		}
 
 		// An unmatched icon leaves the index at -1, and the click is ignored.
-		if (skillIndex < 0)
+		if (Global.IsInvalidValue(skillIndex) == true)
 		{
 			return;
 		}

@@ -210,7 +210,8 @@ public class OptionGeneralTabPage : PauseInOption
 				break;
 			}
 		}
-		if (selectScene < 0)
+		// This assumes IsInvalidValue treats the initial -1 as "nothing selected".
+		if (Global.IsInvalidValue(selectScene))
 			return;
 
 		GameConfig.instance.optionScene = selectScene;

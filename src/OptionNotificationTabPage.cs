@@ -127,7 +127,7 @@ public class OptionNotificationTabPage : OptionSubTabPage
 			}
 		}
 
-		if (index < 0)
+		if (Global.IsInvalidValue(index))
 		{
 			return;
 		}
@@ -149,7 +149,7 @@ public class OptionNotificationTabPage : OptionSubTabPage
 			}
 		}
 		
-		if (index < 0)
+		if (Global.IsInvalidValue(index))
 		{
 			return;
 		}
@@ -171,7 +171,7 @@ public class OptionNotificationTabPage : OptionSubTabPage
 			}
 		}
 		
-		if (index < 0)
+		if (Global.IsInvalidValue(index))
 		{
 			return;
 		}

@@ -70,7 +70,7 @@ public class TextureSwapAnimator : MonoBehaviour {
 		}
 		
 		if (actualRepeatCount == 0 ||
-		    accumTime < 0f) {
+		    Global.IsInvalidValue(accumTime)) {
 			return;
 		}
 		
