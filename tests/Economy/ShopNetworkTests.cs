@@ -39,6 +39,23 @@ public class ShopNetworkTests : NetworkTest
     }
 
     [Fact]
+    public void APurchaseThatSpendsAllTheGoldIsTrackedAsGoldSpent()
+    {
+        Reply("SHOP_BUY", "{ \"shop_code\": \"2001\", \"lord_info\": { \"gold\": 0 } }");
+        var network = StartLobby();
+        UnityEngine.Analytics.Analytics.events.Clear();
+        IXMERO.Tracking.AnalyticsDispatcher.instance.RegisterDefaultServices();
+        LordUserManager.instance.lordUser.gold = 300;
+
+        network.SendShopBuy("2001", 1);
+
+        Assert.True(RunUntil(() => ShopManager.instance.IsHaveFirstPurchase(0x2001)));
+        Assert.Equal(0, LordUserManager.instance.lordUser.gold);
+        var spent = Assert.Single(UnityEngine.Analytics.Analytics.events, e => "gold".Equals(e.Value["currency"])).Value;
+        Assert.Equal(-300, spent["amount"]);
+    }
+
+    [Fact]
     public void AFullEquipmentInventoryOffersTheProductThatExpandsIt()
     {
         WriteData("Resources/StringTable/English.json", "{ \"ShopPopupMessage.ExtendEquipInventory\": \"Your equipment bag is full.\" }");
