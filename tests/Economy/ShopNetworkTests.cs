@@ -44,7 +44,6 @@ public class ShopNetworkTests : NetworkTest
         Reply("SHOP_BUY", "{ \"shop_code\": \"2001\", \"lord_info\": { \"gold\": 0 } }");
         var network = StartLobby();
         UnityEngine.Analytics.Analytics.events.Clear();
-        IXMERO.Tracking.AnalyticsDispatcher.instance.RegisterDefaultServices();
         LordUserManager.instance.lordUser.gold = 300;
 
         network.SendShopBuy("2001", 1);
