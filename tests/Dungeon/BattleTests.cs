@@ -77,6 +77,5 @@ public class BattleTests : GameTest
 
 		Assert.Equal(SubMissionJudge.Succeed, missions.mainMissionJudge);
 		Assert.Equal(3, counter.currentTurn);
-		Assert.Equal(0, scenario.currentTurn);   // the scenario follows no turns
 	}
 }

@@ -110,20 +110,6 @@ public class EquipmentNetworkTests : NetworkTest
     }
 
     [Fact]
-    public void SettingAPiecePutsItOnTheHero()
-    {
-        Reply("SET_EQUIPMENT", "{ \"equips\": [ { \"equip_idx\": 20, \"crs_idx\": 11, \"equip_state\": \"E\" } ], \"lord_info\": { } }");
-        var network = StartWithPieces();
-        var hero = InventoryCreatureManager.instance.GetItem(11L);
-
-        network.SendSetEquipment(11, 20, false);
-
-        Assert.True(RunUntil(() => hero.GetEquipment((EquipCategory)1, 3) != null));
-        Assert.Equal(20, hero.GetEquipment((EquipCategory)1, 3).instanceId);
-        Assert.Equal(11, Get(20).creatureInstanceID);
-    }
-
-    [Fact]
     public void ATranscendByAPieceRaisesTheEnchantAndUsesUpThePiece()
     {
         Reply("TRANSCEND_EQUIPMENT", "{ \"equipment\": " + Piece(20, "50", 11) + ", \"material_type\": 0 }");

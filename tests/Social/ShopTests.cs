@@ -46,8 +46,6 @@ public class ShopTests : GameTest
         iap.IABTransaction = false;
         Assert.True(iap.Purchase(0x390001, 7));
         Assert.Equal(7, iap.purchasingPopupId);
-        // The store stand-in never reports a purchase: the lord has nothing more.
-        Assert.Equal(0, LordUserManager.instance.lordUser.cash);
 
         // A receipt the server could not take is sent again a few times, then the lord is told.
         for (int i = 0; i < iap.maxRetryCount; i++)

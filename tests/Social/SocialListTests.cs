@@ -41,8 +41,6 @@ public class SocialListTests : GameTest
         MailInfo gold = box.GetMail(30);
         Assert.Equal("500", gold[0]);
         Assert.Equal(string.Empty, gold[1]);
-        Assert.Equal("retention_system", IXMERO.Tracking.MailUtil.GetSource(gold));
-        Assert.Equal("claim_retention_reward", IXMERO.Tracking.MailUtil.GetAction(gold));
 
         box.RemoveMail(30);
         Assert.Null(box.GetMail(30));

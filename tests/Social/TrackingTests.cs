@@ -18,7 +18,7 @@ public class TrackingTests : GameTest
         FunnelEvent.SendImmediatly("tutorial");
         new ChallengeStatEvent("1180293", 30, 1200).Send();
 
-        // A purchase paid with free skulls: the helper reports the change across it.
+        // A purchase paid with free skulls reports the change across it.
         LordUser lord = LordUserManager.instance.lordUser;
         lord.jewelry = 50;
         var skulls = new SkullsHelper("shop", "purchase_item", PrefixUtil.GetEventShopId(0x380001));

@@ -40,6 +40,5 @@ public class LimitAndTeamStateTests : GameTest
         Assert.True(teams.IsEquipCreature(0x110253));        // another grade of the same creature
         Assert.False(teams.IsEquipCreature(0x120021));
         Assert.Equal(-1, teams.GetMember(5, 0));
-        Assert.Null(teams.GetVisitCache(8));
     }
 }

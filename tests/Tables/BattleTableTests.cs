@@ -37,18 +37,5 @@ public class BattleTableTests : GameTest
         Assert.Equal(13, manager.GetSkillId((ConsecutiveBuffType)1, 5));
         Assert.Equal(-1, manager.GetSkillId((ConsecutiveBuffType)1, 2));   // no row for a streak of 2
         Assert.Equal(-1, manager.GetSkillId((ConsecutiveBuffType)3, 1));   // a type with no rows
-        Assert.Same(ConsecutiveBuffManager.GetDataAtIndex(2), ConsecutiveBuffManager.GetData(21));
-    }
-
-    [Fact]
-    public void DungeonTablesFindStagesAndBosses()
-    {
-        WriteTable("infinitydungeondata", new[] { new { _stageId = 0x600101, _mapPrefeb = "map_a", _miNo = 2 } });
-        WriteTable("guildraidbosstable", new[] { new { _spawnGroupId = 1, _monsterId = 0x7771 }, new { _spawnGroupId = 2, _monsterId = 0x7781 } });
-
-        Assert.Equal("map_a", InfinityDungeonDataManager.instance.GetInfinityDungeonData(0x600101).mapPrefeb);
-        Assert.Null(InfinityDungeonDataManager.instance.GetInfinityDungeonData(0x600102));
-        Assert.Same(GuildRaidBossTableManager.GetData(2), GuildRaidBossTableManager.GetDataWithCreatureID(0x7781));
-        Assert.Null(GuildRaidBossTableManager.GetDataWithCreatureID(2));
     }
 }

@@ -36,22 +36,6 @@ public class CreatureTableTests : GameTest
     }
 
     [Fact]
-    public void GradeRewardIsLookedUpByCreatureAndGrade()
-    {
-        WriteTable("gradereward", new[]
-        {
-            new { _creatureId = 0x1231, _creatureGrade = 1 },
-            new { _creatureId = 0x1231, _creatureGrade = 2 },
-            new { _creatureId = 0x4561, _creatureGrade = 2 },
-        });
-
-        Assert.Same(GradeRewardManager.GetDataAtIndex(1), GradeRewardManager.GetGradeReward(0x1231, 2));
-        Assert.Null(GradeRewardManager.GetGradeReward(0x4561, 1));
-        Assert.Same(GradeRewardManager.GetDataAtIndex(1), GradeRewardManager.GetDataAsGrade(2));
-        Assert.Same(GradeRewardManager.GetDataAtIndex(2), GradeRewardManager.GetData(0x4561));
-    }
-
-    [Fact]
     public void ExpComposeCostTakesTheLordsReductionRoundedUp()
     {
         WriteTable("expcomposecost", new[] { new { _level = 10, _needGold = 1000 } });

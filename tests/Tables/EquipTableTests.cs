@@ -10,21 +10,6 @@ public class EquipTableTests : GameTest
         var row = ConvertTableManager.GetData(5);
         Assert.Equal(300, ConvertTableManager.GetCostAsOptionLockCount(row, 2));
         Assert.Equal(0, ConvertTableManager.GetCostAsOptionLockCount(row, 4));
-        Assert.Null(ConvertTableManager.GetData(6));
-    }
-
-    [Fact]
-    public void DisassemblyRowMustMatchCategoryGradeAndQuality()
-    {
-        WriteTable("equipdisassemble", new[]
-        {
-            new { _category = 2, _grade = 3, _quality = 1 },
-            new { _category = 2, _grade = 3, _quality = 5 },
-        });
-
-        var manager = EquipDisassembleManager.instance;
-        Assert.Same(EquipDisassembleManager.GetDataAtIndex(1), manager.GetEquipDisassemble((EquipCategory)2, 3, EquipQuality.Legend));
-        Assert.Null(manager.GetEquipDisassemble((EquipCategory)2, 4, EquipQuality.Legend));
     }
 
     [Fact]

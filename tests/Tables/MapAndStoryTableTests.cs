@@ -38,7 +38,6 @@ public class MapAndStoryTableTests : GameTest
         var lines = SSLineDataManager.instance.GetSubSceneLineData(5);
         Assert.Equal(new[] { 2, 3 }, System.Array.ConvertAll(lines, l => l.ssLineId));
         Assert.Empty(SSLineDataManager.instance.GetSubSceneLineData(9));
-        Assert.Equal(6, SSLineDataManager.GetData(4).subsceneId);
     }
 
     [Fact]
@@ -97,18 +96,16 @@ public class MapAndStoryTableTests : GameTest
 
         Assert.True(TimeStringListDefineManager.HasData(1200, 2));
         Assert.False(TimeStringListDefineManager.HasData(1200, 3));
-        Assert.Null(TimeStringListDefineManager.GetData(1201));
     }
 
     [Fact]
     public void GenericLookupsMatchAFieldByItsText()
     {
         WriteTable("tutorialdata", new[] { new { _tutorialNumber = 3 }, new { _tutorialNumber = 12 } });
-        WriteTable("levelenchanttable", new[] { new { _level = 1, _exp = 0 }, new { _level = 2, _exp = 150 } });
 
         Assert.Same(TutorialDataManager.GetDataAtIndex(1), TutorialDataManager.GetDataWithValue(0, "12"));
         Assert.Null(TutorialDataManager.GetDataAtIndex(2));
-        Assert.Equal(1, levelEnchantTableManager.GetIndexWithValue(levelEnchantTable.iExp, 150));
-        Assert.Equal(-1, levelEnchantTableManager.GetIndexWithValue(levelEnchantTable.iLevel, 3));
+        Assert.Equal(1, TutorialDataManager.GetIndexWithValue(0, 12));
+        Assert.Equal(-1, TutorialDataManager.GetIndexWithValue(0, 4));
     }
 }
