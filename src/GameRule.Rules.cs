@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The GameRule members that the first-commit partials call and none of them defines: the skill
-/// script's fixed-seed rolls, the preconditions of skill effects, the battle's small checks, and the
-/// mission and region rules of entering a dungeon.
+/// The skill script's fixed-seed rolls, the preconditions of skill effects, the battle's small checks,
+/// and the mission and region rules of entering a dungeon.
 /// </summary>
 public partial class GameRule : MonoBehaviour
 {

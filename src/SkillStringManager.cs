@@ -6,7 +6,7 @@ public static class SkillStringManager
     /// <summary>
     /// The skill's description text. creatureInstanceId is the owning creature (-1 for none) and
     /// level the skill level the text is shown at; the per-creature and per-level values are not
-    /// read yet, so the text is the table's description as it stands. A null skill gives an empty
+    /// read: the text is the table's description as it stands. A null skill gives an empty
     /// string.
     /// </summary>
     public static string SkillString(SkillData skillData, long creatureInstanceId, int level)

@@ -1,4 +1,4 @@
-// Stand-in for the BestHTTP types that the first commit's Server-Sent Events, SignalR and WebSocket fragments
+// Stand-in for the BestHTTP types that the Server-Sent Events, SignalR and WebSocket fragments
 // (src/BestHTTP) name in their delegates and interfaces. The game calls none of them: each is an empty type.
 namespace BestHTTP.ServerSentEvents
 {
