@@ -7,7 +7,11 @@
 public enum ErrorCodes : int
 {
 	SUCCESS = 0,
-	OK = SUCCESS, NONE = SUCCESS, Success = SUCCESS, ERROR_NONE = SUCCESS, Error = SUCCESS,
+	OK = SUCCESS,
+	NONE = SUCCESS,
+	Success = SUCCESS,
+	ERROR_NONE = SUCCESS,
+	Error = SUCCESS,
 
 	// account and server state
 	ERROR_NPA_LOGIN_FAIL = 101,

@@ -15,7 +15,12 @@ public struct MessageBoxResult
 	public string message;
 	public List<object> expandParams;
     public bool isCheck;
-	public static class ResultType { public const MessageBoxResultType OK = MessageBoxResultType.OK, RESULT_OK = MessageBoxResultType.OK, YES = MessageBoxResultType.OK; }
+	public static class ResultType
+	{
+		public const MessageBoxResultType OK = MessageBoxResultType.OK;
+		public const MessageBoxResultType RESULT_OK = MessageBoxResultType.OK;
+		public const MessageBoxResultType YES = MessageBoxResultType.OK;
+	}
 }
 
 public enum MessageBoxResultType : int

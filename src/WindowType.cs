@@ -291,6 +291,8 @@ public enum WindowType
     /// The last entry; append new windows after it.
     /// </summary>
     GuildSkillInfoPopup, //길드기술 정보 팝업
-	Banner, GuideQuestPopup, HeroPortraitPopupGUI,
-	AccountRestore,
+    Banner,
+    GuideQuestPopup,
+    HeroPortraitPopupGUI,
+    AccountRestore,
 }
