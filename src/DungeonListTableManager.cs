@@ -38,27 +38,6 @@ public class DungeonListTableManager : ScriptableObject
 		return null;
 	}
 
-	public static DungeonListTable GetDataAtIndex(int index)
-	{
-		if (index >= 0 && index < instance.data.Length)
-			return instance.data[index];
-		return null;
-	}
-
-	/// <summary>
-	/// Compares by ToString, so 3 and "3" match; the first match, or null.
-	/// </summary>
-	public static DungeonListTable GetDataWithValue(int fieldNo, object value)
-	{
-		foreach (DungeonListTable data in instance.data)
-		{
-			object fieldObject = data.GetValueAtIndex(fieldNo);
-			if (fieldObject != null && fieldObject.ToString() == value.ToString())
-				return data;
-		}
-		return null;
-	}
-
 	/// <summary>
 	/// The reward a dungeon is known for; None for a dungeon the table does not list.
 	/// </summary>
@@ -77,35 +56,5 @@ public class DungeonListTableManager : ScriptableObject
 		if (GetRewardType(table) != RewardType.Gene)
 			return -1;
 		return table.rewardId;
-	}
-
-	// Cache
-	public void SaveDataCache()
-	{
-		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
-	}
-
-	/// <summary>
-	/// A missing cache file leaves the rows as loaded from the table.
-	/// </summary>
-	public void LoadDataCache()
-	{
-		string fileName = GetCacheFileName();
-		if (ES2.Exists(fileName) == false)
-			return;
-		_data = UtilFunc.JsonDeserialize<DungeonListTable[]>(ES2.Load<string>(fileName));
-	}
-
-	public bool IsHaveDataCache()
-	{
-		return ES2.Exists(GetCacheFileName());
-	}
-
-	/// <summary>
-	/// One cache file per language.
-	/// </summary>
-	private string GetCacheFileName()
-	{
-		return string.Format("DungeonListTable{0}", GameConfig.instance.language.ToString());
 	}
 }
