@@ -21,15 +21,4 @@ public class ActiveData
 	public int effectType { get { return _effectType; } set { _effectType = value; } }
 	public int openDungeon { get { return _openDungeon; } set { _openDungeon = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return activeId;
-			case 1: return effectType;
-			case 2: return openDungeon;
-		}
-		return null;
-	}
 }

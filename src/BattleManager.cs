@@ -53,19 +53,12 @@ public partial class BattleManager : MonoBehaviour
 }
 
 /// <summary>
-/// The guild raid's score in the run: the points gained, capped by the limit the server gives at
-/// the start (scoreLimitSet once it came).
+/// The guild raid's score in the run: the points gained, and the limit the server gives at the start
+/// (scoreLimitSet once it came).
 /// </summary>
 public class RaidScoreManager
 {
 	public int currentPoint;
 	public int scoreLimit;
 	public bool scoreLimitSet;
-
-	public void AddPoint(int point)
-	{
-		currentPoint += point;
-		if (scoreLimitSet && currentPoint > scoreLimit)
-			currentPoint = scoreLimit;
-	}
 }

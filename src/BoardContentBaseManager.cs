@@ -117,21 +117,6 @@ public abstract class BoardContentBaseManager
 		}
 		return b.contentId.CompareTo(a.contentId);
 	}
-
-	/// <summary>
-	/// Forgets a board (to read it again from the first page).
-	/// </summary>
-	public void ClearBoard(string boardCode)
-	{
-		_boards.Remove(boardCode);
-		_nextBoardContentIds.Remove(boardCode);
-	}
-
-	public void Clear()
-	{
-		_boards.Clear();
-		_nextBoardContentIds.Clear();
-	}
 }
 
 /// <summary>

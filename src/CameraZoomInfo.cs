@@ -2,13 +2,11 @@ using System;
 
 /// <summary>
 /// A camera zoom of the battle (GameRule's lists for tagging in and counter attacks, set in the
-/// inspector): the camera's size at the zoom and how long the zoom takes.
+/// inspector).
 /// </summary>
 [Serializable]
 public class CameraZoomInfo
 {
-	public float zoomSize;
-	public float zoomTime;
 }
 
 /// <summary>
@@ -17,5 +15,4 @@ public class CameraZoomInfo
 [Serializable]
 public class SkillCameraZoomInfo : CameraZoomInfo
 {
-	public int skillId;
 }

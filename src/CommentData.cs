@@ -24,16 +24,4 @@ public class CommentData
 	public int creatureFace { get { return _creatureFace; } set { _creatureFace = value; } }
 	public string creatureComment { get { return _creatureComment; } set { _creatureComment = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return creatureNumbering;
-			case 1: return commentType;
-			case 2: return creatureFace;
-			case 3: return creatureComment;
-		}
-		return null;
-	}
 }

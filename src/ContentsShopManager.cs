@@ -23,11 +23,6 @@ public partial class ContentsShopManager
 	/// </summary>
 	public ShopContentMenuType openTabMenu = ShopContentMenuType.None;
 
-	public void SetOpenUITab(ShopContentMenuType tabMenu)
-	{
-		openTabMenu = tabMenu;
-	}
-
 	/// <summary>
 	/// count of the product can be bought: its purchase limit has room for them, and, in the event
 	/// coin shop, the event is the one running and the lord has the coins. The lord is told why not.

@@ -47,11 +47,6 @@ public partial class CreatureDataContainer
 		_potentials[type] = GetPotentialValue(type) + value;
 	}
 
-	public void AddEquipmentPotentialValue(PotentialType type, float value)
-	{
-		_equipmentPotentials[type] = GetEquipmentPotentialValue(type) + value;
-	}
-
 	/// <summary>
 	/// The creature's own potentials of a kind; 0 when it has none.
 	/// </summary>

@@ -1,33 +1,17 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A hero's state after a dungeon run: its level and experience as the server gave them, with the
-/// experience the run gave it.
-/// </summary>
-public class CreatureStatusReward
-{
-	public long instanceId;
-	public int grade;
-	public int beforeLevel;
-	public int level;
-	public int exp;
-	public int heroEXP;
-}
-
-/// <summary>
 /// What the server gave for a dungeon run, as the result screens show it: the lord's gains (levels,
-/// mastery points, experience, gold, stamina given back), the heroes' new levels, the rewards in a
-/// list (first-clear rewards, drops, genes, heroes; each a ScoreGradeReward), the grade of the run,
-/// the coocoo box, the event coins, and whether the first clear was this run. What goes to the
-/// inventory is put there as it is recorded.
+/// mastery points, experience, gold, stamina given back), the rewards in a list (first-clear
+/// rewards, drops, genes, heroes; each a ScoreGradeReward), the grade of the run, the coocoo box,
+/// the event coins, and whether the first clear was this run. What goes to the inventory is put
+/// there as it is recorded.
 /// </summary>
 public class DungeonServerReward
 {
 	private readonly List<ScoreGradeReward> _rewardInfos = new List<ScoreGradeReward>();
-	private readonly List<CreatureStatusReward> _creatureRewards = new List<CreatureStatusReward>();
 
 	public List<ScoreGradeReward> rewardInfos { get { return _rewardInfos; } }
-	public List<CreatureStatusReward> creatureRewards { get { return _creatureRewards; } }
 
 	public ScoreGradeType scoreType;
 	public ScoreGradeReward coocooBoxReward;
@@ -48,7 +32,6 @@ public class DungeonServerReward
 	public void ClearReward()
 	{
 		_rewardInfos.Clear();
-		_creatureRewards.Clear();
 		scoreType = ScoreGradeType.None;
 		coocooBoxReward = null;
 		rewardEventCoin = 0;
@@ -121,21 +104,11 @@ public class DungeonServerReward
 	}
 
 	/// <summary>
-	/// A hero's new level and experience: the hero in the inventory takes them, and the run's
-	/// experience for it is recorded.
+	/// A hero's new level and experience: the hero in the inventory takes them.
 	/// </summary>
 	public void RewardCreatureStatus(long instanceId, int grade, int nowExp, int nowLevel, int heroEXP)
 	{
 		InventoryCreatureData creature = InventoryCreatureManager.instance.GetItem(instanceId);
-		CreatureStatusReward reward = new CreatureStatusReward();
-		reward.instanceId = instanceId;
-		reward.grade = grade;
-		reward.beforeLevel = creature == null ? nowLevel : creature.level;
-		reward.level = nowLevel;
-		reward.exp = nowExp;
-		reward.heroEXP = heroEXP;
-		_creatureRewards.Add(reward);
-
 		if (creature != null)
 		{
 			CreatureInfo info = new CreatureInfo();

@@ -23,16 +23,6 @@ public class EffectManager : MonoBehaviour
 
 	private readonly List<GameObject> uiDepthEffects = new List<GameObject>();
 
-	/// <summary>The interface effects registered, live ones only.</summary>
-	public List<GameObject> uiDepthEffectList
-	{
-		get
-		{
-			uiDepthEffects.RemoveAll(go => go == null);
-			return uiDepthEffects;
-		}
-	}
-
 	protected void Awake()
 	{
 		_instance = this;

@@ -56,23 +56,4 @@ public class EquipTable
 	/// </summary>
 	public string equipIcon { get { return _equipIcon; } set { _equipIcon = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return equipName;
-			case 1: return equipKind;
-			case 2: return equipGrade;
-			case 3: return equipType;
-			case 4: return quality;
-			case 5: return secretegrade;
-			case 6: return equipId;
-			case 7: return equipCategory;
-			case 8: return setgroupid;
-			case 9: return magicequip;
-			case 10: return equipIcon;
-		}
-		return null;
-	}
 }

@@ -48,11 +48,6 @@ public class EquipmentDetailPopup : WindowGUI
 		get { return _invenEquipData != null && _invenEquipData.data != null ? (EquipCategory)(byte)_invenEquipData.data.equipCategory : EquipCategory.None; }
 	}
 
-	protected EquipmentDetailPopupType popupType
-	{
-		get { return _popupType; }
-	}
-
 	public GameObject uiEquipSetButtonObj
 	{
 		get { return uiEquipSetButton.gameObject; }

@@ -213,22 +213,4 @@ public partial class EventGenerator
 		if (OnUpdateSubScenarioEvent != null)
 			OnUpdateSubScenarioEvent(type, subSceneId);
 	}
-
-	/// <summary>
-	/// The tutorial asks the equipment screen to open its extract popup.
-	/// </summary>
-	public void UpdateTutorialEquipExtractPopup()
-	{
-		if (OnTutorialEquipExtractPopup != null)
-			OnTutorialEquipExtractPopup();
-	}
-
-	/// <summary>
-	/// The laboratory finished opening.
-	/// </summary>
-	public void UpdateLaboratoryOpenComplete()
-	{
-		if (OnLaboratoryOpenComplete != null)
-			OnLaboratoryOpenComplete();
-	}
 }

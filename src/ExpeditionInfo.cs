@@ -44,8 +44,6 @@ public class ExpeditionInfo
 	/// </summary>
 	public float leftSeconds { get { return Mathf.Max(0f, endTime - Time.realtimeSinceStartup); } }
 
-	public bool isFinished { get { return leftSeconds <= 0f; } }
-
 	public bool HasFriend(long friendId)
 	{
 		return Global.IsValidValue(friendId) && (friendIds[0] == friendId || friendIds[1] == friendId);

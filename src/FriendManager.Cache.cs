@@ -13,18 +13,4 @@ public partial class FriendManager
 	{
 		return string.Format("{0}?tag={1}", GetFriendCacheFileName(), friendId);
 	}
-
-	/// <summary>
-	/// Records the friends as seen (the friend list was shown): each gets its tag, and none is new
-	/// any more.
-	/// </summary>
-	public void SaveFriendListCache()
-	{
-		ES2.Save(GetCount(FriendType.Game), GetFriendCacheFileName());
-		foreach (FriendInfo friendInfo in GetFriendList(FriendType.Game))
-		{
-			ES2.Save(friendInfo.nickName ?? string.Empty, GetFriendListCacheTag(friendInfo.userId));
-			_newFriends.Remove(friendInfo.userId);
-		}
-	}
 }

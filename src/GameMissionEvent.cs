@@ -27,8 +27,6 @@ public class GameMissionEvent : MonoBehaviour
 	[SerializeField]
 	protected MISSIONTYPE _missionType;
 
-	public MAINSUBTYPE mainSubType { get { return _mainSubType; } }
-
 	public virtual void Setup()
 	{
 		currentTurn = 0;
@@ -43,7 +41,6 @@ public class GameMissionEvent : MonoBehaviour
 		if (GameStage.instance == null)
 			return;
 		GameStage.instance.OnCampEndTurn += OnCampEndTurn;
-		GameStage.instance.OnEndGame += OnEndGame;
 	}
 
 	protected virtual void RemoveEvent()
@@ -51,7 +48,6 @@ public class GameMissionEvent : MonoBehaviour
 		if (GameStage.instance == null)
 			return;
 		GameStage.instance.OnCampEndTurn -= OnCampEndTurn;
-		GameStage.instance.OnEndGame -= OnEndGame;
 	}
 
 	/// <summary>

@@ -8,13 +8,12 @@ using System;
 public class GameSnapShotSystem
 {
 	/// <summary>
-	/// The snapshot file: its layout version and the run's state.
+	/// The snapshot file's layout version.
 	/// </summary>
 	[Serializable]
 	public class SnapShotFile
 	{
 		public int version;
-		public string state;
 	}
 
 	public const int FileFormatVersion = 2;

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The battle in play: its camps, its mission manager (on the same object), and the turn events
-/// the mission steps follow (a camp's turn ends, the game ends). Found in the scene; null when no
-/// battle runs.
+/// The battle in play: its camps, its mission manager (on the same object), and the turn event
+/// the mission steps follow (a camp's turn ends). Found in the scene; null when no battle runs.
 /// </summary>
 public class GameStage : MonoBehaviour
 {
@@ -28,7 +27,6 @@ public class GameStage : MonoBehaviour
 	public GameMissionManager missionMgr { get { return GetComponent<GameMissionManager>(); } }
 
 	public event Action<GameCampType, int> OnCampEndTurn;
-	public event Action OnEndGame;
 
 	/// <summary>
 	/// The camp of a side, made when first asked for.
@@ -48,12 +46,6 @@ public class GameStage : MonoBehaviour
 	{
 		if (OnCampEndTurn != null)
 			OnCampEndTurn(campType, turnNo);
-	}
-
-	public void UpdateEndGame()
-	{
-		if (OnEndGame != null)
-			OnEndGame();
 	}
 
 	/// <summary>

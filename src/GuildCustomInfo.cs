@@ -1,19 +1,16 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A guild as the client holds it: the server's GuildInfo, whose it is (the lord's own or a visited
-/// one) and its members when they were sent.
+/// A guild as the client holds it: the server's GuildInfo and its members when they were sent.
 /// </summary>
 public class GuildCustomInfo
 {
 	private GuildInfo _guildInfo;
-	private readonly GuildVisitType _visitType;
 	private readonly List<GuildCustomMember> _members = new List<GuildCustomMember>();
 
 	public GuildCustomInfo(GuildInfo guildInfo, GuildVisitType visitType)
 	{
 		_guildInfo = guildInfo;
-		_visitType = visitType;
 	}
 
 	public GuildInfo guildInfo
@@ -22,16 +19,12 @@ public class GuildCustomInfo
 		set { _guildInfo = value; }
 	}
 
-	public GuildVisitType visitType { get { return _visitType; } }
-
 	/// <summary>
 	/// The guild's id; -1 for none.
 	/// </summary>
 	public long guildID { get { return _guildInfo != null ? _guildInfo.guild_idx : -1; } }
 
 	public string guildName { get { return _guildInfo != null ? _guildInfo.guild_name : string.Empty; } }
-
-	public List<GuildCustomMember> members { get { return _members; } }
 
 	/// <summary>
 	/// Replaces the members with the ones sent (none for null).

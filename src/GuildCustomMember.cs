@@ -10,13 +10,7 @@ public class GuildCustomMember
 		_memberInfo = memberInfo ?? new GuildMemberInfo();
 	}
 
-	public GuildMemberInfo memberInfo { get { return _memberInfo; } }
-
 	public long lordIdx { get { return _memberInfo.lord_idx; } }
-
-	public string nickName { get { return _memberInfo.nick_name; } }
-
-	public int lordLevel { get { return _memberInfo.lord_level; } }
 
 	/// <summary>
 	/// The member as a friend list entry (to hire his hero as a guild raid mercenary).
