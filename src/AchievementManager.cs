@@ -30,11 +30,6 @@ public partial class AchievementManager
 	/// </summary>
 	public event Action<Achievement> AchievementCompletedNotification;
 
-	/// <summary>
-	/// The points the lord has earned, as the server last sent them.
-	/// </summary>
-	public int achievementPoint { get { return _achievementPoint; } }
-
 	private List<Achievement> GetList(AchievementType type)
 	{
 		List<Achievement> list;

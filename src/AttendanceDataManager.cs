@@ -39,16 +39,6 @@ public class AttendanceDataManager
 	private SaveFile _file = new SaveFile();
 
 	/// <summary>
-	/// The version of the list held (0 for none).
-	/// </summary>
-	public int version { get { return _file.version; } }
-
-	/// <summary>
-	/// The rewards held, in day order.
-	/// </summary>
-	public List<AttendanceInfo> attendances { get { return _file.attendances; } }
-
-	/// <summary>
 	/// Takes the server's list; false when it is empty, which keeps the list held.
 	/// </summary>
 	public bool SetAttendanceData(List<AttendanceInfo> list)

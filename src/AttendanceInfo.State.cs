@@ -4,7 +4,4 @@
 public partial class AttendanceInfo
 {
 	public int day;
-	public int reward_type;
-	public int reward_code;
-	public int reward_count;
 }

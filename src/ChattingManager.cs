@@ -31,7 +31,7 @@ public enum ChattingErrorType
 
 /// <summary>
 /// The chat's state: the lines of each tab (common and guild), the lords whose lines are blocked,
-/// the last error, and the guild a "joined" alert named until the guild info arrives.
+/// and the guild a "joined" alert named until the guild info arrives.
 /// </summary>
 public class ChattingManager
 {
@@ -60,7 +60,6 @@ public class ChattingManager
 
 	private readonly Dictionary<ChatTabType, List<ChattingLine>> _lines = new Dictionary<ChatTabType, List<ChattingLine>>();
 	private readonly HashSet<long> _blockUsers = new HashSet<long>();
-	private ChattingErrorType? _lastError;
 
 	/// <summary>
 	/// The guild a GuildJoined alert named (-1 / null for none).
@@ -77,8 +76,6 @@ public class ChattingManager
 	/// Raised for each error.
 	/// </summary>
 	public event Action<ChattingErrorType> OnChattingError;
-
-	public ChattingErrorType? lastError { get { return _lastError; } }
 
 	public List<ChattingLine> GetChattingLines(ChatTabType tabType)
 	{
@@ -113,16 +110,6 @@ public class ChattingManager
 		}
 	}
 
-	public void AddBlockUser(long lordIdx)
-	{
-		_blockUsers.Add(lordIdx);
-	}
-
-	public void RemoveBlockUser(long lordIdx)
-	{
-		_blockUsers.Remove(lordIdx);
-	}
-
 	/// <summary>
 	/// The lord's lines are not shown.
 	/// </summary>
@@ -132,23 +119,14 @@ public class ChattingManager
 	}
 
 	/// <summary>
-	/// Keeps the error and tells it in the common tab.
+	/// Tells the error in the common tab.
 	/// </summary>
 	public void ResponseError(ChattingErrorType errorType)
 	{
-		_lastError = errorType;
 		UpdateChattingText(StringTableManager.GetString(errorType), null, ChatTabType.Common);
 		if (OnChattingError != null)
 		{
 			OnChattingError(errorType);
 		}
-	}
-
-	public void Clear()
-	{
-		_lines.Clear();
-		_lastError = null;
-		guild_idx_temp = -1;
-		guild_name_temp = null;
 	}
 }

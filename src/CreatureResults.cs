@@ -15,8 +15,6 @@ public class CreatureEXPResult
 	public int currentLevel = 0;
 	public InventoryCreatureData baseCreature = null;
 
-	public List<InventoryMonsterData> materialCreatures { get { return _materialCreatures; } }
-
 	/// <summary>
 	/// The creature before the merge.
 	/// </summary>
@@ -88,8 +86,6 @@ public partial class CreatureRebirthResult
 	public float afterDR = 0f;
 	public int afterCombat = 0;
 	public List<float> afterStat = new List<float>();
-
-	public List<InventoryMonsterData> materialCreatures { get { return _materialCreatures; } }
 
 	/// <summary>
 	/// The creature before the rebirth; the result starts anew with it.

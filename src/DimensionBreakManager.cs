@@ -34,7 +34,6 @@ public partial class DimensionBreakManager
 	private SaveFile _file;
 
 	public PVPTeam myDimensionTeam { get { return _myDimensionTeam; } }
-	public PVPStaminaInfo myDimensionStaminaInfo { get { return _myDimensionStaminaInfo; } }
 
 	private SaveFile file
 	{
@@ -47,8 +46,6 @@ public partial class DimensionBreakManager
 	}
 
 	public int currentStage { get { return file.currentStage; } }
-	public int comboWin { get { return file.comboWin; } }
-	public int rematchingCount { get { return file.rematchingCount; } }
 
 	/// <summary>
 	/// Drops a save file of an older layout (or one that cannot be read), so that what is saved from

@@ -1,13 +1,12 @@
 /// <summary>
-/// A dungeon the lord has cleared: how often in all (clear_cnt), the best score and its grade
-/// (ScoreGradeType: a lower value is a better grade), and the clears counted against its limit in
-/// the current period with the extra clears bought (the server's daily count; a recharge sets the
-/// count back to 0 and counts one more bought).
+/// A dungeon the lord has cleared: the best score and its grade (ScoreGradeType: a lower value is a
+/// better grade), and the clears counted against its limit in the current period with the extra
+/// clears bought (the server's daily count; a recharge sets the count back to 0 and counts one more
+/// bought).
 /// </summary>
 public class DungeonClear
 {
 	private readonly int _dungeonID;
-	private int _totalClearCount;
 	private int _dungeonScore;
 	private int _scoreGrade;
 	private int _clearCount;
@@ -26,7 +25,6 @@ public class DungeonClear
 	}
 
 	public int dungeonID { get { return _dungeonID; } }
-	public int totalClearCount { get { return _totalClearCount; } }
 	public int dungeonScore { get { return _dungeonScore; } }
 	public int scoreGrade { get { return _scoreGrade; } }
 	public int clearCount { get { return _clearCount; } set { _clearCount = value; } }
@@ -34,15 +32,12 @@ public class DungeonClear
 	public LimitCountPeriodType limitCountPeriod { get { return _limitCountPeriod; } }
 
 	/// <summary>
-	/// Takes the record's score and grade; a record that carries no clears (a result's own record)
-	/// leaves the count of clears as it is.
+	/// Takes the record's score and grade.
 	/// </summary>
 	public void Update(ClearStageInfo info)
 	{
 		_dungeonScore = info.score;
 		_scoreGrade = info.score_type;
-		if (info.clear_cnt > _totalClearCount)
-			_totalClearCount = info.clear_cnt;
 	}
 
 	/// <summary>

@@ -149,11 +149,6 @@ public partial class FriendManager
 		_askBeFriendshipUsers.Add(userId);
 	}
 
-	public bool IsAskBeFriendshipUser(long userId)
-	{
-		return _askBeFriendshipUsers.Contains(userId);
-	}
-
 	/// <summary>
 	/// Marks a friend as new (not yet seen in the friend list).
 	/// </summary>
@@ -162,32 +157,9 @@ public partial class FriendManager
 		_newFriends.Add(userId);
 	}
 
-	public bool IsNewFriend(long userId)
-	{
-		return _newFriends.Contains(userId);
-	}
-
-	public void RemoveNewFriend(long userId)
-	{
-		_newFriends.Remove(userId);
-	}
-
 	public void SetNeedUpdateList(FriendType friendType, bool isNeedUpdate)
 	{
 		_needUpdateLists[friendType] = isNeedUpdate;
-	}
-
-	/// <summary>
-	/// Whether the list must be fetched again; a list never fetched must.
-	/// </summary>
-	public bool IsNeedUpdateList(FriendType friendType)
-	{
-		bool isNeedUpdate;
-		if (_needUpdateLists.TryGetValue(friendType, out isNeedUpdate))
-		{
-			return isNeedUpdate;
-		}
-		return true;
 	}
 
 	/// <summary>

@@ -174,18 +174,6 @@ public partial class GUIManager : MonoBehaviour
 		return null;
 	}
 
-	/// <summary>The created window of that class, else null.</summary>
-	public T GetWindow<T>() where T : WindowGUI
-	{
-		foreach (var window in windows.Values)
-		{
-			var found = window as T;
-			if (found != null)
-				return found;
-		}
-		return null;
-	}
-
 	/// <summary>Opens the window of the type, creating it first if needed.</summary>
 	public void OpenWindow(WindowType type)
 	{

@@ -22,13 +22,6 @@ public class GuildRaidManager
 	private int _todayGuildRaidScore;
 	private readonly GuildRaidRewardResult _rewardResult = new GuildRaidRewardResult();
 
-	/// <summary>
-	/// The raids of the week as the last GET_MAIN_RAID_GUILD reply gave them.
-	/// </summary>
-	public Result_GET_MAIN_RAID_GUILD guildRaidList { get { return _guildRaidList; } }
-
-	public int todayGuildRaidScore { get { return _todayGuildRaidScore; } }
-
 	public GuildRaidRewardResult rewardResult { get { return _rewardResult; } }
 
 	public void SetGuildRaidList(Result_GET_MAIN_RAID_GUILD result)

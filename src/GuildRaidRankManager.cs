@@ -28,8 +28,6 @@ public class GuildRaidRankManager
 	private readonly Dictionary<GuildRaidGuildRankType, List<GuildRaidGuildRankInfo>> _guildRanks = new Dictionary<GuildRaidGuildRankType, List<GuildRaidGuildRankInfo>>();
 	private readonly Dictionary<GuildRaidGuildRankType, List<GuildRaidGuildRankInfo>> _lastGuildRanks = new Dictionary<GuildRaidGuildRankType, List<GuildRaidGuildRankInfo>>();
 
-	public List<GuildRaidGuildMemberRankInfo> memberRanks { get { return _memberRanks; } }
-
 	private static List<GuildRaidGuildRankInfo> GetList(Dictionary<GuildRaidGuildRankType, List<GuildRaidGuildRankInfo>> lists, GuildRaidGuildRankType rankType)
 	{
 		List<GuildRaidGuildRankInfo> list;
@@ -53,16 +51,6 @@ public class GuildRaidRankManager
 			return;
 		}
 		_memberRanks.Add(info);
-	}
-
-	public List<GuildRaidGuildRankInfo> GetGuildRankList(GuildRaidGuildRankType rankType)
-	{
-		return GetList(_guildRanks, rankType);
-	}
-
-	public List<GuildRaidGuildRankInfo> GetLastGuildRankList(GuildRaidGuildRankType rankType)
-	{
-		return GetList(_lastGuildRanks, rankType);
 	}
 
 	public GuildRaidGuildRankInfo GetGuildRankInfo(GuildRaidGuildRankType rankType, long guildIdx)
@@ -123,12 +111,5 @@ public class GuildRaidRankManager
 
 		list.Clear();
 		list.AddRange(sorted);
-	}
-
-	public void Clear()
-	{
-		_memberRanks.Clear();
-		_guildRanks.Clear();
-		_lastGuildRanks.Clear();
 	}
 }

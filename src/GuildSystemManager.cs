@@ -101,31 +101,7 @@ public partial class GuildSystemManager
 		get { return (_guildUserType == GuildUserType.Member || _guildUserType == GuildUserType.Master) && Global.IsValidValue(guildID); }
 	}
 
-	public GuildCustomInfo visitGuildInfo { get { return _visitGuildInfo; } }
-
 	public GuildBuildData guildBuildData { get { return _guildBuildData; } }
-
-	public List<GuildInfo> recommendGuildList { get { return _recommendGuildList; } }
-
-	public List<GuildInfo> invitedGuildList { get { return _invitedGuildList; } }
-
-	public List<LordFriend> requestMemberList { get { return _requestMemberList; } }
-
-	public List<LordFriend> recommendMemberList { get { return _recommendMemberList; } }
-
-	public GuildDirectingEvent directingEvent { get { return _directingEvent; } }
-
-	public GuildReserveEventData directingEventData { get { return _directingEventData; } }
-
-	/// <summary>
-	/// How many members attended the day before (the attendance reward's count).
-	/// </summary>
-	public int attendanceRewardCount { get { return _attendanceRewardCount; } }
-
-	/// <summary>
-	/// The attendance reward list is to be shown in the lobby (not only its mark).
-	/// </summary>
-	public bool isAttendanceRewardOnLobby { get { return _isAttendanceRewardOnLobby; } }
 
 	#region The lord's guild
 	/// <summary>
@@ -258,11 +234,6 @@ public partial class GuildSystemManager
 		_invitedMembers.Add(lordIdx);
 	}
 
-	public bool IsGuildMasterInvitedMember(long lordIdx)
-	{
-		return _invitedMembers.Contains(lordIdx);
-	}
-
 	/// <summary>
 	/// Tells the guild menu whether there is something new for the lord: an invitation when he has
 	/// no guild, a join request when he is a master.
@@ -387,14 +358,6 @@ public partial class GuildSystemManager
 			return WindowType.None;
 		}
 		return _visitWindows.Pop();
-	}
-
-	/// <summary>
-	/// The lord of the last visit pushed; -1 for none.
-	/// </summary>
-	public long PeekVisitLord()
-	{
-		return _visitLords.Count > 0 ? _visitLords.Peek() : -1;
 	}
 	#endregion
 }

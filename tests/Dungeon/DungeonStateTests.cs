@@ -38,10 +38,10 @@ public class DungeonStateTests : GameTest
 		Assert.True(dungeons.isClearDungeon(0x101010, false));
 		Assert.False(dungeons.isClearDungeon(0x102010));
 
-		// The result's own record keeps the best clear count; the daily count comes apart and resets.
+		// The result's own record takes the score; the daily count comes apart and resets.
 		var clear = dungeons.UpdateDungeonClear(new ClearStageInfo(0x101010) { score = 95, score_type = 1 });
 		dungeons.UpdateDungeonClear(new DailyCountInfo { daily_code = "101010", limit_type = LimitCountPeriodType.Daily, daily_count = 3, buy_count = 1 });
-		Assert.Equal(new[] { 2, 95, 1, 3, 1 }, new[] { clear.totalClearCount, clear.dungeonScore, clear.scoreGrade, clear.clearCount, clear.rechargeClearCount });
+		Assert.Equal(new[] { 95, 1, 3, 1 }, new[] { clear.dungeonScore, clear.scoreGrade, clear.clearCount, clear.rechargeClearCount });
 		var region = dungeons.GetRegionClear(0x101);
 		region.UpdateRegionClearCount(new DailyCountInfo { limit_type = LimitCountPeriodType.Daily, daily_count = 2 });
 		dungeons.ResetDaliyData(LimitCountPeriodType.Daily);

@@ -52,16 +52,14 @@ public class EventTests : NetworkTest
     }
 
     [Fact]
-    public void TheAttendanceListIsKeptAndItsPopupOpens()
+    public void TheAttendanceListOpensItsPopup()
     {
         Reply("GET_ATTENDANCE_LIST", "{ \"is_update\": true, \"attendance_time_idx\": 3, \"attendance_list\": [ { \"day\": 2, \"reward_type\": 1, \"reward_count\": 50 }, { \"day\": 1, \"reward_type\": 1, \"reward_count\": 10 } ] }");
         var network = StartLobby();
 
-        network.SendRequestAttendanceList(AttendanceDataManager.instance.version);
+        network.SendRequestAttendanceList(0);
 
         Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.AttendanceCheckPopupGUI)));
-        Assert.Equal(3, AttendanceDataManager.instance.version);
-        Assert.Equal(10, AttendanceDataManager.instance.attendances[0].reward_count);
     }
 
     [Fact]

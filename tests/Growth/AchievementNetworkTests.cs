@@ -31,12 +31,10 @@ public class AchievementNetworkTests : NetworkTest
 
         Assert.True(RunUntil(() => achievements.GetAchievement(AchievementType.Dungeon, 0x103801).isRewardable));
         Assert.True(achievements.GetAchievement(AchievementType.Daily, 0x000101).isRewardable);
-        Assert.Equal(40, achievements.achievementPoint);
 
         network.SendReqAchievementReward(0x103801);
 
         Assert.True(RunUntil(() => achievements.GetAchievement(AchievementType.Dungeon, 0x103802) != null));
-        Assert.Equal(50, achievements.achievementPoint);
         Assert.Equal(900, LordUserManager.instance.lordUser.gold);
         Assert.Equal("103801", server.ReceivedPackets()[2]["acv_code"].ToString());
     }

@@ -44,7 +44,7 @@ public class AccountTests : NetworkTest
         KeepNpaLogin();
         foreach (var button in new[] { "Facebook", "GooglePlay" })
         {
-            GUIManager.instance.GetWindow<TitleGUI>().OpenWaitGoLobby();
+            GUIManager.instance.GetWindow<TitleGUI>(WindowType.Title).OpenWaitGoLobby();
             GUIManager.instance.OpenWindow(WindowType.AccountRestore);
             Assert.Contains("button: Start [disabled]", Touchscreen.Describe());
 

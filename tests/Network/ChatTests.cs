@@ -68,7 +68,7 @@ public class ChatTests : NetworkTest
     }
 
     [Fact]
-    public void ALordsLineReachesTheOtherFormattedAndABlockedLordsLineDoesNot()
+    public void ALordsLineReachesTheOtherAndTheOthersLineIsShownFormatted()
     {
         var network = StartChat();
         Assert.True(RunUntil(() => Lines(ChatTabType.Common).Count == 1));
@@ -84,12 +84,6 @@ public class ChatTests : NetworkTest
         peer.Say(2002, "hello");
         Assert.True(RunUntil(() => Lines(ChatTabType.Common).Any(l => l.EndsWith("hello"))));
         Assert.Contains("[url=Message,7D2,7][f2d2a0][All] [u]Other[/u][-] [/url] : hello", Lines(ChatTabType.Common));
-
-        ChattingManager.instance.AddBlockUser(2002);
-        peer.Say(2002, "blocked");
-        peer.Say(3003, "after");
-        Assert.True(RunUntil(() => Lines(ChatTabType.Common).Any(l => l.EndsWith("after"))));
-        Assert.DoesNotContain(Lines(ChatTabType.Common), l => l.Contains("blocked"));
     }
 
     [Fact]
@@ -129,7 +123,7 @@ public class ChatTests : NetworkTest
     public void AFailedLoginIsTriedAgainAfterItsWait()
     {
         var network = StartChat(signedIn: false);
-        Assert.True(RunUntil(() => ChattingManager.instance.lastError == ChattingErrorType.ServerConnectFail));
+        Assert.True(RunUntil(() => Lines(ChatTabType.Common).Contains("ServerConnectFail")));
         float failedAt = UnityEngine.Time.time;
         network.SetAuth(1001, "code");
 

@@ -40,8 +40,6 @@ public class DimensionBreakTests : NetworkTest
 		Assert.Equal(2, sent.Length);
 		Assert.Equal(new[] { "500110", "False", "True" }, new[] { sent[0]["dg_code"].ToString(), sent[0]["is_mandatory"].ToString(), sent[1]["is_mandatory"].ToString() });
 		Assert.True(DimensionBreakManager.instance.GetDimensionStageInfo(1).isContinue);
-		Assert.Equal(2, DimensionBreakManager.instance.comboWin);
-		Assert.Equal(1, DimensionBreakManager.instance.rematchingCount);
 		Assert.False(GUIManager.instance.GetWindow(WindowType.InputBreaker).isOpened);
 	}
 

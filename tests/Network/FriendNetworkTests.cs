@@ -19,19 +19,17 @@ public class FriendNetworkTests : NetworkTest
 
 		Assert.True(RunUntil(() => FriendManager.instance.GetCount(FriendType.Game) == 1));
 		Assert.Equal("Kim", FriendManager.instance.GetFriend(FriendType.Game, 77).nickName);
-		Assert.False(FriendManager.instance.IsNeedUpdateList(FriendType.Game));
 	}
 
 	[Fact]
-	public void ARequestMarksTheLordAskedAndAnAcceptedOneBecomesAFriend()
+	public void ARequestInTheListBecomesAFriendWhenAccepted()
 	{
 		Reply("GET_FRIEND_REQ_LIST", "{ \"friend_req_lists\": [ { \"list_idx\": 5, \"friend_idx\": 78, \"friend_nick\": \"Lee\" } ] }");
 		Reply("ACCEPT_FRIEND", "{ \"friend_data\": { \"list_idx\": 6, \"friend_idx\": 78, \"friend_nick\": \"Lee\" } }");
 		var network = Lobby();
 
-		network.SendReqAddFriend(77);
 		network.SendGetFriendReqList();
-		Assert.True(RunUntil(() => FriendManager.instance.IsAskBeFriendshipUser(77) && FriendManager.instance.GetCount(FriendType.MakeFriend) == 1));
+		Assert.True(RunUntil(() => FriendManager.instance.GetCount(FriendType.MakeFriend) == 1));
 
 		network.SendAcceptFriend(5, 78, true);
 		Assert.True(RunUntil(() => FriendManager.instance.GetFriend(FriendType.Game, 78) != null));
@@ -66,7 +64,6 @@ public class FriendNetworkTests : NetworkTest
 		Assert.Equal(77, GUIManager.instance.visitLordId);
 		Assert.Equal(30, LordUserManager.instance.lordData.lordLevel);
 		Assert.Equal(9, InventoryCreatureManager.instance.GetItem(AttackTeamManager.instance.GetMember(0, 0)).level);
-		Assert.Equal("Owls", GuildSystemManager.instance.visitGuildInfo.guildInfo.guild_name);
 		Assert.Equal(VisitMode.None, GUIManager.instance.visitReserveMode);
 	}
 }

@@ -25,7 +25,6 @@ public class GuildNetworkTests : NetworkTest
 		Assert.True(RunUntil(() => GuildSystemManager.instance.guildUserType == GuildUserType.Master));
 		Assert.Equal(9, GuildSystemManager.instance.guildID);
 		Assert.Equal(400, LordUserManager.instance.lordUser.gold);
-		Assert.Equal("Owls", GuildSystemManager.instance.directingEventData.guildname);
 	}
 
 	[Fact]
@@ -71,9 +70,8 @@ public class GuildNetworkTests : NetworkTest
 	}
 
 	[Fact]
-	public void AttendanceCountsYesterdayKeepsTheRewardListChecksInAndRewards()
+	public void AttendanceKeepsTheRewardListChecksInAndRewards()
 	{
-		Reply("GET_REWARD_GUILD", "{ \"reward_count\": 7 }");
 		Reply("GET_ATTENDANCE_GUILD_LIST", "{ \"is_update\": true, \"attendance_guild_time_idx\": 3, \"attendance_guild_list\": [ {}, {} ] }");
 		var network = Lobby();
 		bool checkedIn = false, rewarded = false;
@@ -84,9 +82,7 @@ public class GuildNetworkTests : NetworkTest
 		network.SendCheckGuildAttendance();
 		network.SendGuildAttendanceReward();
 
-		Assert.True(RunUntil(() => GuildAttendanceDataManager.instance.data.Count == 2 && checkedIn && rewarded));
-		Assert.Equal(7, GuildSystemManager.instance.attendanceRewardCount);
-		Assert.Equal(3, GuildAttendanceDataManager.LoadData());
+		Assert.True(RunUntil(() => checkedIn && rewarded && GuildAttendanceDataManager.LoadData() == 3));
 	}
 
 	void RaidDungeon()
@@ -97,7 +93,7 @@ public class GuildNetworkTests : NetworkTest
 	}
 
 	[Fact]
-	public void TheRaidListIsKeptForTheRaidScreen()
+	public void TheRaidListOpensTheRaidScreen()
 	{
 		var network = Lobby();
 		var opened = false;
@@ -106,7 +102,6 @@ public class GuildNetworkTests : NetworkTest
 		network.SendGetGuildRaidList();
 
 		Assert.True(RunUntil(() => opened));
-		Assert.NotNull(GuildRaidManager.instance.guildRaidList);
 	}
 
 	[Fact]
@@ -125,7 +120,7 @@ public class GuildNetworkTests : NetworkTest
 	}
 
 	[Fact]
-	public void TheRaidResultKeepsTheDaysScoreAndItsRewardsAreTaken()
+	public void TheRaidResultAndItsRewardsAreTaken()
 	{
 		Reply("REQ_RESULT_GAME_GUILD", "{ \"lord_info\": { \"gold\": 800 } }");
 		Reply("REQ_REWARD_RAID_GUILD", "{ \"day_count\": 2, \"reward_lord\": \"10001\" }");
@@ -137,8 +132,7 @@ public class GuildNetworkTests : NetworkTest
 		EventGenerator.instance.OnGuildRaidEvent += e => rewarded |= e == GuildRaidEventType.ReceiveRewardToday;
 
 		network.SendGuildRaidResult(55, true, 0xA00001, 4200);
-		Assert.True(RunUntil(() => GuildRaidManager.instance.todayGuildRaidScore == 4200));
-		Assert.Equal(800, LordUserManager.instance.lordUser.gold);
+		Assert.True(RunUntil(() => LordUserManager.instance.lordUser.gold == 800));
 		Assert.False(ES2.Exists(Global.tagSave));
 
 		network.SendRewardGuildRaid();

@@ -38,7 +38,6 @@ public class AchievementTests : GameTest
         Assert.Equal(0x103801, rewarded);
         Assert.Equal(0x103802, story.managedId);
         Assert.False(story.isRewardable);
-        Assert.Equal(10, manager.achievementPoint);
         Assert.Same(story, manager.GetAchievementByManagedSubjectId(AchievementType.Dungeon, 0x103801));
         manager.Sort(AchievementType.Dungeon);
         Assert.Equal(0x103802, manager.GetAchievementAt(AchievementType.Dungeon, 0).managedId);

@@ -48,16 +48,14 @@ public class GuildTests : GameTest
         Merge(3, 3, 300);
         Merge(1, 1, 500);
         ranks.SortAndSCRMemberRank();
-        Assert.Equal(new long[] { 1, 2, 3 }, ranks.memberRanks.ConvertAll(m => m.friendIdx));
-        Assert.Equal(new[] { 1, 2, 2 }, ranks.memberRanks.ConvertAll(m => m.rank));
+        Assert.Equal(new[] { 1, 2, 2 }, new[] { ranks.GetGuildMemberRankInfo(1).rank, ranks.GetGuildMemberRankInfo(2).rank, ranks.GetGuildMemberRankInfo(3).rank });
 
         var today = GuildRaidGuildRankType.TodayGuildRank;
         ranks.AddGuildRankInfo(today, new GuildRaidGuildRankInfo(new GuildRankInfo { guild_idx = 5, score = 10 }));
         ranks.AddGuildRankInfo(today, new GuildRaidGuildRankInfo(new GuildRankInfo { guild_idx = 6, score = 90 }));
         ranks.GetGuildRankInfo(today, 5).Update(new GuildRaidGuildRankInfo { guild_idx = 5, score = 95 });
         ranks.SortAndSCRGuildRank(today);
-        Assert.Equal(5, ranks.GetGuildRankList(today)[0].guild_idx);
+        Assert.Equal(1, ranks.GetGuildRankInfo(today, 5).rank);
         Assert.Equal(2, ranks.GetGuildRankInfo(today, 6).rank);
-        Assert.Empty(ranks.GetLastGuildRankList(today));
     }
 }

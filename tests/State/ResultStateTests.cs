@@ -27,30 +27,19 @@ public class ResultStateTests : GameTest
     }
 
     [Fact]
-    public void ExpResultCountsTheMonstersOfOneMergeAndItsLevels()
+    public void ExpResultKeepsTheLevelsBeforeAndAfterTheMerge()
     {
         var creatures = InventoryCreatureManager.instance;
         var info = new CreatureInfo { crs_idx = 5, crs_code = "1231", crs_level = 4 };
         creatures.AddItem(new InventoryCreatureData(info));
-        for (int i = 1; i <= 3; ++i)
-            InventoryMonsterManager.instance.AddItem(new InventoryMonsterData(new MonsterInfo { mon_idx = i, mon_code = "2001" }));
         var result = ItemTransfromResultContainer.instance.creatureEXPResult;
 
-        foreach (long first in new long[] { 1, 2 })
-        {
-            result.AddMaterialCreature(first);
-            InventoryMonsterManager.instance.RemoveItem(first);
-        }
         result.SetPostBaseCreature(creatures.GetItem(5L));
         info.crs_level = 7;
         creatures.UpdateItem(5, info);
         result.SetCurrentBaseCreature(creatures.GetItem(5L));
-        Assert.Equal(2, result.materialCreatures.Count);
         Assert.Equal(4, result.pastLevel);
         Assert.Equal(7, result.currentLevel);
-
-        result.AddMaterialCreature(3);                       // the next merge starts anew
-        Assert.Single(result.materialCreatures);
     }
 
     [Fact]
