@@ -21,15 +21,4 @@ public class CreatureTypeData
 	public float rangeAttack { get { return _rangeAttack; } }
 	public float magicAttack { get { return _magicAttack; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return meleeAttack;
-			case 1: return rangeAttack;
-			case 2: return magicAttack;
-		}
-		return null;
-	}
 }

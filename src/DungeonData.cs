@@ -37,20 +37,4 @@ public class DungeonData
 	public int costStamina { get { return _costStamina; } }
 	public int combatpower { get { return _combatpower; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return dgId;
-			case 1: return regionId;
-			case 2: return dgNo;
-			case 3: return dgName;
-			case 4: return dgType;
-			case 5: return mapPrefeb;
-			case 6: return costStamina;
-			case 7: return combatpower;
-		}
-		return null;
-	}
 }

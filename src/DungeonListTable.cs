@@ -21,15 +21,4 @@ public class DungeonListTable
 	public byte rewardType { get { return _rewardType; } }
 	public int rewardId { get { return _rewardId; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return dgId;
-			case 1: return rewardType;
-			case 2: return rewardId;
-		}
-		return null;
-	}
 }

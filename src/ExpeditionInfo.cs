@@ -1,9 +1,7 @@
-using UnityEngine;
-
 /// <summary>
-/// An expedition under way: its slot and region, when it ends (from the seconds left when the
-/// server told; its length is ex_time minutes), the artifact it looks for, and the heroes it took
-/// (the lord's own and up to two friends', a friend id of -1 for an empty place).
+/// An expedition under way: its slot and region, its length (ex_time minutes), the artifact it
+/// looks for, and the heroes it took (the lord's own and up to two friends', a friend id of -1 for
+/// an empty place).
 /// </summary>
 public class ExpeditionInfo
 {
@@ -21,11 +19,6 @@ public class ExpeditionInfo
 	public long[] friendIds { get; private set; }
 	public string[] friendCreatureCodes { get; private set; }
 
-	/// <summary>
-	/// The game time (Time.realtimeSinceStartup) at which the expedition ends.
-	/// </summary>
-	public float endTime { get; private set; }
-
 	public void Update(ExpeditionGroupInfo info)
 	{
 		instanceId = info.ex_idx;
@@ -36,13 +29,7 @@ public class ExpeditionInfo
 		myCreatureInstanceId = info.my_crs_idx;
 		friendIds = new long[] { info.friend_idx_1, info.friend_idx_2 };
 		friendCreatureCodes = new string[] { info.crs_code_1, info.crs_code_2 };
-		endTime = Time.realtimeSinceStartup + info.left_seconds;
 	}
-
-	/// <summary>
-	/// The seconds until the expedition ends; 0 once it has.
-	/// </summary>
-	public float leftSeconds { get { return Mathf.Max(0f, endTime - Time.realtimeSinceStartup); } }
 
 	public bool HasFriend(long friendId)
 	{

@@ -21,15 +21,4 @@ public class ExpeditionLevelTable
 	public int slot { get { return _slot; } }
 	public float completeCost { get { return _completeCost; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return expeditionLevel;
-			case 1: return slot;
-			case 2: return completeCost;
-		}
-		return null;
-	}
 }

@@ -17,14 +17,4 @@ public class ExpeditionReward
 	public int regionId { get { return _regionId; } }
 	public int time { get { return _time; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return regionId;
-			case 1: return time;
-		}
-		return null;
-	}
 }

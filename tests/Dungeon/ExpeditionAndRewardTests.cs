@@ -7,14 +7,13 @@ public class ExpeditionAndRewardTests : GameTest
 	{
 		WriteTable("expeditionleveltable", new object[] { new { _expeditionLevel = 1, _slot = 1 }, new { _expeditionLevel = 2, _slot = 2, _completeCost = 0.2f } });
 		var expeditions = ExpeditionManager.instance;
-		var info = expeditions.UpdateExpedition(new ExpeditionGroupInfo { ex_idx = 9, ex_slot = 1, region_code = "101", friend_idx_1 = 500, friend_idx_2 = -1, left_seconds = 60 });
-		expeditions.UpdateExpedition(new ExpeditionGroupInfo { ex_idx = 9, ex_slot = 1, region_code = "101", friend_idx_1 = 500, friend_idx_2 = -1, left_seconds = 30 });
+		var info = expeditions.UpdateExpedition(new ExpeditionGroupInfo { ex_idx = 9, ex_slot = 1, region_code = "101", friend_idx_1 = 500, friend_idx_2 = -1 });
+		expeditions.UpdateExpedition(new ExpeditionGroupInfo { ex_idx = 9, ex_slot = 1, region_code = "102", friend_idx_1 = 500, friend_idx_2 = -1 });
 		expeditions.expeditionLevel = 2;
 
 		Assert.Same(info, expeditions.GetExpeditionFromFriendID(500));
 		Assert.Null(expeditions.GetExpeditionFromFriendID(-1));
-		Assert.Equal(0x101, info.regionID);
-		Assert.InRange(info.leftSeconds, 29f, 30f);
+		Assert.Equal(0x102, info.regionID);
 		Assert.Equal(0.2f, expeditions.expeditionLevelTable.completeCost);
 		expeditions.RemoveExpedition(9);
 		Assert.Null(expeditions.GetExpedition(9));
