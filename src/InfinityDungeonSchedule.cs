@@ -34,19 +34,4 @@ public class InfinityDungeonSchedule
 	public byte extraSkillLevel { get { return _extraSkillLevel; } set { _extraSkillLevel = value; } }
 	public byte monsterFirstTurn { get { return _monsterFirstTurn; } set { _monsterFirstTurn = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return stageMonth;
-			case 1: return dgId;
-			case 2: return stageId;
-			case 3: return endTurn;
-			case 4: return extraLevel;
-			case 5: return extraSkillLevel;
-			case 6: return monsterFirstTurn;
-		}
-		return null;
-	}
 }

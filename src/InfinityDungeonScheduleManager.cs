@@ -28,37 +28,6 @@ public class InfinityDungeonScheduleManager : ScriptableObject
 		return _instance;
 	}
 
-	public static InfinityDungeonSchedule GetData(int id)
-	{
-		foreach (InfinityDungeonSchedule data in instance.data)
-		{
-			if (data.dgId == id)
-				return data;
-		}
-		return null;
-	}
-
-	public static InfinityDungeonSchedule GetDataAtIndex(int index)
-	{
-		if (index >= 0 && index < instance.data.Length)
-			return instance.data[index];
-		return null;
-	}
-
-	/// <summary>
-	/// Compares by ToString, so 3 and "3" match; the first match, or null.
-	/// </summary>
-	public static InfinityDungeonSchedule GetDataWithValue(int fieldNo, object value)
-	{
-		foreach (InfinityDungeonSchedule data in instance.data)
-		{
-			object fieldObject = data.GetValueAtIndex(fieldNo);
-			if (fieldObject != null && fieldObject.ToString() == value.ToString())
-				return data;
-		}
-		return null;
-	}
-
 	// Cache
 	public void SaveDataCache()
 	{

@@ -18,14 +18,4 @@ public class IntimacyData
 	public int creatureId { get { return _creatureId; } set { _creatureId = value; } }
 	public int[] friendCreatureIds { get { return _friendCreatureIds; } set { _friendCreatureIds = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return creatureId;
-			case 1: return friendCreatureIds;
-		}
-		return null;
-	}
 }

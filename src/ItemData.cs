@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// One row of the item table: the item's id, name and icon, its kind (type; 17 is a soul gear summon
+/// One row of the item table: the item's id and icon, its kind (type; 17 is a soul gear summon
 /// item) and what it does (function, an ItemFunctionType).
 /// </summary>
 [Serializable]
@@ -10,8 +10,6 @@ public class ItemData
 	#region Members
 	[UnityEngine.SerializeField]
 	private int _itemId;
-	[UnityEngine.SerializeField]
-	private string _name;
 	[UnityEngine.SerializeField]
 	private string _icon;
 	[UnityEngine.SerializeField]
@@ -22,22 +20,8 @@ public class ItemData
 
 	#region Properties
 	public int itemId { get { return _itemId; } set { _itemId = value; } }
-	public string name { get { return _name; } set { _name = value; } }
 	public string icon { get { return _icon; } set { _icon = value; } }
 	public int type { get { return _type; } set { _type = value; } }
 	public int function { get { return _function; } set { _function = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return itemId;
-			case 1: return name;
-			case 2: return icon;
-			case 3: return type;
-			case 4: return function;
-		}
-		return null;
-	}
 }

@@ -21,15 +21,4 @@ public class LearnSkillTable
 	public int grade { get { return _grade; } set { _grade = value; } }
 	public int level { get { return _level; } set { _level = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return skillIndex;
-			case 1: return grade;
-			case 2: return level;
-		}
-		return null;
-	}
 }

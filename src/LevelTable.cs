@@ -10,23 +10,10 @@ public class LevelTable
 {
 	#region Members
 	[UnityEngine.SerializeField]
-	private int _level;
-	[UnityEngine.SerializeField]
 	private int[] _exps;
 	#endregion // Members
 
 	#region Properties
-	public int level { get { return _level; } set { _level = value; } }
 	public int[] exps { get { return _exps; } set { _exps = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return level;
-			case 1: return exps;
-		}
-		return null;
-	}
 }

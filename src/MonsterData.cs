@@ -20,15 +20,4 @@ public class MonsterData
 	public int boss { get { return _boss; } set { _boss = value; } }
 	public int monsterId { get { return _monsterId; } set { _monsterId = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return creatureid;
-			case 1: return boss;
-			case 2: return monsterId;
-		}
-		return null;
-	}
 }

@@ -102,11 +102,6 @@ public class PackageDataManager : ScriptableObject
 		}
 	}
 
-	public bool IsHaveDataCache()
-	{
-		return ES2.Exists(GetCacheFileName());
-	}
-
 	string GetCacheFileName()
 	{
 		// Each language keeps its own copy: the rows carry their texts.

@@ -11,8 +11,6 @@ public class PackageEventControlManager : ScriptableObject
 	[SerializeField]
 	private ShopPackageControlInfo[] _data = new ShopPackageControlInfo[0];
 
-	public ShopPackageControlInfo[] data { get { return _data; } }
-
 	/// <summary>
 	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
 	/// </summary>
@@ -73,11 +71,6 @@ public class PackageEventControlManager : ScriptableObject
 		{
 			_data = saved;
 		}
-	}
-
-	public bool IsHaveDataCache()
-	{
-		return ES2.Exists(GetCacheFileName());
 	}
 
 	string GetCacheFileName()

@@ -105,11 +105,6 @@ public class PackagePopUpTableManager : ScriptableObject
 		}
 	}
 
-	public bool IsHaveDataCache()
-	{
-		return ES2.Exists(GetCacheFileName());
-	}
-
 	string GetCacheFileName()
 	{
 		// Each language keeps its own copy: the rows carry their texts.

@@ -24,16 +24,4 @@ public class PotentialTable
 	public int grade { get { return _grade; } set { _grade = value; } }
 	public float value { get { return _value; } set { _value = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return potentialId;
-			case 1: return potentialtype;
-			case 2: return grade;
-			case 3: return value;
-		}
-		return null;
-	}
 }

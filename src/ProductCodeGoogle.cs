@@ -17,14 +17,4 @@ public class ProductCodeGoogle
 	public string productId { get { return _productId; } set { _productId = value; } }
 	public int shopId { get { return _shopId; } set { _shopId = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return productId;
-			case 1: return shopId;
-		}
-		return null;
-	}
 }

@@ -21,15 +21,4 @@ public class RandOptionTable
 	public int optionType { get { return _optionType; } set { _optionType = value; } }
 	public float optionValue { get { return _optionValue; } set { _optionValue = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return randoptionId;
-			case 1: return optionType;
-			case 2: return optionValue;
-		}
-		return null;
-	}
 }

@@ -59,13 +59,6 @@ public class RegionDataManager : ScriptableObject
 		return null;
 	}
 
-	public static RegionData GetDataAtIndex(int index)
-	{
-		if (index >= 0 && index < instance.data.Length)
-			return instance.data[index];
-		return null;
-	}
-
 	/// <summary>
 	/// Compares by ToString, so 3 and "3" match; the first match, or null.
 	/// </summary>
@@ -78,35 +71,5 @@ public class RegionDataManager : ScriptableObject
 				return data;
 		}
 		return null;
-	}
-
-	// Cache
-	public void SaveDataCache()
-	{
-		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
-	}
-
-	/// <summary>
-	/// A missing cache file leaves the rows as loaded from the table.
-	/// </summary>
-	public void LoadDataCache()
-	{
-		string fileName = GetCacheFileName();
-		if (ES2.Exists(fileName) == false)
-			return;
-		_data = UtilFunc.JsonDeserialize<RegionData[]>(ES2.Load<string>(fileName));
-	}
-
-	public bool IsHaveDataCache()
-	{
-		return ES2.Exists(GetCacheFileName());
-	}
-
-	/// <summary>
-	/// One cache file per language.
-	/// </summary>
-	private string GetCacheFileName()
-	{
-		return string.Format("RegionData{0}", GameConfig.instance.language.ToString());
 	}
 }

@@ -24,16 +24,4 @@ public class RouteData
 	public int predgId { get { return _predgId; } }
 	public int nextdgId { get { return _nextdgId; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return dgId;
-			case 1: return regionId;
-			case 2: return predgId;
-			case 3: return nextdgId;
-		}
-		return null;
-	}
 }

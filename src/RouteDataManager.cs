@@ -38,27 +38,6 @@ public class RouteDataManager : ScriptableObject
 		return null;
 	}
 
-	public static RouteData GetDataAtIndex(int index)
-	{
-		if (index >= 0 && index < instance.data.Length)
-			return instance.data[index];
-		return null;
-	}
-
-	/// <summary>
-	/// Compares by ToString, so 3 and "3" match; the first match, or null.
-	/// </summary>
-	public static RouteData GetDataWithValue(int fieldNo, object value)
-	{
-		foreach (RouteData data in instance.data)
-		{
-			object fieldObject = data.GetValueAtIndex(fieldNo);
-			if (fieldObject != null && fieldObject.ToString() == value.ToString())
-				return data;
-		}
-		return null;
-	}
-
 	/// <summary>
 	/// The route step of a dungeon, or null.
 	/// </summary>
@@ -80,35 +59,5 @@ public class RouteDataManager : ScriptableObject
 				routes.Add(data);
 		}
 		return routes;
-	}
-
-	// Cache
-	public void SaveDataCache()
-	{
-		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
-	}
-
-	/// <summary>
-	/// A missing cache file leaves the rows as loaded from the table.
-	/// </summary>
-	public void LoadDataCache()
-	{
-		string fileName = GetCacheFileName();
-		if (ES2.Exists(fileName) == false)
-			return;
-		_data = UtilFunc.JsonDeserialize<RouteData[]>(ES2.Load<string>(fileName));
-	}
-
-	public bool IsHaveDataCache()
-	{
-		return ES2.Exists(GetCacheFileName());
-	}
-
-	/// <summary>
-	/// One cache file per language.
-	/// </summary>
-	private string GetCacheFileName()
-	{
-		return string.Format("RouteData{0}", GameConfig.instance.language.ToString());
 	}
 }

@@ -49,22 +49,6 @@ public class ShopContentsDataManager : ScriptableObject
 	}
 
 	/// <summary>
-	/// The products of a contents shop (ShopContentMenuType).
-	/// </summary>
-	public static List<ShopContentsData> GetDatasWithContent(ShopContentMenuType content)
-	{
-		List<ShopContentsData> result = new List<ShopContentsData>();
-		foreach (ShopContentsData row in instance.data)
-		{
-			if (row != null && row.content == (int)content)
-			{
-				result.Add(row);
-			}
-		}
-		return result;
-	}
-
-	/// <summary>
 	/// Takes the rows the server sent (GET_SHOP_LIST); a missing list leaves the table empty.
 	/// </summary>
 	public void SetShopContentsData(List<ShopContentsData> rows)
@@ -104,11 +88,6 @@ public class ShopContentsDataManager : ScriptableObject
 		{
 			_data = saved;
 		}
-	}
-
-	public bool IsHaveDataCache()
-	{
-		return ES2.Exists(GetCacheFileName());
 	}
 
 	string GetCacheFileName()

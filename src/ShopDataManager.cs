@@ -106,11 +106,6 @@ public class ShopDataManager : ScriptableObject
 		}
 	}
 
-	public bool IsHaveDataCache()
-	{
-		return ES2.Exists(GetCacheFileName());
-	}
-
 	string GetCacheFileName()
 	{
 		// Each language keeps its own copy: the rows carry their texts.

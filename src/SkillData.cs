@@ -33,19 +33,4 @@ public class SkillData
 	public byte skillEffectRangeType { get { return _skillEffectRangeType; } set { _skillEffectRangeType = value; } }
 	public int skillEffectRange { get { return _skillEffectRange; } set { _skillEffectRange = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return skillId;
-			case 1: return skillName;
-			case 2: return skillDesc;
-			case 3: return skillRangeType;
-			case 4: return range;
-			case 5: return skillEffectRangeType;
-			case 6: return skillEffectRange;
-		}
-		return null;
-	}
 }

@@ -4,7 +4,7 @@ using System;
 /// One effect of a skill (a skill has up to four, SkillTooltipTargetTableType): what it does
 /// (SkillEffectType) and to whom (SkillEffectTargetType), its kind (SkillAffectedType), the
 /// precondition that must hold for it (EffectConditionType, with its value), its own chance
-/// (effectChance, 0 for the skill's shared roll), how long it lasts, its value and the growth of
+/// (effectChance, 0 for the skill's shared roll), its value and the growth of
 /// that value per skill level, the cap of its power (maxParameterValue, -1 for none) and what the
 /// screen shows for it.
 /// </summary>
@@ -37,8 +37,6 @@ public class SkillEffectTable
 	[UnityEngine.SerializeField]
 	private float _effectChance;
 	[UnityEngine.SerializeField]
-	private int _turnEnd;
-	[UnityEngine.SerializeField]
 	private float _effectValue;
 	[UnityEngine.SerializeField]
 	private float _effectValueFactor;
@@ -59,7 +57,6 @@ public class SkillEffectTable
 	public byte precondition { get { return _precondition; } }
 	public float preconValue { get { return _preconValue; } }
 	public float effectChance { get { return _effectChance; } }
-	public int turnEnd { get { return _turnEnd; } }
 	public float effectValue { get { return _effectValue; } }
 	public float effectValueFactor { get { return _effectValueFactor; } }
 	public float maxParameterValue { get { return _maxParameterValue; } }
@@ -230,29 +227,5 @@ public class SkillEffectTable
 				return castTarget != null && castTarget.IsAlly(target) && target.data.jobType == JobType.Paper;
 		}
 		return false;
-	}
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return skillEffectId;
-			case 1: return skillId;
-			case 2: return effectName;
-			case 3: return effectString;
-			case 4: return effectFxPrefab;
-			case 5: return panelType;
-			case 6: return skillEffectType;
-			case 7: return skillAffectedType;
-			case 8: return targetType;
-			case 9: return precondition;
-			case 10: return preconValue;
-			case 11: return effectChance;
-			case 12: return turnEnd;
-			case 13: return effectValue;
-			case 14: return effectValueFactor;
-			case 15: return maxParameterValue;
-		}
-		return null;
 	}
 }

@@ -29,37 +29,6 @@ public class SkillEffectTableManager : ScriptableObject
 		return _instance;
 	}
 
-	public static SkillEffectTable GetData(int id)
-	{
-		foreach (SkillEffectTable data in instance.data)
-		{
-			if (data.skillEffectId == id)
-				return data;
-		}
-		return null;
-	}
-
-	public static SkillEffectTable GetDataAtIndex(int index)
-	{
-		if (index >= 0 && index < instance.data.Length)
-			return instance.data[index];
-		return null;
-	}
-
-	/// <summary>
-	/// Compares by ToString, so 3 and "3" match; the first match, or null.
-	/// </summary>
-	public static SkillEffectTable GetDataWithValue(int fieldNo, object value)
-	{
-		foreach (SkillEffectTable data in instance.data)
-		{
-			object fieldObject = data.GetValueAtIndex(fieldNo);
-			if (fieldObject != null && fieldObject.ToString() == value.ToString())
-				return data;
-		}
-		return null;
-	}
-
 	/// <summary>
 	/// The effects of a skill, in table order.
 	/// </summary>
@@ -72,35 +41,5 @@ public class SkillEffectTableManager : ScriptableObject
 				effects.Add(data);
 		}
 		return effects.ToArray();
-	}
-
-	// Cache
-	public void SaveDataCache()
-	{
-		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
-	}
-
-	/// <summary>
-	/// A missing cache file leaves the rows as loaded from the table.
-	/// </summary>
-	public void LoadDataCache()
-	{
-		string fileName = GetCacheFileName();
-		if (ES2.Exists(fileName) == false)
-			return;
-		_data = UtilFunc.JsonDeserialize<SkillEffectTable[]>(ES2.Load<string>(fileName));
-	}
-
-	public bool IsHaveDataCache()
-	{
-		return ES2.Exists(GetCacheFileName());
-	}
-
-	/// <summary>
-	/// One cache file per language.
-	/// </summary>
-	private string GetCacheFileName()
-	{
-		return string.Format("SkillEffectTable{0}", GameConfig.instance.language.ToString());
 	}
 }

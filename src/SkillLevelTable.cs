@@ -21,15 +21,4 @@ public class SkillLevelTable
 	public int maxLevel { get { return _maxLevel; } set { _maxLevel = value; } }
 	public int[] needGenes { get { return _needGenes; } set { _needGenes = value; } }
 	#endregion // Properties
-
-	public object GetValueAtIndex(int index)
-	{
-		switch (index)
-		{
-			case 0: return skillId;
-			case 1: return maxLevel;
-			case 2: return needGenes;
-		}
-		return null;
-	}
 }
