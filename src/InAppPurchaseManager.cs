@@ -48,30 +48,13 @@ public partial class InAppPurchaseManager
 	/// </summary>
 	public int maxRetryCount = 3;
 
-	/// <summary>
-	/// The product and package popup being bought; -1 for none.
-	/// </summary>
-	public int purchasingShopId { get { return _purchasingShopId; } }
-
 	public int purchasingPopupId { get { return _purchasingPopupId; } }
-
-	public InAppPurchase inAppPurchase { get { return _inAppPurchase; } }
-
-	/// <summary>
-	/// The store to use (the platform's: Google's billing on Android, DummyInAppPurchase elsewhere).
-	/// </summary>
-	public void SetInAppPurchase(InAppPurchase inAppPurchase)
-	{
-		_inAppPurchase = inAppPurchase ?? new DummyInAppPurchase();
-	}
 
 	#region Log
 	public void AddLog(string log)
 	{
 		_logs.Add(string.Format("[{0:HH:mm:ss}] {1}", DateTime.Now, log));
 	}
-
-	public List<string> logs { get { return _logs; } }
 
 	/// <summary>
 	/// Reports the steps logged so far and starts a new log.

@@ -79,23 +79,19 @@ public class PackageProductData
 }
 
 /// <summary>
-/// What a package popup sells: its popup and package group, and the package products of the group.
+/// What a package popup sells: its popup, and the package products of its group.
 /// </summary>
 public class PackageSaleData
 {
 	private readonly int _popupId;
-	private readonly int _packageGroupId;
 	private readonly List<PackageProductData> _productDatas = new List<PackageProductData>();
 
-	public PackageSaleData(int popupId, int packageGroupId)
+	public PackageSaleData(int popupId)
 	{
 		_popupId = popupId;
-		_packageGroupId = packageGroupId;
 	}
 
 	public int popupId { get { return _popupId; } }
-
-	public int packageGroupId { get { return _packageGroupId; } }
 
 	public List<PackageProductData> productDatas { get { return _productDatas; } }
 }

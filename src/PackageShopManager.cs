@@ -262,7 +262,7 @@ public class PackageShopManager
 			return null;
 		}
 
-		PackageSaleData saleData = new PackageSaleData(popup.popupId, popup.packageGroupId);
+		PackageSaleData saleData = new PackageSaleData(popup.popupId);
 		foreach (ShopData shopData in ShopDataManager.instance.data)
 		{
 			if (shopData == null || shopData.packageGroupid != popup.packageGroupId)

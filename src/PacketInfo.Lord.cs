@@ -102,5 +102,4 @@ public partial class TotalTierInfo
 public partial class ShopBuyCount
 {
 	public int shop_code;
-	public int buy_count;
 }

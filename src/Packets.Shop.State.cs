@@ -1,7 +1,5 @@
-using System;
-
 // What the shop's managers read of the shop tables the server sends (GET_SHOP_LIST): a package's
-// contents, a package popup, a timed sale and a set equipment event.
+// contents and a package popup.
 
 /// <summary>
 /// A product in a package: the package (a ShopData packageId), the product's shop code (hex) and
@@ -31,33 +29,4 @@ public partial class ShopPackagePopupInfo
 	public string event_button_title;
 	public string packagegroup_color;
 	public string packagegroup_image;
-}
-
-/// <summary>
-/// A timed sale: the product (shop code, hex), its sale event number, and when it runs.
-/// </summary>
-public partial class ShopSellTime
-{
-	public string shop_code;
-	public int event_no = -1;
-	public DateTime start_date;
-	public DateTime end_date;
-
-	/// <summary>
-	/// The sale runs at the time given (from its start, before its end).
-	/// </summary>
-	public bool IsOnSale(DateTime time)
-	{
-		return time >= start_date && time < end_date;
-	}
-}
-
-/// <summary>
-/// A set equipment event: the product (shop code, hex) whose set it is, and when it runs.
-/// </summary>
-public partial class ShopSetEquipEvent
-{
-	public string shop_code;
-	public DateTime start_date;
-	public DateTime end_date;
 }

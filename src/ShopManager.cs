@@ -44,10 +44,7 @@ public partial class ShopManager
 	private readonly IABCompleteInfo _iabCompleteMessage = new IABCompleteInfo();
 
 	private ShopUITabMenu _openTabMenu = ShopUITabMenu.None;
-	private int _openFocusShopId = -1;
 	private int _potionCount = 1;
-	private int _potionUnitPrice;
-	private int _potionTotalPrice;
 
 	/// <summary>
 	/// The catalogue version the device holds (GET_SHOP_LIST shop_time_idx).
@@ -82,26 +79,11 @@ public partial class ShopManager
 	public ShopUITabMenu openTabMenu { get { return _openTabMenu; } }
 
 	/// <summary>
-	/// The product the shop window shows first; -1 for none.
-	/// </summary>
-	public int openFocusShopId { get { return _openFocusShopId; } }
-
-	/// <summary>
 	/// How many are bought (the count picker's choice); 1 by default.
 	/// </summary>
 	public int PotionCount { get { return _potionCount; } }
 
-	public int potionUnitPrice { get { return _potionUnitPrice; } }
-
-	public int potionTotalPrice { get { return _potionTotalPrice; } }
-
 	public IABCompleteInfo IABCompleteMessage { get { return _iabCompleteMessage; } }
-
-	public List<ShopSellTime> eventInfos { get { return _eventInfos; } }
-
-	public List<ShopSetEquipEvent> eventSetEquips { get { return _eventSetEquips; } }
-
-	public List<ShopData> promotionDatas { get { return _promotionDatas; } }
 
 	/// <summary>
 	/// The tab (and product) the shop window is to open on, once the catalogue is fetched.
@@ -109,7 +91,6 @@ public partial class ShopManager
 	public void SetOpenUITab(ShopUITabMenu tabMenu, int focusShopId = -1)
 	{
 		_openTabMenu = tabMenu;
-		_openFocusShopId = focusShopId;
 	}
 
 	/// <summary>
@@ -118,8 +99,6 @@ public partial class ShopManager
 	public void SetPotionCountData(int count, int unitPrice, int totalPrice)
 	{
 		_potionCount = Math.Max(1, count);
-		_potionUnitPrice = unitPrice;
-		_potionTotalPrice = totalPrice;
 	}
 
 	#region First purchases
@@ -149,21 +128,6 @@ public partial class ShopManager
 	public void ClearEventInfo()
 	{
 		_eventInfos.Clear();
-	}
-
-	/// <summary>
-	/// The product's sale running at the time given; null when none runs.
-	/// </summary>
-	public ShopSellTime GetEventInfo(int shopCode, DateTime time)
-	{
-		foreach (ShopSellTime eventInfo in _eventInfos)
-		{
-			if (string.IsNullOrEmpty(eventInfo.shop_code) == false && DataFunc.ConvertHexU32(eventInfo.shop_code) == shopCode && eventInfo.IsOnSale(time))
-			{
-				return eventInfo;
-			}
-		}
-		return null;
 	}
 
 	public void AddEventSetEquip(ShopSetEquipEvent eventSetEquip)
@@ -219,13 +183,6 @@ public partial class ShopManager
 	#endregion
 
 	#region Promotions
-	public void AddPromotionData(ShopData shopData)
-	{
-		if (shopData != null && _promotionDatas.Contains(shopData) == false)
-		{
-			_promotionDatas.Add(shopData);
-		}
-	}
 
 	public void RemoveAllPromotionData()
 	{

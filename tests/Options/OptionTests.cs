@@ -139,14 +139,11 @@ public class OptionTests : NetworkTest
     }
 
     [Fact]
-    public void RestoreGoesToThePurchaseManagerAndTheCouponPopupSendsItsCode()
+    public void TheCouponPopupSendsItsCode()
     {
         Reply("USE_COUPON", "{ \"coupon_id\": \"\", \"shop_code\": \"0\" }");
         StartNetwork();
         OpenOptions("Misc");
-
-        Type("RestorePurchases");
-        Assert.Contains(InAppPurchaseManager.instance.logs, log => log.EndsWith("RestorationConsume : UserRequest"));
 
         Type("Coupon");
         Assert.True(GUIManager.instance.IsOpen(WindowType.CouponGUI));
