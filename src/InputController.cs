@@ -27,12 +27,6 @@ public class InputController : MonoBehaviour
 
 	private readonly List<PopupAction> popups = new List<PopupAction>();
 
-	/// <summary>The number of popups on the stack.</summary>
-	public int popupCount
-	{
-		get { return popups.Count; }
-	}
-
 	protected void Awake()
 	{
 		_instance = this;

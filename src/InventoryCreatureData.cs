@@ -66,8 +66,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 		Update(info);
 	}
 
-	public LordType lordType { get { return _lordType; } }
-
 	public int level { get { return _level; } }
 	public int exp { get { return _exp; } }
 

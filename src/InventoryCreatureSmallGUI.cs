@@ -10,11 +10,6 @@ public class InventoryCreatureSmallGUI : WindowGUI
 
 	private SmallInventoryType _inventoryType = SmallInventoryType.Mercenary;
 
-	public SmallInventoryType inventoryType
-	{
-		get { return _inventoryType; }
-	}
-
 	protected override void Awake()
 	{
 		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;

@@ -14,14 +14,6 @@ public abstract class LaboratoryToolManager
 	public int useCount = 0;
 	public int cashCount = 0;
 
-	/// <summary>
-	/// Seconds until the tool is ready again, 0 when it is.
-	/// </summary>
-	public float leftTime
-	{
-		get { return Mathf.Max(_readyTime - Time.realtimeSinceStartup, 0f); }
-	}
-
 	protected void SetLeftTime(int seconds)
 	{
 		_readyTime = Time.realtimeSinceStartup + Mathf.Max(seconds, 0);

@@ -21,11 +21,6 @@ public class LordActiveSkillManager
 	public int selectedBattleSkillID = -1;
 
 	/// <summary>
-	/// The skills opened and not yet shown.
-	/// </summary>
-	public List<int> newSkillIds { get { return _newSkillIds; } }
-
-	/// <summary>
 	/// A dungeon was cleared: each active skill that dungeon opens is taken as new, and the lord's
 	/// listeners hear that a skill opened. A dungeon id of -1 (none cleared) opens nothing.
 	/// </summary>

@@ -17,11 +17,6 @@ public class LordMasteryUpgradeController
 
 	private readonly List<MasteryInfo> _learnedMasteries = new List<MasteryInfo>();
 
-	public List<MasteryInfo> learnedMasteries
-	{
-		get { return _learnedMasteries; }
-	}
-
 	/// <summary>Made ready on the masteries loaded at login: nothing learned yet.</summary>
 	public void Create()
 	{

@@ -44,10 +44,6 @@ public class MATManager
 	private string _userId = string.Empty;
 	private readonly List<MeasuredEvent> _measuredEvents = new List<MeasuredEvent>();
 
-	public string userId { get { return _userId; } }
-
-	public List<MeasuredEvent> measuredEvents { get { return _measuredEvents; } }
-
 	/// <summary>
 	/// The user measured from now on (empty after log-out).
 	/// </summary>

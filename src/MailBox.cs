@@ -6,17 +6,9 @@ using System.Collections.Generic;
 /// </summary>
 public class MailBox
 {
-	private readonly MailKind _mailKind;
 	private readonly List<MailInfo> _mailContainer = new List<MailInfo>();
 	private int _totalMailCount;
 	private bool _isShowExpiredMail;
-
-	public MailBox(MailKind mailKind)
-	{
-		_mailKind = mailKind;
-	}
-
-	public MailKind mailKind { get { return _mailKind; } }
 
 	/// <summary>
 	/// The mails held; the last one is the oldest and the cursor for the next page.
@@ -70,12 +62,5 @@ public class MailBox
 		{
 			_totalMailCount--;
 		}
-	}
-
-	public void Clear()
-	{
-		_mailContainer.Clear();
-		_totalMailCount = 0;
-		_isShowExpiredMail = false;
 	}
 }

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 public class MailInfo
 {
 	private long _mailID;
-	private MailKind _mailKind;
 	private MailSendType _mailSendType;
 	private ServerResourceType _serverResourceType;
 	private readonly List<string> _parameters = new List<string>();
@@ -15,7 +14,6 @@ public class MailInfo
 	public MailInfo(MailListInfo info)
 	{
 		_mailID = info.mail_idx;
-		_mailKind = info.m_kind;
 		_mailSendType = info.send_type;
 		_serverResourceType = (ServerResourceType)info.item_type;
 		if (info.param != null)
@@ -26,13 +24,9 @@ public class MailInfo
 
 	public long mailID { get { return _mailID; } }
 
-	public MailKind mailKind { get { return _mailKind; } }
-
 	public MailSendType mailSendType { get { return _mailSendType; } }
 
 	public ServerResourceType serverResourceType { get { return _serverResourceType; } }
-
-	public int parameterCount { get { return _parameters.Count; } }
 
 	/// <summary>
 	/// The parameter at index; an index the mail does not have gives an empty text.

@@ -46,7 +46,7 @@ public class MailManager
 		MailBox mailBox;
 		if (_mailBoxes.TryGetValue(mailKind, out mailBox) == false)
 		{
-			mailBox = new MailBox(mailKind);
+			mailBox = new MailBox();
 			_mailBoxes.Add(mailKind, mailBox);
 		}
 		return mailBox;
@@ -55,11 +55,5 @@ public class MailManager
 	public MailBox GetCurrentMailBox()
 	{
 		return GetMailBox(_mailRequsetTempInfo.mailKind);
-	}
-
-	public void Clear()
-	{
-		_mailBoxes.Clear();
-		_reserveOpenMailKind = MailKind.System;
 	}
 }

@@ -16,11 +16,6 @@ public class MenuNotifyManager
 		EventGenerator.instance.OnUpdateMenuNotify += OnUpdateMenuNotify;
 	}
 
-	public bool IsNotify(MenuNotifyType type)
-	{
-		return _notifies[(int)type];
-	}
-
 	private void OnUpdateMenuNotify(MenuNotifyType type, bool isOn)
 	{
 		_notifies[(int)type] = isOn;

@@ -28,18 +28,6 @@ public class MessageBoxManager : MonoBehaviour
 	private MessageBoxGUI messageBox;
 	private ToastMessageBoxGUI toast;
 
-	/// <summary>The request on the screen, or null.</summary>
-	public MessageBoxData current
-	{
-		get { return showing; }
-	}
-
-	/// <summary>The requests waiting behind the one on the screen.</summary>
-	public int waitingCount
-	{
-		get { return waiting.Count; }
-	}
-
 	public ToastMessageBoxGUI toastMessageBox
 	{
 		get

@@ -8,14 +8,4 @@ public class Monster : Character
 		base.Awake();
 		characterType = CharacterType.Monster;
 	}
-
-	/// <summary>
-	/// Sets the monster up for its monster row and the creature that row names.
-	/// </summary>
-	public void Init(MonsterData monsterData)
-	{
-		Init(CreatureDataManager.GetData(monsterData.creatureid));
-		if (data != null)
-			data.mdata = monsterData;
-	}
 }

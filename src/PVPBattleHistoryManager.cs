@@ -90,13 +90,4 @@ public class PVPBattleHistoryManager
 			}
 		}
 	}
-
-	/// <summary>
-	/// The fights of a kind as last sorted; empty before.
-	/// </summary>
-	public List<PVPBattleHistoryInfo> GetBattleHistoryInfos(PVPBattleType type)
-	{
-		List<PVPBattleHistoryInfo> list;
-		return _categorized.TryGetValue(type, out list) ? list : new List<PVPBattleHistoryInfo>();
-	}
 }

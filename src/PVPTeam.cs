@@ -129,18 +129,4 @@ public class PVPVisitTeam
 	{
 		return _teams.ContainsKey(userId);
 	}
-
-	/// <summary>
-	/// A visited lord's team as a PVP team; null when it is not loaded.
-	/// </summary>
-	public PVPTeam GetVisitTeam(long userId)
-	{
-		long[] members;
-		if (!_teams.TryGetValue(userId, out members))
-			return null;
-		PVPTeam team = new PVPTeam();
-		team.userId = userId;
-		team.SetMembers(members);
-		return team;
-	}
 }

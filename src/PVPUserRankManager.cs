@@ -72,9 +72,4 @@ public class PVPUserRankManager
 	{
 		GetList(type).Sort((a, b) => a.rank.CompareTo(b.rank));
 	}
-
-	public List<PVPUserRankInfo> GetUserRankInfos(PVPRankType type)
-	{
-		return GetList(type);
-	}
 }

@@ -30,14 +30,6 @@ public class RewardPopupManager
 	}
 
 	private readonly Queue<RewardHero> _rewardHeroes = new Queue<RewardHero>();
-	private RewardHero _currentReward;
-
-	public int count { get { return _rewardHeroes.Count; } }
-
-	/// <summary>
-	/// The hero the popup shows now; null when none.
-	/// </summary>
-	public RewardHero currentReward { get { return _currentReward; } }
 
 	public void AddRewardHero(InventoryCreatureData creature, RecruitType recruitType)
 	{
@@ -59,20 +51,13 @@ public class RewardPopupManager
 	{
 		if (_rewardHeroes.Count == 0)
 		{
-			_currentReward = null;
 			return;
 		}
 
-		_currentReward = _rewardHeroes.Dequeue();
+		_rewardHeroes.Dequeue();
 		if (GUIManager.instance != null)
 		{
 			GUIManager.instance.OpenWindow(WindowType.RewardRecruitPopup);
 		}
-	}
-
-	public void Clear()
-	{
-		_rewardHeroes.Clear();
-		_currentReward = null;
 	}
 }

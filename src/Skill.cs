@@ -137,14 +137,4 @@ public class SkillContainer
 			skill = new Skill(skillId, 1);
 		_skills.Add(skill);
 	}
-
-	/// <summary>
-	/// The skill in a slot; null for an empty slot or one past the last.
-	/// </summary>
-	public Skill GetSkill(int index)
-	{
-		if (index < 0 || index >= _skills.Count)
-			return null;
-		return _skills[index];
-	}
 }

@@ -26,8 +26,6 @@ public class StackCountPopupGUI : WindowGUI
 	private bool _isContentsShop;
 	private Action<int> _onResult;
 
-	public int count { get { return _count; } }
-
 	protected override void Awake()
 	{
 		UIEventListener.Get(uiPlusButton.gameObject).onClick += OnPlusButtonPressed;

@@ -22,8 +22,6 @@ public class StatusEffect
 
 	public bool isInvoked;
 
-	public SkillEffectType effectType { get { return (SkillEffectType)statusEffectData.skillEffectType; } }
-
 	/// <summary>
 	/// The effect's value for a type: its value at its level when it is of that type, else 0.
 	/// </summary>

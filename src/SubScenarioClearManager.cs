@@ -45,14 +45,4 @@ public class SubScenarioClearManager
 		_readStories.Add(subStoryCode);
 		_rewardStories.Add(subStoryCode);
 	}
-
-	public bool IsReadStory(int subStoryCode)
-	{
-		return _readStories.Contains(subStoryCode);
-	}
-
-	public bool IsRewardGet(int subStoryCode)
-	{
-		return _rewardStories.Contains(subStoryCode);
-	}
 }

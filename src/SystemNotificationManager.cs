@@ -23,8 +23,6 @@ public class SystemNotificationManager
 
 	private readonly Queue<Achievement> _queue = new Queue<Achievement>();
 
-	public int count { get { return _queue.Count; } }
-
 	/// <summary>
 	/// Queues a done achievement; null (no such achievement) is ignored.
 	/// </summary>

@@ -11,11 +11,6 @@ public class ToastMessageBoxGUI : WindowGUI
 	/// <summary>Seconds a text stays.</summary>
 	[SerializeField] private float showSeconds = 3f;
 
-	public string message
-	{
-		get { return uiMessage.text; }
-	}
-
 	public bool OpenWindow(string text)
 	{
 		uiMessage.text = text ?? string.Empty;

@@ -44,11 +44,6 @@ public partial class TutorialManager
 	/// </summary>
 	public bool IsWaitServerRequest { get { return _isWaitServerRequest; } }
 
-	/// <summary>
-	/// The tutorial's buttons may be pushed (not after a server error, until the step is confirmed).
-	/// </summary>
-	public bool isPushButtonEnabled { get { return _isPushButtonEnabled; } }
-
 	public void SetTutorialClear(TutorialNumbering tutorial)
 	{
 		if (tutorial != TutorialNumbering.None)

@@ -15,12 +15,6 @@ public class UIScrollView2 : UIScrollView
 
 	private readonly List<UIListItem> items = new List<UIListItem>();
 	private UpdateItemDelegate updateItem;
-	private int itemCount;
-
-	public List<UIListItem> itemList
-	{
-		get { return items; }
-	}
 
 	/// <summary>Makes the rows for count entries from the prefab; rowCount asks for that many rows at least
 	/// (-1: one per entry).</summary>
@@ -31,7 +25,6 @@ public class UIScrollView2 : UIScrollView
 				Destroy(item.Target);
 		items.Clear();
 
-		itemCount = count;
 		updateItem = callback;
 		int rows = Mathf.Max(count, rowCount);
 		for (int i = 0; i < rows; i++)
@@ -50,11 +43,5 @@ public class UIScrollView2 : UIScrollView
 			return;
 		foreach (UIListItem item in items)
 			updateItem(item, item.index);
-	}
-
-	/// <summary>The number of entries the list shows.</summary>
-	public int count
-	{
-		get { return itemCount; }
 	}
 }

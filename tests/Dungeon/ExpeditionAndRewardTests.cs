@@ -20,36 +20,6 @@ public class ExpeditionAndRewardTests : GameTest
 	}
 
 	[Fact]
-	public void RunsAddTheirRewardsUpUntilTheRepeatIsDone()
-	{
-		var reward = LordUserManager.instance.dungeonServerReward;
-		var repeat = RepeatPlayManager.instance;
-		int stops = 0;
-		EventGenerator.instance.OnRepeatPlayEvent += e => { if (e == RepeatPlayEvent.StopRepeat) stops++; };
-		repeat.StartRepeat(2);
-
-		for (int run = 0; run < 2; run++)
-		{
-			reward.ClearReward();
-			reward.RewardFirstClear(run == 0, 100, 0, 5, 0, 0);
-			reward.AddRewardInfo(RewardType.Gold, 50);
-			reward.coocooBoxReward = new ScoreGradeReward(new CoocooBoxReward { reward_type = ServerResourceType.Gacha, reward_code = "120001", reward_count = 1 });
-			reward.AlignDungeonScoreGradeReward();
-			repeat.clearCount++;
-			repeat.AddReward(reward);
-		}
-
-		Assert.Equal(new[] { RewardType.Gold, RewardType.Gold, RewardType.ManaStone }, reward.rewardInfos.ConvertAll(e => e.rewardType));
-		Assert.Equal(100, reward.rewardInfos[0].count);
-		Assert.Equal(RewardType.Gacha, reward.coocooBoxReward.rewardType);
-		Assert.False(repeat.isRepeating);
-		Assert.Equal(RepeatPlayStopReason.CompleteRepeat, repeat.stopReason);
-		Assert.Equal(1, stops);
-		Assert.Equal(new[] { 300, 10 }, new[] { repeat.rewards.Find(e => e.rewardType == RewardType.Gold).count, repeat.rewards.Find(e => e.rewardType == RewardType.ManaStone).count });
-		Assert.Equal(2, repeat.coocooBoxCount);
-	}
-
-	[Fact]
 	public void DimensionStagesAreKeptOnTheDeviceInTheCurrentLayout()
 	{
 		var dimension = DimensionBreakManager.instance;

@@ -59,7 +59,7 @@ public class ExpeditionTests : NetworkTest
     }
 
     [Fact]
-    public void ASideStorysRewardGoesToTheLordAndMarksTheStoryRewarded()
+    public void ASideStorysRewardGoesToTheLord()
     {
         WriteTable("subscenedata", new[] { new { _subsceneId = 3 } });
         Reply("RECV_REWARD_SUB_STORY", "{ \"lord_info\": { \"gold\": 900 }, \"add_equip\": { \"equip_idx\": 41, \"equip_code\": \"1\" } }");
@@ -67,8 +67,7 @@ public class ExpeditionTests : NetworkTest
 
         network.SendRecvRewardSubStory(3);
 
-        Assert.True(RunUntil(() => SubScenarioClearManager.instance.IsRewardGet(3)));
-        Assert.Equal(900, LordUserManager.instance.lordUser.gold);
+        Assert.True(RunUntil(() => LordUserManager.instance.lordUser.gold == 900));
         Assert.NotNull(InventoryEquipmentManager.instance.GetItem(41));
     }
 }

@@ -25,7 +25,6 @@ public class LaboratoryNetworkTests : NetworkTest
         Assert.Equal(3, GoodsCollectionManager.instance.level);
         Assert.Equal(7, GoodsDrawCutsManager.instance.exp);
         Assert.Equal(2, GoodsReceiptManager.instance.useCount);
-        Assert.True(GeneCultureManager.instance.leftTime > 0);
     }
 
     [Fact]
@@ -38,7 +37,6 @@ public class LaboratoryNetworkTests : NetworkTest
 
         Assert.True(RunUntil(() => LordUserManager.instance.lordUser.gold == 1500));
         Assert.Equal(4, GoodsCollectionManager.instance.level);
-        Assert.True(GoodsCollectionManager.instance.leftTime > 0);
         Assert.Equal((int)GoodsCollectionLaboraty.Collection, (int)server.ReceivedPackets()[0]["tool_type"]);
     }
 

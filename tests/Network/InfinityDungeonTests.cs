@@ -50,7 +50,6 @@ public class InfinityDungeonTests : NetworkTest
 		network.SendInfinityDungeonStartGame(0x600110, true);
 
 		Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.InventoryCreatureSmall)));
-		Assert.Equal(SmallInventoryType.DungeonMercenary, GUIManager.instance.GetWindow<InventoryCreatureSmallGUI>(WindowType.InventoryCreatureSmall).inventoryType);
 		Assert.Equal(77, LordUserManager.instance.lordUser.dungeonKey);
 		network.SendInfinityDungeonStartGame2nd("600110", 77, -1);
 

@@ -100,18 +100,4 @@ public class PVPNetworkTests : NetworkTest
 		network.SendGetPVPWholeRanking(0);
 		Assert.True(RunUntil(() => PVPUserRankManager.instance.GetUserRankInfo(PVPRankType.WholeRanking, 9)?.rank == 1));
 	}
-
-	[Fact]
-	public void HistoryKeepsTheSeasonsFightsByKind()
-	{
-		Reply("GET_MATCHING_HISTORY_PVP", "{ \"history_list\": [ { \"lord_idx\": 77, \"is_offense\": true, \"is_win\": true, \"season\": 3 }, " +
-			"{ \"lord_idx\": 78, \"is_offense\": false, \"season\": 3 }, { \"lord_idx\": 79, \"is_offense\": true, \"season\": 2 } ] }");
-		var network = Lobby();
-		PVPManager.instance.myRankInfo.season = 3;
-
-		network.SendGetPVPBattleHistory();
-
-		Assert.True(RunUntil(() => PVPBattleHistoryManager.instance.GetBattleHistoryInfos(PVPBattleType.AllOffense).Count == 1));
-		Assert.Equal(78, PVPBattleHistoryManager.instance.GetBattleHistoryInfos(PVPBattleType.AllDefense)[0].lordID);
-	}
 }

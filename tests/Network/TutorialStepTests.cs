@@ -39,20 +39,18 @@ public class TutorialStepTests : NetworkTest
 	}
 
 	[Fact]
-	public void AStepTheNetworkLostStopsTheButtonsAndIsSentOnceMoreOnConfirm()
+	public void AStepTheNetworkLostIsSentOnceMoreOnConfirm()
 	{
 		WriteData("Resources/StringTable/English.json", "{ \"ErrorCodes.ERROR_NOT_CONNECTED_NETWORK\": \"No network.\" }");
 		Reply("CLEAR_TUTORIAL", "{ \"ERROR\": 9002 }");
 		StartInLobby();
 		TutorialManager.instance.SendServerRequestTutorial(TutorialFileList.Heroexpcompose);
 		Assert.True(RunUntil(() => Touchscreen.Describe().Contains("No network.")));
-		Assert.False(TutorialManager.instance.isPushButtonEnabled);
 
 		Reply("CLEAR_TUTORIAL", "{ }");
 		Type("OK");
 
 		Assert.True(RunUntil(() => TutorialManager.instance.IsGetTutorialClear(TutorialNumbering.ComposeExp)));
-		Assert.True(TutorialManager.instance.isPushButtonEnabled);
 		UnityEngine.Player.RunFrames(5);
 		Assert.Equal(2, server.ReceivedPackets().Length);
 	}

@@ -87,10 +87,10 @@ public class GameRuleTests : GameTest
 		WriteTable("creaturetype", new[] { new { _meleeAttack = 1f, _rangeAttack = 1.2f, _magicAttack = 0.8f } });   // the rock's wheel
 		WriteTable("regiondata", new[] { new { _regionId = 0x101, _regionType = 0 } });
 		DungeonManager.instance.curRegionId = 0x101;   // a story region: no event dungeon bonus
-		var caster = new GameObject("caster").AddComponent<Monster>();
-		caster.Init(UnitySerialization.Deserialize<MonsterData>("{\"_creatureid\":8193}"));
-		var target = new GameObject("target").AddComponent<Monster>();
-		target.Init(UnitySerialization.Deserialize<MonsterData>("{\"_creatureid\":8194}"));
+		var caster = new GameObject("caster").AddComponent<Npc>();
+		caster.Init(CreatureDataManager.GetData(0x2001));
+		var target = new GameObject("target").AddComponent<Npc>();
+		target.Init(CreatureDataManager.GetData(0x2002));
 		target.assets.tile = new GameMapTile(1, 0, 0);
 		var effect = UnitySerialization.Deserialize<SkillEffectTable>($"{{\"_skillEffectType\":{(byte)SkillEffectType.Damage},\"_effectValue\":1.2,\"_effectValueFactor\":0.3}}");
 		var skill = new Skill(UnitySerialization.Deserialize<SkillData>("{}"), 2, new[] { effect });

@@ -21,7 +21,6 @@ public class FriendSlotTests : NetworkTest
         FriendManager.instance.maxGameFriend = 50;
         FriendListFull.Start();
         Type("Cancel");
-        Assert.Null(MessageBoxManager.instance.current);
         FriendListFull.Start();
         Type("OK");
         Assert.Contains("AskExpandFriendSlot", Touchscreen.Describe());

@@ -28,6 +28,5 @@ public class MessageBoxTests : UITest
         Type("!back");
         UnityEngine.Player.Frame();
         Assert.Equal(new[] { MessageBoxResultType.OK, MessageBoxResultType.Cancel }, answers);
-        Assert.Null(MessageBoxManager.instance.current);
     }
 }

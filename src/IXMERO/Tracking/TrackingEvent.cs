@@ -61,8 +61,6 @@ namespace IXMERO.Tracking
 		private readonly List<AnalyticsService> _services = new List<AnalyticsService>();
 		private string _userId;
 
-		public List<AnalyticsService> services { get { return _services; } }
-
 		/// <summary>
 		/// Adds a back end once; it gets the user id already known.
 		/// </summary>
@@ -77,11 +75,6 @@ namespace IXMERO.Tracking
 			{
 				service.SetUserId(_userId);
 			}
-		}
-
-		public void Unregister(AnalyticsService service)
-		{
-			_services.Remove(service);
 		}
 
 		/// <summary>
