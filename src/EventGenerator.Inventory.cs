@@ -213,4 +213,11 @@ public partial class EventGenerator
 		if (OnUpdateSubScenarioEvent != null)
 			OnUpdateSubScenarioEvent(type, subSceneId);
 	}
+
+	/// <summary>The laboratory window opened.</summary>
+	public void UpdateLaboratoryOpenComplete()
+	{
+		if (OnLaboratoryOpenComplete != null)
+			OnLaboratoryOpenComplete();
+	}
 }

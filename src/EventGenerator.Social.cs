@@ -99,6 +99,12 @@ public partial class EventGenerator
 	/// </summary>
 	public event Action OnShopOpenComplete;
 
+	public void UpdateShopOpenComplete()
+	{
+		if (OnShopOpenComplete != null)
+			OnShopOpenComplete();
+	}
+
 	/// <summary>
 	/// Items were sold to the shop.
 	/// </summary>

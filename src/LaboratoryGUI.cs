@@ -35,6 +35,8 @@ public class LaboratoryGUI : WindowGUI
 		if (!base.OpenWindow())
 			return false;
 		InputController.instance.PushPopup(OnCloseButtonPressed, false);
+		GUIManager.instance.OpenWindow(WindowType.LaborartoryTopMenu);
+		EventGenerator.instance.UpdateLaboratoryOpenComplete();
 		return true;
 	}
 
@@ -42,6 +44,8 @@ public class LaboratoryGUI : WindowGUI
 	{
 		if (InputController.instance != null)
 			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
+		if (GUIManager.instance != null)
+			GUIManager.instance.CloseWindow(WindowType.LaborartoryTopMenu);
 		return base.CloseWindow();
 	}
 

@@ -27,6 +27,8 @@ public class ShopGUI : WindowGUI
 		if (!base.OpenWindow())
 			return false;
 		InputController.instance.PushPopup(OnCloseButtonPressed, false);
+		GUIManager.instance.OpenWindow(WindowType.ShopTopMenu);
+		EventGenerator.instance.UpdateShopOpenComplete();
 		return true;
 	}
 
@@ -34,6 +36,8 @@ public class ShopGUI : WindowGUI
 	{
 		if (InputController.instance != null)
 			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
+		if (GUIManager.instance != null)
+			GUIManager.instance.CloseWindow(WindowType.ShopTopMenu);
 		return base.CloseWindow();
 	}
 

@@ -58,4 +58,27 @@ public class AchievementRowTests : NetworkTest
         Assert.True(RunUntil(() => Claims() == 1));
         Assert.Equal("104001", (string)server.ReceivedPackets().Single(p => (string)p["CMD"] == "REQ_REWARD_ACHIEVE")["acv_code"]);
     }
+
+    [Fact]
+    public void MovingToTheShopOpensItOnItsTabWithItsTopBar()
+    {
+        WriteTable("achievedata", new[] { new { _achieveNumber = 0x104002, _achieveTap = 1, _achieveOrder = 1, _achieveCondition = 3,
+            _achieveName = "Shopper", _place = (int)AchievementToMenuType.ShopTabCoin } });
+        WriteData("Resources/GUI/Test/AchievementRow.prefab.json", Row);
+        Reply("GET_SHOP_LIST", "{ \"is_update\": false }");
+        StartNetwork();
+        GameApp.instance.gameSceneType = GameApp.GameSceneType.Lobby;
+        DungeonManager.instance.AddDungeonClear(new ClearStageInfo(0x101010));
+        var achievement = new Achievement(0x104002);
+        achievement.Update(new AchieveList { count = 1 });
+        var row = ResourceManager.CreateGUIPrefab("Test/AchievementRow", GUIManager.instance.uiAnchor.gameObject).GetComponent<AchievementDisplay>();
+        row.Set(achievement);
+
+        Type("Button");
+        Type("OK");
+
+        Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.Shop)));
+        Assert.True(GUIManager.instance.IsOpen(WindowType.ShopTopMenu));
+        Assert.Equal(ShopUITabMenu.Coin, GUIManager.instance.GetWindow<ShopGUI>(WindowType.Shop).GetTabMenuType());
+    }
 }
