@@ -17,9 +17,6 @@ public class EventDelegate
 
     public EventDelegate() { }
     public EventDelegate(Callback call) { mCallback = call; }
-    public EventDelegate(MonoBehaviour target, string methodName) { this.target = target; this.methodName = methodName; }
-
-    public bool isValid { get { return mCallback != null || (target != null && !string.IsNullOrEmpty(methodName)); } }
 
     /// <summary>Runs the handler: the callback, or the target's method of that name (whatever its access).</summary>
     public bool Execute()
@@ -78,13 +75,6 @@ public class EventDelegate
         foreach (var del in list) if (del == ev || (del != null && del.target == ev.target && del.methodName == ev.methodName && del.mCallback == ev.mCallback)) return;
         ev.oneShot = oneShot;
         list.Add(ev);
-    }
-
-    public static void Set(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return;
-        list.Clear();
-        list.Add(new EventDelegate(callback));
     }
 
     public static bool Remove(List<EventDelegate> list, Callback callback)

@@ -14,9 +14,4 @@ public static class NGUITools
         }
         return null;
     }
-
-    public static T FindInParents<T>(Transform trans) where T : Component
-    {
-        return trans != null ? FindInParents<T>(trans.gameObject) : null;
-    }
 }

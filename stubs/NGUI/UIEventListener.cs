@@ -9,7 +9,6 @@ public class UIEventListener : MonoBehaviour
 
     public object parameter;
     public VoidDelegate onClick;
-    public VoidDelegate onDoubleClick;
     public BoolDelegate onPress;
 
     void OnClick()

@@ -35,9 +35,6 @@ public abstract class UIRect : MonoBehaviour
     public AnchorPoint topAnchor = new AnchorPoint(1f);
     public AnchorUpdate updateAnchors = AnchorUpdate.OnUpdate;
 
-    [SerializeField] protected float mAlpha = 1f;
-    public virtual float alpha { get { return mAlpha; } set { mAlpha = Mathf.Clamp01(value); } }
-
     public bool isAnchored
     {
         get { return leftAnchor.target != null || rightAnchor.target != null || bottomAnchor.target != null || topAnchor.target != null; }
@@ -50,11 +47,6 @@ public abstract class UIRect : MonoBehaviour
         rightAnchor.target = t;
         topAnchor.target = t;
         bottomAnchor.target = t;
-    }
-
-    public void SetAnchor(GameObject go)
-    {
-        SetAnchor(go != null ? go.transform : null);
     }
 
     /// <summary>Anchors the sides to the target's edges with the given pixel offsets.</summary>

@@ -4,9 +4,6 @@ using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
-
-    public Movement movement = Movement.Horizontal;
     Vector3 mStartPosition;
     bool mHasStart;
 

@@ -15,7 +15,6 @@ public abstract class UITweener : MonoBehaviour
     public float delay;
     public float duration = 1f;
     public bool ignoreTimeScale = true;
-    public int tweenGroup;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     /// <summary>Raised when the tween reaches its end (this fork's member).</summary>
@@ -39,8 +38,6 @@ public abstract class UITweener : MonoBehaviour
             return mAmountPerDelta;
         }
     }
-
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
 
     void Update()
     {
@@ -101,7 +98,6 @@ public abstract class UITweener : MonoBehaviour
     public void Sample(float factor, bool isFinished) { OnUpdate(Mathf.Clamp01(factor), isFinished); }
 
     public void PlayForward() { Play(true); }
-    public void PlayReverse() { Play(false); }
 
     /// <summary>Plays toward the end (forward) or back to the start.</summary>
     public void Play(bool forward)
@@ -122,9 +118,6 @@ public abstract class UITweener : MonoBehaviour
 
     /// <summary>Applies the tween at the factor (0 = start, 1 = end).</summary>
     protected abstract void OnUpdate(float factor, bool isFinished);
-
-    public virtual void SetStartToCurrentValue() { }
-    public virtual void SetEndToCurrentValue() { }
 }
 
 public class TweenPosition : UITweener
@@ -135,7 +128,4 @@ public class TweenPosition : UITweener
     public Vector3 value { get { return transform.localPosition; } set { transform.localPosition = value; } }
 
     protected override void OnUpdate(float factor, bool isFinished) { value = from * (1f - factor) + to * factor; }
-
-    public override void SetStartToCurrentValue() { from = value; }
-    public override void SetEndToCurrentValue() { to = value; }
 }

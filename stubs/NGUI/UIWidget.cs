@@ -1,4 +1,4 @@
-// Stand-in for NGUI's widgets: UIWidget (size, colour, depth), UILabel (text) and UISprite (an atlas sprite),
+// Stand-in for NGUI's widgets: UIWidget (its size), UILabel (text) and UISprite (an atlas sprite),
 // with UIAtlas, the sprite sheet a sprite is cut from. Nothing is drawn; each widget keeps its state.
 using System;
 using System.Collections.Generic;
@@ -7,16 +7,11 @@ using UnityEngine;
 
 public class UIWidget : UIRect
 {
-    [SerializeField] protected Color mColor = Color.white;
     [SerializeField] protected int mWidth = 100;
     [SerializeField] protected int mHeight = 100;
-    [SerializeField] protected int mDepth;
 
-    public Color color { get { return mColor; } set { mColor = value; } }
-    public override float alpha { get { return mColor.a; } set { mColor.a = Mathf.Clamp01(value); } }
     public int width { get { return mWidth; } set { mWidth = Math.Max(value, 2); } }
     public int height { get { return mHeight; } set { mHeight = Math.Max(value, 2); } }
-    public int depth { get { return mDepth; } set { mDepth = value; } }
 
     protected override float rectWidth { get { return mWidth; } }
     protected override float rectHeight { get { return mHeight; } }
@@ -25,9 +20,6 @@ public class UIWidget : UIRect
         width = Mathf.RoundToInt(right - left);
         height = Mathf.RoundToInt(top - bottom);
     }
-
-    /// <summary>Sizes the widget to its content.</summary>
-    public virtual void MakePixelPerfect() { }
 }
 
 public class UILabel : UIWidget
@@ -36,7 +28,6 @@ public class UILabel : UIWidget
     [SerializeField] int mFontSize = 16;
 
     public string text { get { return mText; } set { mText = value ?? ""; } }
-    public int fontSize { get { return mFontSize; } set { mFontSize = value; } }
 
     /// <summary>The text as printed: the label has no line limit here, so it is the text itself.</summary>
     public string processedText { get { return mText; } }
@@ -52,13 +43,6 @@ public class UILabel : UIWidget
             return new Vector2(lines.Max(l => l.Length) * mFontSize * 0.5f, lines.Length * mFontSize);
         }
     }
-
-    public override void MakePixelPerfect()
-    {
-        var size = printedSize;
-        width = Mathf.CeilToInt(size.x);
-        height = Mathf.CeilToInt(size.y);
-    }
 }
 
 public class UISprite : UIWidget
@@ -73,7 +57,7 @@ public class UISprite : UIWidget
     public UISpriteData GetAtlasSprite() { return mAtlas != null ? mAtlas.GetSprite(mSpriteName) : null; }
 
     /// <summary>Takes the sprite's own size from the atlas.</summary>
-    public override void MakePixelPerfect()
+    public void MakePixelPerfect()
     {
         var sprite = GetAtlasSprite();
         if (sprite == null) return;
@@ -99,8 +83,6 @@ public class UISpriteData
 public class UIAtlas : MonoBehaviour
 {
     [SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
-
-    public List<UISpriteData> spriteList { get { return mSprites; } set { mSprites = value; } }
 
     public UISpriteData GetSprite(string name)
     {
