@@ -68,7 +68,6 @@ namespace NPA
     public class NPCloseResult
     {
         public NPRequestTypeTag requestTag;
-        public int errorCode;
     }
 
     /// <summary>The customer-service form's fields by name.</summary>
@@ -82,7 +81,7 @@ namespace NPA
     public interface INPOnCloseListener : INPListenerType { void OnClose(NPCloseResult closeResult); }
 
     /// <summary>A push notification arriving (none arrives in the stand-in).</summary>
-    public interface INPRecvNotificationListener : INPListenerType { void OnRecvNotification(NPResult npResult); }
+    public interface INPRecvNotificationListener : INPListenerType { }
 
     public interface INPBannerListener : INPListenerType { void OnBannerClose(NPCloseResult closeResult); }
 

@@ -1,5 +1,5 @@
 // Stand-in for the SimpleJSON library (SimpleJSON.JSON.Parse, JSONNode): a read-only JSON tree over
-// Newtonsoft.Json's JToken. A key or index that is not there gives null.
+// Newtonsoft.Json's JToken. A key that is not there gives null.
 using System.Globalization;
 using Newtonsoft.Json.Linq;
 
@@ -21,13 +21,6 @@ namespace SimpleJSON
 
         public JSONNode this[string aKey] { get { return Wrap((token as JObject)?[aKey]); } }
 
-        public JSONNode this[int aIndex]
-        {
-            get { var a = token as JArray; return a != null && aIndex >= 0 && aIndex < a.Count ? Wrap(a[aIndex]) : null; }
-        }
-
-        public int Count { get { return token is JContainer c ? c.Count : 0; } }
-
         /// <summary>The text of a string, number or bool; "" for null, objects and arrays.</summary>
         public string Value
         {
@@ -44,8 +37,6 @@ namespace SimpleJSON
         }
 
         public int AsInt { get { double d; return double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? (int)d : 0; } }
-        public float AsFloat { get { float f; return float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : 0f; } }
-        public bool AsBool { get { bool b; return bool.TryParse(Value, out b) ? b : AsInt != 0; } }
 
         public static implicit operator string(JSONNode d) { return d == null ? null : d.Value; }
 
