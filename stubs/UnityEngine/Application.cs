@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's host services: Application (paths, quit, language), PlayerPrefs (a file),
-// Debug (log messages), scene loading, WWW/WWWForm (real HTTP through HttpClient, to this machine only: a host
+// Debug (log messages), scene loading, WWW (real HTTP through HttpClient, to this machine only: a host
 // the code names reaches the address data/Resources/Network/Hosts.json maps it to, and a request to any other
 // host that is not loopback fails at once), and the Android bridge (the device is not there: calls do nothing
 // and return defaults).
@@ -48,56 +48,33 @@ namespace UnityEngine
             }
             set { _persistentDataPath = value; PlayerPrefs.Reload(); }
         }
-        public static string temporaryCachePath { get { var p = Path.Combine(persistentDataPath, "cache"); Directory.CreateDirectory(p); return p; } }
-        public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
         public static string productName = "Game";
         public static string version = "1.0.0";
         public static string identifier = "com.game";
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static SystemLanguage systemLanguage = SystemLanguage.English;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static int targetFrameRate = -1;
-        public static bool runInBackground;
-        public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
         /// <summary>The last URL the game asked the device to open.</summary>
         public static string openedURL { get; private set; }
 
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
-        public static event LogCallback logMessageReceived;
-        internal static void RaiseLog(string condition, string stackTrace, LogType type) { logMessageReceived?.Invoke(condition, stackTrace, type); }
-
         public static void Quit() { quitting = true; }
-        public static bool quitRequested { get { return quitting; } }
         public static void OpenURL(string url) { openedURL = url; }
-        public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
     }
 
     public static class Debug
     {
         /// <summary>Whether plain and warning messages are written to standard error too (errors always are).</summary>
         public static bool echo;
-        public static bool isDebugBuild { get { return false; } }
-        static void Write(object message, LogType type, string trace = "")
+        static void Write(object message, LogType type)
         {
             var text = message == null ? "Null" : message.ToString();
             if (echo || type == LogType.Error || type == LogType.Exception) Console.Error.WriteLine("[" + type + "] " + text);
-            Application.RaiseLog(text, trace, type);
         }
         public static void Log(object message) { Write(message, LogType.Log); }
-        public static void Log(object message, Object context) { Write(message, LogType.Log); }
-        public static void LogFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Log); }
         public static void LogWarning(object message) { Write(message, LogType.Warning); }
-        public static void LogWarning(object message, Object context) { Write(message, LogType.Warning); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Warning); }
         public static void LogError(object message) { Write(message, LogType.Error); }
-        public static void LogError(object message, Object context) { Write(message, LogType.Error); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Error); }
-        public static void LogException(Exception e) { Write(e, LogType.Exception, e == null ? "" : e.StackTrace); }
-        public static void Assert(bool condition) { if (!condition) Write("Assertion failed", LogType.Assert); }
-        public static void Assert(bool condition, object message) { if (!condition) Write(message, LogType.Assert); }
+        public static void LogException(Exception e) { Write(e, LogType.Exception); }
     }
 
     /// <summary>Key-value settings kept in a file in the persistent folder.</summary>
@@ -118,17 +95,11 @@ namespace UnityEngine
         static void Set(string key, object value) { all[key] = value; Save(); }
         public static void Save() { File.WriteAllText(file, JsonConvert.SerializeObject(all)); }
         public static bool HasKey(string key) { return all.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (all.Remove(key)) Save(); }
-        public static void DeleteAll() { all.Clear(); Save(); }
         public static void SetString(string key, string value) { Set(key, value); }
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return all.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { return all.TryGetValue(key, out var v) && (v is long || v is int) ? Convert.ToInt32(v) : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { return all.TryGetValue(key, out var v) && (v is double || v is float || v is long) ? Convert.ToSingle(v) : defaultValue; }
     }
 
     /// <summary>An HTTP request made through HttpClient; a coroutine that yields it resumes when it is done.</summary>
@@ -141,8 +112,6 @@ namespace UnityEngine
         bool finished;
 
         public WWW(string url) : this(url, null, null) { }
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
@@ -176,13 +145,11 @@ namespace UnityEngine
 
         public string url { get; }
         public bool isDone { get { Poll(); return finished; } }
-        public float progress { get { return isDone ? 1f : 0f; } }
         public string error { get { Poll(); return failure; } }
         public byte[] bytes { get { Poll(); return body ?? new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
         public Dictionary<string, string> responseHeaders { get; private set; } = new Dictionary<string, string>();
         public Texture2D texture { get { return new Texture2D(1, 1); } }
-        public AssetBundle assetBundle { get { return null; } }
 
         void Poll()
         {
@@ -218,23 +185,7 @@ namespace UnityEngine
             return uri.IsLoopback ? uri : null;
         }
 
-        /// <summary>Waits for the reply (the tests' way to finish a request without running frames).</summary>
-        public void Wait() { try { request?.Wait(); } catch (AggregateException) { } Poll(); }
         public void Dispose() { }
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
-    }
-
-    public class WWWForm
-    {
-        readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
-        public Dictionary<string, string> headers { get; } = new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } };
-        public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-        public byte[] data
-        {
-            get { return Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value ?? "")))); }
-        }
     }
 
     public class AndroidJavaObject : IDisposable
@@ -242,10 +193,7 @@ namespace UnityEngine
         public AndroidJavaObject(string className, params object[] args) { }
         public void Call(string methodName, params object[] args) { }
         public T Call<T>(string methodName, params object[] args) { return default(T); }
-        public void CallStatic(string methodName, params object[] args) { }
         public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
-        public T Get<T>(string fieldName) { return default(T); }
-        public T GetStatic<T>(string fieldName) { return default(T); }
         public void Dispose() { }
     }
     public class AndroidJavaClass : AndroidJavaObject
@@ -256,28 +204,9 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
-        public bool IsValid() { return name != null; }
-    }
-    public enum LoadSceneMode { Single, Additive }
-
     /// <summary>Scenes are not written: loading one drops the objects not marked DontDestroyOnLoad.</summary>
     public static class SceneManager
     {
-        static Scene active = new Scene { name = "", buildIndex = 0 };
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static Scene GetActiveScene() { return active; }
-        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-        public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex.ToString(), LoadSceneMode.Single); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode)
-        {
-            if (mode == LoadSceneMode.Single) Player.UnloadScene();
-            active = new Scene { name = sceneName };
-            sceneLoaded?.Invoke(active, mode);
-        }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return new AsyncOperation(); }
+        public static void LoadScene(string sceneName) { Player.UnloadScene(); }
     }
 }

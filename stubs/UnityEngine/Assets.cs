@@ -41,8 +41,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly byte[] _bytes;
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { _bytes = System.Text.Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { _bytes = bytes; }
         public string text { get { return System.Text.Encoding.UTF8.GetString(_bytes); } }
         public byte[] bytes { get { return _bytes; } }
@@ -54,20 +52,14 @@ namespace UnityEngine
     {
         public int width { get; protected set; }
         public int height { get; protected set; }
-        public FilterMode filterMode;
-        public TextureWrapMode wrapMode;
     }
     public class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public bool LoadImage(byte[] data) { return data != null; }
-        public void Apply() { }
     }
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
-    public class Sprite : Object { public Texture2D texture; public Rect rect; }
+    public class Sprite : Object { }
     public class Font : Object { }
-    public class AudioClip : Object { public float length; }
+    public class AudioClip : Object { }
     public class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { name = name }; }
@@ -92,15 +84,7 @@ namespace UnityEngine
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path, Type type) { return AssetFiles.Load(root, path, type); }
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            var dir = Path.Combine(root, path);
-            if (!Directory.Exists(dir)) return new T[0];
-            return Directory.GetFiles(dir).Select(f => AssetFiles.BaseName(Path.GetFileName(f))).Distinct()
-                .Select(n => Load<T>(path.TrimEnd('/') + "/" + n)).Where(o => o != null).ToArray();
-        }
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
-        public static void UnloadAsset(Object asset) { }
     }
 
     /// <summary>An asset bundle is a folder; its assets follow the rules of Resources.</summary>
@@ -109,20 +93,14 @@ namespace UnityEngine
         readonly string folder;
         AssetBundle(string folder) { this.folder = folder; }
         public static AssetBundle LoadFromFile(string path) { return Directory.Exists(path) ? new AssetBundle(path) { name = Path.GetFileName(path) } : null; }
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type) { return AssetFiles.Load(folder, name, type); }
-        public bool Contains(string name) { return AssetFiles.Candidates(folder, name).Any(File.Exists); }
         public void Unload(bool unloadAllLoadedObjects) { }
     }
 
     public static class JsonUtility
     {
         public static T FromJson<T>(string json) { return UnitySerialization.Deserialize<T>(json); }
-        public static object FromJson(string json, Type type) { return UnitySerialization.Deserialize(json, type); }
-        public static string ToJson(object obj) { return UnitySerialization.Serialize(obj); }
-        public static string ToJson(object obj, bool prettyPrint) { return UnitySerialization.Serialize(obj); }
-        public static void FromJsonOverwrite(string json, object objectToOverwrite) { UnitySerialization.Populate(json, objectToOverwrite, null); }
     }
 
     /// <summary>Unity's serialization rule on Newtonsoft.Json: public fields and [SerializeField] non-public fields, no properties.</summary>
@@ -137,7 +115,6 @@ namespace UnityEngine
 
         public static string Serialize(object obj) { return JsonConvert.SerializeObject(obj, settings); }
         public static T Deserialize<T>(string json) { return JsonConvert.DeserializeObject<T>(json, settings); }
-        public static object Deserialize(string json, Type type) { return JsonConvert.DeserializeObject(json, type, settings); }
 
         /// <summary>Fills an object's serialized fields; a string given for an engine object field names it
         /// (a path within the prefab being built, else a Resources path).</summary>
@@ -202,19 +179,6 @@ namespace UnityEngine
     {
         static readonly string[] textExtensions = { ".txt", ".json", ".csv", ".bytes", ".xml" };
         static readonly Type[] placeholders = { typeof(Texture), typeof(Texture2D), typeof(Sprite), typeof(Font), typeof(AudioClip), typeof(Material), typeof(Shader) };
-
-        internal static string BaseName(string file)
-        {
-            if (file.EndsWith(".prefab.json")) return file.Substring(0, file.Length - ".prefab.json".Length);
-            return Path.GetFileNameWithoutExtension(file);
-        }
-
-        internal static IEnumerable<string> Candidates(string folder, string path)
-        {
-            var basePath = Path.Combine(folder, path);
-            yield return basePath + ".prefab.json";
-            foreach (var e in textExtensions) yield return basePath + e;
-        }
 
         internal static Object Load(string folder, string path, Type type)
         {
@@ -331,7 +295,7 @@ namespace UnityEngine
     /// fields; references inside the copied hierarchy point at the copies.</summary>
     internal static class Cloner
     {
-        internal static Object Instantiate(Object original, Transform parent, bool worldPositionStays, Vector3? position, Quaternion? rotation)
+        internal static Object Instantiate(Object original, Transform parent)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             if (original is ScriptableObject so)
@@ -350,9 +314,7 @@ namespace UnityEngine
             foreach (var (from, to) in pairs)
                 if (!(from is Transform))
                     foreach (var f in UnitySerialization.SerializedFields(from.GetType())) f.SetValue(to, CopyValue(f.GetValue(from), map));
-            if (parent != null) clone.transform.SetParent(parent, worldPositionStays);
-            if (position.HasValue) clone.transform.position = position.Value;
-            if (rotation.HasValue) clone.transform.rotation = rotation.Value;
+            if (parent != null) clone.transform.SetParent(parent, false);
             SceneObjects.objects.AddRange(Tree(clone));
             foreach (var (_, to) in pairs) if (to is MonoBehaviour mb) SceneObjects.behaviours.Add(mb);
             if (clone.activeInHierarchy) Lifecycle.ActivationChanged(clone, true);

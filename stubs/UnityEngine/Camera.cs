@@ -4,10 +4,6 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public float orthographicSize = 1f;
-        public bool orthographic = true;
-        public int cullingMask = -1;
-        public float depth;
         /// <summary>The size of the view in pixels: the device's screen.</summary>
         public int pixelWidth = 1280, pixelHeight = 720;
     }

@@ -19,12 +19,9 @@ namespace UnityEngine
     {
         public static float deltaTime { get { return unscaledDeltaTime * timeScale; } }
         public static float unscaledDeltaTime { get; internal set; }
-        public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float fixedDeltaTime = 0.02f;
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
         public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time - Player.levelLoadTime; } }
         public static int frameCount { get; internal set; }
         public static float timeScale = 1f;
     }
@@ -38,7 +35,6 @@ namespace UnityEngine
         public static bool paced;
         /// <summary>Runs at the start of each frame (the device stand-ins hook in here).</summary>
         public static event Action beforeFrame;
-        internal static float levelLoadTime;
         static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
         static System.Diagnostics.Stopwatch clock;
 
@@ -98,7 +94,6 @@ namespace UnityEngine
             pendingDestroy.Clear();
             Coroutines.all.Clear();
             Time.frameCount = 0; Time.time = 0; Time.unscaledTime = 0; Time.unscaledDeltaTime = 0; Time.timeScale = 1f;
-            levelLoadTime = 0;
             clock = null;
             Application.quitting = false;
         }
@@ -108,7 +103,6 @@ namespace UnityEngine
         {
             foreach (var go in SceneObjects.objects.ToArray())
                 if (Object.IsAlive(go) && go.transform.parent == null && !go.dontDestroyOnLoad) Lifecycle.DestroyNow(go);
-            levelLoadTime = Time.time;
         }
     }
 
@@ -274,7 +268,6 @@ namespace UnityEngine
 
     public class YieldInstruction { }
     public class WaitForEndOfFrame : YieldInstruction { }
-    public class WaitForFixedUpdate : YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;
@@ -293,24 +286,9 @@ namespace UnityEngine
         public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
         public override bool keepWaiting { get { return Time.realtimeSinceStartup < until; } }
     }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; } = true;
-        public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation = true;
-        public int priority;
     }
 
     /// <summary>A running coroutine: a stack of iterators resumed once a frame.</summary>

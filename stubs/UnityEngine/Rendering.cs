@@ -9,7 +9,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material _material;
-        public bool enabled = true;
         public Material sharedMaterial;
         public Material[] sharedMaterials = new Material[0];
         /// <summary>This renderer's own copy of its shared material, made on first use as in Unity.</summary>
@@ -22,13 +21,11 @@ namespace UnityEngine
     public class MeshRenderer : Renderer { }
 
     public class Collider : Component { public bool enabled = true; }
-    public class BoxCollider : Collider { public Vector3 center; public Vector3 size = Vector3.one; }
+    public class BoxCollider : Collider { }
 
     public class AnimationState
     {
         public string name;
-        public float speed = 1f;
-        public float time;
     }
 
     /// <summary>The legacy animation component: its clips by name and the one playing.</summary>
@@ -37,7 +34,6 @@ namespace UnityEngine
         public List<AnimationState> states = new List<AnimationState>();
         public string clip;
         string playing;
-        public bool isPlaying { get { return playing != null; } }
         public bool IsPlaying(string name) { return playing == name; }
         public bool Play() { return Play(clip ?? states.Select(s => s.name).FirstOrDefault()); }
         public bool Play(string name)
@@ -48,7 +44,6 @@ namespace UnityEngine
             return true;
         }
         public void Stop() { playing = null; }
-        public AnimationState this[string name] { get { return states.FirstOrDefault(s => s.name == name); } }
         public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
     }
 
@@ -56,9 +51,6 @@ namespace UnityEngine
     {
         public float playbackSpeed = 1f;
         public float time;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
         public void Simulate(float t, bool withChildren, bool restart)
         {
             time = restart ? t : time + t;

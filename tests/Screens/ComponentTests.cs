@@ -112,7 +112,7 @@ public class TouchInputTests : NetworkTest
         Type("Hit");
         Type("Hit");
 
-        var effects = GUIManager.instance.touchEffectManager.GetComponentsInChildren<DestoryEffectTimer>();
+        var effects = GUIManager.instance.touchEffectManager.GetComponentsInChildren<DestoryEffectTimer>(false);
         Assert.Single(effects);
         Assert.Equal(new Vector3(3f, 4f, 0.5f), effects[0].transform.position);
     }

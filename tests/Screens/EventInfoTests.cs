@@ -44,7 +44,7 @@ public class EventInfoTests : UITest
         popup.OpenWindow();
         UnityEngine.Player.Frame();
 
-        var rows = popup.GetComponentsInChildren<LostHeroesInfoListItem>();
+        var rows = popup.GetComponentsInChildren<LostHeroesInfoListItem>(false);
         Assert.Equal(2, rows.Length);
         Assert.Equal("Now", Text(rows[0], "eventTitleLabel"));
         Assert.Equal(DateTime.Now.Date.AddDays(-1).ToString("MM.dd") + "-" + DateTime.Now.Date.AddDays(2).ToString("MM.dd"), Text(rows[0], "Date"));

@@ -53,7 +53,7 @@ public class HeroScreenTests : UITest
         var screen = Open<HeroInfoCreatureSkillGUI>(WindowType.HeroInfoCretureSkill);
         screen.UpdateDisplay(creature);
 
-        var icons = screen.GetComponentsInChildren<CreatureSkillIcon>();
+        var icons = screen.GetComponentsInChildren<CreatureSkillIcon>(false);
         Assert.Equal(new[] { "Slash", "Guard", "Storm", "Calm" }, icons.Select(i => i.curSkillData.skillName));
         Assert.Equal("Rook the Great", Text(screen, "uiCasterName"));
         Assert.Equal("Hits one foe.", Text(screen, "uiSkillDesc"));
@@ -64,12 +64,12 @@ public class HeroScreenTests : UITest
         Assert.True(icons[0].transform.Find("uiLevelUp").gameObject.activeSelf);   // 3 genes cover the 2 of level 1
 
         // Slot 2 opens at grade 2: the screen tells why and the level-up stays shut.
-        icons[2].SendMessage("OnClick");
+        icons[2].gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         Assert.Equal("Needs level 1", Text(screen, "uiSkillNeedResources"));
         Type("LevelUp");
         Assert.False(GUIManager.instance.IsOpen(WindowType.HeroInfoSkillLevelUp));
 
-        icons[0].SendMessage("OnClick");
+        icons[0].gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         Type("LevelUp");
         var levelUp = (HeroSkillLevelUpGUI)GUIManager.instance.GetWindow(WindowType.HeroInfoSkillLevelUp);
         Assert.True(levelUp.isOpened);
@@ -84,7 +84,7 @@ public class HeroScreenTests : UITest
         StartGUI();
         var screen = Open<HeroInfoCreatureSkillGUI>(WindowType.HeroInfoCretureSkill);
         screen.UpdateDisplay(creature);
-        Assert.False(screen.GetComponentsInChildren<CreatureSkillIcon>()[0].transform.Find("uiLevelUp").gameObject.activeSelf);
+        Assert.False(screen.GetComponentsInChildren<CreatureSkillIcon>(false)[0].transform.Find("uiLevelUp").gameObject.activeSelf);
 
         Type("LevelUp");
         Type("LevelUp");

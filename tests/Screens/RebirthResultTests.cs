@@ -43,7 +43,7 @@ public class RebirthResultTests : NetworkTest
         Assert.Equal("HP +50", result.GetComponentInChildren<StatRiseDirect>().transform.Find("uiRiseText").GetComponent<UILabel>().text);
 
         // Grade 2 within the new cap opens the second skill, shown beside the first.
-        Assert.Equal(new[] { "Slash", "Guard" }, result.GetComponentsInChildren<CreatureSkillIcon>().Select(i => i.curSkillData.skillName));
+        Assert.Equal(new[] { "Slash", "Guard" }, result.GetComponentsInChildren<CreatureSkillIcon>(false).Select(i => i.curSkillData.skillName));
         Assert.Equal(ButtonState.On, result.transform.Find("Unlock").GetComponent<SpriteOnOff>().state);
 
         Type("Close");
@@ -61,7 +61,7 @@ public class RebirthResultTests : NetworkTest
         var detail = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("GUI/Widget/HeroInfoRebirthDetailInfoPopup"), GUIManager.instance.uiAnchor)).GetComponent<HeroInfoRebirthDetailInfoPopup>();
 
         detail.UpdateDisplay(creature);
-        Assert.Equal(new[] { "Rook", "Rook+" }, detail.GetComponentsInChildren<UIButton>().Where(b => b.name.StartsWith("Stage")).Select(b => b.titleText));
+        Assert.Equal(new[] { "Rook", "Rook+" }, detail.GetComponentsInChildren<UIButton>(false).Where(b => b.name.StartsWith("Stage")).Select(b => b.titleText));
 
         Type("Stage2");
         Assert.False(detail.transform.Find("Creatures/Stages").gameObject.activeSelf);

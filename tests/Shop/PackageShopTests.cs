@@ -37,7 +37,7 @@ public class PackageShopTests : NetworkTest
 
         GUIManager.instance.CloseWindow(WindowType.PackageShopTripleGUI);
         PackageShopManager.instance.ShowPopup(PackagePopUpTableManager.GetDataWithPopupId(71));
-        var rows = GUIManager.instance.GetWindow(WindowType.PackageShopNewGUI).GetComponentsInChildren<PackageShopNewListItem>();
+        var rows = GUIManager.instance.GetWindow(WindowType.PackageShopNewGUI).GetComponentsInChildren<PackageShopNewListItem>(false);
         Assert.Equal(2, rows.Length);
         screen = Touchscreen.Describe();
         Assert.Contains("Hero pack", screen);
