@@ -11,8 +11,6 @@ public class DungeonServerReward
 {
 	private readonly List<ScoreGradeReward> _rewardInfos = new List<ScoreGradeReward>();
 
-	public List<ScoreGradeReward> rewardInfos { get { return _rewardInfos; } }
-
 	public ScoreGradeType scoreType;
 	public ScoreGradeReward coocooBoxReward;
 	public int rewardEventCoin;

@@ -51,10 +51,6 @@ public partial class NetworkManager : MonoBehaviour, INPListenerType, INPListene
 		}
 	}
 
-	public void OnRecvNotification(NPResult npResult)
-	{
-	}
-
 	public void OnClose(NPCloseResult closeResult)
 	{
 	}

@@ -69,18 +69,6 @@ namespace UnityEngine
 
         public static void RunFrames(int count) { for (int i = 0; i < count && !Application.quitting; i++) Frame(); }
 
-        /// <summary>Runs frames until the condition holds; false when it still fails after maxFrames.</summary>
-        public static bool RunUntil(Func<bool> condition, int maxFrames = 10000)
-        {
-            for (int i = 0; i < maxFrames; i++)
-            {
-                if (condition()) return true;
-                if (Application.quitting) return false;
-                Frame();
-            }
-            return condition();
-        }
-
         /// <summary>Runs frames until Application.Quit.</summary>
         public static void Run() { while (!Application.quitting) Frame(); }
 
