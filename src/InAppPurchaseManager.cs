@@ -29,7 +29,6 @@ public partial class InAppPurchaseManager
 	private readonly List<string> _logs = new List<string>();
 	private int _retryCount;
 	private int _purchasingShopId = -1;
-	private int _purchasingPopupId = -1;
 
 	private Action _pendingAgeLimitAction;
 
@@ -47,8 +46,6 @@ public partial class InAppPurchaseManager
 	/// How many times a receipt the server could not take is sent again before the lord is told.
 	/// </summary>
 	public int maxRetryCount = 3;
-
-	public int purchasingPopupId { get { return _purchasingPopupId; } }
 
 	#region Log
 	public void AddLog(string log)
@@ -117,7 +114,6 @@ public partial class InAppPurchaseManager
 		}
 
 		_purchasingShopId = shopId;
-		_purchasingPopupId = popupId;
 		AddLog("Purchase : " + shopId.ToString("X"));
 		SendEnableBuy(shopId);
 		return true;
@@ -141,7 +137,6 @@ public partial class InAppPurchaseManager
 	{
 		AddLog("Consume : " + shopCode);
 		_purchasingShopId = -1;
-		_purchasingPopupId = -1;
 		_inAppPurchase.Consume(shopCode, true);
 	}
 	#endregion

@@ -65,6 +65,5 @@ public class PackageShopTests : NetworkTest
         Assert.True(RunUntil(() => server.ReceivedPackets().Length == 1));
         Assert.Equal("SHOP_ENABLE_BUY", server.ReceivedPackets()[0]["CMD"].ToString());
         Assert.Equal("300002", server.ReceivedPackets()[0]["shop_code"].ToString());
-        Assert.Equal(70, InAppPurchaseManager.instance.purchasingPopupId);
     }
 }

@@ -45,7 +45,6 @@ public class ShopTests : GameTest
         Assert.False(iap.Purchase(0x390001, 7));
         iap.IABTransaction = false;
         Assert.True(iap.Purchase(0x390001, 7));
-        Assert.Equal(7, iap.purchasingPopupId);
 
         // A receipt the server could not take is sent again a few times, then the lord is told.
         for (int i = 0; i < iap.maxRetryCount; i++)
