@@ -69,15 +69,6 @@ public abstract class BoardContentBaseManager
 		_nextBoardContentIds[boardCode] = nextBoardContentId;
 	}
 
-	public long GetNextBoardContentId(string boardCode)
-	{
-		long nextBoardContentId;
-		if (_nextBoardContentIds.TryGetValue(boardCode, out nextBoardContentId))
-		{
-			return nextBoardContentId;
-		}
-		return -1;
-	}
 
 	/// <summary>
 	/// Keeps one copy of each post per kind and orders the board: best posts by likes (most first),

@@ -15,16 +15,6 @@ public class Camp : IEnumerable<Character>
 
 	public GameCampType campType { get; private set; }
 
-	public int Count { get { return _members.Count; } }
-
-	public void Add(Character member)
-	{
-		if (_members.Contains(member))
-			return;
-		_members.Add(member);
-		member.camp = this;
-	}
-
 	public void Remove(Character member)
 	{
 		_members.Remove(member);

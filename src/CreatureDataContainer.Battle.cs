@@ -42,11 +42,6 @@ public partial class CreatureDataContainer
 		return SkillDataManager.GetSkillIdAtIndex(cdata, index);
 	}
 
-	public void AddPotentialValue(PotentialType type, float value)
-	{
-		_potentials[type] = GetPotentialValue(type) + value;
-	}
-
 	/// <summary>
 	/// The creature's own potentials of a kind; 0 when it has none.
 	/// </summary>

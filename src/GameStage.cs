@@ -42,12 +42,6 @@ public class GameStage : MonoBehaviour
 		return camp;
 	}
 
-	public void UpdateCampEndTurn(GameCampType campType, int turnNo)
-	{
-		if (OnCampEndTurn != null)
-			OnCampEndTurn(campType, turnNo);
-	}
-
 	/// <summary>
 	/// The answer to the camp's resurrection (bought or from an item): when it happened, the
 	/// player's fallen heroes stand up again with full health; when it did not, the main mission is

@@ -41,19 +41,4 @@ public class StatusEffect
 			return System.Math.Min(value, statusEffectData.maxParameterValue);
 		return value;
 	}
-
-	/// <summary>
-	/// The container the effect belongs in.
-	/// </summary>
-	public StatusEffectContainerType containerType
-	{
-		get
-		{
-			if (statusEffectData.skillAffectedType == SkillAffectedType.Passive)
-				return StatusEffectContainerType.Passive;
-			if (statusEffectData.IsDebuff())
-				return StatusEffectContainerType.Debuff;
-			return StatusEffectContainerType.Buff;
-		}
-	}
 }

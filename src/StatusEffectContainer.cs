@@ -26,16 +26,6 @@ public partial class StatusEffectContainer
 	public event Action<StatusEffectEventType, StatusEffect> OnStatusEffectEvent;
 
 	/// <summary>
-	/// Puts an effect in its container (a tile's effects go in ByTile).
-	/// </summary>
-	public void AddEffect(StatusEffect effect, bool isByTile = false)
-	{
-		_containers[isByTile ? StatusEffectContainerType.ByTile : effect.containerType].Add(effect);
-		if (OnStatusEffectEvent != null)
-			OnStatusEffectEvent(StatusEffectEventType.Affect, effect);
-	}
-
-	/// <summary>
 	/// The effects of one container; BuffAndDebuff and All give a new list of those containers
 	/// together.
 	/// </summary>

@@ -65,7 +65,6 @@ public class SocialListTests : GameTest
         Assert.Equal(2, boards.FindBoardContents("100020", 5).Count);
         boards.RemoveBoardContent("100020", 5);
         Assert.Empty(boards.FindBoardContents("100020", 5));
-        Assert.Equal(-1, boards.GetNextBoardContentId("100020"));
         Assert.Empty(HeroBoardContentManager.instance.GetBoardContents("100020"));
     }
 }
