@@ -1,42 +1,7 @@
-using UnityEngine;
-
 /// <summary>
 /// The attendance popup, opened when the attendance list came (AttendanceDataManager holds it); the
 /// close button or the back key closes it.
 /// </summary>
-public class AttendanceCheckPopupGUI : WindowGUI
+public class AttendanceCheckPopupGUI : PopupGUI
 {
-	[SerializeField] private UIButton uiCloseButton;
-
-	protected override void Awake()
-	{
-		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
-	}
-
-	protected override void OnDestroy()
-	{
-		if (uiCloseButton != null)
-			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
-	}
-
-	public override bool OpenWindow()
-	{
-		if (!base.OpenWindow())
-			return false;
-		InputController.instance.PushPopup(OnCloseButtonPressed, false);
-		return true;
-	}
-
-	public override bool CloseWindow()
-	{
-		if (InputController.instance != null)
-			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
-		return base.CloseWindow();
-	}
-
-	private void OnCloseButtonPressed(GameObject go)
-	{
-		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
-		CloseWindow();
-	}
 }

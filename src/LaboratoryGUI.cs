@@ -4,13 +4,12 @@ using UnityEngine;
 /// The laboratory: the level of each of its tools (gene culture, receipt, collection, draw cuts) as
 /// their managers hold it, drawn again on RefreshWindow. The close button or the back key closes it.
 /// </summary>
-public class LaboratoryGUI : WindowGUI
+public class LaboratoryGUI : PopupGUI
 {
 	[SerializeField] private UILabel uiGeneCultureLevel;
 	[SerializeField] private UILabel uiGoodsReceiptLevel;
 	[SerializeField] private UILabel uiGoodsCollectionLevel;
 	[SerializeField] private UILabel uiGoodsDrawCutsLevel;
-	[SerializeField] private UIButton uiCloseButton;
 
 	/// <summary>True while the laboratory window is open.</summary>
 	public static bool isOpen
@@ -18,23 +17,11 @@ public class LaboratoryGUI : WindowGUI
 		get { return GUIManager.instance != null && GUIManager.instance.IsOpen(WindowType.LaboratoryGUI); }
 	}
 
-	protected override void Awake()
-	{
-		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
-	}
-
-	protected override void OnDestroy()
-	{
-		if (uiCloseButton != null)
-			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
-	}
-
 	public override bool OpenWindow()
 	{
 		RefreshWindow();
 		if (!base.OpenWindow())
 			return false;
-		InputController.instance.PushPopup(OnCloseButtonPressed, false);
 		GUIManager.instance.OpenWindow(WindowType.LaborartoryTopMenu);
 		EventGenerator.instance.UpdateLaboratoryOpenComplete();
 		return true;
@@ -42,8 +29,6 @@ public class LaboratoryGUI : WindowGUI
 
 	public override bool CloseWindow()
 	{
-		if (InputController.instance != null)
-			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
 		if (GUIManager.instance != null)
 			GUIManager.instance.CloseWindow(WindowType.LaborartoryTopMenu);
 		return base.CloseWindow();
@@ -61,11 +46,5 @@ public class LaboratoryGUI : WindowGUI
 	public void FinishGeneCulture()
 	{
 		RefreshWindow();
-	}
-
-	private void OnCloseButtonPressed(GameObject go)
-	{
-		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
-		CloseWindow();
 	}
 }
