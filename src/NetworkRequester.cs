@@ -21,6 +21,9 @@ public class NetworkRequester
 	public IEnumerator PostAsync(long lordIdx, PacketCmd packet, string jsonData, WWWOnPacket onCompleteFunc)
 	{
 		this.packet = packet;
+		PacketLockManager locks = PacketLockManager.instance;
+		if (locks.isProceedToLogin)
+			locks.loginRequestCount++;
 		var headers = new Dictionary<string, string> { { "Content-Type", "application/json" } };
 		WWW www = new WWW(url, Encoding.UTF8.GetBytes(jsonData), headers);
 		yield return www;

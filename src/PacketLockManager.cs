@@ -2,8 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Holds packets back: while every packet is locked (isAllPacketLock) or a named lock is held, NetworkManager
-/// sends nothing. Sends made while the login burst is queued (isProceedToLogin) are counted for
-/// NetworkContentHelper.ProcessLogin.
+/// sends nothing. The requests posted while the login burst is queued (isProceedToLogin) are counted in
+/// loginRequestCount for NetworkContentHelper.ProcessLogin.
 /// </summary>
 public class PacketLockManager
 {
@@ -30,11 +30,7 @@ public class PacketLockManager
 
 	public bool IsLock(string cmd)
 	{
-		if (isAllPacketLock || locks.Count > 0)
-			return true;
-		if (isProceedToLogin)
-			loginRequestCount++;
-		return false;
+		return isAllPacketLock || locks.Count > 0;
 	}
 
 	public void Lock(string name)
