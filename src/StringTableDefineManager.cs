@@ -16,21 +16,11 @@ public class StringTableDefineManager
 
 	public const string TableFolder = "StringTableDefine/";
 
-	private VALRITOLanguage loadedLanguage = VALRITOLanguage.None;
-	private Dictionary<string, string> rows;
+	private readonly LanguageStringTable table = new LanguageStringTable(TableFolder);
 
 	private Dictionary<string, string> Rows
 	{
-		get
-		{
-			VALRITOLanguage language = GameConfig.instance.language;
-			if (rows == null || loadedLanguage != language)
-			{
-				rows = StringTableManager.LoadTable(TableFolder, language);
-				loadedLanguage = language;
-			}
-			return rows;
-		}
+		get { return table.rows; }
 	}
 
 	/// <summary>The text of the value; its name when the table has no row for it.</summary>

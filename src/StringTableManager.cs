@@ -22,33 +22,11 @@ public class StringTableManager
 	/// <summary>What a number with no row gives in front of the number.</summary>
 	public const string MissingMark = "§";
 
-	private VALRITOLanguage loadedLanguage = VALRITOLanguage.None;
-	private Dictionary<string, string> rows;
+	private readonly LanguageStringTable table = new LanguageStringTable(TableFolder);
 
 	private Dictionary<string, string> Rows
 	{
-		get
-		{
-			VALRITOLanguage language = GameConfig.instance.language;
-			if (rows == null || loadedLanguage != language)
-			{
-				rows = LoadTable(TableFolder, language);
-				loadedLanguage = language;
-			}
-			return rows;
-		}
-	}
-
-	/// <summary>The table Resources/&lt;folder&gt;&lt;language&gt;.json; empty when there is none.</summary>
-	public static Dictionary<string, string> LoadTable(string folder, VALRITOLanguage language)
-	{
-		TextAsset asset = Resources.Load<TextAsset>(folder + language);
-		if (asset == null)
-		{
-			Debug.LogWarning("No string table Resources/" + folder + language);
-			return new Dictionary<string, string>();
-		}
-		return UtilFunc.JsonDeserialize<Dictionary<string, string>>(asset.text) ?? new Dictionary<string, string>();
+		get { return table.rows; }
 	}
 
 	/// <summary>The key of an enum value's row.</summary>
@@ -105,5 +83,46 @@ public class StringTableManager
 		if (instance.Rows.TryGetValue(key, out text))
 			return text;
 		return key;
+	}
+}
+
+/// <summary>
+/// The rows of the string table Resources/&lt;folder&gt;&lt;language&gt;.json in the player's language, loaded
+/// again when the language changes; empty when there is no table.
+/// </summary>
+public class LanguageStringTable
+{
+	private readonly string folder;
+	private VALRITOLanguage loadedLanguage = VALRITOLanguage.None;
+	private Dictionary<string, string> loadedRows;
+
+	public LanguageStringTable(string folder)
+	{
+		this.folder = folder;
+	}
+
+	public Dictionary<string, string> rows
+	{
+		get
+		{
+			VALRITOLanguage language = GameConfig.instance.language;
+			if (loadedRows == null || loadedLanguage != language)
+			{
+				loadedRows = Load(language);
+				loadedLanguage = language;
+			}
+			return loadedRows;
+		}
+	}
+
+	private Dictionary<string, string> Load(VALRITOLanguage language)
+	{
+		TextAsset asset = Resources.Load<TextAsset>(folder + language);
+		if (asset == null)
+		{
+			Debug.LogWarning("No string table Resources/" + folder + language);
+			return new Dictionary<string, string>();
+		}
+		return UtilFunc.JsonDeserialize<Dictionary<string, string>>(asset.text) ?? new Dictionary<string, string>();
 	}
 }
