@@ -65,24 +65,13 @@ public class PackageDataManager : ScriptableObject
 	/// </summary>
 	public void SetPackageData(List<ShopPackageInfo> rows)
 	{
-		List<ShopPackageInfo> data = new List<ShopPackageInfo>();
-		if (rows != null)
-		{
-			foreach (ShopPackageInfo row in rows)
-			{
-				if (row != null)
-				{
-					data.Add(row);
-				}
-			}
-		}
-		_data = data.ToArray();
+		_data = ServerTableCache.NonNullRows(rows);
 	}
 
 	#region A CacheSystem
 	public void SaveDataCache()
 	{
-		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
+		ServerTableCache.Save("PackageData", _data);
 	}
 
 	/// <summary>
@@ -90,22 +79,11 @@ public class PackageDataManager : ScriptableObject
 	/// </summary>
 	public void LoadDataCache()
 	{
-		string cacheFileName = GetCacheFileName();
-		if (ES2.Exists(cacheFileName) == false)
-		{
-			return;
-		}
-		ShopPackageInfo[] saved = UtilFunc.JsonDeserialize<ShopPackageInfo[]>(ES2.Load<string>(cacheFileName));
+		ShopPackageInfo[] saved = ServerTableCache.Load<ShopPackageInfo>("PackageData");
 		if (saved != null)
 		{
 			_data = saved;
 		}
-	}
-
-	string GetCacheFileName()
-	{
-		// Each language keeps its own copy: the rows carry their texts.
-		return string.Format("PackageData{0}", GameConfig.instance.language.ToString());
 	}
 	#endregion
 }

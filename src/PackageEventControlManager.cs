@@ -36,24 +36,13 @@ public class PackageEventControlManager : ScriptableObject
 	/// </summary>
 	public void SetPackageEventControlData(List<ShopPackageControlInfo> rows)
 	{
-		List<ShopPackageControlInfo> data = new List<ShopPackageControlInfo>();
-		if (rows != null)
-		{
-			foreach (ShopPackageControlInfo row in rows)
-			{
-				if (row != null)
-				{
-					data.Add(row);
-				}
-			}
-		}
-		_data = data.ToArray();
+		_data = ServerTableCache.NonNullRows(rows);
 	}
 
 	#region A CacheSystem
 	public void SaveDataCache()
 	{
-		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
+		ServerTableCache.Save("PackageEventControl", _data);
 	}
 
 	/// <summary>
@@ -61,22 +50,11 @@ public class PackageEventControlManager : ScriptableObject
 	/// </summary>
 	public void LoadDataCache()
 	{
-		string cacheFileName = GetCacheFileName();
-		if (ES2.Exists(cacheFileName) == false)
-		{
-			return;
-		}
-		ShopPackageControlInfo[] saved = UtilFunc.JsonDeserialize<ShopPackageControlInfo[]>(ES2.Load<string>(cacheFileName));
+		ShopPackageControlInfo[] saved = ServerTableCache.Load<ShopPackageControlInfo>("PackageEventControl");
 		if (saved != null)
 		{
 			_data = saved;
 		}
-	}
-
-	string GetCacheFileName()
-	{
-		// Each language keeps its own copy: the rows carry their texts.
-		return string.Format("PackageEventControl{0}", GameConfig.instance.language.ToString());
 	}
 	#endregion
 }

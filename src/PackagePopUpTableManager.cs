@@ -68,24 +68,13 @@ public class PackagePopUpTableManager : ScriptableObject
 	/// </summary>
 	public void SetPackagePopupData(List<ShopPackagePopupInfo> rows)
 	{
-		List<PackagePopUpTable> data = new List<PackagePopUpTable>();
-		if (rows != null)
-		{
-			foreach (ShopPackagePopupInfo row in rows)
-			{
-				if (row != null)
-				{
-					data.Add(new PackagePopUpTable(row));
-				}
-			}
-		}
-		_data = data.ToArray();
+		_data = System.Array.ConvertAll(ServerTableCache.NonNullRows(rows), row => new PackagePopUpTable(row));
 	}
 
 	#region A CacheSystem
 	public void SaveDataCache()
 	{
-		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
+		ServerTableCache.Save("PackagePopUpTable", _data);
 	}
 
 	/// <summary>
@@ -93,22 +82,11 @@ public class PackagePopUpTableManager : ScriptableObject
 	/// </summary>
 	public void LoadDataCache()
 	{
-		string cacheFileName = GetCacheFileName();
-		if (ES2.Exists(cacheFileName) == false)
-		{
-			return;
-		}
-		PackagePopUpTable[] saved = UtilFunc.JsonDeserialize<PackagePopUpTable[]>(ES2.Load<string>(cacheFileName));
+		PackagePopUpTable[] saved = ServerTableCache.Load<PackagePopUpTable>("PackagePopUpTable");
 		if (saved != null)
 		{
 			_data = saved;
 		}
-	}
-
-	string GetCacheFileName()
-	{
-		// Each language keeps its own copy: the rows carry their texts.
-		return string.Format("PackagePopUpTable{0}", GameConfig.instance.language.ToString());
 	}
 	#endregion
 }

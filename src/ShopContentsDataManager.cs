@@ -53,24 +53,13 @@ public class ShopContentsDataManager : ScriptableObject
 	/// </summary>
 	public void SetShopContentsData(List<ShopContentsData> rows)
 	{
-		List<ShopContentsData> data = new List<ShopContentsData>();
-		if (rows != null)
-		{
-			foreach (ShopContentsData row in rows)
-			{
-				if (row != null)
-				{
-					data.Add(row);
-				}
-			}
-		}
-		_data = data.ToArray();
+		_data = ServerTableCache.NonNullRows(rows);
 	}
 
 	#region A CacheSystem
 	public void SaveDataCache()
 	{
-		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
+		ServerTableCache.Save("ShopContentsData", _data);
 	}
 
 	/// <summary>
@@ -78,22 +67,11 @@ public class ShopContentsDataManager : ScriptableObject
 	/// </summary>
 	public void LoadDataCache()
 	{
-		string cacheFileName = GetCacheFileName();
-		if (ES2.Exists(cacheFileName) == false)
-		{
-			return;
-		}
-		ShopContentsData[] saved = UtilFunc.JsonDeserialize<ShopContentsData[]>(ES2.Load<string>(cacheFileName));
+		ShopContentsData[] saved = ServerTableCache.Load<ShopContentsData>("ShopContentsData");
 		if (saved != null)
 		{
 			_data = saved;
 		}
-	}
-
-	string GetCacheFileName()
-	{
-		// Each language keeps its own copy: the rows carry their texts.
-		return string.Format("ShopContentsData{0}", GameConfig.instance.language.ToString());
 	}
 	#endregion
 }

@@ -69,24 +69,13 @@ public class ShopDataManager : ScriptableObject
 	/// </summary>
 	public void SetShopData(List<ShopData> rows)
 	{
-		List<ShopData> data = new List<ShopData>();
-		if (rows != null)
-		{
-			foreach (ShopData row in rows)
-			{
-				if (row != null)
-				{
-					data.Add(row);
-				}
-			}
-		}
-		_data = data.ToArray();
+		_data = ServerTableCache.NonNullRows(rows);
 	}
 
 	#region A CacheSystem
 	public void SaveDataCache()
 	{
-		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
+		ServerTableCache.Save("ShopData", _data);
 	}
 
 	/// <summary>
@@ -94,22 +83,11 @@ public class ShopDataManager : ScriptableObject
 	/// </summary>
 	public void LoadDataCache()
 	{
-		string cacheFileName = GetCacheFileName();
-		if (ES2.Exists(cacheFileName) == false)
-		{
-			return;
-		}
-		ShopData[] saved = UtilFunc.JsonDeserialize<ShopData[]>(ES2.Load<string>(cacheFileName));
+		ShopData[] saved = ServerTableCache.Load<ShopData>("ShopData");
 		if (saved != null)
 		{
 			_data = saved;
 		}
-	}
-
-	string GetCacheFileName()
-	{
-		// Each language keeps its own copy: the rows carry their texts.
-		return string.Format("ShopData{0}", GameConfig.instance.language.ToString());
 	}
 	#endregion
 }
