@@ -1,20 +1,19 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The lord's bar over a menu: the menu's name, the currencies it shows (GameRule.GetCostTypeInMenuAtIndex),
-/// the back button ("Back", also the back key) and the home button ("Home"), which the menu open listens to.
+/// The lord's bar over a menu: the menu's name, the lord's amount of each currency it shows
+/// (GameRule.GetCostTypeInMenuAtIndex; drawn again when the lord's currencies change), the back button
+/// ("Back", also the back key) and the home button ("Home"), which the menu open listens to.
 /// </summary>
 public class LordInfoGUI : WindowGUI
 {
-	/// <summary>The currency slots of the bar.</summary>
-	private const int CostSlotCount = 4;
-
 	[SerializeField] private UILabel uiTitleLabel;
-	[SerializeField] private UILabel uiCostLabel;
+	[SerializeField] private UILabel[] uiCostLabels;
 	[SerializeField] private UIButton uiCloseButton;
 	[SerializeField] private UIButton _uiHomeButton;
+
+	private MenuType _menuType;
 
 	public event Action OnCloseButtonInLordInfoEvent;
 	public event Action OnHomeButtonInLordInfoEvent;
@@ -28,6 +27,7 @@ public class LordInfoGUI : WindowGUI
 	{
 		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
 		UIEventListener.Get(_uiHomeButton.gameObject).onClick += OnHomeButtonPressed;
+		EventGenerator.instance.OnUpdateLordInfo += OnUpdateLordInfo;
 	}
 
 	protected override void OnDestroy()
@@ -36,6 +36,8 @@ public class LordInfoGUI : WindowGUI
 			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
 		if (_uiHomeButton != null)
 			UIEventListener.Get(_uiHomeButton.gameObject).onClick -= OnHomeButtonPressed;
+		if (EventGenerator.instance != null)
+			EventGenerator.instance.OnUpdateLordInfo -= OnUpdateLordInfo;
 	}
 
 	public override bool OpenWindow()
@@ -53,19 +55,41 @@ public class LordInfoGUI : WindowGUI
 		return base.CloseWindow();
 	}
 
-	/// <summary>Shows the menu's name and the currencies of its bar.</summary>
+	/// <summary>Shows the menu's name and the lord's amount of the currencies of its bar.</summary>
 	public void InitAsMenu(MenuType menuType)
 	{
+		_menuType = menuType;
 		uiTitleLabel.text = StringTableManager.GetString(menuType);
+		UpdateCosts();
+	}
 
-		List<string> costs = new List<string>();
-		for (int i = 0; i < CostSlotCount; ++i)
+	private void UpdateCosts()
+	{
+		for (int i = 0; i < uiCostLabels.Length; ++i)
 		{
-			RewardType costType = GameRule.GetCostTypeInMenuAtIndex(menuType, i);
-			if (costType != RewardType.None)
-				costs.Add(costType.ToString());
+			RewardType costType = GameRule.GetCostTypeInMenuAtIndex(_menuType, i);
+			uiCostLabels[i].gameObject.SetActive(costType != RewardType.None);
+			uiCostLabels[i].text = GetLordAmount(costType).ToString();
 		}
-		uiCostLabel.text = string.Join(" ", costs.ToArray());
+	}
+
+	/// <summary>The lord's amount of a currency of the equipment menu's bar.</summary>
+	private static int GetLordAmount(RewardType costType)
+	{
+		LordUser lordUser = LordUserManager.instance.lordUser;
+		switch (costType)
+		{
+			case RewardType.Gold: return lordUser.gold;
+			case RewardType.RedRuby: return lordUser.cash;
+			case RewardType.ManaStone: return lordUser.manaStone;
+			case RewardType.Diamond: return InventoryItemManager.instance.ItemStackCount(InventoryItemManager.DiamondItemID);
+			default: return 0;
+		}
+	}
+
+	private void OnUpdateLordInfo(LordFlag flag, LordFlagParameter parameter)
+	{
+		UpdateCosts();
 	}
 
 	private void OnCloseButtonPressed(GameObject go)

@@ -218,4 +218,18 @@ public class EquipmentMenuTests : NetworkTest
         Assert.True(RunUntil(() => Touchscreen.Describe().Contains("button: Equip1 \"Helm +0 [New]\"")));
         Assert.DoesNotContain("Mail", Touchscreen.Describe());
     }
+
+    [Fact]
+    public void TheLordsBarShowsHisGoldAndTheGoldLeftAfterAGradeUp()
+    {
+        WriteTable("equipsuccessprobability", new[] { new { _baseEquipEnchant = 1, _goldCost = 100f } });
+        Reply("GRADEUP_EQUIPMENT", "{ \"is_success\": true, \"left_gold\": 400, \"left_cash_gold\": 0, \"equipment\": { \"equip_idx\": 10, \"equip_code\": \"101\", \"enchant_cnt\": 2, \"max_enchant_cnt\": 3, \"crs_idx\": -1 } }");
+        LordUserManager.instance.lordUser.gold = 500;
+        OpenMenu(Equip(10, "101", 1, 3));
+        var gold = GUIManager.instance.GetWindow(WindowType.LordInfo).GetComponentsInChildren<UILabel>(true)[3];
+        Assert.Equal("500", gold.text);
+
+        Tap("Equip1", "GradeUp", "GradeUp");
+        Assert.True(RunUntil(() => gold.text == "400"));
+    }
 }
