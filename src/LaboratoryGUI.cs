@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The laboratory: the level of each of its tools (gene culture, receipt, collection, draw cuts) as
-/// their managers hold it, drawn again on RefreshWindow. The close button or the back key closes it.
+/// their managers hold it, drawn again on RefreshWindow. The close button or the back key closes it, and the
+/// window its top bar came from opens again.
 /// </summary>
 public class LaboratoryGUI : PopupGUI
 {
@@ -29,9 +30,16 @@ public class LaboratoryGUI : PopupGUI
 
 	public override bool CloseWindow()
 	{
-		if (GUIManager.instance != null)
-			GUIManager.instance.CloseWindow(WindowType.LaborartoryTopMenu);
-		return base.CloseWindow();
+		if (GUIManager.instance == null)
+			return base.CloseWindow();
+
+		LaboratoryTopInfoGUI topInfo = GUIManager.instance.GetWindow<LaboratoryTopInfoGUI>(WindowType.LaborartoryTopMenu);
+		GUIManager.instance.CloseWindow(WindowType.LaborartoryTopMenu);
+		if (!base.CloseWindow())
+			return false;
+		if (topInfo != null)
+			GUIManager.instance.OpenWindow(topInfo.previousOpenWindowType);
+		return true;
 	}
 
 	public void RefreshWindow()

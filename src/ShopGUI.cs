@@ -1,16 +1,33 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
-/// The shop. It opens on the tab ShopManager was asked to open (SetOpenUITab); the close button or the
-/// back key closes it.
+/// The shop. It opens on the tab ShopManager was asked to open (SetOpenUITab) and lists that tab's products
+/// of the catalogue as rows (a package as a promotion row); a tab button lists its tab's. The close button
+/// or the back key closes it, and the window its top bar came from opens again.
 /// </summary>
 public class ShopGUI : PopupGUI
 {
+	/// <summary>The tab buttons, in the order of ShopUITabMenu.</summary>
+	[SerializeField] private UIButton[] uiTabButtons;
+	[SerializeField] private UIGrid uiGrid;
+
 	private ShopUITabMenu _tabMenuType = ShopUITabMenu.None;
+	private readonly List<GameObject> _rows = new List<GameObject>();
+
+	protected override void Awake()
+	{
+		base.Awake();
+		foreach (UIButton tabButton in uiTabButtons)
+			UIEventListener.Get(tabButton.gameObject).onClick += OnTabButtonPressed;
+	}
 
 	public override bool OpenWindow()
 	{
-		_tabMenuType = ShopManager.instance.openTabMenu;
 		if (!base.OpenWindow())
 			return false;
+		ShowTab(ShopManager.instance.openTabMenu);
 		GUIManager.instance.OpenWindow(WindowType.ShopTopMenu);
 		EventGenerator.instance.UpdateShopOpenComplete();
 		return true;
@@ -18,14 +35,56 @@ public class ShopGUI : PopupGUI
 
 	public override bool CloseWindow()
 	{
-		if (GUIManager.instance != null)
-			GUIManager.instance.CloseWindow(WindowType.ShopTopMenu);
-		return base.CloseWindow();
+		if (GUIManager.instance == null)
+			return base.CloseWindow();
+
+		ShopTopInfoGUI topInfo = GUIManager.instance.GetWindow<ShopTopInfoGUI>(WindowType.ShopTopMenu);
+		GUIManager.instance.CloseWindow(WindowType.ShopTopMenu);
+		if (!base.CloseWindow())
+			return false;
+		if (topInfo != null)
+			GUIManager.instance.OpenWindow(topInfo.previousOpenWindowType);
+		return true;
 	}
 
 	/// <summary>The tab the shop shows.</summary>
 	public ShopUITabMenu GetTabMenuType()
 	{
 		return _tabMenuType;
+	}
+
+	private void OnTabButtonPressed(GameObject go)
+	{
+		SoundManager.PlayTouchSound(UITouchSoundType.ButtonOK);
+		ShowTab((ShopUITabMenu)Array.IndexOf(uiTabButtons, go.GetComponent<UIButton>()));
+	}
+
+	/// <summary>Lists the products whose tab (ShopData.tap) is the tab.</summary>
+	private void ShowTab(ShopUITabMenu tab)
+	{
+		_tabMenuType = tab;
+		foreach (GameObject row in _rows)
+			Destroy(row);
+		_rows.Clear();
+
+		foreach (ShopData shopData in ShopDataManager.instance.data)
+		{
+			if (shopData == null || shopData.tap != (int)tab)
+				continue;
+
+			GameObject row;
+			if (shopData.category == (int)ShopCategory.PackageItem)
+			{
+				row = ResourceManager.CreateGUIPrefab("Widget/ShopPromotionListItem", uiGrid.gameObject);
+				row.GetComponent<ShopPromotionListItem>().InitFillUpData(shopData);
+			}
+			else
+			{
+				row = ResourceManager.CreateGUIPrefab("Widget/ShopCoinListItem", uiGrid.gameObject);
+				row.GetComponent<ShopCoinListItem>().SetShopData(shopData);
+			}
+			_rows.Add(row);
+		}
+		uiGrid.Reposition();
 	}
 }

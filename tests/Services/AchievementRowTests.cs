@@ -60,7 +60,7 @@ public class AchievementRowTests : NetworkTest
     }
 
     [Fact]
-    public void MovingToTheShopOpensItOnItsTabWithItsTopBar()
+    public void MovingToTheShopOpensItOnItsTabWithItsTopBarAndItsCloseLeadsToTheLobby()
     {
         WriteTable("achievedata", new[] { new { _achieveNumber = 0x104002, _achieveTap = 1, _achieveOrder = 1, _achieveCondition = 3,
             _achieveName = "Shopper", _place = (int)AchievementToMenuType.ShopTabCoin } });
@@ -80,5 +80,28 @@ public class AchievementRowTests : NetworkTest
         Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.Shop)));
         Assert.True(GUIManager.instance.IsOpen(WindowType.ShopTopMenu));
         Assert.Equal(ShopUITabMenu.Coin, GUIManager.instance.GetWindow<ShopGUI>(WindowType.Shop).GetTabMenuType());
+        Type("Close");
+        Assert.False(GUIManager.instance.IsOpen(WindowType.ShopTopMenu));
+        Assert.True(GUIManager.instance.IsOpen(WindowType.MainLobby));
+    }
+
+    [Fact]
+    public void BackFromTheLaboratoryItsMoveToOpenedLeadsToTheLobby()
+    {
+        WriteTable("achievedata", new[] { new { _achieveNumber = 0x104003, _achieveTap = 1, _achieveOrder = 1, _achieveCondition = 3,
+            _achieveName = "Scientist", _place = (int)AchievementToMenuType.LaboratoryMenu } });
+        WriteData("Resources/GUI/Test/AchievementRow.prefab.json", Row);
+        StartNetwork();
+        DungeonManager.instance.AddDungeonClear(new ClearStageInfo(0x101040));
+        var achievement = new Achievement(0x104003);
+        achievement.Update(new AchieveList { count = 1 });
+        ResourceManager.CreateGUIPrefab("Test/AchievementRow", GUIManager.instance.uiAnchor.gameObject).GetComponent<AchievementDisplay>().Set(achievement);
+
+        Type("Button");
+        Type("OK");
+        Assert.True(GUIManager.instance.IsOpen(WindowType.LaborartoryTopMenu));
+        Type("!back");
+        Assert.False(GUIManager.instance.IsOpen(WindowType.LaboratoryGUI));
+        Assert.True(GUIManager.instance.IsOpen(WindowType.MainLobby));
     }
 }

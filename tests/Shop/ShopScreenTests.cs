@@ -21,6 +21,32 @@ public class ShopScreenTests : NetworkTest
     }
 
     [Fact]
+    public void TheShopListsTheRowsOfItsTabSwitchesTabAndARowBuys()
+    {
+        Reply("GET_SHOP_LIST", "{ \"is_update\": true, \"shop_list\": [ "
+            + "{ \"_shopId\": 2097409, \"_category\": 11, \"_itemCategory\": 18, \"_itemId\": 65537, \"_count\": 10, \"_coinPrice\": 50, \"_tap\": 1, \"_purchaselimittype\": 255, \"_name\": \"Aria genes\" }, "
+            + "{ \"_shopId\": 2097410, \"_category\": 11, \"_itemCategory\": 18, \"_itemId\": 65537, \"_coinPrice\": 500, \"_tap\": 1, \"_purchaselimittype\": 255, \"_name\": \"Gene crate\" }, "
+            + "{ \"_shopId\": 3670018, \"_category\": 7, \"_tap\": 7, \"_purchaselimittype\": 255, \"_name\": \"Weekend chest\" } ] }");
+        Reply("SHOP_BUY", "{ \"shop_code\": \"200101\", \"lord_info\": { \"coin\": 50 } }");
+        var network = StartLobby();
+        LordUserManager.instance.lordUser.coin = 100;
+        GeneDataManager.instance.UpdateGene(new GeneInfo { gene_code = "10001", gene_count = 3 });
+        ShopManager.instance.SetOpenUITab(ShopUITabMenu.Coin);
+        network.SendShopDataList();
+
+        Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.Shop)));
+        Assert.Contains("\"Gene crate\"", Touchscreen.Describe());
+        Type("Recommend");
+        Assert.Contains("button: Buy \"Weekend chest\"", Touchscreen.Describe());
+        Assert.DoesNotContain("Aria genes", Touchscreen.Describe());
+        Type("Coin");
+        Type("Aria genes");
+        Type("OK");
+        Assert.True(RunUntil(() => Touchscreen.Describe().Contains("You bought Aria genes.")));
+        Assert.Equal("200101", server.ReceivedPackets().Last()["shop_code"].ToString());
+    }
+
+    [Fact]
     public void ACoinRowShowsItsLimitAndBuysWhatThePickerChose()
     {
         WriteTable("shopdata", new[] { new { _shopId = 0x200101, _category = 11, _itemCategory = 18, _itemId = 0x10001, _count = 10, _coinPrice = 50,
