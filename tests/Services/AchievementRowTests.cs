@@ -101,6 +101,7 @@ public class AchievementRowTests : NetworkTest
         Type("OK");
         Assert.True(GUIManager.instance.IsOpen(WindowType.LaborartoryTopMenu));
         Type("!back");
+        UnityEngine.Player.Frame();
         Assert.False(GUIManager.instance.IsOpen(WindowType.LaboratoryGUI));
         Assert.True(GUIManager.instance.IsOpen(WindowType.MainLobby));
     }
