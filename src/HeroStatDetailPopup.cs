@@ -2,9 +2,10 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Every stat of a hero, one line each in the order of its stat list.
+/// Every stat of a hero, one line each in the order of its stat list; its close button or the back key
+/// closes it.
 /// </summary>
-public class HeroStatDetailPopup : WindowGUI
+public class HeroStatDetailPopup : PopupGUI
 {
 	[SerializeField] private UILabel uiStats;
 

@@ -46,6 +46,16 @@ public class RebirthResultTests : NetworkTest
         Assert.Equal(new[] { "Slash", "Guard" }, result.GetComponentsInChildren<CreatureSkillIcon>(false).Select(i => i.curSkillData.skillName));
         Assert.Equal(ButtonState.On, result.transform.Find("Unlock").GetComponent<SpriteOnOff>().state);
 
+        // Its detail lists every stat over the result; the back key takes it away first.
+        Type("Detail");
+        var detail = GUIManager.instance.GetWindow(WindowType.HeroStatDetailPopup);
+        Assert.True(detail.isOpened);
+        Assert.StartsWith("HP 150\nMP 20\n", Text(detail, "Stats"));
+        Type("!back");
+        UnityEngine.Player.Frame();
+        Assert.False(detail.isOpened);
+        Assert.True(result.isOpened);
+
         Type("Close");
         Assert.False(result.isOpened);
     }
