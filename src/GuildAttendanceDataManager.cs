@@ -25,6 +25,8 @@ public class GuildAttendanceDataManager
 
 	private List<GuildAttendanceInfo> _data = new List<GuildAttendanceInfo>();
 
+	public List<GuildAttendanceInfo> data { get { return _data; } }
+
 	/// <summary>
 	/// Takes a new reward table; a missing one is refused (false) and the held one stays.
 	/// </summary>

@@ -22,10 +22,14 @@ public partial class GuildMemberInfo
 }
 
 /// <summary>
-/// A day of the guild attendance reward list, kept by GuildAttendanceDataManager.
+/// A row of the guild attendance reward list, kept by GuildAttendanceDataManager: how many members
+/// attended and what that gives (a RewardType and its count).
 /// </summary>
 public partial class GuildAttendanceInfo
 {
+	public int attend_count;
+	public int reward_type;
+	public int reward_count;
 }
 #endregion
 

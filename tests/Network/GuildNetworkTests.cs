@@ -85,6 +85,21 @@ public class GuildNetworkTests : NetworkTest
 		Assert.True(RunUntil(() => checkedIn && rewarded && GuildAttendanceDataManager.LoadData() == 3));
 	}
 
+	[Fact]
+	public void TheAttendanceRewardListOpensWithItsRowsAndCloses()
+	{
+		Reply("GET_ATTENDANCE_GUILD_LIST", "{ \"is_update\": true, \"attendance_guild_time_idx\": 3, \"attendance_guild_list\": [ " +
+			"{ \"attend_count\": 5, \"reward_type\": 0, \"reward_count\": 100 }, { \"attend_count\": 10, \"reward_type\": 1, \"reward_count\": 2 } ] }");
+		var network = Lobby();
+
+		network.SendGetGuildAttendanceCount(true);
+
+		Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.GuildAttendRewardPopupUI)));
+		Assert.Contains("label: 5: Gold x100\n10: RedRuby x2", Touchscreen.Describe());
+		Type("Close");
+		Assert.False(GUIManager.instance.IsOpen(WindowType.GuildAttendRewardPopupUI));
+	}
+
 	void RaidDungeon()
 	{
 		WriteTable("dungeondata", new[] { new { _dgId = 0xA00001, _regionId = 0xA00, _dgNo = 1, _dgName = "Raid", _dgType = 30 } });
