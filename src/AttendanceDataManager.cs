@@ -39,6 +39,11 @@ public class AttendanceDataManager
 	private SaveFile _file = new SaveFile();
 
 	/// <summary>
+	/// The days held, in day order.
+	/// </summary>
+	public List<AttendanceInfo> attendances { get { return _file.attendances; } }
+
+	/// <summary>
 	/// Takes the server's list; false when it is empty, which keeps the list held.
 	/// </summary>
 	public bool SetAttendanceData(List<AttendanceInfo> list)

@@ -1,7 +1,9 @@
 /// <summary>
-/// A day of the attendance rewards: the day and what it gives (a RewardType, its table id and count).
+/// A day of the attendance rewards: the day and what it gives (a RewardType and its count).
 /// </summary>
 public partial class AttendanceInfo
 {
 	public int day;
+	public int reward_type;
+	public int reward_count;
 }

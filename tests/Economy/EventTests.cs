@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 public class EventTests : NetworkTest
@@ -60,34 +61,47 @@ public class EventTests : NetworkTest
         network.SendRequestAttendanceList(0);
 
         Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.AttendanceCheckPopupGUI)));
+        Assert.Contains("label: 1: RedRuby x10\n2: RedRuby x50", Touchscreen.Describe());
+        Type("Close");
+        Assert.False(GUIManager.instance.IsOpen(WindowType.AttendanceCheckPopupGUI));
     }
 
     [Fact]
-    public void TheShortAttendanceEventIsKeptAndItsPopupOpens()
+    public void TheShortAttendanceEventIsKeptAndItsPopupShowsItsTextsAndDays()
     {
+        WriteData("Resources/StringTable/English.json", "{ \"11\": \"Stone library\", \"12\": \"Come each day\", \"13\": \"Ends soon\", \"21\": \"Gold\", \"22\": \"Ruby\" }");
         Reply("GET_ATTENDANCE_SHORT_LIST", "{ \"is_update\": true, \"system_attendance_short_update_idx\": 5, " +
-            "\"system_attendance_short_popup\": [ { \"_popupCode\": 1, \"_startDate\": \"2000-01-01\", \"_endDate\": \"2099-01-01\" } ], " +
-            "\"system_attendance_short_reward\": [ { \"_popupCode\": 1, \"_dayNo\": 1 } ] }");
+            "\"system_attendance_short_popup\": [ { \"_popupCode\": 1, \"_popupTitle\": 11, \"_popupDesc\": 12, \"_popupWarning\": 13 } ], " +
+            "\"system_attendance_short_reward\": [ { \"_popupCode\": 1, \"_dayNo\": 2, \"_name\": 22 }, { \"_popupCode\": 1, \"_dayNo\": 1, \"_name\": 21 } ] }");
         var network = StartLobby();
 
         network.SendRequestShortTermAttendanceEvent(0);
 
         Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.ShorTermAttendancePopupGUI)));
         Assert.Single(ShortAttendPopupManager.instance.data);
-        Assert.Single(ShortAttendDataManager.instance.data);
+        var popup = GUIManager.instance.GetWindow(WindowType.ShorTermAttendancePopupGUI);
+        Assert.Equal(new[] { "Stone library", "Come each day", "Ends soon", "1", "Gold", "2", "Ruby" },
+            popup.GetComponentsInChildren<UILabel>(false).Select(l => l.text).Where(t => !string.IsNullOrEmpty(t)));
+        Type("Close");
+        Assert.False(popup.isOpened);
     }
 
     [Fact]
-    public void TheReturningLordsAttendanceIsKeptAndItsPopupOpens()
+    public void TheReturningLordsAttendanceIsKeptAndItsPopupShowsItsDays()
     {
-        Reply("GET_ATTENDANCE_SHORT_LIST", "{ \"is_update\": true, \"system_attendance_short_update_idx\": 5, " +
-            "\"system_attendance_short_popup\": [ { \"_popupCode\": 2 } ], \"system_attendance_short_reward\": [ { \"_popupCode\": 2, \"_dayNo\": 1 } ] }");
+        WriteData("Resources/StringTable/English.json", "{ \"31\": \"Welcome back\", \"21\": \"Gold\", \"22\": \"Ruby\" }");
+        Reply("GET_ATTENDANCE_SHORT_LIST", "{ \"is_update\": true, \"system_attendance_short_update_idx\": 5, \"system_attendance_short_popup\": [ { \"_popupCode\": 2, \"_popupTitle\": 31 } ], " +
+            "\"system_attendance_short_reward\": [ { \"_popupCode\": 2, \"_dayNo\": 1, \"_name\": 21 }, { \"_popupCode\": 2, \"_dayNo\": 2, \"_name\": 22 } ] }");
         var network = StartLobby();
 
         network.SendRequestShortTermDormantAttendanceEvent(0);
 
         Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.ShortTermDormantAttendancePopupGUI)));
-        Assert.Equal(2, ShortAttendDataManager.instance.data[0].popupCode);
+        var screen = Touchscreen.Describe();
+        Assert.Contains("Welcome back", screen);
+        Assert.True(screen.IndexOf("label: Gold") < screen.IndexOf("label: Ruby"));
+        Type("Close");
+        Assert.False(GUIManager.instance.IsOpen(WindowType.ShortTermDormantAttendancePopupGUI));
     }
 
     [Fact]
