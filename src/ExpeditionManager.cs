@@ -27,6 +27,8 @@ public class ExpeditionManager
 
 	public ExpeditionServerReward expeditionServerReward { get { return _expeditionServerReward; } }
 
+	public IEnumerable<ExpeditionInfo> expeditions { get { return _expeditions.Values; } }
+
 	/// <summary>
 	/// The level table's row of the lord's level (the last of them when there are several); null
 	/// when the table lacks it.

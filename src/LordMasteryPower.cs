@@ -115,6 +115,20 @@ public class LordMasteryPower
 		}
 	}
 
+	/// <summary>
+	/// The learned masteries of one kind: their level by code.
+	/// </summary>
+	public Dictionary<int, int> GetActiveMasteries(LordMasteryType type)
+	{
+		Dictionary<int, int> masteries = new Dictionary<int, int>();
+		foreach (KeyValuePair<int, LordMasteryType> pair in _masteryTypes)
+		{
+			if (pair.Value == type)
+				masteries.Add(pair.Key, _activeMasteries[pair.Key]);
+		}
+		return masteries;
+	}
+
 	private void ClearBonuses()
 	{
 		_needGoldReduceRateInComposeCreature = 0f;

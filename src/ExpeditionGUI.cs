@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The expedition menu (WindowType.Expedetion): a line for each expedition under way (ExpeditionManager),
+/// its slot, region and length.
+/// </summary>
+public class ExpeditionGUI : LobbyMenuGUI
+{
+	[SerializeField] private UILabel uiExpeditions;
+
+	public override bool OpenWindow()
+	{
+		List<string> lines = new List<string>();
+		foreach (ExpeditionInfo expedition in ExpeditionManager.instance.expeditions)
+			lines.Add(string.Format("Slot {0}: region {1:X} {2} min", expedition.slot, expedition.regionID, expedition.totalMinutes));
+
+		uiExpeditions.text = string.Join("\n", lines.ToArray());
+		return base.OpenWindow();
+	}
+}
