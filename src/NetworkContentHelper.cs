@@ -8,7 +8,7 @@ public class NetworkContentHelper
 
 	/// <summary>
 	/// Counts one reply of the login burst; when every request the burst sent has been answered, the packet
-	/// lock is lifted, the lobby opens and the chat connects.
+	/// lock is lifted, the lobby opens, the mail counts are asked for and the chat connects.
 	/// </summary>
 	public void ProcessLogin()
 	{
@@ -24,6 +24,7 @@ public class NetworkContentHelper
 		locks.loginRequestCount = 0;
 		locks.isAllPacketLock = false;
 		GUIManager.instance.OpenWindow(WindowType.MainLobby);
+		NetworkManager.instance.SendGetMailInfoOnLogin();
 		NetworkManager.instance.ChattingConnect();
 	}
 

@@ -62,4 +62,16 @@ public class LoginTests : NetworkTest
         Type("Start");
         Assert.True(RunUntil(() => server.ReceivedPackets().Length == 2));
     }
+
+    [Fact]
+    public void TheLoginAsksForTheMailCountsOnceTheLobbyOpens()
+    {
+        StartGame();
+        Reply("GET_MAIL_INFO", "{ \"mail_count_list\": [ { \"m_kind\": 1, \"mail_count\": 3, \"expire_date\": \"2099-01-01T00:00:00Z\" } ] }");
+
+        Type("Start");
+
+        Assert.True(RunUntil(() => MailManager.instance.GetMailBox(MailKind.Mail).totalMailCount == 3, 20));
+        Assert.True(GUIManager.instance.IsOpen(WindowType.MainLobby));
+    }
 }
