@@ -197,4 +197,17 @@ public class OptionTests : NetworkTest
         Assert.True(RunUntil(BackOnTheTitle));
         Assert.Equal(VALRITOServerNode.Asia, GameConfig.instance.serverNode);
     }
+
+    [Fact]
+    public void RestorePurchasesFindsNothingBoughtWithTheShippedProducts()
+    {
+        CopyShipped("datatable");
+        StartNetwork();
+        OpenOptions("Misc");
+
+        Type("RestorePurchases");
+
+        Assert.True(RunUntil(() => Touchscreen.Describe().Contains("label: NotFoundPurchased")));
+        Assert.Equal(RestorationPurchaseType.None, InAppPurchaseManager.instance.restorationPurchaseType);
+    }
 }
