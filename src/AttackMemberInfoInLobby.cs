@@ -52,6 +52,7 @@ public class AttackMemberInfoInLobby : MonoBehaviour
 	{
 		_curItem = null;
 		uiName.text = LordUserManager.instance.lordUser.nickName;
+		uiPortrait.UpdateDisplayAtLevel(LordUserManager.instance.lordData.lordLevel);
 		ShowFace(CreatureFaceType.Normal);
 	}
 

@@ -124,4 +124,19 @@ public class HeroScreenTests : UITest
         Assert.Equal("Rook", Text(heroInfo, "Hero"));
         Assert.Equal("DetailStat", Text(heroInfo, "Tab"));
     }
+
+    [Fact]
+    public void PortraitPopupShowsTheLordsLevelAfterAHero()
+    {
+        InventoryCreatureManager.instance.AddItem(new InventoryCreatureData(new CreatureInfo { crs_idx = 7, crs_code = "1231", crs_level = 5 }));
+        LordUserManager.instance.lordData.lordLevel = 12;
+        StartGUI();
+        var popup = (HeroPortraitPopupGUI)GUIManager.instance.OpenAndReturnWindow(WindowType.HeroPortraitPopupGUI);
+        popup.DisplayMember(7);
+        Assert.Equal("5", Text(popup, "Member/Portrait/uiLevel"));
+
+        popup.DisplayLord();
+
+        Assert.Equal("12", Text(popup, "Member/Portrait/uiLevel"));
+    }
 }
