@@ -153,4 +153,29 @@ public class AccountTests : NetworkTest
         Assert.True(RunUntil(() => UtilFunc.GetGameTimeZoneOffset() == 540));
         typeof(UtilFunc).GetField("_gameTimeZoneOffset", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
     }
+
+    [Fact]
+    public void TheAccountLinkReturnsToATitleOfferingTheLoginTypesAndTheRestoreWindow()
+    {
+        LogIn();
+        GUIManager.instance.OpenWindow(WindowType.Option);
+        UnityEngine.Player.Frame();
+        Type("Misc");
+
+        Type("AccountLink");
+
+        Assert.True(RunUntil(() => BackOnTheTitle() && GUIManager.instance.IsOpen(WindowType.AccountRestore)));
+        Assert.False(GameConfig.instance.isConnectAccoutnAtTitle);
+        Assert.DoesNotContain("button: Start", Touchscreen.Describe());
+        Assert.Contains("button: LoginGoogle [disabled]", Touchscreen.Describe());
+        Type("Close");
+        Assert.DoesNotContain("[disabled]", Touchscreen.Describe());
+        int sent = Sent().Length;
+
+        Type("LoginGoogle");
+
+        Assert.Contains("button: LoginGuest", Touchscreen.Describe());
+        Assert.DoesNotContain("[disabled]", Touchscreen.Describe());
+        Assert.False(RunUntil(() => Sent().Length > sent, 1));
+    }
 }
