@@ -26,7 +26,7 @@ public abstract class GameTest : IDisposable
         ResetSingletons();
     }
 
-    /// <summary>Clears every static _instance of the game's classes, as a new start of the program does.</summary>
+    /// <summary>Clears every static _instance of the game's classes and the settings read, as a new start of the program does.</summary>
     static void ResetSingletons()
     {
         foreach (var t in typeof(GameConfig).Assembly.GetTypes())
@@ -35,6 +35,8 @@ public abstract class GameTest : IDisposable
             var f = t.GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
             if (f != null && !f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);
         }
+        foreach (var f in typeof(IXMERO.Util.Settings).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            f.SetValue(null, null);
     }
 
     /// <summary>Writes a file under the test's data folder.</summary>
