@@ -18,11 +18,13 @@ public class LoginTests : NetworkTest
     {
         WriteData("Resources/StringTable/English.json", "{ \"UIText.ChattingChannelJoin\": \"Channel {0} joined.\" }");
         StartGame();
+        Reply("GET_CLEAR_STAGE", "{ \"clear_stage_info\": [ { \"dg_code\": \"101010\", \"clear_cnt\": 1, \"score\": 3 } ] }");
 
         Type("Start");
 
         Assert.True(RunUntil(() => GUIManager.instance.IsOpen(WindowType.MainLobby), 20));
         Assert.Equal(GameApp.GameSceneType.Lobby, GameApp.instance.gameSceneType);
+        Assert.Equal(0x101, DungeonManager.instance.lastRegionId);
         Assert.Equal("Tester", LordUserManager.instance.lordUser.nickName);
         Assert.False(PacketLockManager.instance.isAllPacketLock);
         Assert.Equal(2, DungeonDataManager.instance.data.Length);
