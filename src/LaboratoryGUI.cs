@@ -30,16 +30,7 @@ public class LaboratoryGUI : PopupGUI
 
 	public override bool CloseWindow()
 	{
-		if (GUIManager.instance == null)
-			return base.CloseWindow();
-
-		LaboratoryTopInfoGUI topInfo = GUIManager.instance.GetWindow<LaboratoryTopInfoGUI>(WindowType.LaborartoryTopMenu);
-		GUIManager.instance.CloseWindow(WindowType.LaborartoryTopMenu);
-		if (!base.CloseWindow())
-			return false;
-		if (topInfo != null)
-			GUIManager.instance.OpenWindow(topInfo.previousOpenWindowType);
-		return true;
+		return TopInfoGUI.CloseWithMenu(WindowType.LaborartoryTopMenu, () => base.CloseWindow());
 	}
 
 	public void RefreshWindow()

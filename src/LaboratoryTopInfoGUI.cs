@@ -1,5 +1,4 @@
-/// <summary>The laboratory's top bar (WindowType.LaborartoryTopMenu); previousOpenWindowType is where its back leads.</summary>
-public class LaboratoryTopInfoGUI : WindowGUI
+/// <summary>The laboratory's top bar (WindowType.LaborartoryTopMenu).</summary>
+public class LaboratoryTopInfoGUI : TopInfoGUI
 {
-	public WindowType previousOpenWindowType = WindowType.MainLobby;
 }

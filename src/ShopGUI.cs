@@ -35,16 +35,7 @@ public class ShopGUI : PopupGUI
 
 	public override bool CloseWindow()
 	{
-		if (GUIManager.instance == null)
-			return base.CloseWindow();
-
-		ShopTopInfoGUI topInfo = GUIManager.instance.GetWindow<ShopTopInfoGUI>(WindowType.ShopTopMenu);
-		GUIManager.instance.CloseWindow(WindowType.ShopTopMenu);
-		if (!base.CloseWindow())
-			return false;
-		if (topInfo != null)
-			GUIManager.instance.OpenWindow(topInfo.previousOpenWindowType);
-		return true;
+		return TopInfoGUI.CloseWithMenu(WindowType.ShopTopMenu, () => base.CloseWindow());
 	}
 
 	/// <summary>The tab the shop shows.</summary>

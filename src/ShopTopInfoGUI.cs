@@ -1,5 +1,4 @@
-/// <summary>The shop's top bar (WindowType.ShopTopMenu); previousOpenWindowType is where its back leads.</summary>
-public class ShopTopInfoGUI : WindowGUI
+/// <summary>The shop's top bar (WindowType.ShopTopMenu).</summary>
+public class ShopTopInfoGUI : TopInfoGUI
 {
-	public WindowType previousOpenWindowType = WindowType.MainLobby;
 }
