@@ -35,9 +35,6 @@ public partial class FriendManager
 	/// </summary>
 	public bool isTutorialDungeonList;
 
-	/// <summary>
-	/// How many friends the lord may have (his friend slots).
-	/// </summary>
 	public int maxGameFriend;
 
 	private List<FriendInfo> GetList(FriendType friendType)
@@ -51,9 +48,6 @@ public partial class FriendManager
 		return list;
 	}
 
-	/// <summary>
-	/// The list itself (changes to it are the manager's).
-	/// </summary>
 	public List<FriendInfo> GetFriendList(FriendType friendType)
 	{
 		return GetList(friendType);
@@ -101,9 +95,6 @@ public partial class FriendManager
 		}
 	}
 
-	/// <summary>
-	/// Takes a lord out of a list and returns his entry (null if he was not in it).
-	/// </summary>
 	public FriendInfo RemoveFriend(FriendType friendType, long userId)
 	{
 		List<FriendInfo> list = GetList(friendType);
@@ -121,9 +112,6 @@ public partial class FriendManager
 		return removed;
 	}
 
-	/// <summary>
-	/// Takes the entry at index out (nothing when the list is shorter) and returns it.
-	/// </summary>
 	public FriendInfo RemoveFriendAt(FriendType friendType, int index)
 	{
 		List<FriendInfo> list = GetList(friendType);
@@ -141,17 +129,11 @@ public partial class FriendManager
 		GetList(friendType).Clear();
 	}
 
-	/// <summary>
-	/// The lord was asked to be a friend (the request is on its way or held by the server).
-	/// </summary>
 	public void AddAskBeFriendshipUser(long userId)
 	{
 		_askBeFriendshipUsers.Add(userId);
 	}
 
-	/// <summary>
-	/// Marks a friend as new (not yet seen in the friend list).
-	/// </summary>
 	public void AddNewFriend(long userId)
 	{
 		_newFriends.Add(userId);
@@ -162,9 +144,6 @@ public partial class FriendManager
 		_needUpdateLists[friendType] = isNeedUpdate;
 	}
 
-	/// <summary>
-	/// A new day: friendship points can go to every friend again, and the lists are fetched again.
-	/// </summary>
 	public void ResetDaliyData()
 	{
 		foreach (FriendInfo friendInfo in GetList(FriendType.Game))
@@ -175,9 +154,6 @@ public partial class FriendManager
 		SetNeedUpdateList(FriendType.MakeFriend, true);
 	}
 
-	/// <summary>
-	/// The shop product that adds friend slots (category ExpandFriendSlot); -1 if the shop has none.
-	/// </summary>
 	public int GetFriendSlotExtendShopID()
 	{
 		ShopDataManager shop = ShopDataManager.instance;

@@ -28,7 +28,6 @@ public partial class GUIManager
 		get { return _menuNotifyManager; }
 	}
 
-	/// <summary>The window of the type as T if it has been created and is one, else null.</summary>
 	public T GetWindow<T>(WindowType type) where T : WindowGUI
 	{
 		return GetWindow(type) as T;
@@ -65,7 +64,6 @@ public partial class GUIManager
 
 	private readonly Dictionary<long, GameObject> _memberModels = new Dictionary<long, GameObject>();
 
-	/// <summary>Builds the figure of the creature for what it wears now, in place of any it had.</summary>
 	public void CreateCreatureModel(InventoryCreatureData creature)
 	{
 		if (creature == null)
@@ -86,7 +84,6 @@ public partial class GUIManager
 		_memberModels[creature.instanceId] = model;
 	}
 
-	/// <summary>Drops the figure of the creature, if it has one.</summary>
 	public void RemoveMemberModel(long instanceId)
 	{
 		GameObject model;

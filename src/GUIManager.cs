@@ -21,7 +21,6 @@ public partial class GUIManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>The folder under Resources that holds the window prefabs.</summary>
 	public const string WindowPrefabFolder = "GUI/";
 
 	[SerializeField] private Camera _uiCamera;
@@ -36,13 +35,11 @@ public partial class GUIManager : MonoBehaviour
 		get { return instance != null ? instance._uiCamera : null; }
 	}
 
-	/// <summary>The object the windows are created under.</summary>
 	public Transform uiAnchor
 	{
 		get { return _uiAnchor; }
 	}
 
-	/// <summary>Holds the touch effects that play over the interface.</summary>
 	public TouchEffectManager touchEffectManager
 	{
 		get { return _touchEffectManager; }
@@ -55,10 +52,8 @@ public partial class GUIManager : MonoBehaviour
 		get { return _visitMode; }
 	}
 
-	/// <summary>The lord whose camp is visited (SetVisitMode).</summary>
 	public long visitLordId { get; private set; }
 
-	/// <summary>The visit waiting for its camp to arrive from the server.</summary>
 	public VisitMode visitReserveMode = VisitMode.None;
 
 	/// <summary>The package popup whose goods a window opened from it shows.</summary>
@@ -133,8 +128,6 @@ public partial class GUIManager : MonoBehaviour
 		return go;
 	}
 
-	/// <summary>Creates the window of the type (hidden and prepared) if it is not there yet; null when it has
-	/// no prefab.</summary>
 	private WindowGUI CreateWindow(WindowType type)
 	{
 		var window = GetWindow(type);
@@ -164,7 +157,6 @@ public partial class GUIManager : MonoBehaviour
 		return window;
 	}
 
-	/// <summary>The window of the type if it has been created, else null.</summary>
 	public WindowGUI GetWindow(WindowType type)
 	{
 		WindowGUI window;
@@ -174,7 +166,6 @@ public partial class GUIManager : MonoBehaviour
 		return null;
 	}
 
-	/// <summary>Opens the window of the type, creating it first if needed.</summary>
 	public void OpenWindow(WindowType type)
 	{
 		var window = CreateWindow(type);
@@ -182,14 +173,12 @@ public partial class GUIManager : MonoBehaviour
 			window.OpenWindow();
 	}
 
-	/// <summary>Opens the window of the type and gives it back (null when it has no prefab).</summary>
 	public WindowGUI OpenAndReturnWindow(WindowType type)
 	{
 		OpenWindow(type);
 		return GetWindow(type);
 	}
 
-	/// <summary>Closes the window of the type when it is there.</summary>
 	public void CloseWindow(WindowType type)
 	{
 		var window = GetWindow(type);
@@ -203,7 +192,6 @@ public partial class GUIManager : MonoBehaviour
 		return window != null && window.isOpened;
 	}
 
-	/// <summary>True when every open window is of one of the types.</summary>
 	public bool AreOnlyWindowTypesOpen(List<WindowType> types)
 	{
 		foreach (var each in windows)
@@ -223,13 +211,11 @@ public partial class GUIManager : MonoBehaviour
 		return CreateWindow(type, parent != null ? parent : _uiAnchor) as T;
 	}
 
-	/// <summary>Forgets the window of the type (its owner keeps or destroys its object).</summary>
 	public void UnregisterGUI(WindowType type)
 	{
 		windows.Remove(type);
 	}
 
-	/// <summary>Destroys the window of the type and forgets it.</summary>
 	public void DestroyWindowsGUI(WindowType type)
 	{
 		var window = GetWindow(type);
@@ -238,7 +224,6 @@ public partial class GUIManager : MonoBehaviour
 			Destroy(window.gameObject);
 	}
 
-	/// <summary>Makes the screens show the camp of the lord visited in the mode, or the player's own with None.</summary>
 	public void SetVisitMode(VisitMode mode, long lordId)
 	{
 		_visitMode = mode;

@@ -8,18 +8,15 @@ using UnityEngine;
 /// </summary>
 public partial class GameConfig
 {
-	/// <summary>How the NPA platform sign-in stands.</summary>
 	public NetworkManager.EnterToyStatus statusForEnterToy = NetworkManager.EnterToyStatus.None;
 	/// <summary>True once NPA was entered in this run: entering again answers at once.</summary>
 	public bool isEnteredToy = false;
-	/// <summary>The login type of the lord's NPA account (the platform it signs in with).</summary>
 	public static NPA.NPLoginType npaLoginType = NPA.NPLoginType.NPLoginTypeNotLogined;
 
 	public VALRITOServerNode serverNode = VALRITOServerNode.None;
 	/// <summary>The node chosen to take effect at the next logout (None for no change).</summary>
 	public VALRITOServerNode reservedServerNode = VALRITOServerNode.None;
 
-	/// <summary>The chat channel joined last (-1: none yet).</summary>
 	public int chattingChannel = -1;
 	public bool chattingGuildAlarm = false;
 
@@ -27,11 +24,9 @@ public partial class GameConfig
 	/// <summary>Set when the logout was asked from the title to connect the account.</summary>
 	public bool isConnectAccoutnAtTitle = false;
 
-	/// <summary>Whether the lord used auto play in the fight being played.</summary>
 	public bool isUsedAuto = false;
 
 	private NativePlatformOption _nativePlatformOption;
-	/// <summary>The push options, read from their file the first time.</summary>
 	public NativePlatformOption nativePlatformOption
 	{
 		get { return _nativePlatformOption ?? (_nativePlatformOption = NativePlatformOption.Load()); }
@@ -80,7 +75,6 @@ public partial class GameConfig
 		return countryByCode.TryGetValue(code, out found) ? found : VALRITOCountry.ETC;
 	}
 
-	/// <summary>Takes the country of the platform's country code as the lord's.</summary>
 	public void SetCountryCode(int code)
 	{
 		country = GetCountryOfCode(code);
@@ -108,7 +102,6 @@ public partial class GameConfig
 			serverNode = node;
 	}
 
-	/// <summary>The node to use when the country is not known: the global one.</summary>
 	public void SetServerNodeWithDefault()
 	{
 		serverNode = VALRITOServerNode.Global;
@@ -120,7 +113,6 @@ public partial class GameConfig
 		return serverNode.ToString().ToLowerInvariant();
 	}
 
-	/// <summary>The device's system: "android", "ios", or the platform's name in lower case.</summary>
 	public string GetShortSystemType()
 	{
 		switch (Application.platform)

@@ -55,9 +55,6 @@ public static class GameDefs
 		get { return string.IsNullOrEmpty(settings.gameVersion) ? Application.version : settings.gameVersion; }
 	}
 
-	/// <summary>
-	/// The languages the player can choose.
-	/// </summary>
 	public static VALRITOLanguage[] enabledLanguages
 	{
 		get
@@ -73,8 +70,5 @@ public static class GameDefs
 		}
 	}
 
-	/// <summary>
-	/// The file that keeps the device's platform options (push notices).
-	/// </summary>
 	public static string nativePlatformOptionFilePath { get { return settings.nativePlatformOptionFilePath; } }
 }

@@ -19,9 +19,6 @@ public class GameEventInfo
 		UpdateEventInfo(table);
 	}
 
-	/// <summary>
-	/// Takes the event as the server sends it.
-	/// </summary>
 	public void UpdateEventInfo(EventTable table)
 	{
 		idx = table.idx;
@@ -33,26 +30,17 @@ public class GameEventInfo
 		rewardType = (RewardType)table.reward_type;
 	}
 
-	/// <summary>
-	/// The event runs now.
-	/// </summary>
 	public bool IsRunning()
 	{
 		DateTime now = DateTime.Now;
 		return startDay <= now && now < endDay;
 	}
 
-	/// <summary>
-	/// The event runs now in a region.
-	/// </summary>
 	public bool IsValidEventRegion(int regionId)
 	{
 		return regionID == regionId && IsRunning();
 	}
 
-	/// <summary>
-	/// The event runs now for a dungeon.
-	/// </summary>
 	public bool IsValueEventDungeon(int dungeonId)
 	{
 		return Global.IsValidValue(dungeonID) && dungeonID == dungeonId && IsRunning();

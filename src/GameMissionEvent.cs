@@ -7,16 +7,10 @@ using UnityEngine;
 /// </summary>
 public class GameMissionEvent : MonoBehaviour
 {
-	/// <summary>
-	/// The player's turns played so far.
-	/// </summary>
 	public int currentTurn;
 
 	public GameMissionManager missionMgr;
 
-	/// <summary>
-	/// Whether this is the main mission or a challenge one, and its name as shown.
-	/// </summary>
 	[SerializeField]
 	protected MAINSUBTYPE _mainSubType;
 	public string missonName;
@@ -33,9 +27,6 @@ public class GameMissionEvent : MonoBehaviour
 		missionMgr = GetComponent<GameMissionManager>();
 	}
 
-	/// <summary>
-	/// Starts following the battle's turns.
-	/// </summary>
 	public virtual void StartGame()
 	{
 		if (GameStage.instance == null)
@@ -50,18 +41,12 @@ public class GameMissionEvent : MonoBehaviour
 		GameStage.instance.OnCampEndTurn -= OnCampEndTurn;
 	}
 
-	/// <summary>
-	/// The end of a camp's turn: the player's turns are counted.
-	/// </summary>
 	protected virtual void OnCampEndTurn(GameCampType campType, int turnNo)
 	{
 		if (campType == GameCampType.Player)
 			currentTurn = turnNo;
 	}
 
-	/// <summary>
-	/// The battle is over: the step stops following it.
-	/// </summary>
 	protected virtual void OnEndGame()
 	{
 		RemoveEvent();

@@ -1,16 +1,7 @@
 using UnityEngine;
 
-/// <summary>
-/// GameRule's rules of the equipment screen: whether a piece may be enchanted, smelted or have its
-/// options changed (with the message that tells why not), what a transcend may use, who may wear a
-/// piece, and a set's precondition on its wearer.
-/// </summary>
 public partial class GameRule : MonoBehaviour
 {
-	/// <summary>
-	/// The piece may be enchanted once more: it is held, its enchant count is below the maximum its
-	/// smelting allows, the enchant table has the step for its grade, and the lord has that step's gold.
-	/// </summary>
 	public static bool CanEquipmentEnchantUP(long equipInstanceID, out string disableString)
 	{
 		InventoryEquipmentData equip = GetHeldEquipment(equipInstanceID, out disableString);
@@ -42,10 +33,6 @@ public partial class GameRule : MonoBehaviour
 		return true;
 	}
 
-	/// <summary>
-	/// The piece may be smelted: it is held, its enchant maximum is below the normal maximum, and the
-	/// lord has smelt material.
-	/// </summary>
 	public static bool CanEquipmentSmelt(long equipInstanceID, out string disableString)
 	{
 		InventoryEquipmentData equip = GetHeldEquipment(equipInstanceID, out disableString);
@@ -67,10 +54,6 @@ public partial class GameRule : MonoBehaviour
 		return true;
 	}
 
-	/// <summary>
-	/// The piece's options may be changed: it is held, it has options, and the lord has an option
-	/// change stone.
-	/// </summary>
 	public static bool CanEquipmentChangeOption(long equipInstanceID, out string disableString)
 	{
 		InventoryEquipmentData equip = GetHeldEquipment(equipInstanceID, out disableString);
@@ -92,10 +75,6 @@ public partial class GameRule : MonoBehaviour
 		return true;
 	}
 
-	/// <summary>
-	/// The material may be spent to transcend the base: another piece of the same equipment that no
-	/// hero wears. isShowMessage tells the player why not.
-	/// </summary>
 	public static bool CanEquipmentTranscendMaterial(InventoryEquipmentData baseEquip, InventoryEquipmentData material, bool isShowMessage)
 	{
 		bool isEnable = baseEquip != null && material != null
@@ -109,9 +88,6 @@ public partial class GameRule : MonoBehaviour
 		return isEnable;
 	}
 
-	/// <summary>
-	/// The hero may wear the piece: his grade reaches the piece's.
-	/// </summary>
 	public static bool CanWeared(InventoryEquipmentData equip, InventoryCreatureData creature)
 	{
 		if (equip == null || equip.data == null || creature == null)

@@ -1,14 +1,7 @@
 using UnityEngine;
 
-/// <summary>
-/// GameRule's rules of a hero's skills and rebirth unlocks, which the hero screens read: a skill's level
-/// and what its next level takes, and what a rebirth's new grade and level cap open.
-/// </summary>
 public partial class GameRule
 {
-	/// <summary>
-	/// The level of a skill of an owned creature; a creature not owned (null) shows its skills at level 1.
-	/// </summary>
 	public byte GetSkillLevel(SkillData skillData, InventoryCreatureData creature)
 	{
 		if (skillData == null)
@@ -67,10 +60,6 @@ public partial class GameRule
 		return false;
 	}
 
-	/// <summary>
-	/// What a skill's next level takes, as the skill screen shows it: the genes its level needs, or an
-	/// empty text when it takes none (at its highest level).
-	/// </summary>
 	public string GetSkillNeedResource(SkillData skillData, SkillLevelTable levelTable, byte level)
 	{
 		int needCount = SkillLevelTableManager.instance.GetNeedGeneCount(levelTable, level);
@@ -96,18 +85,11 @@ public partial class GameRule
 		return CreatureInventoryEventType.Rebirth;
 	}
 
-	/// <summary>
-	/// The skill slot whose opening the event announces, -1 for an event that opens no skill.
-	/// </summary>
 	public int GetSkillIndexAsCretureInventoryEventType(CreatureInventoryEventType type)
 	{
 		return System.Array.IndexOf(_openSkillEvents, type);
 	}
 
-	/// <summary>
-	/// The friendship slot whose opening the event announces (OpenLoveC2 the first, OpenLoveC3 the
-	/// second), -1 for another event.
-	/// </summary>
 	public int GetFriendlyIndexAsCretureInventoryEventType(CreatureInventoryEventType type)
 	{
 		switch (type)

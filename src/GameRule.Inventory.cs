@@ -7,19 +7,12 @@ using UnityEngine;
 /// </summary>
 public partial class GameRule : MonoBehaviour
 {
-	/// <summary>
-	/// What a creature id says: the creature's numbering, its job level, and its job type (rock,
-	/// scissors or paper, from the creature table; None when the table has no row).
-	/// </summary>
 	public class CreatureNumberingInfo
 	{
 		public int numbering;
 		public int jobLevel;
 		public JobType jobType;
 
-		/// <summary>
-		/// The same creature, whatever the grade.
-		/// </summary>
 		public bool IsSameCreature(CreatureNumberingInfo other)
 		{
 			return other != null && numbering == other.numbering;

@@ -2,15 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// GameRule members that the network replies and their helpers call: combat power, the hired
-/// creature, skill opening and the region, dungeon and lord checks.
-/// </summary>
 public partial class GameRule : MonoBehaviour
 {
-	/// <summary>
-	/// The event that announces each skill slot opening, in slot order (CreatureInventoryEventType).
-	/// </summary>
 	static readonly CreatureInventoryEventType[] _openSkillEvents =
 	{
 		CreatureInventoryEventType.OpenFirstSkill,
@@ -105,9 +98,6 @@ public partial class GameRule : MonoBehaviour
 		return false;
 	}
 
-	/// <summary>
-	/// A scenario (story) dungeon: the Normal kind; the infinity bosses and the guild raid are not.
-	/// </summary>
 	public bool IsScenarioDungeonType(DungeonType type)
 	{
 		return type == DungeonType.Normal;

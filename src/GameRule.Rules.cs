@@ -35,10 +35,6 @@ public partial class GameRule : MonoBehaviour
 	// (an Inspector setting of the battle, like the delays above); 1 leaves the damage as it is.
 	[SerializeField] float _coopDamageRate = 1f;
 
-	/// <summary>
-	/// The co-operative attack's damage rate (CalculateCastPowerForOne multiplies the co-operation
-	/// factor by it): the GameRule's setting, 1 when there is no GameRule.
-	/// </summary>
 	public static float GetCoopDamageRate()
 	{
 		return instance != null ? instance._coopDamageRate : 1f;
@@ -59,10 +55,6 @@ public partial class GameRule : MonoBehaviour
 		return character.states == null || !character.states.HasState<MoribundState>();
 	}
 
-	/// <summary>
-	/// Whether the caster's moving type earns it the damage-rate bonus: the bonus it carries for its
-	/// moving type (DamageRateUpWithMovingType, the one CalculateDamageRate adds) is above 0.
-	/// </summary>
 	public static bool CanMovingTypeForDamageRateBonus(Character caster)
 	{
 		if (caster == null || caster.stats == null)
@@ -100,7 +92,6 @@ public partial class GameRule : MonoBehaviour
 		case EffectConditionType.None:
 			return true;
 
-		// Health and mana, as shares of the maximum.
 		case EffectConditionType.CasterHpIsLessThan:			return caster != null && HpRate(caster) < value;
 		case EffectConditionType.CasterHpIsGreaterThan:			return caster != null && HpRate(caster) > value;
 		case EffectConditionType.TargetHpIsLessThan:			return target != null && HpRate(target) < value;
@@ -112,7 +103,6 @@ public partial class GameRule : MonoBehaviour
 		case EffectConditionType.ActiveSkillOpponentTargetHpIsGreaterThan:
 			return caster != null && target != null && caster.IsOpponent(target) && HpRate(target) > value;
 
-		// Stats.
 		case EffectConditionType.CasterApIsLessThan:			return HasStats(caster) && caster.stats.CalculateAP(0f, 0f, null) < value;
 		case EffectConditionType.CasterApIsGreaterThan:			return HasStats(caster) && caster.stats.CalculateAP(0f, 0f, null) > value;
 		case EffectConditionType.CasterDrIsLessThan:			return HasStats(caster) && caster.stats.CalculateDR(0f, null) < value;
@@ -124,7 +114,6 @@ public partial class GameRule : MonoBehaviour
 		case EffectConditionType.CasterDGRIsLessThan:			return HasStats(caster) && caster.stats.CalculateDGR(null) < value;
 		case EffectConditionType.CasterDGRIsGreaterThan:		return HasStats(caster) && caster.stats.CalculateDGR(null) > value;
 
-		// Effects the target carries.
 		case EffectConditionType.TargetHasDot:					return HasEffect(target, SkillEffectType.DotDamage);
 		case EffectConditionType.TargetHasWeakness:				return HasEffect(target, SkillEffectType.Weakness);
 		case EffectConditionType.TargetHasMoveDown:				return HasEffect(target, SkillEffectType.MoveDown);
@@ -141,7 +130,6 @@ public partial class GameRule : MonoBehaviour
 		case EffectConditionType.TargetHasDecreaseHealRate:		return HasEffect(target, SkillEffectType.DecreaseHealRate);
 		case EffectConditionType.TargetHasDRDownConst:			return HasEffect(target, SkillEffectType.DRDownConst);
 
-		// Effects the caster carries.
 		case EffectConditionType.CasterHasDot:					return HasEffect(caster, SkillEffectType.DotDamage);
 		case EffectConditionType.CasterHasWeakness:				return HasEffect(caster, SkillEffectType.Weakness);
 		case EffectConditionType.CasterHasMoveDown:				return HasEffect(caster, SkillEffectType.MoveDown);
@@ -155,13 +143,11 @@ public partial class GameRule : MonoBehaviour
 		case EffectConditionType.CasterChargeCountIsGreaterThan:
 			return CountEffects(caster, SkillEffectType.Charge) > value;
 
-		// Counts of the effects carried.
 		case EffectConditionType.CasterBuffCountIsGreaterThan:			return CountEffects(caster, StatusEffectContainerType.Buff) > value;
 		case EffectConditionType.TargetDebuffCountIsGreaterThan:		return CountEffects(target, StatusEffectContainerType.Debuff) > value;
 		case EffectConditionType.TargetBuffDebuffCountIsGreaterThan:	return CountEffects(target, StatusEffectContainerType.BuffAndDebuff) > value;
 		case EffectConditionType.CasterBuffDebuffCountIsGreaterThan:	return CountEffects(caster, StatusEffectContainerType.BuffAndDebuff) > value;
 
-		// Jobs.
 		case EffectConditionType.TargetJobTypeIsRock:			return JobOf(target) == JobType.Rock;
 		case EffectConditionType.TargetJobTypeIsScissors:		return JobOf(target) == JobType.Scissors;
 		case EffectConditionType.TargetJobTypeIsPaper:			return JobOf(target) == JobType.Paper;
@@ -177,7 +163,6 @@ public partial class GameRule : MonoBehaviour
 		case EffectConditionType.ActiveSkillCastTargetMonsterTypeIsNotBoss:
 			return target != null && !IsBoss(target);
 
-		// Allies and the target.
 		case EffectConditionType.IfIsAllyInEffectRange:
 			if (caster == null || affectedTargets == null)
 				return false;
@@ -201,7 +186,6 @@ public partial class GameRule : MonoBehaviour
 			return IsInGuildRaid() && CountMembers(caster, m => JobOf(m) == JobType.Rock) > value;
 		case EffectConditionType.ForGuildRaidPaperMemeberIsGreaterThan:
 			return IsInGuildRaid() && CountMembers(caster, m => JobOf(m) == JobType.Paper) > value;
-		// The caster's allies: the other members of its camp.
 		case EffectConditionType.CasterAllyCountIsGreaterThan:	return CountMembers(caster, m => m != caster) > value;
 		case EffectConditionType.CasterAllyCountIsLessThan:		return CountMembers(caster, m => m != caster) < value;
 		// A creature (any grade of it, the id in preconValue) in the caster's camp, or the caster itself.
@@ -211,7 +195,6 @@ public partial class GameRule : MonoBehaviour
 		case EffectConditionType.CasterCreature:
 			return caster != null && IsCreature(caster, (int)value);
 
-		// Units around the caster.
 		case EffectConditionType.CasterNearEnermyCountInSquare1IsGreaterThan:
 			return CountNear(caster, true, m => caster.IsOpponent(m)) > value;
 		case EffectConditionType.CasterNearEnermyCountInSquare1IsLessThanOrEqual:
@@ -221,7 +204,6 @@ public partial class GameRule : MonoBehaviour
 		case EffectConditionType.CasterNearAllyCountInSquare1IsGreaterThan:
 			return CountNear(caster, true, m => caster.IsAlly(m)) > value;
 
-		// Moving, distance, the cast.
 		case EffectConditionType.CasterWithoutMoving:
 			return HasStats(caster) && caster.stats.movedRangeNum == 0;
 		case EffectConditionType.MovingCountGreaterThan:
@@ -243,14 +225,12 @@ public partial class GameRule : MonoBehaviour
 		case EffectConditionType.AttackedWithCastingTargetCountIsGTE:
 			return target != null && target.effects != null && target.effects.GetConditionCount(condition) >= value;
 
-		// The region played.
 		case EffectConditionType.IsEqualRegionType:
 		{
 			RegionData region = DungeonManager.instance.curRegion;
 			return region != null && region.regionType == (int)value;
 		}
 
-		// Events counted.
 		case EffectConditionType.PerKillEnemy:
 		case EffectConditionType.PerAllyKilled:
 		case EffectConditionType.PerMyselfAttacked:
@@ -351,9 +331,6 @@ public partial class GameRule : MonoBehaviour
 		return character.assets.tile;
 	}
 
-	/// <summary>
-	/// The living members of the caster's camp (the caster among them) that are of a kind.
-	/// </summary>
 	static int CountMembers(Character caster, Predicate<Character> isCounted)
 	{
 		if (caster == null || caster.camp == null)
@@ -368,10 +345,6 @@ public partial class GameRule : MonoBehaviour
 		return count;
 	}
 
-	/// <summary>
-	/// The living units of a kind around the caster: on the eight tiles around it (square) or on the
-	/// four beside it.
-	/// </summary>
 	static int CountNear(Character caster, bool square, Predicate<Character> isCounted)
 	{
 		GameMapTile casterTile = TileOf(caster);
@@ -399,9 +372,6 @@ public partial class GameRule : MonoBehaviour
 		return count;
 	}
 
-	/// <summary>
-	/// The battle played is the guild raid's (the region being played is that of the guild raid).
-	/// </summary>
 	static bool IsInGuildRaid()
 	{
 		return GetGameStageTypeFromRegionId(DungeonManager.instance.curRegionId) == GameStageType.GuildRaidDungeon;
@@ -424,11 +394,6 @@ public partial class GameRule : MonoBehaviour
 		return DungeonMissionType.JustStage;
 	}
 
-	/// <summary>
-	/// The id of the dungeon of a mission in the same stage as a dungeon: its lowest hex digit set
-	/// to the mission number (DungeonMissionType: Main 0, Sub00 1, Sub01 2, Sub02 3). -1 for a
-	/// number that is no hex digit (None).
-	/// </summary>
 	public static int GetDungeonIDAsMissionNo(int dungeonID, byte missionNo)
 	{
 		if (missionNo > 0xF)

@@ -1,10 +1,6 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// The shop screens' rules: the time left until a limit resets, as the rows write it, and the names a lord
-/// may take.
-/// </summary>
 public partial class GameRule : MonoBehaviour
 {
 	/// <summary>
@@ -12,10 +8,6 @@ public partial class GameRule : MonoBehaviour
 	/// </summary>
 	public const int MaxNickNameLength = 12;
 
-	/// <summary>
-	/// The time left, in the largest units that fit: days and hours, hours and minutes, minutes, or seconds.
-	/// isDay tells whether a day or more is left.
-	/// </summary>
 	public string GetDestTimeString(double seconds, out bool isDay)
 	{
 		TimeSpan left = TimeSpan.FromSeconds(Math.Max(0.0, seconds));
@@ -35,10 +27,6 @@ public partial class GameRule : MonoBehaviour
 		return string.Format(StringTableManager.GetString(UIText.CommonSecondLeft), left.Seconds);
 	}
 
-	/// <summary>
-	/// A nickname the lord may take: not blank, and no longer than MaxNickNameLength. When not, and
-	/// isShowAlarm, the lord is told why.
-	/// </summary>
 	public bool VerifyNickName(string nickName, bool isShowAlarm)
 	{
 		if (string.IsNullOrWhiteSpace(nickName))

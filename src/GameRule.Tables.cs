@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// GameRule members that the data-table managers call.
-/// </summary>
 public partial class GameRule : MonoBehaviour
 {
 	/// <summary>
@@ -16,10 +13,6 @@ public partial class GameRule : MonoBehaviour
 		return (creatureID1 >> 4) == (creatureID2 >> 4);
 	}
 
-	/// <summary>
-	/// The lord whose mastery applies to a creature in battle: the player's own lord for the
-	/// player's creatures. Monsters and other lords' creatures get null here (no lord bonus).
-	/// </summary>
 	public LordData GetProperLordData(CreatureDataContainer data)
 	{
 		if (data == null)
@@ -31,10 +24,6 @@ public partial class GameRule : MonoBehaviour
 		return null;
 	}
 
-	/// <summary>
-	/// A dungeon of the guild raid: its region is one GetGameStageTypeFromRegionId maps to
-	/// GameStageType.GuildRaidDungeon.
-	/// </summary>
 	public bool IsGuildRaidDungeon(int dungeonID)
 	{
 		return GetGameStageTypeFromRegionId(GetRegionIdFromDungeonId(dungeonID)) == GameStageType.GuildRaidDungeon;

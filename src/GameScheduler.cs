@@ -33,22 +33,13 @@ public partial class GameScheduler : MonoBehaviour
 	/// Seconds to the server's daily reset (negative: none is counted).
 	/// </summary>
 	public float leftTimeToUpdateDailyData = -1f;
-	/// <summary>
-	/// Seconds to the next midnight in universal time.
-	/// </summary>
 	public float leftTimeToMidnightInULT = -1f;
-	/// <summary>
-	/// Seconds to the next refresh of the timed events.
-	/// </summary>
 	public float leftTimeEvent = -1f;
 	/// <summary>
 	/// When the weekly PVP data is refreshed (universal time).
 	/// </summary>
 	public DateTime refreshPVPTime = DateTime.MinValue;
 
-	/// <summary>
-	/// Counts to the midnight that follows a universal time.
-	/// </summary>
 	public void SetLeftTimeToUTCMidnight(DateTime universalTime)
 	{
 		DateTime nextMidnight = universalTime.Date.AddDays(1);
@@ -69,9 +60,6 @@ public partial class GameScheduler : MonoBehaviour
 			OnEventTime();
 	}
 
-	/// <summary>
-	/// Counts a clock down; true on the frame it runs out (a clock below 0 does not count).
-	/// </summary>
 	private static bool CountDown(ref float leftTime, float deltaTime)
 	{
 		if (leftTime < 0f)
@@ -85,13 +73,7 @@ public partial class GameScheduler : MonoBehaviour
 		return true;
 	}
 
-	/// <summary>
-	/// The daily reset came (GameScheduler.Network.cs asks the server for the new day's data).
-	/// </summary>
 	partial void OnDailyDataTime();
 
-	/// <summary>
-	/// The timed events are due for a refresh.
-	/// </summary>
 	partial void OnEventTime();
 }

@@ -7,9 +7,6 @@ using System;
 /// </summary>
 public class GameSnapShotSystem
 {
-	/// <summary>
-	/// The snapshot file's layout version.
-	/// </summary>
 	[Serializable]
 	public class SnapShotFile
 	{
@@ -53,9 +50,6 @@ public class GameSnapShotSystem
 			ES2.Delete(SnapShotFilePath);
 	}
 
-	/// <summary>
-	/// The run can no longer be taken up: its snapshot goes.
-	/// </summary>
 	public void DestroySnapShot()
 	{
 		ES2.Delete(SnapShotFilePath);

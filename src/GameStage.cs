@@ -28,9 +28,6 @@ public class GameStage : MonoBehaviour
 
 	public event Action<GameCampType, int> OnCampEndTurn;
 
-	/// <summary>
-	/// The camp of a side, made when first asked for.
-	/// </summary>
 	public Camp GetCamp(GameCampType campType)
 	{
 		Camp camp = _allCamps.Find(c => c.campType == campType);

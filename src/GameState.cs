@@ -9,9 +9,6 @@ public abstract class GameState
 {
 	public Character owner { get; private set; }
 
-	/// <summary>
-	/// Who queued the state and what it was given.
-	/// </summary>
 	public object caller { get; private set; }
 	public object[] parameters { get; private set; }
 
@@ -28,9 +25,6 @@ public abstract class GameState
 	{
 	}
 
-	/// <summary>
-	/// One frame of the state; a state that needs no frames finishes at once.
-	/// </summary>
 	public virtual void Execute()
 	{
 		isFinished = true;
@@ -41,9 +35,6 @@ public abstract class GameState
 	}
 }
 
-/// <summary>
-/// The unit's attack: its action runs while the state does.
-/// </summary>
 public class AttackState : GameState
 {
 	public override void Enter()
@@ -98,9 +89,6 @@ public class GameStateMachine
 
 	public GameState current { get; private set; }
 
-	/// <summary>
-	/// Whether the unit is in a state of this kind or has one queued.
-	/// </summary>
 	public bool HasState<T>() where T : GameState
 	{
 		if (current is T)
@@ -113,9 +101,6 @@ public class GameStateMachine
 		return false;
 	}
 
-	/// <summary>
-	/// Queues a new state of this kind after the others.
-	/// </summary>
 	public T PushToBack<T>(object caller, object[] parameters) where T : GameState, new()
 	{
 		T state = new T();
@@ -124,10 +109,6 @@ public class GameStateMachine
 		return state;
 	}
 
-	/// <summary>
-	/// Runs one frame: enters the next queued state when there is none, runs it, and ends it once
-	/// it is finished.
-	/// </summary>
 	public void Update()
 	{
 		if (current == null)

@@ -13,14 +13,8 @@ public class GeneCultureManager : LaboratoryToolManager
 	}
 
 	public GeneCultureType type = GeneCultureType.Gene;
-	/// <summary>
-	/// The genes the last culture gave (their table id, -1 for none, and how many).
-	/// </summary>
 	public int lastGeneID = -1;
 	public int lastGeneCount = 0;
-	/// <summary>
-	/// The creature the last culture made, null for none.
-	/// </summary>
 	public InventoryCreatureData lastCreature = null;
 
 	public void InitDataFromServer(GeneCultureType type, int leftTime, int useCount, int cashCount)
@@ -31,10 +25,6 @@ public class GeneCultureManager : LaboratoryToolManager
 		SetLeftTime(leftTime);
 	}
 
-	/// <summary>
-	/// A culture's result: the tool after it, and what it gave (gainedGeneCount of the genes, or the
-	/// creature).
-	/// </summary>
 	public void ResultOfGeneCulture(GeneCultureType type, Laboratory_tool_info labInfo, CreatureInfo rewardCreature, GeneInfo rewardGenes, int gainedGeneCount)
 	{
 		SetTool(type, labInfo);
@@ -78,7 +68,6 @@ public class GeneCultureManager : LaboratoryToolManager
 		SetLeftTime(labInfo.left_time);
 	}
 
-	// A creature the culture made joins the inventory (once).
 	private static InventoryCreatureData AddRewardCreature(CreatureInfo rewardCreature)
 	{
 		if (rewardCreature == null || string.IsNullOrEmpty(rewardCreature.crs_code))

@@ -15,9 +15,6 @@ public class GeneDataManager
 
 	private readonly Dictionary<int, GeneData> _genes = new Dictionary<int, GeneData>();
 
-	/// <summary>
-	/// Starts anew: one entry, with none held, for each gene of the creature gene table.
-	/// </summary>
 	public void Create()
 	{
 		_genes.Clear();
@@ -31,10 +28,6 @@ public class GeneDataManager
 		}
 	}
 
-	/// <summary>
-	/// Sets the count of a gene to the server's (the reply carries the new total). source, action
-	/// and target name where the change came from, for the reports.
-	/// </summary>
 	public GeneData UpdateGene(GeneInfo info, string source = null, string action = null, string target = null)
 	{
 		if (info == null || string.IsNullOrEmpty(info.gene_code))

@@ -27,9 +27,6 @@ public class GuildAttendanceDataManager
 
 	public List<GuildAttendanceInfo> data { get { return _data; } }
 
-	/// <summary>
-	/// Takes a new reward table; a missing one is refused (false) and the held one stays.
-	/// </summary>
 	public bool SetGuildAttedanceData(List<GuildAttendanceInfo> attendanceList)
 	{
 		if (attendanceList == null)
@@ -44,9 +41,6 @@ public class GuildAttendanceDataManager
 
 	private static string DataPath { get { return UtilFunc.VALRITOSaveFilePath(VALRITOSaveDataType.VALRITOGuildUserData, CacheDataFile); } }
 
-	/// <summary>
-	/// Saves the held table with its version.
-	/// </summary>
 	public static void SaveData(int cacheIndex)
 	{
 		ES2.Save(UtilFunc.JsonSerialize(instance._data), DataPath);

@@ -67,34 +67,22 @@ public enum GuildSubDoactionType : byte
 	setRefuesReject = 1,
 }
 
-/// <summary>
-/// Guild results the guild windows hear (EventGenerator.UpdateGuildEvent).
-/// </summary>
 public enum GuildEventType
 {
 	GuildJoinRefuse,
 }
 
-/// <summary>
-/// The guild's two messages (EventGenerator.UpdateGuildNotice).
-/// </summary>
 public enum GuildIntroType
 {
 	NoticeMessage,
 	IntroMessage,
 }
 
-/// <summary>
-/// The tabs of the guild screen of a lord with no guild.
-/// </summary>
 public enum GuildNoMemberTabType
 {
 	InviteList,
 }
 
-/// <summary>
-/// What a guild raid request ended with (EventGenerator.UpdateGuildRaidEvent).
-/// </summary>
 public enum GuildRaidEventType
 {
 	OpenGuildRaidList,
@@ -104,9 +92,6 @@ public enum GuildRaidEventType
 	ReceiveRewardFail,
 }
 
-/// <summary>
-/// What a guild raid rank request ended with (EventGenerator.UpdateGuildRaidRankEvent).
-/// </summary>
 public enum GuildRaidRankEventType
 {
 	GuildMemberSucceeded,

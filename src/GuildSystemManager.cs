@@ -59,9 +59,6 @@ public partial class GuildSystemManager
 	/// </summary>
 	public bool IsReceommendGuildLock;
 
-	/// <summary>
-	/// The guild chat is closed (the server turned it off, or the lord left its room).
-	/// </summary>
 	public bool isClosingChat;
 
 	public bool isConnectedGuildChat;
@@ -76,26 +73,14 @@ public partial class GuildSystemManager
 	/// </summary>
 	public Result_GET_VISIT_ATTACK_TEAM_PVP resutlPvpPacketData;
 
-	/// <summary>
-	/// The lord being visited; -1 for none.
-	/// </summary>
 	public long resultlordidx = -1;
 
-	/// <summary>
-	/// The lord's own guild (its info is null when he has none).
-	/// </summary>
 	public GuildCustomInfo guilduserinfo { get { return _guilduserinfo; } }
 
 	public GuildUserType guildUserType { get { return _guildUserType; } }
 
-	/// <summary>
-	/// The lord's guild id; -1 for none.
-	/// </summary>
 	public long guildID { get { return _guilduserinfo.guildID; } }
 
-	/// <summary>
-	/// The lord is in a guild (its member or master).
-	/// </summary>
 	public bool isGuildMember
 	{
 		get { return (_guildUserType == GuildUserType.Member || _guildUserType == GuildUserType.Master) && Global.IsValidValue(guildID); }
@@ -104,10 +89,6 @@ public partial class GuildSystemManager
 	public GuildBuildData guildBuildData { get { return _guildBuildData; } }
 
 	#region The lord's guild
-	/// <summary>
-	/// The lord's guild as the server sent it (null for none), and its members; sets what the lord
-	/// is in it (master when he is its master lord).
-	/// </summary>
 	public void SetMyGuildInfo(GuildInfo guildInfo, List<GuildMemberInfo> members)
 	{
 		_guilduserinfo = new GuildCustomInfo(guildInfo, GuildVisitType.Member);
@@ -123,9 +104,6 @@ public partial class GuildSystemManager
 		_guildUserType = guildInfo.master_lord_idx == LordUserManager.instance.lordData.lordID ? GuildUserType.Master : GuildUserType.Member;
 	}
 
-	/// <summary>
-	/// SetMyGuildInfo, then, when asked, opens the guild lobby as what the lord now is.
-	/// </summary>
 	public void SetMyGuildState(GuildInfo guildInfo, List<GuildMemberInfo> members, bool isOpenLobby)
 	{
 		SetMyGuildInfo(guildInfo, members);
@@ -136,9 +114,6 @@ public partial class GuildSystemManager
 		}
 	}
 
-	/// <summary>
-	/// New info of the lord's guild (its mark changed); the members stay.
-	/// </summary>
 	public void UpdateMyGuildInfo(GuildInfo guildInfo)
 	{
 		if (guildInfo == null)
@@ -148,9 +123,6 @@ public partial class GuildSystemManager
 		_guilduserinfo.guildInfo = guildInfo;
 	}
 
-	/// <summary>
-	/// The lord left his guild: he is in none, and his guild's lists and chat are gone.
-	/// </summary>
 	public void ClearGuildMyInfo()
 	{
 		_guilduserinfo = new GuildCustomInfo(null, GuildVisitType.Member);
@@ -174,9 +146,6 @@ public partial class GuildSystemManager
 		_recommendMemberList.Clear();
 	}
 
-	/// <summary>
-	/// The guild chat can be used: the lord is in a guild and its chat is not closed.
-	/// </summary>
 	public bool PossibleChatting()
 	{
 		return isGuildMember && isClosingChat == false;
@@ -202,9 +171,6 @@ public partial class GuildSystemManager
 		}
 	}
 
-	/// <summary>
-	/// The lords asking to join the lord's guild.
-	/// </summary>
 	public void UpdateRequestMember(List<LordFriend> requestList)
 	{
 		_requestMemberList.Clear();
@@ -214,9 +180,6 @@ public partial class GuildSystemManager
 		}
 	}
 
-	/// <summary>
-	/// The lords the master can invite (recommended, or found by a search).
-	/// </summary>
 	public void UpdateRecommendMember(List<LordFriend> memberList)
 	{
 		_recommendMemberList.Clear();
@@ -226,18 +189,11 @@ public partial class GuildSystemManager
 		}
 	}
 
-	/// <summary>
-	/// The master invited the lord lordIdx.
-	/// </summary>
 	public void SetGuildMasterInvitedMember(long lordIdx)
 	{
 		_invitedMembers.Add(lordIdx);
 	}
 
-	/// <summary>
-	/// Tells the guild menu whether there is something new for the lord: an invitation when he has
-	/// no guild, a join request when he is a master.
-	/// </summary>
 	public void UpdateGuildNewInfo()
 	{
 		bool hasNew = false;
@@ -254,9 +210,6 @@ public partial class GuildSystemManager
 	#endregion
 
 	#region Showing a guild event
-	/// <summary>
-	/// Keeps the show to play when the lobby opens (None forgets it).
-	/// </summary>
 	public void SetGuildDirectingEvent(GuildDirectingEvent directingEvent, GuildReserveEventData data)
 	{
 		_directingEvent = directingEvent;
@@ -271,18 +224,12 @@ public partial class GuildSystemManager
 		_isAttendanceRewardOnLobby = false;
 	}
 
-	/// <summary>
-	/// The day before's attendance count, and whether the lobby goes on to show the reward list.
-	/// </summary>
 	public void SetGuildRewardAttendanceOnLobby(int rewardCount, bool isShowRewardList)
 	{
 		_attendanceRewardCount = rewardCount;
 		_isAttendanceRewardOnLobby = isShowRewardList;
 	}
 
-	/// <summary>
-	/// The attendance count is not known: its mark goes off.
-	/// </summary>
 	public void RemoveAttendanceNewMarkEvent()
 	{
 		_attendanceRewardCount = 0;
@@ -291,9 +238,6 @@ public partial class GuildSystemManager
 	#endregion
 
 	#region Visits
-	/// <summary>
-	/// The guild of the lord being visited (null for none).
-	/// </summary>
 	public void SetVisitGuildInfo(GuildInfo guildInfo)
 	{
 		_visitGuildInfo = guildInfo == null ? null : new GuildCustomInfo(guildInfo, GuildVisitType.Visitor);
@@ -307,9 +251,6 @@ public partial class GuildSystemManager
 		_visitGuildInfo = guildInfo;
 	}
 
-	/// <summary>
-	/// The visited guild's members (null: none held).
-	/// </summary>
 	public void SetVisitGuildMemberInfo(List<GuildMemberInfo> members)
 	{
 		if (_visitGuildInfo == null)
@@ -319,10 +260,6 @@ public partial class GuildSystemManager
 		_visitGuildInfo.SetMembers(members);
 	}
 
-	/// <summary>
-	/// Keeps a visit's reply (a friend's or a PVP lord's) and the lord while his guild is asked
-	/// for; (null, null, -1) forgets them.
-	/// </summary>
 	public void SetGuildVisitInfo(Result_VISIT_FRIEND friendResult, Result_GET_VISIT_ATTACK_TEAM_PVP pvpResult, long lordIdx)
 	{
 		resultFriendPacketData = friendResult;
@@ -335,18 +272,11 @@ public partial class GuildSystemManager
 		_visitLords.Push(lordIdx);
 	}
 
-	/// <summary>
-	/// The window a visit was made from, to go back to.
-	/// </summary>
 	public void PushVisitMode(WindowType windowType)
 	{
 		_visitWindows.Push(windowType);
 	}
 
-	/// <summary>
-	/// Takes back the last visit pushed (its window and lord) and returns the window; None when no
-	/// visit was pushed.
-	/// </summary>
 	public WindowType PopWindowType()
 	{
 		if (_visitLords.Count > 0)

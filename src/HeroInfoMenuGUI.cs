@@ -29,7 +29,6 @@ public class HeroInfoMenuGUI : WindowGUI
 		_backMenuType = type;
 	}
 
-	/// <summary>Shows the hero on the tab.</summary>
 	public void OnSelectItemAtInvenData(InventoryCreatureData creatureData, HeroMenuType menuType)
 	{
 		_creatureData = creatureData;
@@ -39,7 +38,6 @@ public class HeroInfoMenuGUI : WindowGUI
 		uiMenuLabel.text = menuType.ToString();
 	}
 
-	/// <summary>Shows the equipment tab of the hero shown.</summary>
 	public void OnOpenEquipment(GameObject go)
 	{
 		OnSelectItemAtInvenData(_creatureData, HeroMenuType.Equipment);
@@ -63,9 +61,6 @@ public class HeroInfoMenuGUI : WindowGUI
 	}
 }
 
-/// <summary>
-/// Where the hero screen's back button goes.
-/// </summary>
 public enum HeroInfoMenuTrasnferType
 {
 	None,
@@ -73,9 +68,6 @@ public enum HeroInfoMenuTrasnferType
 	HeroInfoMenuToLobby,
 }
 
-/// <summary>
-/// The tabs of the hero screen.
-/// </summary>
 public enum HeroMenuType
 {
 	DetailStat,

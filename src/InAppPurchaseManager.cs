@@ -32,19 +32,10 @@ public partial class InAppPurchaseManager
 
 	private Action _pendingAgeLimitAction;
 
-	/// <summary>
-	/// A store exchange is in progress (connecting, buying, consuming).
-	/// </summary>
 	public bool IABTransaction;
 
-	/// <summary>
-	/// The restoration running; None when none runs.
-	/// </summary>
 	public RestorationPurchaseType restorationPurchaseType = RestorationPurchaseType.None;
 
-	/// <summary>
-	/// How many times a receipt the server could not take is sent again before the lord is told.
-	/// </summary>
 	public int maxRetryCount = 3;
 
 	#region Log
@@ -53,9 +44,6 @@ public partial class InAppPurchaseManager
 		_logs.Add(string.Format("[{0:HH:mm:ss}] {1}", DateTime.Now, log));
 	}
 
-	/// <summary>
-	/// Reports the steps logged so far and starts a new log.
-	/// </summary>
 	public void SendLog()
 	{
 		if (_logs.Count == 0)
@@ -75,9 +63,6 @@ public partial class InAppPurchaseManager
 	#endregion
 
 	#region Purchase
-	/// <summary>
-	/// The store's product id of a shop product; empty when the store does not sell it.
-	/// </summary>
 	public string GetProductID(int shopId)
 	{
 		ProductCodeGoogleManager products = ProductCodeGoogleManager.instance;
@@ -121,18 +106,12 @@ public partial class InAppPurchaseManager
 
 	partial void SendEnableBuy(int shopId);
 
-	/// <summary>
-	/// The server allows the purchase: the store is asked to sell it.
-	/// </summary>
 	public void ConfirmedPurchaseShop(int shopCode)
 	{
 		AddLog("ConfirmedPurchaseShop : " + shopCode.ToString("X"));
 		_inAppPurchase.Purchase(shopCode);
 	}
 
-	/// <summary>
-	/// The server has dealt with the receipt (granted, or refused for good): the store consumes it.
-	/// </summary>
 	public void Consume(string shopCode)
 	{
 		AddLog("Consume : " + shopCode);
@@ -157,9 +136,6 @@ public partial class InAppPurchaseManager
 		_retryCount = 0;
 	}
 
-	/// <summary>
-	/// The receipt has been sent again as often as allowed.
-	/// </summary>
 	public bool IsExceededRetry()
 	{
 		return _retryCount >= maxRetryCount;
@@ -178,9 +154,6 @@ public partial class InAppPurchaseManager
 		_inAppPurchase.NextRestoration();
 	}
 
-	/// <summary>
-	/// The restoration is over.
-	/// </summary>
 	public void ClearRestoration()
 	{
 		restorationPurchaseType = RestorationPurchaseType.None;
@@ -189,9 +162,6 @@ public partial class InAppPurchaseManager
 	#endregion
 
 	#region Age check
-	/// <summary>
-	/// The package whose purchase waits for the age check, for the check's window.
-	/// </summary>
 	public string ageLimitPackageName { get; private set; }
 	public string ageLimitPrice { get; private set; }
 	public UIAtlas ageLimitAtlas { get; private set; }
@@ -215,9 +185,6 @@ public partial class InAppPurchaseManager
 		}
 	}
 
-	/// <summary>
-	/// The lord answered the age check: the purchase waiting for it goes on.
-	/// </summary>
 	public void ConfirmAgeLimit()
 	{
 		Action onContinue = _pendingAgeLimitAction;
@@ -228,9 +195,6 @@ public partial class InAppPurchaseManager
 		}
 	}
 
-	/// <summary>
-	/// The lord closed the age check: the purchase waiting for it is dropped.
-	/// </summary>
 	public void CancelAgeLimit()
 	{
 		_pendingAgeLimitAction = null;

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// The infinity dungeon's schedule ("infinitydungeonschedule"), looked up by dungeon id.
-/// </summary>
 public class InfinityDungeonScheduleManager : ScriptableObject
 {
 	static InfinityDungeonScheduleManager _instance;
@@ -34,9 +31,6 @@ public class InfinityDungeonScheduleManager : ScriptableObject
 		ES2.Save(UtilFunc.JsonSerialize(_data), GetCacheFileName());
 	}
 
-	/// <summary>
-	/// A missing cache file leaves the rows as loaded from the table.
-	/// </summary>
 	public void LoadDataCache()
 	{
 		string fileName = GetCacheFileName();
@@ -50,9 +44,6 @@ public class InfinityDungeonScheduleManager : ScriptableObject
 		return ES2.Exists(GetCacheFileName());
 	}
 
-	/// <summary>
-	/// One cache file per language.
-	/// </summary>
 	private string GetCacheFileName()
 	{
 		return string.Format("InfinityDungeonSchedule{0}", GameConfig.instance.language.ToString());

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Intimacy table, a lazily loaded single asset.
-/// </summary>
 public class IntimacyDataManager : ScriptableObject
 {
     static IntimacyDataManager _instance = null;
@@ -24,17 +21,12 @@ public class IntimacyDataManager : ScriptableObject
 
     private static IntimacyDataManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<IntimacyDataManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "intimacydata", false), "intimacydata", false);
 
         return _instance;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static IntimacyData[] rows
     {
         get { return instance != null ? instance.data : new IntimacyData[0]; }

@@ -69,19 +69,10 @@ public partial class InventoryCreatureData : InventoryDataBase
 	public int level { get { return _level; } }
 	public int exp { get { return _exp; } }
 
-	/// <summary>
-	/// The job level the creature id carries (1 to 5).
-	/// </summary>
 	public int grade { get { return _dataId & 0xF; } }
 
-	/// <summary>
-	/// The rebirths from grade 1 to the grade the creature has.
-	/// </summary>
 	public int rebirthCount { get { return Math.Max(grade - 1, 0); } }
 
-	/// <summary>
-	/// The creature's row of the creature table.
-	/// </summary>
 	public CreatureData data { get { return CreatureDataManager.GetData(_dataId); } }
 
 	public string name
@@ -116,9 +107,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 
 	public PotentialData[] potentials { get { return _potentials; } }
 
-	/// <summary>
-	/// The costume it wears, null for none.
-	/// </summary>
 	public InventoryCostumeData costume { get { return _costume; } }
 
 	public int maxHp { get { return (int)_stats[(int)StatIndex.HP]; } }
@@ -126,9 +114,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 	public float attackPoint { get { return _stats[(int)StatIndex.AP]; } }
 	public float defenseRate { get { return _stats[(int)StatIndex.DR]; } }
 
-	/// <summary>
-	/// Every stat, in StatIndex order.
-	/// </summary>
 	public List<float> GetStatList()
 	{
 		List<float> list = new List<float>();
@@ -162,17 +147,11 @@ public partial class InventoryCreatureData : InventoryDataBase
 		UpdateDynamicData();
 	}
 
-	/// <summary>
-	/// The creature's id for the reports: its creature code in hex.
-	/// </summary>
 	public string GetCreatureId()
 	{
 		return _dataId.ToString("X");
 	}
 
-	/// <summary>
-	/// The creature as the packets carry it.
-	/// </summary>
 	public CreatureInfo ConvertCreatureData()
 	{
 		CreatureInfo info = new CreatureInfo();
@@ -198,17 +177,11 @@ public partial class InventoryCreatureData : InventoryDataBase
 	}
 
 	#region Skills
-	/// <summary>
-	/// The skill id in a skill slot, -1 for an empty slot.
-	/// </summary>
 	public int skillId(int skillIndex)
 	{
 		return SkillDataManager.GetSkillIdAtIndex(data, skillIndex);
 	}
 
-	/// <summary>
-	/// The slot that holds a skill, -1 when the creature has no such skill.
-	/// </summary>
 	public int skillIndex(int skillId)
 	{
 		for (int i = 0; i < SkillSlotCount; ++i)
@@ -219,9 +192,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 		return -1;
 	}
 
-	/// <summary>
-	/// The level of one of the creature's skills, 0 when it has no such skill.
-	/// </summary>
 	public byte skillLevel(int skillId)
 	{
 		int index = skillIndex(skillId);
@@ -230,10 +200,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 	#endregion
 
 	#region Potentials
-	/// <summary>
-	/// Takes a potential slot as the server sends it (the slot pt_no names) and works the stats out
-	/// again.
-	/// </summary>
 	public void UpdatePotential(PotentialInfo info)
 	{
 		UpdatePotential(info, true);
@@ -287,9 +253,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 			RebuildModel();
 	}
 
-	/// <summary>
-	/// Takes a piece of equipment off.
-	/// </summary>
 	public void UnSetEquipment(long equipInstanceId)
 	{
 		InventoryEquipmentData equipment = InventoryEquipmentManager.instance.GetItem(equipInstanceId);
@@ -300,9 +263,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 		UpdateDynamicData();
 	}
 
-	/// <summary>
-	/// The piece the creature wears in a category and grade, null for none.
-	/// </summary>
 	public InventoryEquipmentData GetEquipment(EquipCategory category, int equipGrade)
 	{
 		foreach (InventoryEquipmentData equipment in InventoryEquipmentManager.instance.items)
@@ -319,9 +279,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 	#endregion
 
 	#region Costume
-	/// <summary>
-	/// A costume of this creature the lord has.
-	/// </summary>
 	public void AddRetentionCostumes(InventoryCostumeData costume)
 	{
 		if (costume == null || _retentionCostumes.Contains(costume))
@@ -332,10 +289,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 			_costume = costume;
 	}
 
-	/// <summary>
-	/// Puts a costume on (null takes it off) and works the stats out again; isUpdateModel builds the
-	/// creature's figure again at once.
-	/// </summary>
 	public void SetCostome(InventoryCostumeData costume, bool isUpdateModel = false)
 	{
 		_costume = costume;
@@ -349,9 +302,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 	#endregion
 
 	#region SoulGear
-	/// <summary>
-	/// A soul gear of this creature the lord has.
-	/// </summary>
 	public void AddRetentionSoulGear(InventorySoulGearData soulGear)
 	{
 		if (soulGear == null || _retentionSoulGears.Contains(soulGear))
@@ -360,9 +310,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 		_retentionSoulGears.Add(soulGear);
 	}
 
-	/// <summary>
-	/// Sets a soul gear on its part: the one set there before comes off.
-	/// </summary>
 	public void SetSoulGear(InventorySoulGearData soulGear, bool isUpdateModel)
 	{
 		if (soulGear == null)
@@ -386,9 +333,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 			RebuildModel();
 	}
 
-	/// <summary>
-	/// Takes a soul gear off.
-	/// </summary>
 	public void UnsetSoulGear(long soulGearInstanceId, bool isUpdateModel)
 	{
 		foreach (InventorySoulGearData soulGear in _retentionSoulGears)
@@ -402,9 +346,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 			RebuildModel();
 	}
 
-	/// <summary>
-	/// The soul gear set on a part, null for none.
-	/// </summary>
 	public InventorySoulGearData GetActiveSoulGear(SoulGearParts part)
 	{
 		foreach (InventorySoulGearData soulGear in _retentionSoulGears)
@@ -421,12 +362,6 @@ public partial class InventoryCreatureData : InventoryDataBase
 	#endregion
 
 	#region Stats
-	/// <summary>
-	/// Works the creature's stats out again: each base stat of the creature table grown by its
-	/// factor for every level above 1, then the costume's bonuses, then, unless the inventory says
-	/// not to (InventoryCreatureManager.updateDynamicPotentialData), the potentials' constant and
-	/// rate raises of HP, MP, AP, DGR, DR and CR.
-	/// </summary>
 	public void UpdateDynamicData()
 	{
 		Array.Clear(_stats, 0, _stats.Length);
@@ -505,8 +440,5 @@ public partial class InventoryCreatureData : InventoryDataBase
 	}
 	#endregion
 
-	/// <summary>
-	/// Builds the creature's figure again (InventoryCreatureData.Model.cs).
-	/// </summary>
 	partial void RebuildModel();
 }

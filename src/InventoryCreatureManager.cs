@@ -20,17 +20,11 @@ public class InventoryCreatureManager : InventoryManagerBase<InventoryCreatureDa
 		set { camp.updateDynamicPotentialData = value; }
 	}
 
-	/// <summary>
-	/// A creature obtained: it is held (one with the same instance id is replaced).
-	/// </summary>
 	public void AddItem(InventoryCreatureData item)
 	{
 		Add(item);
 	}
 
-	/// <summary>
-	/// A creature the lord owns, as the login and a visit list them.
-	/// </summary>
 	public void AddOwnedCreature(InventoryCreatureData item)
 	{
 		AddItem(item);
@@ -48,10 +42,6 @@ public class InventoryCreatureManager : InventoryManagerBase<InventoryCreatureDa
 		return item;
 	}
 
-	/// <summary>
-	/// The creature held that is the same creature as a creature id, whatever its grade; null for
-	/// none.
-	/// </summary>
 	public InventoryCreatureData GetItemAsSameCreature(int creatureId)
 	{
 		foreach (InventoryCreatureData item in items)
@@ -62,9 +52,6 @@ public class InventoryCreatureManager : InventoryManagerBase<InventoryCreatureDa
 		return null;
 	}
 
-	/// <summary>
-	/// The creature at a position of the list held (the tutorial's first creature is 0), or null.
-	/// </summary>
 	public InventoryCreatureData GetItem(int index)
 	{
 		return index >= 0 && index < items.Count ? items[index] : null;

@@ -39,7 +39,6 @@ public class InventoryEquipGUI : WindowGUI
 	private readonly List<long> _impossibleItems = new List<long>();
 	private readonly List<InventoryEquipmentData> _shownItems = new List<InventoryEquipmentData>();
 
-	/// <summary>The category the list is narrowed to for a hero's slot, None when it is not.</summary>
 	public EquipCategory arrowCategory
 	{
 		get { return _arrowCategory; }
@@ -93,7 +92,6 @@ public class InventoryEquipGUI : WindowGUI
 		_baseEquip = baseEquip;
 	}
 
-	/// <summary>Shows the list as InitEquipMenu set it.</summary>
 	public void OpenInventory()
 	{
 		OpenWindow();
@@ -129,7 +127,6 @@ public class InventoryEquipGUI : WindowGUI
 		_impossibleItems.Clear();
 	}
 
-	/// <summary>The pieces held changed: the list is built again, keeping what is picked or not.</summary>
 	public void AllUpdateItems(bool isKeepSelect)
 	{
 		if (!isKeepSelect)
@@ -139,7 +136,6 @@ public class InventoryEquipGUI : WindowGUI
 		UpdateDisplayAllItem();
 	}
 
-	/// <summary>Builds the list again now; isResetPosition scrolls it back to its start.</summary>
 	public void UpdateForce(bool isResetPosition)
 	{
 		UpdateDisplayAllItem();
@@ -148,14 +144,12 @@ public class InventoryEquipGUI : WindowGUI
 			uiScrollView.ResetPosition();
 	}
 
-	/// <summary>Keeps the list where it is scrolled, inside its bounds after it changed.</summary>
 	public void ResetPositionAtCurrent()
 	{
 		if (uiScrollView != null)
 			uiScrollView.RestrictWithinBounds(true);
 	}
 
-	/// <summary>The pieces newly obtained show their mark again.</summary>
 	public void ShowNewEquipmentTween()
 	{
 		UpdateDisplayAllItem();
@@ -240,7 +234,6 @@ public class InventoryEquipGUI : WindowGUI
 		return items;
 	}
 
-	/// <summary>A hero of the creature data id (-1 any) reaches the piece's grade.</summary>
 	private static bool IsWearableBy(EquipTable data, int creatureDataID)
 	{
 		if (Global.IsInvalidValue(creatureDataID))

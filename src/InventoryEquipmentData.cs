@@ -55,19 +55,10 @@ public class InventoryEquipmentData : InventoryDataBase
 		set { _unSetCount = value; }
 	}
 
-	/// <summary>
-	/// The piece's random options (option table ids).
-	/// </summary>
 	public List<int> options { get { return _options; } }
 
-	/// <summary>
-	/// The piece's row of the equipment table.
-	/// </summary>
 	public EquipTable data { get { return EquipTableManager.GetData(_dataId); } }
 
-	/// <summary>
-	/// Takes the piece's state as the server sends it.
-	/// </summary>
 	public void Update(EquipmentInfo info)
 	{
 		_creatureInstanceID = info.crs_idx;
@@ -87,9 +78,6 @@ public class InventoryEquipmentData : InventoryDataBase
 		}
 	}
 
-	/// <summary>
-	/// A creature wears it.
-	/// </summary>
 	public bool isWeared()
 	{
 		return Global.IsValidValue(_creatureInstanceID);
@@ -103,35 +91,23 @@ public class InventoryEquipmentData : InventoryDataBase
 		return _unSetCount > 0;
 	}
 
-	/// <summary>
-	/// A piece of a set (the table's equipType).
-	/// </summary>
 	public bool isSetEquip()
 	{
 		EquipTable table = data;
 		return table != null && table.equipType == (int)EquipType.Set;
 	}
 
-	/// <summary>
-	/// A platinum piece (the table's equipType).
-	/// </summary>
 	public bool isPlatinumEquip()
 	{
 		EquipTable table = data;
 		return table != null && table.equipType == (int)EquipType.Platinum;
 	}
 
-	/// <summary>
-	/// Enchanted past the normal maximum.
-	/// </summary>
 	public bool IsTranscend()
 	{
 		return _enchantCount > MaxNormalEnchantCount;
 	}
 
-	/// <summary>
-	/// A copy of the piece as it is now, which later updates of the piece leave as it was.
-	/// </summary>
 	public InventoryEquipmentData Snapshot()
 	{
 		return (InventoryEquipmentData)MemberwiseClone();

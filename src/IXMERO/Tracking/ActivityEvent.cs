@@ -39,9 +39,6 @@ namespace IXMERO.Tracking
 		}
 	}
 
-	/// <summary>
-	/// A friend activity (a request sent or accepted), with the screen it happened on.
-	/// </summary>
 	public class FriendEvent : ActivityEvent
 	{
 		public FriendEvent(string action, string context)
@@ -50,9 +47,6 @@ namespace IXMERO.Tracking
 		}
 	}
 
-	/// <summary>
-	/// A screen the player opened (ScreenNames).
-	/// </summary>
 	public class ScreenActivityEvent : ActivityEvent
 	{
 		public ScreenActivityEvent(string screenName)

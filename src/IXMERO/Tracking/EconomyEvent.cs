@@ -36,9 +36,6 @@ namespace IXMERO.Tracking
 		}
 	}
 
-	/// <summary>
-	/// A currency or item spent: the amount used and what is left.
-	/// </summary>
 	public class EconomySinkEvent : EconomyEvent
 	{
 		public EconomySinkEvent(string currency, int amount, int balance, string action, string source, string target = null)
@@ -47,9 +44,6 @@ namespace IXMERO.Tracking
 		}
 	}
 
-	/// <summary>
-	/// A currency gained: the amount and the balance after it.
-	/// </summary>
 	public class EconomySourceEvent : EconomyEvent
 	{
 		public EconomySourceEvent(string currency, int amount, int balance, string action, string source, string target = null)

@@ -39,9 +39,6 @@ namespace IXMERO.Tracking
 		}
 	}
 
-	/// <summary>
-	/// The analytics back ends the program registered, and the dispatch of each event to them.
-	/// </summary>
 	public partial class AnalyticsDispatcher
 	{
 		private static AnalyticsDispatcher _instance;
@@ -61,9 +58,6 @@ namespace IXMERO.Tracking
 		private readonly List<AnalyticsService> _services = new List<AnalyticsService>();
 		private string _userId;
 
-		/// <summary>
-		/// Adds a back end once; it gets the user id already known.
-		/// </summary>
 		public void Register(AnalyticsService service)
 		{
 			if (service == null || _services.Contains(service))
