@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// The expedition region table ("expeditionreward"), looked up by region id.
-/// </summary>
 public class ExpeditionRewardManager : ScriptableObject
 {
 	static ExpeditionRewardManager _instance;
@@ -15,9 +12,6 @@ public class ExpeditionRewardManager : ScriptableObject
 
 	public static ExpeditionRewardManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static ExpeditionRewardManager LoadInstance()
 	{
 		if (_instance == null)

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-/// <summary>Where the friend window's back button leads.</summary>
 public enum FriendMenuTransferType
 {
 	None,

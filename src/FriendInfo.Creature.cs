@@ -18,9 +18,6 @@ public partial class FriendInfo
 		}
 	}
 
-	/// <summary>
-	/// The hero as the hire's reply built it (with its costume, equipment and soul gear).
-	/// </summary>
 	public void SetMecenary(InventoryCreatureData creatureData)
 	{
 		_firstCreatureData = creatureData;

@@ -12,18 +12,12 @@ public partial class FriendInfo
 		_lordFriend = lordFriend ?? new LordFriend();
 	}
 
-	/// <summary>
-	/// The lord (friend_idx).
-	/// </summary>
 	public long userId { get { return _lordFriend.friend_idx; } }
 
 	public string nickName { get { return _lordFriend.friend_nick; } }
 
 	public int lordLevel { get { return _lordFriend.lord_level; } }
 
-	/// <summary>
-	/// Friendship points were sent to him today (reset by FriendManager.ResetDaliyData).
-	/// </summary>
 	public bool isSendFriendshipPoint
 	{
 		get { return _isSendFriendshipPoint; }

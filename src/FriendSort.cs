@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// Orders of friend lists.
-/// </summary>
 public static class FriendSort
 {
 	/// <summary>

@@ -17,9 +17,6 @@ public class GachaManager
 		}
 	}
 
-	/// <summary>
-	/// Opens the gacha window to show what was drawn.
-	/// </summary>
 	public void StartDirection(ShopData shopData, ShopContentsData shopContentsData, InventoryEquipmentData[] equipmentDatas, InventoryItemData[] itemDatas, int[] itemCounts, WindowType returnWindowType)
 	{
 		if (GUIManager.instance != null)

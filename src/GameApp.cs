@@ -72,7 +72,6 @@ public class GameApp : MonoBehaviour
 		CreateScene();
 	}
 
-	/// <summary>What the scene holds: its interface, and on the title the title's manager.</summary>
 	private void CreateScene()
 	{
 		new GameObject("UI Root").AddComponent<GUIManager>();
@@ -90,7 +89,6 @@ public class GameApp : MonoBehaviour
 		NetworkManager.instance.RegisterWithNPA();
 	}
 
-	/// <summary>Enters the dungeon scene again to go on with the run the snapshot holds.</summary>
 	public void RestoreGameStage(bool useReborn)
 	{
 		ChangeScene(GameSceneType.Dungeon);

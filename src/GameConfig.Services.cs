@@ -1,4 +1,3 @@
-/// <summary>How the player's sign-in to Google Play games went last.</summary>
 public enum GoogleGamesLoginStatus
 {
 	None,
@@ -7,7 +6,6 @@ public enum GoogleGamesLoginStatus
 	Disconnected,
 }
 
-/// <summary>The play service's sign-in state and the expedition's choice of mercenaries.</summary>
 public partial class GameConfig
 {
 	public GoogleGamesLoginStatus requireGoogleGamesLogin = GoogleGamesLoginStatus.None;

@@ -1,6 +1,3 @@
-/// <summary>
-/// The game's speed setting.
-/// </summary>
 public partial class GameConfig
 {
 	/// <summary>

@@ -9,18 +9,12 @@ public class GameLogObject
 {
 	private readonly StringBuilder _text = new StringBuilder();
 
-	/// <summary>
-	/// Writes one line: the format with its arguments (the text as it is when there are none).
-	/// </summary>
 	public void Log(string format, params object[] args)
 	{
 		LogAppend(format, args);
 		_text.Append('\n');
 	}
 
-	/// <summary>
-	/// Writes onto the current line.
-	/// </summary>
 	public void LogAppend(string format, params object[] args)
 	{
 		_text.Append(args == null || args.Length == 0 ? format : string.Format(format, args));

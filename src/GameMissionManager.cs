@@ -10,9 +10,6 @@ public class GameMissionManager : MonoBehaviour
 {
 	public SubMissionJudge mainMissionJudge { get; private set; }
 
-	/// <summary>
-	/// The name of the mission of the last report (the reason shown for the outcome).
-	/// </summary>
 	public string lastMissionName { get; private set; }
 
 	public event Action<MAINSUBTYPE, MISSIONTYPE, bool> OnCompletedMission;

@@ -24,17 +24,12 @@ public partial class GameRule
 		return GetDungeonIDAsMissionNo(dungeonID, (byte)missionType);
 	}
 
-	/// <summary>
-	/// Whether a dungeon can be entered: the table has it, its region can be entered and the mission
-	/// before it is cleared.
-	/// </summary>
 	public static bool PossibleEnterDungeon(int dungeonID)
 	{
 		DungeonData data = DungeonDataManager.GetData(dungeonID);
 		return data != null && CanRegionEnter(data.regionId) && CanMissionDungeonEnter(dungeonID);
 	}
 
-	/// <summary>The first daily dungeon that can be entered now, or -1.</summary>
 	public int GetDailyDungeonIDAsPossibleAndFirst()
 	{
 		foreach (int dungeonID in DungeonManager.instance.GetFirstDungeonsAsRegionGroup(RegionType.DailyDungeon))

@@ -1,6 +1,3 @@
-/// <summary>
-/// The save keys (ES2) the network code shares.
-/// </summary>
 public static partial class Global
 {
     /// <summary>The last battle result sent, kept to send it again when no reply came.</summary>

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Where the patch keeps what it downloads.
-/// </summary>
 public static partial class Global
 {
     /// <summary>The device's data folder: the patched resources (Resources/) and the patch log live under it.</summary>

@@ -12,9 +12,6 @@ public class GoodsCollectionManager : LaboratoryToolManager
 
 	public GoodsCollectionType type = GoodsCollectionType.Gold;
 
-	/// <summary>
-	/// The tool as the laboratory info gives it at login or refresh.
-	/// </summary>
 	public void InitDataFromServer(GoodsCollectionType type, int level, int exp, int leftTime, int cashCount)
 	{
 		this.type = type;
@@ -22,9 +19,6 @@ public class GoodsCollectionManager : LaboratoryToolManager
 		SetLeftTime(leftTime);
 	}
 
-	/// <summary>
-	/// The tool after a collection.
-	/// </summary>
 	public void ResultOfCollection(GoodsCollectionType type, int level, int exp, int leftTime, int cashCount)
 	{
 		InitDataFromServer(type, level, exp, leftTime, cashCount);

@@ -12,9 +12,6 @@ public class GoodsDrawCutsManager : LaboratoryToolManager
 	}
 
 	public GoodsDrawCutsType type = GoodsDrawCutsType.ManaStone;
-	/// <summary>
-	/// The multiplier of the last draw (0 before one).
-	/// </summary>
 	public int lastMultiple = 0;
 
 	public void InitDataFromServer(GoodsDrawCutsType type, int level, int exp, int useCount, int cashCount)
@@ -24,9 +21,6 @@ public class GoodsDrawCutsManager : LaboratoryToolManager
 		this.useCount = useCount;
 	}
 
-	/// <summary>
-	/// The tool after a draw, and the draw's multiplier.
-	/// </summary>
 	public void ResultOfDrawCuts(GoodsDrawCutsType type, int level, int exp, int useCount, int cashCount, int multiple)
 	{
 		InitDataFromServer(type, level, exp, useCount, cashCount);

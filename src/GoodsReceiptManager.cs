@@ -19,9 +19,6 @@ public class GoodsReceiptManager : LaboratoryToolManager
 		this.useCount = useCount;
 	}
 
-	/// <summary>
-	/// The tool after a receipt.
-	/// </summary>
 	public void ResultOfReceipt(GoodsReceiptType type, int level, int exp, int useCount, int cashCount)
 	{
 		InitDataFromServer(type, level, exp, useCount, cashCount);

@@ -19,16 +19,10 @@ public class GuildCustomInfo
 		set { _guildInfo = value; }
 	}
 
-	/// <summary>
-	/// The guild's id; -1 for none.
-	/// </summary>
 	public long guildID { get { return _guildInfo != null ? _guildInfo.guild_idx : -1; } }
 
 	public string guildName { get { return _guildInfo != null ? _guildInfo.guild_name : string.Empty; } }
 
-	/// <summary>
-	/// Replaces the members with the ones sent (none for null).
-	/// </summary>
 	public void SetMembers(List<GuildMemberInfo> memberInfos)
 	{
 		_members.Clear();
@@ -50,9 +44,6 @@ public class GuildCustomInfo
 		_members.Clear();
 	}
 
-	/// <summary>
-	/// The member who is the lord lordIdx; null if he is not one.
-	/// </summary>
 	public GuildCustomMember GetGuildMemberLordIndex(long lordIdx)
 	{
 		return _members.Find(m => m.lordIdx == lordIdx);

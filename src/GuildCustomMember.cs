@@ -1,6 +1,3 @@
-/// <summary>
-/// A member of a guild the client holds (GuildCustomInfo), made from the server's GuildMemberInfo.
-/// </summary>
 public class GuildCustomMember
 {
 	private readonly GuildMemberInfo _memberInfo;

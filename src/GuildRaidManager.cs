@@ -29,9 +29,6 @@ public class GuildRaidManager
 		_guildRaidList = result;
 	}
 
-	/// <summary>
-	/// The score of the lord's raid run today.
-	/// </summary>
 	public void SetTodayGuildRaidScore(int score)
 	{
 		_todayGuildRaidScore = score;

@@ -86,9 +86,6 @@ public class GuildRaidRankManager
 		SortAndRank(_memberRanks, m => m.score, m => m.rank, (m, rank) => m.rank = rank);
 	}
 
-	/// <summary>
-	/// Sorts and ranks both lists of a kind.
-	/// </summary>
 	public void SortAndSCRGuildRank(GuildRaidGuildRankType rankType)
 	{
 		SortAndRank(GetList(_guildRanks, rankType), g => g.score, g => g.rank, (g, rank) => g.rank = rank);

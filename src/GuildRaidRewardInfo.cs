@@ -1,6 +1,3 @@
-/// <summary>
-/// A guild raid reward given (the server sends its reward codes).
-/// </summary>
 public class GuildRaidRewardInfo
 {
 	public GuildRaidRewardInfo(string rewardCode)

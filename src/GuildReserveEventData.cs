@@ -6,9 +6,6 @@ public class GuildReserveEventData
 	public string guildname;
 }
 
-/// <summary>
-/// What founding a guild costs.
-/// </summary>
 public class GuildBuildData
 {
 	public int requireGold;

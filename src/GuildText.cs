@@ -1,6 +1,3 @@
-/// <summary>
-/// The guild screens' texts (StringTableManager.GetGuildText).
-/// </summary>
 public enum GuildText
 {
 	AlreadyReceiveReward,

@@ -50,7 +50,6 @@ public class HeroInfoRebirthAllCreatures3D : WindowGUI
 		ShowCreature(true, false);
 	}
 
-	/// <summary>Shows or hides the creatures; with isReload they are built again from the hero.</summary>
 	public void ShowCreature(bool isShow, bool isReload)
 	{
 		if (isReload && invenCreatureData != null)

@@ -12,9 +12,6 @@ public class InfinityDungeonScheduleManager : ScriptableObject
 
 	public static InfinityDungeonScheduleManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static InfinityDungeonScheduleManager LoadInstance()
 	{
 		if (_instance == null)

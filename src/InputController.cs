@@ -53,7 +53,6 @@ public class InputController : MonoBehaviour
 		popups.Add(new PopupAction { action = action, blockBackKey = blockBackKey });
 	}
 
-	/// <summary>Takes the popup's action off the stack (the last one pushed, when it was pushed twice).</summary>
 	public void RemoveAtPopupAction(UIEventListener.VoidDelegate action)
 	{
 		for (int i = popups.Count - 1; i >= 0; i--)
@@ -66,7 +65,6 @@ public class InputController : MonoBehaviour
 		}
 	}
 
-	/// <summary>The back key: runs the top popup's action. False when there is none to run.</summary>
 	public bool OnBackKey()
 	{
 		if (popups.Count == 0)

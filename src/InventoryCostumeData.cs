@@ -33,9 +33,6 @@ public class InventoryCostumeData : InventoryDataBase
 	/// </summary>
 	public CostumeData data { get { return CostumeDataManager.GetDataWithValue(0, _dataId); } }
 
-	/// <summary>
-	/// Takes the costume's state as the server sends it.
-	/// </summary>
 	public void Update(CostumeInfo info)
 	{
 		_creatureInstanceID = info.crs_idx;

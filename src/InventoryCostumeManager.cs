@@ -1,6 +1,3 @@
-/// <summary>
-/// The costumes the lord owns (or the visited lord's), worn or not.
-/// </summary>
 public class InventoryCostumeManager : InventoryManagerBase<InventoryCostumeData>
 {
 	private static InventoryCostumeManager _instance;
@@ -15,10 +12,6 @@ public class InventoryCostumeManager : InventoryManagerBase<InventoryCostumeData
 		Add(item);
 	}
 
-	/// <summary>
-	/// Takes a costume's state (its wearer) as the server sends it, in the entry held; null when it
-	/// is not held.
-	/// </summary>
 	public InventoryCostumeData UpdateItem(CostumeInfo info)
 	{
 		if (info == null)
@@ -30,9 +23,6 @@ public class InventoryCostumeManager : InventoryManagerBase<InventoryCostumeData
 		return item;
 	}
 
-	/// <summary>
-	/// Puts the list the costume screen shows in costume order again, after costumes came.
-	/// </summary>
 	public void UpdateGUIList()
 	{
 		items.Sort((a, b) => a.dataId.CompareTo(b.dataId));

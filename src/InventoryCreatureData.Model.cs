@@ -3,9 +3,6 @@
 /// </summary>
 public partial class InventoryCreatureData
 {
-	/// <summary>
-	/// Builds the creature's figure again after what it wears changed.
-	/// </summary>
 	public void UpdateModel()
 	{
 		RebuildModel();

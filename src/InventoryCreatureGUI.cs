@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// The hero inventory (WindowType.InventoryCreature): Init chooses the inventory it shows, OpenInventory
-/// lists that inventory's heroes and opens the window.
-/// </summary>
 public class InventoryCreatureGUI : WindowGUI
 {
 	public InventoryKind kind = InventoryKind.Player;

@@ -4,9 +4,6 @@ namespace IXMERO.Tracking
 {
 	public partial class ChallengeStatEvent
 	{
-		/// <summary>
-		/// Sends one stat event for each hero of the attack team that fought the challenge.
-		/// </summary>
 		public static void SendEventsForActiveCreatures()
 		{
 			List<long> team = AttackTeamManager.instance.GetCurrentTeamInstanceIdList();

@@ -6,9 +6,6 @@ namespace IXMERO.Tracking
 	/// </summary>
 	public static class FunnelEvents
 	{
-		/// <summary>
-		/// The dungeon being played is one of the tutorial's.
-		/// </summary>
 		public static bool IsFunnelDungeon()
 		{
 			DungeonData dungeon = DungeonManager.instance.curDungeon;
@@ -19,9 +16,6 @@ namespace IXMERO.Tracking
 			return GameRule.GetGameStageTypeFromRegionId(dungeon.regionId) == GameStageType.Tutorial;
 		}
 
-		/// <summary>
-		/// The funnel step of the dungeon being played.
-		/// </summary>
 		public static string GetFunnelDungeonName(string step)
 		{
 			return string.Format("{0}_{1}", PrefixUtil.GetDungeonId(DungeonManager.instance.curDungeonId), step);

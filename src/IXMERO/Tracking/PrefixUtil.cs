@@ -16,9 +16,6 @@ namespace IXMERO.Tracking
 			return DungeonPrefix + dungeonId.ToString("X");
 		}
 
-		/// <summary>
-		/// A dungeon code as the packets carry it (hex, either case).
-		/// </summary>
 		public static string GetDungeonId(string dungeonCode)
 		{
 			if (string.IsNullOrEmpty(dungeonCode))

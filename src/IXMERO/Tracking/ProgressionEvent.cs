@@ -32,9 +32,6 @@ namespace IXMERO.Tracking
 		}
 	}
 
-	/// <summary>
-	/// A camp (laboratory) tool's growth; the target is the tool (ProgressionTypes.CampGold, ...).
-	/// </summary>
 	public class CampProgressionEvent : ProgressionEvent
 	{
 		public CampProgressionEvent(string target, int experienceGained, int experience, int levelsGained, int level)

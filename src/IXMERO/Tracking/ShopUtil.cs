@@ -49,9 +49,6 @@ namespace IXMERO.Tracking
 			}
 		}
 
-		/// <summary>
-		/// The product's code in hex when it is known, else the category's name.
-		/// </summary>
 		public static string GetTarget(int category, int shopCode = -1)
 		{
 			if (Global.IsValidValue(shopCode))

@@ -14,9 +14,6 @@ namespace IXMERO.Tracking
 			SetParameter("username", username);
 		}
 
-		/// <summary>
-		/// Reports the lord's nickname after a rename.
-		/// </summary>
 		public static void SendNewUsername()
 		{
 			new UserEvent("rename", LordUserManager.instance.lordUser.nickName).Send();
