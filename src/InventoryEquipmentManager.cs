@@ -16,14 +16,8 @@ public class InventoryEquipmentManager : InventoryManagerBase<InventoryEquipment
 	private readonly NewOptainList _newOptains = new NewOptainList("newequipmentoptain");
 	private readonly List<long> _newOptainList = new List<long>();
 
-	/// <summary>
-	/// The equipment slots the lord has (the lord's state sets it).
-	/// </summary>
 	public int maxCount = 0;
 
-	/// <summary>
-	/// The pieces the equipment screen shows as new (MakeNewOptainList).
-	/// </summary>
 	public List<long> newOptainList { get { return _newOptainList; } }
 
 	public void AddItem(InventoryEquipmentData item)
@@ -31,18 +25,11 @@ public class InventoryEquipmentManager : InventoryManagerBase<InventoryEquipment
 		Add(item);
 	}
 
-	/// <summary>
-	/// Takes a piece away (spent, sold, broken or taken apart) and answers it, or null when it was
-	/// not held.
-	/// </summary>
 	public InventoryEquipmentData RemoveItem(long instanceId)
 	{
 		return Remove(instanceId);
 	}
 
-	/// <summary>
-	/// Takes a piece's state as the server sends it, in the entry held; null when it is not held.
-	/// </summary>
 	public InventoryEquipmentData UpdateItem(EquipmentInfo info)
 	{
 		if (info == null)
@@ -54,9 +41,6 @@ public class InventoryEquipmentManager : InventoryManagerBase<InventoryEquipment
 		return item;
 	}
 
-	/// <summary>
-	/// Marks a piece as newly obtained until the equipment screen shows it.
-	/// </summary>
 	public void SaveNewEquipmentOptain(long instanceId)
 	{
 		_newOptains.Add(instanceId);

@@ -18,9 +18,6 @@ public class InventoryItemManager : InventoryManagerBase<InventoryItemData>
 		get { return _instance ?? (_instance = new InventoryItemManager()); }
 	}
 
-	/// <summary>
-	/// The first stack of an item (table id), or null.
-	/// </summary>
 	public InventoryItemData GetItem(int dataId)
 	{
 		foreach (InventoryItemData item in items)
@@ -31,9 +28,6 @@ public class InventoryItemManager : InventoryManagerBase<InventoryItemData>
 		return null;
 	}
 
-	/// <summary>
-	/// How many of an item (table id) the lord holds, over all its stacks.
-	/// </summary>
 	public int GetItemCount(int dataId)
 	{
 		int count = 0;
@@ -45,18 +39,12 @@ public class InventoryItemManager : InventoryManagerBase<InventoryItemData>
 		return count;
 	}
 
-	/// <summary>
-	/// The count of one stack (instance id), 0 when it is not held.
-	/// </summary>
 	public int GetItemCount(long instanceId)
 	{
 		InventoryItemData item = GetItem(instanceId);
 		return item != null ? item.count : 0;
 	}
 
-	/// <summary>
-	/// How many items of one function (e.g. perfect genes) the lord holds.
-	/// </summary>
 	public int GetItemCount(ItemFunctionType function)
 	{
 		int count = 0;
@@ -69,9 +57,6 @@ public class InventoryItemManager : InventoryManagerBase<InventoryItemData>
 		return count;
 	}
 
-	/// <summary>
-	/// How many of an item the lord holds (as the shop shows it).
-	/// </summary>
 	public int ItemStackCount(int dataId)
 	{
 		return GetItemCount(dataId);

@@ -7,9 +7,6 @@ using System.Collections.Generic;
 /// </summary>
 public abstract class InventoryManagerBase<T> where T : InventoryDataBase
 {
-	/// <summary>
-	/// The entries of one camp.
-	/// </summary>
 	protected class Camp
 	{
 		public readonly List<T> items = new List<T>();
@@ -22,9 +19,6 @@ public abstract class InventoryManagerBase<T> where T : InventoryDataBase
 	private readonly Camp _ownCamp = new Camp();
 	private readonly Dictionary<long, Camp> _visitCamps = new Dictionary<long, Camp>();
 
-	/// <summary>
-	/// The camp the screens show.
-	/// </summary>
 	protected Camp camp
 	{
 		get
@@ -43,14 +37,8 @@ public abstract class InventoryManagerBase<T> where T : InventoryDataBase
 		}
 	}
 
-	/// <summary>
-	/// The entries held, in the order they came.
-	/// </summary>
 	public List<T> items { get { return camp.items; } }
 
-	/// <summary>
-	/// The entry of an instance id, or null.
-	/// </summary>
 	public T GetItem(long instanceId)
 	{
 		foreach (T item in camp.items)
@@ -61,17 +49,11 @@ public abstract class InventoryManagerBase<T> where T : InventoryDataBase
 		return null;
 	}
 
-	/// <summary>
-	/// Forgets what was loaded of a visited lord's camp.
-	/// </summary>
 	public void ClearVisitCache(long userId)
 	{
 		_visitCamps.Remove(userId);
 	}
 
-	/// <summary>
-	/// Holds an entry; one with the same instance id is replaced.
-	/// </summary>
 	protected void Add(T item)
 	{
 		if (item == null)
@@ -85,9 +67,6 @@ public abstract class InventoryManagerBase<T> where T : InventoryDataBase
 			list.Add(item);
 	}
 
-	/// <summary>
-	/// Takes an entry away and answers it, or null when it was not held.
-	/// </summary>
 	protected T Remove(long instanceId)
 	{
 		T item = GetItem(instanceId);

@@ -9,33 +9,21 @@ public enum GoodsCollectionLaboraty
 	Receipt = 2,
 }
 
-/// <summary>
-/// What the collection tool gathers.
-/// </summary>
 public enum GoodsCollectionType
 {
 	Gold,
 }
 
-/// <summary>
-/// What the draw-cuts tool draws.
-/// </summary>
 public enum GoodsDrawCutsType
 {
 	ManaStone,
 }
 
-/// <summary>
-/// What the receipt tool gives.
-/// </summary>
 public enum GoodsReceiptType
 {
 	Energy,
 }
 
-/// <summary>
-/// What the gene culture grows.
-/// </summary>
 public enum GeneCultureType
 {
 	Gene,

@@ -16,10 +16,6 @@ public class LimitCountManager
 
 	private readonly List<LimitCountInfo> _limitCounts = new List<LimitCountInfo>();
 
-	/// <summary>
-	/// Takes a limit as the server counts it: a limit held takes the server's counts, another is
-	/// added.
-	/// </summary>
 	public LimitCountInfo AddLimitCount(DailyCountInfo info)
 	{
 		if (info == null)
@@ -37,10 +33,6 @@ public class LimitCountManager
 		return added;
 	}
 
-	/// <summary>
-	/// Counts uses the client made: added to the limit held of that kind and code, or held as a
-	/// new limit.
-	/// </summary>
 	public LimitCountInfo AddLimitCount(LimitCountInfo info)
 	{
 		if (info == null)
@@ -58,9 +50,6 @@ public class LimitCountManager
 		return info;
 	}
 
-	/// <summary>
-	/// The limit of a kind and code, or null when nothing was counted for it.
-	/// </summary>
 	public LimitCountInfo GetLimitCountInfo(LimitCountType type, long code)
 	{
 		foreach (LimitCountInfo info in _limitCounts)
@@ -71,18 +60,12 @@ public class LimitCountManager
 		return null;
 	}
 
-	/// <summary>
-	/// How many times a limit of a kind and code was used; 0 when nothing was counted.
-	/// </summary>
 	public int GetLimitCount(LimitCountType type, long code)
 	{
 		LimitCountInfo info = GetLimitCountInfo(type, code);
 		return info != null ? info.usedCount : 0;
 	}
 
-	/// <summary>
-	/// A period is over: its counts are forgotten, and the listeners hear that counts were reset.
-	/// </summary>
 	public void ResetDaliyData(LimitCountPeriodType periodType)
 	{
 		_limitCounts.RemoveAll(info => info.periodType == periodType);

@@ -1,10 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// A lord's data (LordUserManager.instance.lordData: the player's own lord, or the visited lord
-/// while a camp is visited): its id, level, mastery points, mastery and costumes. LordData.cs holds
-/// the lord enums.
-/// </summary>
 public class LordData
 {
 	private readonly LordMasteryPower _lordMasteryPower = new LordMasteryPower();
@@ -22,19 +17,10 @@ public class LordData
 	public int battlePoint = 0;
 	public int supportPoint = 0;
 
-	/// <summary>
-	/// One container for the lord's life; the mastery code refills it (Create, UpdateActiveMastery).
-	/// </summary>
 	public LordMasteryPower lordMasteryPower { get { return _lordMasteryPower; } }
 
-	/// <summary>
-	/// The costume the lord wears, null for none.
-	/// </summary>
 	public CostumeData costumeData { get { return _costumeData; } }
 
-	/// <summary>
-	/// Puts a costume on the lord (null takes it off). A costume worn is one the lord has.
-	/// </summary>
 	public void SetCostume(CostumeData costume)
 	{
 		_costumeData = costume;
@@ -42,9 +28,6 @@ public class LordData
 			AddRetentionCostumes(costume);
 	}
 
-	/// <summary>
-	/// Adds a costume the lord now has; one he has already is not added twice.
-	/// </summary>
 	public void AddRetentionCostumes(CostumeData costume)
 	{
 		if (costume == null || _retentionCostumes.Contains(costume))

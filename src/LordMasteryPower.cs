@@ -58,9 +58,6 @@ public class LordMasteryPower
 		set { _paperBonus = value; }
 	}
 
-	/// <summary>
-	/// Starts the lord with no mastery: every learned level and every bonus goes.
-	/// </summary>
 	public void Create()
 	{
 		_activeMasteries.Clear();
@@ -68,10 +65,6 @@ public class LordMasteryPower
 		ClearBonuses();
 	}
 
-	/// <summary>
-	/// Sets a mastery the server says the lord has learned to its level; a level of 0 or less
-	/// means the mastery is not learned.
-	/// </summary>
 	public void UpdateActiveMastery(MasteryInfo info)
 	{
 		if (info == null || string.IsNullOrEmpty(info.mastery_code))
@@ -89,10 +82,6 @@ public class LordMasteryPower
 		_masteryTypes[code] = info.mastery_type;
 	}
 
-	/// <summary>
-	/// Forgets the masteries of one kind (battle or support), or all of them and their bonuses for
-	/// None (as Create).
-	/// </summary>
 	public void ResetMastery(LordMasteryType type)
 	{
 		if (type == LordMasteryType.None)
@@ -115,9 +104,6 @@ public class LordMasteryPower
 		}
 	}
 
-	/// <summary>
-	/// The learned masteries of one kind: their level by code.
-	/// </summary>
 	public Dictionary<int, int> GetActiveMasteries(LordMasteryType type)
 	{
 		Dictionary<int, int> masteries = new Dictionary<int, int>();

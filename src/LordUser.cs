@@ -21,13 +21,7 @@ public class LordUser
 	private readonly Dictionary<int, int> _maxAlchemySetCounts = new Dictionary<int, int>();
 
 	public string nickName = string.Empty;
-	/// <summary>
-	/// The lord's own word shown to friends.
-	/// </summary>
 	public string myWord = string.Empty;
-	/// <summary>
-	/// The chat permission the server gives the lord: GMPermission marks a game master.
-	/// </summary>
 	public short userPermission = 0;
 
 	public int manaStone = 0;
@@ -42,9 +36,6 @@ public class LordUser
 	/// The key of the dungeon run in progress (0 for none); the result packets send it back.
 	/// </summary>
 	public int dungeonKey = 0;
-	/// <summary>
-	/// The server asks for the run's replay data with the result.
-	/// </summary>
 	public bool replay = false;
 
 	/// <summary>
@@ -66,52 +57,34 @@ public class LordUser
 	public bool monthlyDeliveryToastRequested = false;
 	public DateTime monthlyDeliveryStartDate = DateTime.MinValue;
 
-	/// <summary>
-	/// The permission value of a game master.
-	/// </summary>
 	public const short GMPermission = -100;
 
 	public bool isGM { get { return userPermission == GMPermission; } }
 
-	/// <summary>
-	/// All the gold held: the free gold and the bought gold. Setting it sets the free gold.
-	/// </summary>
 	public int gold
 	{
 		get { return _gold + _cashGold; }
 		set { _gold = value; }
 	}
 
-	/// <summary>
-	/// The bought gold, spent after the free gold.
-	/// </summary>
 	public int cashGold
 	{
 		get { return _cashGold; }
 		set { _cashGold = value; }
 	}
 
-	/// <summary>
-	/// The free jewels (the cash not bought).
-	/// </summary>
 	public int jewelry
 	{
 		get { return _jewelry; }
 		set { _jewelry = value; }
 	}
 
-	/// <summary>
-	/// The bought jewels.
-	/// </summary>
 	public int cashJewelry
 	{
 		get { return _cashJewelry; }
 		set { _cashJewelry = value; }
 	}
 
-	/// <summary>
-	/// All the jewels held, free and bought.
-	/// </summary>
 	public int cash
 	{
 		get { return _jewelry + _cashJewelry; }
@@ -120,9 +93,6 @@ public class LordUser
 	public int stamina { get { return _stamina; } }
 	public int maxStamina { get { return _maxStamina; } }
 
-	/// <summary>
-	/// The event coin held: its event (-1 for none) and count.
-	/// </summary>
 	public int eventCoinCode { get { return _eventCoinCode; } }
 	public int eventCoin { get { return _eventCoin; } }
 
@@ -154,10 +124,6 @@ public class LordUser
 		return isNewCoin;
 	}
 
-	/// <summary>
-	/// Adds to the event coin of the event held, or starts the coin of an event when none is held.
-	/// A coin of another event than the one held is not added (false); the count never goes below 0.
-	/// </summary>
 	public bool AddEventCoin(int code, int count, string source = null, string target = null, string action = null)
 	{
 		if (code <= 0)
@@ -171,9 +137,6 @@ public class LordUser
 		return true;
 	}
 
-	/// <summary>
-	/// The number of set equipments made by alchemy for a set grade.
-	/// </summary>
 	public void SetAlcemySetCount(int grade, int count)
 	{
 		_alchemySetCounts[grade] = count;

@@ -33,14 +33,8 @@ public partial class LordUserManager : MonoBehaviour
 	private readonly LordData _lordData = new LordData();
 	private readonly Dictionary<long, LordData> _visitLordDatas = new Dictionary<long, LordData>();
 
-	/// <summary>
-	/// The player's account; the same object for the whole session.
-	/// </summary>
 	public LordUser lordUser { get { return _lordUser; } }
 
-	/// <summary>
-	/// The lord the screens show: the player's own, or the visited lord during a visit.
-	/// </summary>
 	public LordData lordData
 	{
 		get
@@ -60,9 +54,6 @@ public partial class LordUserManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// The player's own lord, also during a visit.
-	/// </summary>
 	public LordData myLordData { get { return _lordData; } }
 
 	/// <summary>
@@ -70,9 +61,6 @@ public partial class LordUserManager : MonoBehaviour
 	/// </summary>
 	public long originalLordID { get { return _lordData.lordID; } }
 
-	/// <summary>
-	/// Forgets what was loaded of a visited lord.
-	/// </summary>
 	public void ClearVisitCache(long userId)
 	{
 		_visitLordDatas.Remove(userId);

@@ -15,9 +15,6 @@ public class MailBox
 	/// </summary>
 	public List<MailInfo> mailContainer { get { return _mailContainer; } }
 
-	/// <summary>
-	/// The server's count of this box's mails (GET_MAIL_INFO).
-	/// </summary>
 	public int totalMailCount
 	{
 		get { return _totalMailCount; }

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// A lord's standing in PVP: his rank and honour points in the season.
-/// </summary>
 public class PVPRankInfo
 {
 	/// <summary>
@@ -13,9 +10,6 @@ public class PVPRankInfo
 	public int season;
 }
 
-/// <summary>
-/// The lord's PVP stamina: what is left and the most it holds.
-/// </summary>
 public class PVPStaminaInfo
 {
 	public int curValue { get; private set; }
@@ -32,9 +26,6 @@ public class PVPStaminaInfo
 		curValue = value;
 	}
 
-	/// <summary>
-	/// A recharge fills the stamina to the most it holds.
-	/// </summary>
 	public void ChargeToMax()
 	{
 		if (curValue < maxValue)
@@ -73,16 +64,10 @@ public partial class PVPManager
 
 	public List<PVPTeam> myMatchingPVPTeams { get { return _myMatchingPVPTeams; } }
 
-	/// <summary>
-	/// The opponent of the fight; null before one was chosen.
-	/// </summary>
 	public PVPTeam oppPVPTeam { get; private set; }
 
 	public bool isRevengeBattle { get; private set; }
 
-	/// <summary>
-	/// Whether new opponents may be asked for now, and else the seconds until then.
-	/// </summary>
 	public bool isRematchAvailable { get; private set; }
 	public double rematchRemainSeconds { get; private set; }
 
@@ -122,27 +107,18 @@ public partial class PVPManager
 			_myMatchingPVPTeams.Add(new PVPTeam(info));
 	}
 
-	/// <summary>
-	/// The lord to take revenge on, as the server gave him.
-	/// </summary>
 	public void SetOppPVPTeam(PVPMatchingInfo revengeLordInfo)
 	{
 		oppPVPTeam = revengeLordInfo == null ? null : new PVPTeam(revengeLordInfo);
 		isRevengeBattle = true;
 	}
 
-	/// <summary>
-	/// One of the opponents matching offered.
-	/// </summary>
 	public void SetOppPVPTeam(PVPTeam matchingTeam)
 	{
 		oppPVPTeam = matchingTeam;
 		isRevengeBattle = false;
 	}
 
-	/// <summary>
-	/// The lord's standing after the fight: the new rank (already counted from 1) and honour points.
-	/// </summary>
 	public void CalculateAndCacheResultRankInfo(bool isWin, Result_REQ_RESULT_PVP result)
 	{
 		_resultRankInfo.rank = result.my_rank;
@@ -150,9 +126,6 @@ public partial class PVPManager
 		_resultRankInfo.season = _myRankInfo.season;
 	}
 
-	/// <summary>
-	/// The season's reward is the lord's new state.
-	/// </summary>
 	public void TakeAndApplyReward(Result_REQ_MY_REWARD_PVP result)
 	{
 		if (result.lord_info == null)
@@ -161,9 +134,6 @@ public partial class PVPManager
 		EventGenerator.instance.UpdateLordInfo(flag);
 	}
 
-	/// <summary>
-	/// The fight could not start: the server's reason is shown.
-	/// </summary>
 	public void OnStartGameFailed(string cmd, ErrorCodes error)
 	{
 		AlarmManager.instance.AlarmServerMessage(cmd, error);

@@ -37,9 +37,6 @@ public partial class PVPTeam
 		_members = members ?? new long[0];
 	}
 
-	/// <summary>
-	/// The hero in a slot of the team played; -1 for an empty slot or one past the list.
-	/// </summary>
 	public long GetMember(int slot)
 	{
 		int index = playedTeamIndex * SlotCount + slot;
@@ -48,9 +45,6 @@ public partial class PVPTeam
 		return _members[index];
 	}
 
-	/// <summary>
-	/// The heroes of the team played, in slot order, empty slots left out.
-	/// </summary>
 	public List<long> GetCurrentTeamInstanceIdList()
 	{
 		List<long> list = new List<long>();
@@ -63,9 +57,6 @@ public partial class PVPTeam
 		return list;
 	}
 
-	/// <summary>
-	/// A PVP team fights only with all four slots filled.
-	/// </summary>
 	public bool isValidTeamComposition
 	{
 		get { return GetCurrentTeamInstanceIdList().Count == SlotCount; }

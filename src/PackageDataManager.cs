@@ -13,9 +13,6 @@ public class PackageDataManager : ScriptableObject
 
 	public ShopPackageInfo[] data { get { return _data; } }
 
-	/// <summary>
-	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
-	/// </summary>
 	public static PackageDataManager instance
 	{
 		get
@@ -33,10 +30,6 @@ public class PackageDataManager : ScriptableObject
 		}
 	}
 
-	/// <summary>
-	/// What a package product holds: each product in it with its counts. Null when shopData is not
-	/// a package (no package id).
-	/// </summary>
 	public static PackageProductData GetPackageProductData(ShopData packageShopData)
 	{
 		if (packageShopData == null || packageShopData.packageId <= 0)
@@ -74,9 +67,6 @@ public class PackageDataManager : ScriptableObject
 		ServerTableCache.Save("PackageData", _data);
 	}
 
-	/// <summary>
-	/// Loads the table saved by SaveDataCache; without a saved one the table stays as it is.
-	/// </summary>
 	public void LoadDataCache()
 	{
 		ShopPackageInfo[] saved = ServerTableCache.Load<ShopPackageInfo>("PackageData");

@@ -13,9 +13,6 @@ public class PackagePopUpTableManager : ScriptableObject
 
 	public PackagePopUpTable[] data { get { return _data; } }
 
-	/// <summary>
-	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
-	/// </summary>
 	public static PackagePopUpTableManager instance
 	{
 		get
@@ -33,9 +30,6 @@ public class PackagePopUpTableManager : ScriptableObject
 		}
 	}
 
-	/// <summary>
-	/// The popup of a package group; null if there is none.
-	/// </summary>
 	public static PackagePopUpTable GetData(int packageGroupId)
 	{
 		foreach (PackagePopUpTable row in instance.data)
@@ -48,9 +42,6 @@ public class PackagePopUpTableManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// The popup with the popup id; null if there is none.
-	/// </summary>
 	public static PackagePopUpTable GetDataWithPopupId(int popupId)
 	{
 		foreach (PackagePopUpTable row in instance.data)
@@ -77,9 +68,6 @@ public class PackagePopUpTableManager : ScriptableObject
 		ServerTableCache.Save("PackagePopUpTable", _data);
 	}
 
-	/// <summary>
-	/// Loads the table saved by SaveDataCache; without a saved one the table stays as it is.
-	/// </summary>
 	public void LoadDataCache()
 	{
 		PackagePopUpTable[] saved = ServerTableCache.Load<PackagePopUpTable>("PackagePopUpTable");

@@ -6,9 +6,6 @@ using System.Collections.Generic;
 /// </summary>
 public class PackageProductData
 {
-	/// <summary>
-	/// How many of a product the package gives, and the bonus on top.
-	/// </summary>
 	public class CountInfo
 	{
 		public int itemCount;
@@ -23,16 +20,10 @@ public class PackageProductData
 		_packageShopData = packageShopData;
 	}
 
-	/// <summary>
-	/// The package itself (its price, name and limits).
-	/// </summary>
 	public ShopData packageShopData { get { return _packageShopData; } }
 
 	public Dictionary<ShopData, CountInfo> itemShopDataDic { get { return _itemShopDataDic; } }
 
-	/// <summary>
-	/// The count of all the products in it.
-	/// </summary>
 	public int mainItemCount
 	{
 		get
@@ -46,9 +37,6 @@ public class PackageProductData
 		}
 	}
 
-	/// <summary>
-	/// The bonus of all the products in it.
-	/// </summary>
 	public int subItemCount
 	{
 		get
@@ -62,9 +50,6 @@ public class PackageProductData
 		}
 	}
 
-	/// <summary>
-	/// Adds a product; one listed twice adds up.
-	/// </summary>
 	public void AddItem(ShopData itemShopData, int itemCount, int bonusCount)
 	{
 		CountInfo info;
@@ -78,9 +63,6 @@ public class PackageProductData
 	}
 }
 
-/// <summary>
-/// What a package popup sells: its popup, and the package products of its group.
-/// </summary>
 public class PackageSaleData
 {
 	private readonly int _popupId;

@@ -22,9 +22,6 @@ public class PackageShopManager
 		}
 	}
 
-	/// <summary>
-	/// One popup's state: closed for good, and when it last popped by itself.
-	/// </summary>
 	public class PopupShowData
 	{
 		public int popupCode;
@@ -32,18 +29,12 @@ public class PackageShopManager
 		public DateTime lastShowTime = DateTime.MinValue;
 	}
 
-	/// <summary>
-	/// The save file: its layout version and each lord's popups.
-	/// </summary>
 	private class PopupShowFile
 	{
 		public int version;
 		public Dictionary<long, List<PopupShowData>> lords = new Dictionary<long, List<PopupShowData>>();
 	}
 
-	/// <summary>
-	/// The layout the save file is written in now.
-	/// </summary>
 	public const int FileFormatVersion = 2;
 
 	private readonly Dictionary<int, PopupShowData> _popupShowData = new Dictionary<int, PopupShowData>();
@@ -101,9 +92,6 @@ public class PackageShopManager
 		return data;
 	}
 
-	/// <summary>
-	/// Loads the lord's popups from the save file (none when it holds none of his).
-	/// </summary>
 	public void LoadPopupDataFromFile()
 	{
 		_popupShowData.Clear();
@@ -119,9 +107,6 @@ public class PackageShopManager
 		}
 	}
 
-	/// <summary>
-	/// Writes the lord's popups into the save file, beside the other lords'.
-	/// </summary>
 	public void SavePopupDataToFile()
 	{
 		PopupShowFile file = ReadFile();
@@ -134,9 +119,6 @@ public class PackageShopManager
 		ES2.Save(UtilFunc.JsonSerialize(file), PopupFilePath);
 	}
 
-	/// <summary>
-	/// The server's word on which popups the lord closed for good.
-	/// </summary>
 	public void SetPopupShowServerData(List<ShopPopupInfo> popupList)
 	{
 		if (popupList == null)
@@ -158,9 +140,6 @@ public class PackageShopManager
 		GetPopupShowData(popup.popup_code).expired = popup.expired;
 	}
 
-	/// <summary>
-	/// A popup's state changed on the server: it is saved.
-	/// </summary>
 	public void RefreshPopupShowData(int popupCode)
 	{
 		GetPopupShowData(popupCode);
@@ -221,9 +200,6 @@ public class PackageShopManager
 		return false;
 	}
 
-	/// <summary>
-	/// Opens the popup's window (by its layout), on its popup.
-	/// </summary>
 	public void ShowPopup(PackagePopUpTable popup)
 	{
 		GUIManager guiManager = GUIManager.instance;

@@ -5,9 +5,6 @@ using System.Collections.Generic;
 // table ids in hex, read with DataFunc.ConvertHexU32. The classes are partial: a manager that reads
 // more of a part than the network code does adds those fields in its own file.
 
-/// <summary>
-/// An owned hero.
-/// </summary>
 public partial class CreatureInfo
 {
 	public long crs_idx;
@@ -16,10 +13,6 @@ public partial class CreatureInfo
 	public int experience;
 }
 
-/// <summary>
-/// A hero lent to others: a friend's mercenary, the hired soldier of a dungeon start, or the dummy
-/// ones DummyPacketWidget makes for the tutorial.
-/// </summary>
 public partial class HiredInfo
 {
 	public long crs_idx;
@@ -36,10 +29,6 @@ public partial class HiredInfo
 	public List<PotentialInfo> potentials;
 }
 
-/// <summary>
-/// One potential slot of a hero: idx is the slot's instance id, pt_no its number (1-based),
-/// pt_code the potential table id, pt_phase and pt_level its upgrade state.
-/// </summary>
 public partial class PotentialInfo
 {
 	public long idx;
@@ -62,9 +51,6 @@ public partial class PotentialMultiInfo
 	public bool is_update;
 }
 
-/// <summary>
-/// An owned monster (material creature).
-/// </summary>
 public partial class MonsterInfo
 {
 	public long mon_idx;
@@ -129,17 +115,11 @@ public partial class CostumeInfo
 	public string costume_code;
 }
 
-/// <summary>
-/// A costume of a visited lord or a mercenary, with the hero (crs_code) it is for.
-/// </summary>
 public partial class CostumeInfo_forFriend : CostumeInfo
 {
 	public string crs_code;
 }
 
-/// <summary>
-/// An owned soul gear; crs_idx is the hero it is set on.
-/// </summary>
 public partial class SoulGearInfo
 {
 	public long sg_idx;
@@ -157,9 +137,6 @@ public partial class GeneInfo
 	public int gene_count;
 }
 
-/// <summary>
-/// An entry of the equipment dictionary: the equipment first obtained (hex code) and the entry's id.
-/// </summary>
 public partial class EquipBook
 {
 	public long book_idx;
@@ -178,18 +155,11 @@ public partial class GetCreatureExp
 	public int now_level;
 }
 
-/// <summary>
-/// A piece of equipment taken apart by EQUIPMENT_DISASSEMBLE.
-/// </summary>
 public partial class DisassembleReward
 {
 	public long equip_idx;
 }
 
-/// <summary>
-/// What an alchemy (EQUIPMENT_DISASSEMBLE.alchemy) made: the set equipment, the item it used, the
-/// new count for the set grade, and the equipment it gave.
-/// </summary>
 public partial class AlchemyInfo
 {
 	public long set_equipment_index;

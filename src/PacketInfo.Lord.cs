@@ -23,20 +23,12 @@ public partial class LordInfo : LordBaseInfo
 	public int ut_lord_point = -1;
 }
 
-/// <summary>
-/// One learned mastery of the lord (GET_MY_MASTERY_INFO, OPEN_MASTERY, a visited lord's masteries),
-/// handed whole to LordMasteryPower.UpdateActiveMastery.
-/// </summary>
 public partial class MasteryInfo
 {
 	public string mastery_code;
 	public int mastery_level;
 }
 
-/// <summary>
-/// A mastery to open and the level to open it to, sent in OPEN_MASTERY and in the tutorial step that
-/// opens one.
-/// </summary>
 public partial class ReqOpenMastery
 {
 	public string mastery_code;
@@ -77,9 +69,6 @@ public partial class PermanentAchieve
 	public bool permanent_achieve;
 }
 
-/// <summary>
-/// The alchemy count of one set-equipment grade: how many sets were made and how many may be.
-/// </summary>
 public partial class AlchemySetEquipmentsCount
 {
 	public int grade;
@@ -87,18 +76,12 @@ public partial class AlchemySetEquipmentsCount
 	public int max_count;
 }
 
-/// <summary>
-/// The lord's purchase tiers (GET_MY_INFO.total_tier_info), kept by ShopManager.
-/// </summary>
 public partial class TotalTierInfo
 {
 	public int month_tier;
 	public int total_tier;
 }
 
-/// <summary>
-/// A shop product the lord has bought before, and how many times.
-/// </summary>
 public partial class ShopBuyCount
 {
 	public int shop_code;

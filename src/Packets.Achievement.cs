@@ -4,17 +4,11 @@ using System.Collections.Generic;
 // Achievement codes are managed ids in hex; the first hex digit is the AchievementType.
 
 #region Parts
-/// <summary>
-/// A daily achievement's progress (count_type: its managed id).
-/// </summary>
 public partial class AchieveList
 {
 	public string count_type;
 }
 
-/// <summary>
-/// A daily achievement's progress as the login update sends it.
-/// </summary>
 public partial class AchieveLoginList
 {
 	public string count_type;
@@ -74,9 +68,6 @@ public partial class Packet_GET_ACHIEVE_PERMANENT_LIST : PacketAuth
 	}
 }
 
-/// <summary>
-/// The achievements in progress and the codes of those completed and rewarded.
-/// </summary>
 public partial class Result_GET_ACHIEVE_PERMANENT_LIST : ResultPacket
 {
 	public int achieve_point;
@@ -97,9 +88,6 @@ public partial class Packet_REQ_REWARD_ACHIEVE : PacketAuth
 	}
 }
 
-/// <summary>
-/// The reward, taken by AchievementManager.TakeAndApplyReward, and the achievements it completed.
-/// </summary>
 public partial class Result_REQ_REWARD_ACHIEVE : ResultPacket
 {
 	public List<PermanentAchieve> permanent_achieve_arr;

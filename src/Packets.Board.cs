@@ -73,9 +73,6 @@ public partial class Packet_LIKEIT_DUNGEON_BOARD : PacketAuth
 	}
 }
 
-/// <summary>
-/// The post after the like or report.
-/// </summary>
 public partial class Result_LIKEIT_DUNGEON_BOARD : ResultPacket
 {
 	public List<BoardContents> board_list;
@@ -93,9 +90,6 @@ public partial class Packet_REGISTER_DUNGEON_BOARD : PacketAuth
 	}
 }
 
-/// <summary>
-/// The new post.
-/// </summary>
 public partial class Result_REGISTER_DUNGEON_BOARD : ResultPacket
 {
 	public List<BoardContents> board_list;

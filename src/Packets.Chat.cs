@@ -2,9 +2,6 @@
 // A chat line (ChatPacket_Chat) carries a ChatPacket_ChatInfo as JSON in chat_msg, which carries the
 // line's own data as JSON in json_data.
 
-/// <summary>
-/// What a chat line is: a message, or a notice of something a lord got or did.
-/// </summary>
 public enum ChatType : int
 {
 	Message,
@@ -26,9 +23,6 @@ public enum ChatTabType : int
 	None,
 }
 
-/// <summary>
-/// A guild event told in the chat and in the guild's notices.
-/// </summary>
 public enum GuildEvent : int
 {
 	Built,
@@ -41,9 +35,6 @@ public enum GuildEvent : int
 	GuildMasterTakeover,
 }
 
-/// <summary>
-/// How a lord got a piece of equipment worth telling the chat about.
-/// </summary>
 public enum EquipGoodsGetType : int
 {
 	Drop,
@@ -55,9 +46,6 @@ public enum EquipGoodsGetType : int
 	Alchemy,
 }
 
-/// <summary>
-/// The chat login, with the game session's lord and access code.
-/// </summary>
 public partial class ChatPacket_Login
 {
 	public long lord_idx;

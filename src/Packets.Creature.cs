@@ -33,9 +33,6 @@ public partial class Packet_OPEN_MASTERY : PacketAuth
 	}
 }
 
-/// <summary>
-/// The lord after paying, and the masteries now learned.
-/// </summary>
 public partial class Result_OPEN_MASTERY : ResultPacket
 {
 	public LordInfo lord_info;
@@ -91,9 +88,6 @@ public partial class Packet_SKILL_LEVELUP_CREATURE : PacketAuth
 	}
 }
 
-/// <summary>
-/// The hero after the level-up, the gene spent, and the token item used (item_info, if any).
-/// </summary>
 public partial class Result_SKILL_LEVELUP_CREATURE : ResultPacket
 {
 	public CreatureInfo creature;
@@ -111,9 +105,6 @@ public partial class Packet_REBIRTH_CREATURE : PacketAuth
 	}
 }
 
-/// <summary>
-/// The reborn hero, the lord after paying, and the monsters used up (stuff_idx).
-/// </summary>
 public partial class Result_REBIRTH_CREATURE : ResultPacket
 {
 	public CreatureInfo rebirth_creature;
@@ -160,9 +151,6 @@ public partial class Packet_TAKE_CREATURE : PacketAuth
 #endregion
 
 #region Potentials
-/// <summary>
-/// One potential reroll of the hero origin_idx's slot potential_idx.
-/// </summary>
 public partial class Packet_GRADEUP_CREATURE : PacketAuth
 {
 	public long origin_idx;
@@ -222,9 +210,6 @@ public partial class Result_GET_GRADEUP_MULTI_CREATURE : ResultPacket
 	public PotentialMultiInfo potential_info;
 }
 
-/// <summary>
-/// Keeps the rerolled potential of a single reroll.
-/// </summary>
 public partial class Packet_SELECT_GRADEUP_CREATURE : PacketAuth
 {
 	public long crs_idx;
@@ -265,9 +250,6 @@ public partial class Result_SELECT_GRADEUP_MULTI_CREATURE : ResultPacket
 	public PotentialInfo potential_info;
 }
 
-/// <summary>
-/// Goes back to the potential before the last reroll.
-/// </summary>
 public partial class Packet_ROLLBACK_GRADEUP_CREATURE : PacketAuth
 {
 	public long crs_idx;
@@ -295,9 +277,6 @@ public partial class Packet_UNLOCK_POTENTIAL : PacketAuth
 	}
 }
 
-/// <summary>
-/// The slot opened and the mana stones left (-1 when the reply did not carry them).
-/// </summary>
 public partial class Result_UNLOCK_POTENTIAL : ResultPacket
 {
 	public int left_manastone = -1;

@@ -11,10 +11,6 @@ public partial class HeroesInfo
 {
 }
 
-/// <summary>
-/// What DimensionBreakManager keeps of a stage: whether it is cleared and whether a fight on it is
-/// under way; the handler compares it with the server's matching reply.
-/// </summary>
 public partial class DimensionStageInfo
 {
 	public bool isClear;
@@ -70,9 +66,6 @@ public partial class Result_REQ_STAGE_MATCHING : ResultPacket
 	public int rematching_count;
 }
 
-/// <summary>
-/// Asks for another opponent on the stage.
-/// </summary>
 public partial class Packet_REQ_STAGE_REMATCHING : PacketAuth
 {
 	public int stage;
@@ -85,9 +78,6 @@ public partial class Packet_REQ_STAGE_REMATCHING : PacketAuth
 	}
 }
 
-/// <summary>
-/// A rematch answers as a matching does, with the lord after paying for it.
-/// </summary>
 public partial class Result_REQ_STAGE_REMATCHING : Result_REQ_STAGE_MATCHING
 {
 	public LordInfo lord_info;
@@ -112,9 +102,6 @@ public partial class Result_REQ_STAGE_START : ResultPacket
 	public bool replay;
 }
 
-/// <summary>
-/// A stage fight's end, with the opponent's combat power and the lord's heroes after it.
-/// </summary>
 public partial class Packet_REQ_STAGE_RESULT : PacketAuth
 {
 	public string dg_code;
@@ -133,10 +120,6 @@ public partial class Packet_REQ_STAGE_RESULT : PacketAuth
 	}
 }
 
-/// <summary>
-/// The lord after the fight (DimensionBreakManager.TakeAndApplyReward reads the reward of a win)
-/// and the achievements completed.
-/// </summary>
 public partial class Result_REQ_STAGE_RESULT : ResultPacket
 {
 	public LordInfo lord_info;
@@ -153,9 +136,6 @@ public partial class Packet_GET_MY_HEROES : PacketAuth
 	}
 }
 
-/// <summary>
-/// The state of the lord's heroes in the dimension break, cached by DimensionBreakManager.
-/// </summary>
 public partial class Result_GET_MY_HEROES : ResultPacket
 {
 }
@@ -168,9 +148,6 @@ public partial class Packet_UPDATE_RESET_COUNT : PacketAuth
 	}
 }
 
-/// <summary>
-/// The restored gauge, read by DimensionBreakManager.SetMyDimensionStaminaInfo.
-/// </summary>
 public partial class Result_UPDATE_RESET_COUNT : ResultPacket
 {
 }
@@ -186,9 +163,6 @@ public partial class Packet_REQ_RESET_PENETRATION : PacketAuth
 	}
 }
 
-/// <summary>
-/// The gauge after the restart, read by DimensionBreakManager.ResetMyDimensionStaminaInfo.
-/// </summary>
 public partial class Result_REQ_RESET_PENETRATION : ResultPacket
 {
 }

@@ -27,18 +27,10 @@ public partial class ClearStageInfo
 	}
 }
 
-/// <summary>
-/// The client reward a dungeon start hands to DungeonClientReward.DungeonStart.
-/// </summary>
 public partial class GameRewardInfo
 {
 }
 
-/// <summary>
-/// What the first clear of a dungeon gave (is_first_clear), as GAME_RESULT carries it: amounts of
-/// gold, jewels, mana stones and lord experience, and the hero recruited (recruit_type), equipment,
-/// monsters, items, gacha and genes.
-/// </summary>
 public partial class FirstClearReward_forResult
 {
 	public bool is_first_clear;
@@ -59,26 +51,17 @@ public partial class FirstClearReward_forResult
 	public List<GeneInfo> reward_gene;
 }
 
-/// <summary>
-/// The reward of a coocoo box; reward_type None when there was none.
-/// </summary>
 public partial class CoocooBoxReward
 {
 	public ServerResourceType reward_type = ServerResourceType.None;
 }
 
-/// <summary>
-/// A cleared infinity dungeon of a month (yymm).
-/// </summary>
 public partial class InfinityClear
 {
 	public int yymm;
 	public string dg_code;
 }
 
-/// <summary>
-/// A stage of the infinity dungeon's monthly schedule, copied into InfinityDungeonSchedule.
-/// </summary>
 public partial class InfinityStage
 {
 	public string dg_code;
@@ -111,9 +94,6 @@ public partial class InfinityRankInfo
 #endregion
 
 #region Start
-/// <summary>
-/// Asks to enter a dungeon; req_recommend_friend asks for mercenaries to choose from.
-/// </summary>
 public partial class Packet_START_GAME : PacketAuth
 {
 	public string dg_code;
@@ -152,10 +132,6 @@ public partial class Packet_START_GAME_2ND : PacketAuth
 	}
 }
 
-/// <summary>
-/// The stamina left, the event running in the dungeon (null for none), the hired mercenary with its
-/// costume, equipment and soul gears (hired_info null for none), and the client reward.
-/// </summary>
 public partial class Result_START_GAME_2ND : ResultPacket
 {
 	public int left_stamina;
@@ -182,9 +158,6 @@ public partial class Result_INFINITY_START_GAME : Result_START_GAME
 {
 }
 
-/// <summary>
-/// The infinity dungeon's second step also names the month (yymm) the run belongs to.
-/// </summary>
 public partial class Packet_INFINITY_START_GAME_2ND : Packet_START_GAME_2ND
 {
 	public int yymm;
@@ -201,9 +174,6 @@ public partial class Result_INFINITY_START_GAME_2ND : Result_START_GAME_2ND
 #endregion
 
 #region Result
-/// <summary>
-/// What every dungeon result shares for the reward step: the clear record (dungeon, score, grade).
-/// </summary>
 public partial class Packet_GAME_RESULT_BASE : PacketAuth
 {
 	public ClearStageInfo clear_stage = new ClearStageInfo();
@@ -249,11 +219,6 @@ public partial class Packet_INFINITY_RESULT_GAME : Packet_GAME_RESULT_BASE
 	}
 }
 
-/// <summary>
-/// The reward of a run: the lord, each hero's experience, the limits counted, the first clear, the
-/// monsters, equipment, items, genes and heroes gained, the coocoo box, the achievements completed,
-/// and for the infinity dungeon the month of the run and the server's month.
-/// </summary>
 public partial class Result_GAME_RESULT : ResultPacket
 {
 	public LordInfo lord_info;
@@ -290,9 +255,6 @@ public partial class Result_GET_CLEAR_STAGE : ResultPacket
 	public List<ClearStageInfo> clear_stage_info;
 }
 
-/// <summary>
-/// Checks that the run saved on the device can be restored.
-/// </summary>
 public partial class Packet_CHECK_DUNGEON_KEY : PacketAuth
 {
 	public string dg_code;

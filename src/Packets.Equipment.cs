@@ -59,9 +59,6 @@ public partial class Packet_SMELT_EQUIPMENT : PacketAuth
 	}
 }
 
-/// <summary>
-/// The smelted piece, the metal item left after paying (metal_info) and the lord.
-/// </summary>
 public partial class Result_SMELT_EQUIPMENT : ResultPacket
 {
 	public EquipmentInfo equipment;
@@ -86,9 +83,6 @@ public partial class Packet_METAL_PROCCESS : PacketAuth
 	}
 }
 
-/// <summary>
-/// The metal items whose counts changed, and the lord after paying.
-/// </summary>
 public partial class Result_METAL_PROCCESS : ResultPacket
 {
 	public List<ItemInfo> metal_info;
@@ -109,9 +103,6 @@ public partial class Packet_EQUIPMENT_OPTION_CHANGE : PacketAuth
 	}
 }
 
-/// <summary>
-/// The piece after the reroll and the option stone left (used_item).
-/// </summary>
 public partial class Result_EQUIPMENT_OPTION_CHANGE : ResultPacket
 {
 	public EquipmentInfo equipment;
@@ -119,9 +110,6 @@ public partial class Result_EQUIPMENT_OPTION_CHANGE : ResultPacket
 	public List<PermanentAchieve> permanent_achieve_arr;
 }
 
-/// <summary>
-/// Takes the pieces apart (the alchemy).
-/// </summary>
 public partial class Packet_EQUIPMENT_DISASSEMBLE : PacketAuth
 {
 	public List<long> equip_list;
@@ -132,9 +120,6 @@ public partial class Packet_EQUIPMENT_DISASSEMBLE : PacketAuth
 	}
 }
 
-/// <summary>
-/// The pieces taken apart, what the alchemy made, the items gained (by item code) and the lord.
-/// </summary>
 public partial class Result_EQUIPMENT_DISASSEMBLE : ResultPacket
 {
 	public List<DisassembleReward> disassembles;
@@ -160,9 +145,6 @@ public partial class Packet_EQUIPMENT_DIVERT : PacketAuth
 	}
 }
 
-/// <summary>
-/// The new piece and the item left after use.
-/// </summary>
 public partial class Result_EQUIPMENT_DIVERT : ResultPacket
 {
 	public EquipmentInfo equip_divert;
@@ -216,9 +198,6 @@ public partial class Result_TRANSCEND_EQUIPMENT : ResultPacket
 	public List<PermanentAchieve> permanent_achieve_arr;
 }
 
-/// <summary>
-/// Locks or unlocks a piece against disassembly.
-/// </summary>
 public partial class Packet_EQUIPMENT_LOCK : PacketAuth
 {
 	public Packet_EQUIPMENT_LOCK()

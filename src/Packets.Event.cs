@@ -3,31 +3,19 @@ using System.Collections.Generic;
 // Timed events, event coins, the promotion, attendance and the monthly delivery.
 
 #region Parts
-/// <summary>
-/// A timed event as the server runs it (idx is its id); EventManager keeps it as a GameEventInfo.
-/// </summary>
 public partial class EventTable
 {
 	public int idx;
 }
 
-/// <summary>
-/// An event coin event of the server's event coin table, turned into an EventCoinEventInfo.
-/// </summary>
 public partial class SystemEventCoinEventTable
 {
 }
 
-/// <summary>
-/// A reward of the server's event coin table, turned into an EventCoinRewardInfo.
-/// </summary>
 public partial class SystemEventCoinRewardTable
 {
 }
 
-/// <summary>
-/// A day of the regular attendance reward list, kept by AttendanceDataManager.
-/// </summary>
 public partial class AttendanceInfo
 {
 }
@@ -79,10 +67,6 @@ public partial class Packet_GET_EVENT_COIN_EVENT_TABLE : PacketAuth
 	}
 }
 
-/// <summary>
-/// The event coin tables, sent only when the device's copy (event_coin_time_idx) is out of date
-/// (is_update).
-/// </summary>
 public partial class Result_GET_EVENT_COIN_EVENT_TABLE : ResultPacket
 {
 	public bool is_update;
@@ -151,9 +135,6 @@ public partial class Packet_GET_ATTENDANCE_SHORT_LIST : PacketAuth
 	}
 }
 
-/// <summary>
-/// The short attendance tables (their popups and their day rewards), when out of date.
-/// </summary>
 public partial class Result_GET_ATTENDANCE_SHORT_LIST : ResultPacket
 {
 	public bool is_update;
