@@ -12,9 +12,6 @@ public class InventoryMonsterManager : InventoryManagerBase<InventoryMonsterData
 
 	private readonly NewOptainList _newOptains = new NewOptainList("newcreatureoptain");
 
-	/// <summary>
-	/// The monster slots the lord has (the lord's state sets it).
-	/// </summary>
 	public int maxCount = 0;
 
 	public void AddItem(InventoryMonsterData item)
@@ -22,17 +19,11 @@ public class InventoryMonsterManager : InventoryManagerBase<InventoryMonsterData
 		Add(item);
 	}
 
-	/// <summary>
-	/// Takes a monster away (spent or sold) and answers it, or null when it was not held.
-	/// </summary>
 	public InventoryMonsterData RemoveItem(long instanceId)
 	{
 		return Remove(instanceId);
 	}
 
-	/// <summary>
-	/// Marks a monster as newly obtained until the monster screen shows it.
-	/// </summary>
 	public void SaveNewCreatureOptain(long instanceId)
 	{
 		_newOptains.Add(instanceId);

@@ -74,9 +74,6 @@ namespace InventoryMonsterSort
 	}
 }
 
-/// <summary>
-/// How the monster inventory is sorted.
-/// </summary>
 public enum InventoryMonsterSortType
 {
 	DataID,

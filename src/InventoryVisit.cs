@@ -6,9 +6,6 @@
 /// </summary>
 public static class InventoryVisit
 {
-	/// <summary>
-	/// A visited lord's camp is shown.
-	/// </summary>
 	public static bool isVisiting
 	{
 		get
@@ -18,9 +15,6 @@ public static class InventoryVisit
 		}
 	}
 
-	/// <summary>
-	/// The visited lord (only while isVisiting).
-	/// </summary>
 	public static long visitLordId
 	{
 		get

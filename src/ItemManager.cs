@@ -52,18 +52,12 @@ public class ItemManager : ScriptableObject
             _instance = null;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static ItemData[] rows
     {
         get { return instance != null ? instance.data : new ItemData[0]; }
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The row of an item, or null.
-    /// </summary>
     public static ItemData GetItem(int id)
     {
         foreach (ItemData row in rows)

@@ -5,9 +5,6 @@
 /// </summary>
 public static class LevelTableManager
 {
-	/// <summary>
-	/// The rows of the level table of a job level (0-based), or null outside 0 to 4.
-	/// </summary>
 	private static LevelTable[] GetTable(int jobLevelIndex)
 	{
 		switch (jobLevelIndex)

@@ -19,9 +19,6 @@ public class LimitCountInfo
 		_code = code;
 	}
 
-	/// <summary>
-	/// A limit as the server counts it.
-	/// </summary>
 	public LimitCountInfo(DailyCountInfo info) : this(info.daily_type, info.limit_type, ConvertCode(info.daily_code))
 	{
 		UpdateLimitCount(info);
@@ -31,9 +28,6 @@ public class LimitCountInfo
 	public LimitCountPeriodType periodType { get { return _periodType; } }
 	public long code { get { return _code; } }
 
-	/// <summary>
-	/// Takes the server's counts (its totals) and period.
-	/// </summary>
 	public void UpdateLimitCount(DailyCountInfo info)
 	{
 		_periodType = info.limit_type;

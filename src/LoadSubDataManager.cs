@@ -38,9 +38,6 @@ public class LoadSubDataManager
 		public List<MissionCondition> missions = new List<MissionCondition>();
 	}
 
-	/// <summary>
-	/// The conditions of a map's mission; a map or mission without any asks nothing.
-	/// </summary>
 	public void CheckIntoEnterDungeonClear(string mapPrefeb, DungeonMissionType missionType, out completedMissonInfo info)
 	{
 		info = new completedMissonInfo();

@@ -15,9 +15,6 @@ public class LordActiveSkillManager
 
 	private readonly List<int> _newSkillIds = new List<int>();
 
-	/// <summary>
-	/// The active skill chosen for battle (-1 for none).
-	/// </summary>
 	public int selectedBattleSkillID = -1;
 
 	/// <summary>

@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Install attribution (mobile app tracking): the user it is measured for and the milestones
-/// measured. The attribution SDK is not in this build, so the measured milestones are kept here
-/// (and logged) rather than reported.
+/// Install attribution (mobile app tracking): MeasureEvent records a milestone (login, tutorial
+/// complete, dungeon 2-4 cleared) with its values and the user set by SetUserID, and logs it.
 /// </summary>
 public class MATManager
 {
-	/// <summary>
-	/// The milestones measured.
-	/// </summary>
 	public enum MATMeasureType
 	{
 		Login,
@@ -17,9 +13,6 @@ public class MATManager
 		ClearedDungeon_2_4,
 	}
 
-	/// <summary>
-	/// A measured milestone with its values.
-	/// </summary>
 	public class MeasuredEvent
 	{
 		public MATMeasureType type;
@@ -44,9 +37,6 @@ public class MATManager
 	private string _userId = string.Empty;
 	private readonly List<MeasuredEvent> _measuredEvents = new List<MeasuredEvent>();
 
-	/// <summary>
-	/// The user measured from now on (empty after log-out).
-	/// </summary>
 	public void SetUserID(string userId)
 	{
 		_userId = userId ?? string.Empty;

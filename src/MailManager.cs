@@ -38,9 +38,6 @@ public class MailManager
 		set { _reserveOpenMailKind = value; }
 	}
 
-	/// <summary>
-	/// The box of a kind, made empty on first use.
-	/// </summary>
 	public MailBox GetMailBox(MailKind mailKind)
 	{
 		MailBox mailBox;

@@ -7,7 +7,6 @@ public class MessageBoxData
 {
 	public delegate void DelegateResultHanlder(MessageBoxResult result);
 
-	/// <summary>The answers by the names some callers use; each is MessageBoxResultType.OK.</summary>
 	public static class ResultType
 	{
 		public const MessageBoxResultType Ok = MessageBoxResultType.OK;
@@ -25,8 +24,6 @@ public class MessageBoxData
 
 	public event DelegateResultHanlder OnResultHandler;
 
-	/// <summary>Fills the box in one call: the text, the handler (added to those there), the buttons and
-	/// their texts (null keeps the defaults).</summary>
 	public void SetMessageBoxData(string message, DelegateResultHanlder resultHandler, MessageBoxShowType buttonType, string okButtonText, string cancelButtonText)
 	{
 		this.messageText = message;
@@ -37,7 +34,6 @@ public class MessageBoxData
 			OnResultHandler += resultHandler;
 	}
 
-	/// <summary>Hands the player's answer to the handlers.</summary>
 	public void SendResult(MessageBoxResult result)
 	{
 		if (OnResultHandler != null)

@@ -66,7 +66,6 @@ public partial class NetworkManager : MonoBehaviour, INPListenerType, INPListene
 	{
 	}
 
-	/// <summary>The title shows its login buttons again.</summary>
 	private void ShowLoginGUIWithNPA()
 	{
 		TitleGUI title = GUIManager.instance.GetWindow(WindowType.Title) as TitleGUI;
@@ -220,7 +219,6 @@ public partial class NetworkManager : MonoBehaviour, INPListenerType, INPListene
 		TryAutoLogin();
 	}
 
-	/// <summary>The local push notices of the expeditions are taken back.</summary>
 	private void CancelAllLocalPush()
 	{
 		foreach (int id in localPushIds)

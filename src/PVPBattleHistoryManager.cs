@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// A past PVP fight of the lord.
-/// </summary>
 public class PVPBattleHistoryInfo
 {
 	public PVPBattleHistoryInfo(HistoryInfo info)
@@ -54,17 +51,11 @@ public class PVPBattleHistoryManager
 		_histories.Add(info);
 	}
 
-	/// <summary>
-	/// Newest first.
-	/// </summary>
 	public void Sort()
 	{
 		_histories.Sort((a, b) => b.date.CompareTo(a.date));
 	}
 
-	/// <summary>
-	/// Sorts the fights of a season by kind, keeping the order of the history.
-	/// </summary>
 	public void CategorizeDataByType(int season)
 	{
 		_categorized.Clear();

@@ -11,9 +11,6 @@ public class PackageEventControlManager : ScriptableObject
 	[SerializeField]
 	private ShopPackageControlInfo[] _data = new ShopPackageControlInfo[0];
 
-	/// <summary>
-	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
-	/// </summary>
 	public static PackageEventControlManager instance
 	{
 		get
@@ -45,9 +42,6 @@ public class PackageEventControlManager : ScriptableObject
 		ServerTableCache.Save("PackageEventControl", _data);
 	}
 
-	/// <summary>
-	/// Loads the table saved by SaveDataCache; without a saved one the table stays as it is.
-	/// </summary>
 	public void LoadDataCache()
 	{
 		ShopPackageControlInfo[] saved = ServerTableCache.Load<ShopPackageControlInfo>("PackageEventControl");

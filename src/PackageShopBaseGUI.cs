@@ -56,16 +56,10 @@ public class PackageShopBaseGUI : WindowGUI
 		_packageProductDatas = _packageSaleData != null ? _packageSaleData.productDatas : null;
 	}
 
-	/// <summary>
-	/// Lays the rows out for the products; once, before the first opening.
-	/// </summary>
 	protected virtual void PreparePackageProductInfo()
 	{
 	}
 
-	/// <summary>
-	/// Fills the rows with the products.
-	/// </summary>
 	protected virtual void RefreshPackageProductInfo()
 	{
 	}

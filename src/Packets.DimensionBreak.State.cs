@@ -3,28 +3,18 @@ using System.Collections.Generic;
 // The parts of the dimension break replies that DimensionBreakManager reads and keeps. The field
 // names follow the other replies (crs_idx, stamina, max_stamina).
 
-/// <summary>
-/// A hero's health after a dimension break fight.
-/// </summary>
 public partial class HeroesInfo
 {
 	public long crs_idx;
 	public int now_hp;
 }
 
-/// <summary>
-/// A stage as DimensionBreakManager keeps it on the device: its number and dungeon, with whether it
-/// is cleared and whether a fight on it is under way.
-/// </summary>
 public partial class DimensionStageInfo
 {
 	public int stage;
 	public string dg_code;
 }
 
-/// <summary>
-/// The health of the lord's heroes in the dimension break.
-/// </summary>
 public partial class Result_GET_MY_HEROES
 {
 	public List<HeroesInfo> my_heroes;
