@@ -26,8 +26,5 @@ public class InventoryItemData : InventoryDataBase
 		set { _count = value; }
 	}
 
-	/// <summary>
-	/// The item's row of the item table.
-	/// </summary>
 	public ItemData itemType { get { return ItemManager.GetItem(_dataId); } }
 }

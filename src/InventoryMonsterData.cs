@@ -26,8 +26,5 @@ public class InventoryMonsterData : InventoryDataBase
 		set { _level = value; }
 	}
 
-	/// <summary>
-	/// The monster's row of the creature table.
-	/// </summary>
 	public CreatureData data { get { return CreatureDataManager.GetData(_dataId); } }
 }

@@ -32,14 +32,8 @@ public class InventorySoulGearData : InventoryDataBase
 		set { _enchantCount = value; }
 	}
 
-	/// <summary>
-	/// The soul gear's row of the soul gear table.
-	/// </summary>
 	public SoulGearTable data { get { return SoulGearTableManager.GetData(_dataId); } }
 
-	/// <summary>
-	/// Takes the soul gear's state as the server sends it.
-	/// </summary>
 	public void Update(SoulGearInfo info)
 	{
 		_creatureInstanceID = info.crs_idx;

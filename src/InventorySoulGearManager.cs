@@ -1,6 +1,3 @@
-/// <summary>
-/// The soul gears the lord owns (or the visited lord's), set on a creature or not.
-/// </summary>
 public class InventorySoulGearManager : InventoryManagerBase<InventorySoulGearData>
 {
 	private static InventorySoulGearManager _instance;
@@ -15,10 +12,6 @@ public class InventorySoulGearManager : InventoryManagerBase<InventorySoulGearDa
 		Add(item);
 	}
 
-	/// <summary>
-	/// Takes a soul gear's state as the server sends it, in the entry held; null when it is not
-	/// held.
-	/// </summary>
 	public InventorySoulGearData UpdateItem(SoulGearInfo info)
 	{
 		if (info == null)

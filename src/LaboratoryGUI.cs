@@ -12,7 +12,6 @@ public class LaboratoryGUI : PopupGUI
 	[SerializeField] private UILabel uiGoodsCollectionLevel;
 	[SerializeField] private UILabel uiGoodsDrawCutsLevel;
 
-	/// <summary>True while the laboratory window is open.</summary>
 	public static bool isOpen
 	{
 		get { return GUIManager.instance != null && GUIManager.instance.IsOpen(WindowType.LaboratoryGUI); }
@@ -41,7 +40,6 @@ public class LaboratoryGUI : PopupGUI
 		uiGoodsDrawCutsLevel.text = GoodsDrawCutsManager.instance.level.ToString();
 	}
 
-	/// <summary>The gene culture asked for is over, done or failed: the tools are drawn again.</summary>
 	public void FinishGeneCulture()
 	{
 		RefreshWindow();

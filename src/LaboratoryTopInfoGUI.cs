@@ -1,4 +1,3 @@
-/// <summary>The laboratory's top bar (WindowType.LaborartoryTopMenu).</summary>
 public class LaboratoryTopInfoGUI : TopInfoGUI
 {
 }

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The creature level table of job level 1, a lazily loaded single asset.
-/// </summary>
 public class LevelTable1Manager : ScriptableObject
 {
     static LevelTable1Manager _instance = null;
@@ -24,8 +21,6 @@ public class LevelTable1Manager : ScriptableObject
 
     private static LevelTable1Manager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<LevelTable1Manager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "leveltable1", false), "leveltable1", false);
 

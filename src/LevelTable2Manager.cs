@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The creature level table of job level 2, a lazily loaded single asset.
-/// </summary>
 public class LevelTable2Manager : ScriptableObject
 {
     static LevelTable2Manager _instance = null;
@@ -24,8 +21,6 @@ public class LevelTable2Manager : ScriptableObject
 
     private static LevelTable2Manager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<LevelTable2Manager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "leveltable2", false), "leveltable2", false);
 

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The creature level table of job level 4, a lazily loaded single asset.
-/// </summary>
 public class LevelTable4Manager : ScriptableObject
 {
     static LevelTable4Manager _instance = null;
@@ -24,8 +21,6 @@ public class LevelTable4Manager : ScriptableObject
 
     private static LevelTable4Manager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<LevelTable4Manager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "leveltable4", false), "leveltable4", false);
 

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The creature level table of job level 5, a lazily loaded single asset.
-/// </summary>
 public class LevelTable5Manager : ScriptableObject
 {
     static LevelTable5Manager _instance = null;
@@ -24,8 +21,6 @@ public class LevelTable5Manager : ScriptableObject
 
     private static LevelTable5Manager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<LevelTable5Manager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "leveltable5", false), "leveltable5", false);
 

@@ -33,9 +33,6 @@ public class LogReporter : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Sends "[type] title : message" to the exception server.
-	/// </summary>
 	public void SendLogToServer(string title, string message, LogType logType)
 	{
 		string log = string.Format("[{0}] {1} : {2}", logType, title, message);

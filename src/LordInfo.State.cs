@@ -6,10 +6,6 @@ public partial class LordInfo
 	public short user_permission = -1;
 }
 
-/// <summary>
-/// The inventory slots the lord has for monsters and for equipment; -1 when the reply did not carry
-/// them.
-/// </summary>
 public partial class LordInfo
 {
 	public int max_monster_slot = -1;

@@ -55,7 +55,6 @@ public class LordInfoGUI : WindowGUI
 		return base.CloseWindow();
 	}
 
-	/// <summary>Shows the menu's name and the lord's amount of the currencies of its bar.</summary>
 	public void InitAsMenu(MenuType menuType)
 	{
 		_menuType = menuType;
@@ -73,7 +72,6 @@ public class LordInfoGUI : WindowGUI
 		}
 	}
 
-	/// <summary>The lord's amount of a currency of the equipment menu's bar.</summary>
 	private static int GetLordAmount(RewardType costType)
 	{
 		LordUser lordUser = LordUserManager.instance.lordUser;

@@ -17,13 +17,11 @@ public class LordMasteryUpgradeController
 
 	private readonly List<MasteryInfo> _learnedMasteries = new List<MasteryInfo>();
 
-	/// <summary>Made ready on the masteries loaded at login: nothing learned yet.</summary>
 	public void Create()
 	{
 		Init();
 	}
 
-	/// <summary>Back to nothing learned (after the masteries were reset).</summary>
 	public void Init()
 	{
 		_learnedMasteries.Clear();

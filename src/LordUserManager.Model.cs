@@ -11,10 +11,6 @@ public partial class LordUserManager
 
 	private GameObject _lordModel = null;
 
-	/// <summary>
-	/// Drops the figure and builds it anew for the costume the lord wears now; isShow tells
-	/// whether it is shown at once.
-	/// </summary>
 	public void CreateLordModel(bool isShow)
 	{
 		if (_lordModel != null)

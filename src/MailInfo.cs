@@ -28,9 +28,6 @@ public class MailInfo
 
 	public ServerResourceType serverResourceType { get { return _serverResourceType; } }
 
-	/// <summary>
-	/// The parameter at index; an index the mail does not have gives an empty text.
-	/// </summary>
 	public string this[int index]
 	{
 		get

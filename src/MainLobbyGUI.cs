@@ -16,7 +16,6 @@ public class MainLobbyGUI : WindowGUI
 		return opened;
 	}
 
-	/// <summary>Shows the delivery's toast once, when a delivery went to the mailbox.</summary>
 	public void OnRequestMonthlyDeliveryToastMessage()
 	{
 		LordUser lordUser = LordUserManager.instance.lordUser;
@@ -26,7 +25,6 @@ public class MainLobbyGUI : WindowGUI
 		MessageBoxManager.instance.toastMessageBox.OpenWindow(StringTableManager.GetString(UIText.MonthlyDeliveryCheckMailBox));
 	}
 
-	/// <summary>The deliveries left; the count is hidden when none is left.</summary>
 	public void OnUpdateMonthlyDeliveryRemainCount()
 	{
 		int remainCount = LordUserManager.instance.lordUser.monthlyDeliveryRemainCount;

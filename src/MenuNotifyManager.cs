@@ -8,7 +8,6 @@ public class MenuNotifyManager
 {
 	private readonly bool[] _notifies = new bool[Enum.GetValues(typeof(MenuNotifyType)).Length];
 
-	/// <summary>Starts the marks of a login: all off, then following the events.</summary>
 	public void Create()
 	{
 		Array.Clear(_notifies, 0, _notifies.Length);

@@ -34,7 +34,6 @@ public class MessageBoxGUI : WindowGUI
 			InputController.instance.RemoveAtPopupAction(OnBackKeyPressed);
 	}
 
-	/// <summary>Shows the request.</summary>
 	public void Show(MessageBoxData request)
 	{
 		data = request;

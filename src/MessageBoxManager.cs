@@ -49,7 +49,6 @@ public class MessageBoxManager : MonoBehaviour
 			_instance = null;
 	}
 
-	/// <summary>Shows the box now, or after the ones asked for before it are answered.</summary>
 	public void RequestOpen(ref MessageBoxData data)
 	{
 		if (data == null)
@@ -59,7 +58,6 @@ public class MessageBoxManager : MonoBehaviour
 			ShowNext();
 	}
 
-	/// <summary>The shown box was answered: its handlers get the answer, then the next box shows.</summary>
 	public void OnAnswered(MessageBoxData data, MessageBoxResult result)
 	{
 		if (data == showing)

@@ -2,9 +2,6 @@ using IXMERO.Banner;
 
 public partial class NetworkManager : UnityEngine.MonoBehaviour
 {
-	/// <summary>
-	/// Asks the server for the banner of a place, as the signed-in lord (REQUEST_BANNER).
-	/// </summary>
 	public bool RequestBanner(BannerType type)
 	{
 		Packet_REQUEST_BANNER packet = new Packet_REQUEST_BANNER();

@@ -9,16 +9,13 @@ using NPA;
 /// </summary>
 public partial class NetworkManager : MonoBehaviour
 {
-	/// <summary>The current login's credentials, as RefreshCredentials last found them.</summary>
 	private LoginCredentials loginCredentials;
 
-	/// <summary>True when the account signs in with Google.</summary>
 	public bool IsGooglePlayAccount
 	{
 		get { return PlayServiceManager.IsGooglePlusUser(); }
 	}
 
-	/// <summary>Answers the credentials of the NPA account kept on the device, or null when none is kept.</summary>
 	public void RefreshCredentials(Action<LoginCredentials> callback)
 	{
 		loginCredentials = null;
@@ -40,7 +37,6 @@ public partial class NetworkManager : MonoBehaviour
 		return _Send(NetworkDefine.urlGameServer, packet, new WWWOnPacket(OnRestoreAccount));
 	}
 
-	/// <summary>The account is restored: the game logs in to it.</summary>
 	private void OnRestoreAccount(string postString, string responseString)
 	{
 		Packet_RESTORE_ACCOUNT packet = UtilFunc.JsonDeserialize<Packet_RESTORE_ACCOUNT>(postString);

@@ -24,9 +24,6 @@ public class NewOptainList
 		}
 	}
 
-	/// <summary>
-	/// Marks an id as new and keeps the list.
-	/// </summary>
 	public void Add(long instanceId)
 	{
 		if (ids.Contains(instanceId))
@@ -36,9 +33,6 @@ public class NewOptainList
 		ES2.Save(ids, _saveKey);
 	}
 
-	/// <summary>
-	/// Hands the ids marked new over and starts the list empty.
-	/// </summary>
 	public List<long> TakeAll()
 	{
 		List<long> taken = new List<long>(ids);

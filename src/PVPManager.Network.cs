@@ -1,6 +1,3 @@
-/// <summary>
-/// The PVP steps that go through the network and the dungeon screens.
-/// </summary>
 public partial class PVPManager
 {
 	/// <summary>
@@ -17,9 +14,6 @@ public partial class PVPManager
 		NetworkManager.instance.SendDimensionBreakMatchingPP(teamCP);
 	}
 
-	/// <summary>
-	/// The fight starts as a dungeon does.
-	/// </summary>
 	public void OnStartGameCompleted()
 	{
 		GUIManager.instance.dungeonGUIManager.OnStartGameCompleted();

@@ -65,9 +65,6 @@ public class PVPUserRankManager
 		GetList(type).Add(info);
 	}
 
-	/// <summary>
-	/// Puts a ranking in rank order once a page was merged in.
-	/// </summary>
 	public void SortAndSCR(PVPRankType type)
 	{
 		GetList(type).Sort((a, b) => a.rank.CompareTo(b.rank));

@@ -9,9 +9,6 @@ public class PackageShopNewListItem : PackageShopListItem
 	[SerializeField] private UILabel uiMainItemCount;
 	[SerializeField] private UILabel uiSubItemCount;
 
-	/// <summary>
-	/// The object the popup's rows are laid out in.
-	/// </summary>
 	public GameObject itemParent;
 
 	private int _slotIndex = -1;
