@@ -6,6 +6,19 @@ using IXMERO.Web;
 
 namespace IXMERO.Banner
 {
+    public class BannerDescription
+    {
+        public int id;
+        public string url;
+
+        public BannerDescription() { }
+        public BannerDescription(int id, string url)
+        {
+            this.id = id;
+            this.url = url;
+        }
+    }
+
     /// <summary>
     /// Shows one banner at a time, holding later requests in a queue and surviving scene loads.
     /// </summary>
