@@ -5,17 +5,6 @@
 /// </summary>
 public class GameMapTile
 {
-	public GameMapTile()
-	{
-	}
-
-	public GameMapTile(int indexX, int indexY, int indexZ)
-	{
-		this.indexX = indexX;
-		this.indexY = indexY;
-		this.indexZ = indexZ;
-	}
-
 	public int indexX;
 	public int indexY;
 	public int indexZ;

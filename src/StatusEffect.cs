@@ -6,17 +6,8 @@
 /// </summary>
 public class StatusEffect
 {
-	public StatusEffect(SkillEffectTable statusEffectData, int level, Character caster)
-	{
-		this.statusEffectData = statusEffectData;
-		this.level = level;
-		this.caster = caster;
-		isInvoked = (EffectConditionType)statusEffectData.precondition == EffectConditionType.None;
-	}
-
 	public SkillEffectTable statusEffectData { get; private set; }
 	public int level { get; private set; }
-	public Character caster { get; private set; }
 
 	public int skillId { get { return statusEffectData.skillId; } }
 

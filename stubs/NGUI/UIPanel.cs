@@ -6,9 +6,6 @@ public class UIPanel : UIRect
 {
     [SerializeField] int mWidth, mHeight;
 
-    public int width { get { return mWidth; } set { mWidth = value; } }
-    public int height { get { return mHeight; } set { mHeight = value; } }
-
     protected override float rectWidth { get { return mWidth; } }
     protected override float rectHeight { get { return mHeight; } }
     protected override void OnAnchor(float left, float bottom, float right, float top)

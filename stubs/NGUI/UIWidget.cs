@@ -77,7 +77,7 @@ public class UISprite : UIWidget
 public class UISpriteData
 {
     public string name = "Sprite";
-    public int x, y, width, height;
+    public int width, height;
 }
 
 public class UIAtlas : MonoBehaviour

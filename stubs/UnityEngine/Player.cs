@@ -67,8 +67,6 @@ namespace UnityEngine
             }
         }
 
-        public static void RunFrames(int count) { for (int i = 0; i < count && !Application.quitting; i++) Frame(); }
-
         /// <summary>Runs frames until Application.Quit.</summary>
         public static void Run() { while (!Application.quitting) Frame(); }
 

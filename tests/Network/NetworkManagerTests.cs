@@ -77,7 +77,7 @@ public class NetworkManagerTests : NetworkTest
         Assert.True(RunUntil(() => Touchscreen.Describe().Contains("Maintenance until noon.")));
         Assert.False(network.isEnableLivePacket);
         network.SendLive();
-        UnityEngine.Player.RunFrames(5);
+        for (int i = 0; i < 5; i++) UnityEngine.Player.Frame();
         Assert.Equal(2, server.ReceivedPackets().Length);
     }
 }

@@ -51,7 +51,7 @@ public class TutorialStepTests : NetworkTest
 		Type("OK");
 
 		Assert.True(RunUntil(() => TutorialManager.instance.IsGetTutorialClear(TutorialNumbering.ComposeExp)));
-		UnityEngine.Player.RunFrames(5);
+		for (int i = 0; i < 5; i++) UnityEngine.Player.Frame();
 		Assert.Equal(2, server.ReceivedPackets().Length);
 	}
 }

@@ -91,11 +91,11 @@ public class GameRuleTests : GameTest
 		caster.Init(CreatureDataManager.GetData(0x2001));
 		var target = new GameObject("target").AddComponent<Npc>();
 		target.Init(CreatureDataManager.GetData(0x2002));
-		target.assets.tile = new GameMapTile(1, 0, 0);
+		target.assets.tile = new GameMapTile();
 		var effect = UnitySerialization.Deserialize<SkillEffectTable>($"{{\"_skillEffectType\":{(byte)SkillEffectType.Damage},\"_effectValue\":1.2,\"_effectValueFactor\":0.3}}");
 		var skill = new Skill(UnitySerialization.Deserialize<SkillData>("{}"), 2, new[] { effect });
 
-		var powers = GameRule.CalculateCastPower(caster, new GameMapTile(0, 1, 0), skill, target, SkillAttackType.Ordinary);
+		var powers = GameRule.CalculateCastPower(caster, new GameMapTile { indexY = 1 }, skill, target, SkillAttackType.Ordinary);
 
 		// 100 AP * (1.2 + 0.3 for level 2) * 1.2 rock on scissors * 1.2 from above * (1 - 0.25 defence)
 		var power = Assert.Single(Assert.Single(powers).epInfos);

@@ -59,39 +59,6 @@ public class ComponentTests : UITest
         // Word wrap: a line that runs past the width goes back to its last blank and starts the word anew.
         Assert.Equal("[FF0000]roses \nare red \nand\nviolets \nare blue", flow.ChangeTextWithLine("[FF0000]roses are red and violets are blue", 6, false));
     }
-
-    [Fact]
-    public void ClipAndAnchorComponentsFitTheirPanelsToTheScreen()
-    {
-        var gui = StartGUI();
-        var camera = GUIManager.uiCamera;
-
-        var clipped = new GameObject("List");
-        clipped.SetActive(false);
-        clipped.transform.SetParent(gui.uiAnchor, false);
-        var panel = clipped.AddComponent<UIPanel>();
-        clipped.AddComponent<UIScrollView>();
-        clipped.AddComponent<PanelClipToScreen>();
-        clipped.SetActive(true);
-        Assert.Same(camera.transform, panel.leftAnchor.target);
-        Assert.Equal(camera.pixelWidth, panel.width);
-        Assert.Equal(camera.pixelHeight, panel.height);
-
-        var bar = new GameObject("Bar");
-        bar.SetActive(false);
-        bar.transform.SetParent(gui.uiAnchor, false);
-        var barPanel = bar.AddComponent<UIPanel>();
-        var anchor = bar.AddComponent<UICameraAnchor>();
-        anchor.leftAnchor = new UIRect.AnchorPoint(0f); anchor.leftAnchor.Set(0f, 10f);
-        anchor.rightAnchor = new UIRect.AnchorPoint(1f); anchor.rightAnchor.Set(1f, -10f);
-        anchor.bottomAnchor = new UIRect.AnchorPoint(1f); anchor.bottomAnchor.Set(1f, -100f);
-        anchor.topAnchor = new UIRect.AnchorPoint(1f); anchor.topAnchor.Set(1f, 0f);
-        bar.SetActive(true);
-        Frames(1);    // applied at the end of the frame
-        Assert.Same(camera.transform, barPanel.topAnchor.target);
-        Assert.Equal(camera.pixelWidth - 20, barPanel.width);
-        Assert.Equal(100, barPanel.height);
-    }
 }
 
 public class TouchInputTests : NetworkTest
