@@ -3,6 +3,5 @@
 /// </summary>
 public enum AttackTeamSaveKind
 {
-	ChangeMember,
 	ChangeTeamName,
 }

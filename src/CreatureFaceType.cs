@@ -5,7 +5,4 @@
 public enum CreatureFaceType
 {
 	Normal = 0,
-	Emotion1 = 1,
-	Emotion2 = 2,
-	Emotion3 = 3,
 }

@@ -6,5 +6,4 @@ public enum EXPSuccessType : byte
 {
 	Normal = 0,
 	Great = 1,
-	Super = 2,
 }

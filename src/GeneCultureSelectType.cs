@@ -7,5 +7,4 @@ public enum GeneCultureSelectType : int
 {
 	None = 0,
 	Random,
-	Selective,
 }

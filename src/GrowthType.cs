@@ -4,9 +4,4 @@
 /// </summary>
 public enum GrowthType : byte
 {
-	Type1 = 1,
-	Type2,
-	Type3,
-	Type4,
-	Type5,
 }

@@ -9,5 +9,4 @@ public enum ItemFunctionType
 	Divert,
 	SmeltMaterial,
 	OptionChangeStone,
-	SoulGearSummon,
 }

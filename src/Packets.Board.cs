@@ -19,7 +19,6 @@ public enum BoardState : int
 /// </summary>
 public enum BoardLike : int
 {
-	Dislike = -1,
 	Like = 1,
 }
 

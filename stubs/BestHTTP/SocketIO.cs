@@ -19,7 +19,7 @@ using Newtonsoft.Json.Linq;
 
 namespace BestHTTP.SocketIO
 {
-    public enum SocketIOEventTypes { Connect, Disconnect, Error }
+    public enum SocketIOEventTypes { Error }
 
     public sealed class SocketOptions
     {

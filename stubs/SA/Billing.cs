@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using UnionAssets.FLE;
 using UnityEngine;
 
-public enum GooglePurchaseState { PURCHASED, CANCELED, REFUNDED }
+public enum GooglePurchaseState { PURCHASED }
 
 public class GooglePurchaseTemplate
 {

@@ -9,15 +9,15 @@ namespace SA.Common.Models
 {
 }
 
-public enum GPConnectionState { STATE_UNCONFIGURED, STATE_DISCONNECTED, STATE_CONNECTING, STATE_CONNECTED }
+public enum GPConnectionState { STATE_DISCONNECTED, STATE_CONNECTING, STATE_CONNECTED }
 
 public enum GP_ConnectionResultCode { SUCCESS = 0, SIGN_IN_REQUIRED = 4, SIGN_IN_CANCELLED = 13 }
 
-public enum GPAchievementState { STATE_UNLOCKED, STATE_REVEALED, STATE_HIDDEN }
+public enum GPAchievementState { STATE_UNLOCKED }
 
-public enum GPBoardTimeSpan { TODAY, WEEK, ALL_TIME }
+public enum GPBoardTimeSpan { ALL_TIME }
 
-public enum GPCollectionType { GLOBAL, FRIENDS }
+public enum GPCollectionType { FRIENDS }
 
 public class GooglePlayResult
 {
