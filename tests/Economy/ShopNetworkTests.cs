@@ -26,22 +26,9 @@ public class ShopNetworkTests : NetworkTest
     }
 
     [Fact]
-    public void BuyingAProductGivesTheLordWhatTheReplySaysAndMarksItBought()
+    public void BuyingAProductGivesTheLordWhatTheReplySaysMarksItBoughtAndTracksTheGoldSpent()
     {
-        Reply("SHOP_BUY", "{ \"shop_code\": \"2001\", \"lord_info\": { \"gold\": 5000 }, \"items\": [ { \"item_idx\": 3, \"item_code\": \"10001\", \"item_count\": 4 } ] }");
-        var network = StartLobby();
-
-        network.SendShopBuy("2001", 1);
-
-        Assert.True(RunUntil(() => ShopManager.instance.IsHaveFirstPurchase(0x2001)));
-        Assert.Equal(5000, LordUserManager.instance.lordUser.gold);
-        Assert.Equal(4, InventoryItemManager.instance.GetItemCount(0x10001));
-    }
-
-    [Fact]
-    public void APurchaseThatSpendsAllTheGoldIsTrackedAsGoldSpent()
-    {
-        Reply("SHOP_BUY", "{ \"shop_code\": \"2001\", \"lord_info\": { \"gold\": 0 } }");
+        Reply("SHOP_BUY", "{ \"shop_code\": \"2001\", \"lord_info\": { \"gold\": 0 }, \"items\": [ { \"item_idx\": 3, \"item_code\": \"10001\", \"item_count\": 4 } ] }");
         var network = StartLobby();
         UnityEngine.Analytics.Analytics.events.Clear();
         LordUserManager.instance.lordUser.gold = 300;
@@ -50,6 +37,7 @@ public class ShopNetworkTests : NetworkTest
 
         Assert.True(RunUntil(() => ShopManager.instance.IsHaveFirstPurchase(0x2001)));
         Assert.Equal(0, LordUserManager.instance.lordUser.gold);
+        Assert.Equal(4, InventoryItemManager.instance.GetItemCount(0x10001));
         var spent = Assert.Single(UnityEngine.Analytics.Analytics.events, e => "gold".Equals(e.Value["currency"])).Value;
         Assert.Equal(-300, spent["amount"]);
     }

@@ -1,23 +1,10 @@
-using System.Diagnostics;
-using System.Threading;
 using IXMERO.Geo;
 using IXMERO.Locale;
 using UnityEngine;
 using Xunit;
 
-public class CountryTests : GameTest
+public class CountryTests : NetworkTest
 {
-    static bool RunUntil(System.Func<bool> condition)
-    {
-        var clock = Stopwatch.StartNew();
-        while (!condition() && clock.Elapsed.TotalSeconds < 10)
-        {
-            UnityEngine.Player.Frame();
-            Thread.Sleep(1);
-        }
-        return condition();
-    }
-
     [Fact]
     public void TheCountryComesFromTheDevicesAddressUnlessAChoiceIsStored()
     {
