@@ -14,8 +14,7 @@ public enum BoardState : int
 }
 
 /// <summary>
-/// What LIKEIT_DUNGEON_BOARD does to a post: a like, or a dislike (the report, tracked as a
-/// downvote).
+/// What LIKEIT_DUNGEON_BOARD does to a post.
 /// </summary>
 public enum BoardLike : int
 {

@@ -1,8 +1,7 @@
 /// <summary>
 /// An effect that a unit carries (a buff, debuff, passive or tile effect): the skill effect row it
 /// comes from, at the level of the skill that gave it. It counts (is takable) only while its
-/// precondition holds: the check at that precondition's timing sets isInvoked; an effect without a
-/// precondition is always invoked.
+/// precondition holds: the check at that precondition's timing sets isInvoked.
 /// </summary>
 public class StatusEffect
 {
