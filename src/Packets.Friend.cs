@@ -95,9 +95,6 @@ public partial class Packet_ACCEPT_FRIEND : PacketAuth
 	}
 }
 
-/// <summary>
-/// The new friend, when the request was accepted.
-/// </summary>
 public partial class Result_ACCEPT_FRIEND : ResultPacket
 {
 	public LordFriend friend_data;

@@ -6,9 +6,6 @@ using System.Collections.Generic;
 
 public partial class GuildInfo
 {
-	/// <summary>
-	/// The lord who is the guild's master.
-	/// </summary>
 	public long master_lord_idx = -1;
 
 	/// <summary>

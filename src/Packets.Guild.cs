@@ -14,9 +14,6 @@ public partial class GuildInfo
 	public string guild_name;
 }
 
-/// <summary>
-/// A member of a guild, as GET_MY_GUILD_INFO and GET_VISIT_GUILD list them for GuildSystemManager.
-/// </summary>
 public partial class GuildMemberInfo
 {
 }
@@ -162,9 +159,6 @@ public partial class Result_REQ_SEARCH_GUILD : ResultPacket
 	public List<GuildInfo> guild_lists;
 }
 
-/// <summary>
-/// The guilds that invited the lord.
-/// </summary>
 public partial class Packet_GET_INVITED_LIST : PacketAuth
 {
 	public Packet_GET_INVITED_LIST()
@@ -178,9 +172,6 @@ public partial class Result_GET_INVITED_LIST : ResultPacket
 	public List<GuildInfo> guild_list;
 }
 
-/// <summary>
-/// The lords asking to join the guild.
-/// </summary>
 public partial class Packet_GET_REQ_LIST : PacketAuth
 {
 	public Packet_GET_REQ_LIST()

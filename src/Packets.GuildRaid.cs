@@ -42,9 +42,6 @@ public partial class Packet_GET_MAIN_RAID_GUILD : PacketAuth
 	}
 }
 
-/// <summary>
-/// The raids of the week, read by GuildRaidManager.SetGuildRaidList.
-/// </summary>
 public partial class Result_GET_MAIN_RAID_GUILD : ResultPacket
 {
 }
@@ -62,9 +59,6 @@ public partial class Result_GET_MY_RANK_LIST_GUILD : ResultPacket
 	public List<GuildRaidMemberRankingList> rank_list;
 }
 
-/// <summary>
-/// Asks for the guild ranks of a kind (req_type, a GuildRaidGuildRankType).
-/// </summary>
 public partial class Packet_GET_RANK_LIST_GUILD : PacketAuth
 {
 	public int req_type;

@@ -67,9 +67,6 @@ public partial class Packet_USE_ITEM : PacketAuth
 	}
 }
 
-/// <summary>
-/// The item stack after use and the lord it changed.
-/// </summary>
 public partial class Result_USE_ITEM : ResultPacket
 {
 	public ItemInfo item;
@@ -92,9 +89,6 @@ public partial class Packet_SET_COSTUME : PacketAuth
 	}
 }
 
-/// <summary>
-/// The costume taken off (if any) and the one put on (if any).
-/// </summary>
 public partial class Result_SET_COSTUME : ResultPacket
 {
 	public CostumeInfo unset_costume;
@@ -114,9 +108,6 @@ public partial class Packet_SOULGEAR_MAKE : PacketAuth
 	}
 }
 
-/// <summary>
-/// The soul gear made and the items spent.
-/// </summary>
 public partial class Result_SOULGEAR_MAKE : ResultPacket
 {
 	public SoulGearInfo soulgear;

@@ -47,9 +47,6 @@ public partial class Packet_USE_LABORATORY : PacketAuth
 	}
 }
 
-/// <summary>
-/// The tool after use, the lord with what it gave, and the drawer's multiplier.
-/// </summary>
 public partial class Result_USE_LABORATORY : ResultPacket
 {
 	public Laboratory_tool_info info;

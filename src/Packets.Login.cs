@@ -177,9 +177,6 @@ public partial class Packet_UPDATE_STAMINA_TIME : PacketAuth
 	}
 }
 
-/// <summary>
-/// The lord's stamina now and the seconds until the next point comes back.
-/// </summary>
 public partial class Result_UPDATE_STAMINA_TIME : ResultPacket
 {
 	public int left_stamina;
@@ -268,9 +265,6 @@ public partial class Packet_LOG_EXCEPTION_ERRORS : PacketCmd
 	}
 }
 
-/// <summary>
-/// How long a command took (latency) for the lord's region and time zone.
-/// </summary>
 public partial class Packet_LOG_LATENCY : PacketAuth
 {
 	public string region;

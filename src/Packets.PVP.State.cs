@@ -59,9 +59,6 @@ public partial class Result_REQ_RESULT_PVP
 	public int pvp_point;
 }
 
-/// <summary>
-/// The lord after taking the season's reward.
-/// </summary>
 public partial class Result_REQ_MY_REWARD_PVP
 {
 	public LordInfo lord_info;

@@ -31,9 +31,6 @@ public partial class HonourInfo
 	public int grade;
 }
 
-/// <summary>
-/// A past PVP fight, kept by PVPBattleHistoryManager as a PVPBattleHistoryInfo.
-/// </summary>
 public partial class HistoryInfo
 {
 }
@@ -63,9 +60,6 @@ public partial class Result_GET_ATTACK_TEAM_PVP : ResultPacket
 	public long[] pvp_attack_teams;
 }
 
-/// <summary>
-/// Registers the PVP team and its combat power.
-/// </summary>
 public partial class Packet_REQ_REGISTER_PVP : PacketAuth
 {
 	public long[] pvp_attack_teams;
@@ -101,9 +95,6 @@ public partial class Packet_UPDATE_STAMINA_TIME_PVP : PacketAuth
 	}
 }
 
-/// <summary>
-/// The lord's PVP stamina, read by PVPManager.SetMyPVPStaminaInfo.
-/// </summary>
 public partial class Result_UPDATE_STAMINA_TIME_PVP : ResultPacket
 {
 }
@@ -157,9 +148,6 @@ public partial class Packet_REQ_MY_REWARD_PVP : PacketAuth
 	}
 }
 
-/// <summary>
-/// The season reward, taken by PVPManager.TakeAndApplyReward.
-/// </summary>
 public partial class Result_REQ_MY_REWARD_PVP : ResultPacket
 {
 }

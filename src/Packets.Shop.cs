@@ -6,16 +6,10 @@ using System.Collections.Generic;
 // hex table ids.
 
 #region Parts
-/// <summary>
-/// A timed sale of the shop, kept by ShopManager.AddEventInfo.
-/// </summary>
 public partial class ShopSellTime
 {
 }
 
-/// <summary>
-/// A set equipment event of the shop, kept by ShopManager.AddEventSetEquip.
-/// </summary>
 public partial class ShopSetEquipEvent
 {
 }
@@ -27,16 +21,10 @@ public partial class ShopPackageInfo
 {
 }
 
-/// <summary>
-/// A row of the package sale control table, kept by PackageEventControlManager.
-/// </summary>
 public partial class ShopPackageControlInfo
 {
 }
 
-/// <summary>
-/// A row of the package popup table, kept by PackagePopUpTableManager.
-/// </summary>
 public partial class ShopPackagePopupInfo
 {
 }
@@ -141,9 +129,6 @@ public partial class Result_SHOP_BUY_CONTENTS : Result_SHOP_BUY
 {
 }
 
-/// <summary>
-/// Asks before an in-app purchase whether the product may be bought.
-/// </summary>
 public partial class Packet_SHOP_ENABLE_BUY : PacketAuth
 {
 	public string shop_code;

@@ -55,7 +55,6 @@ public abstract class PlayServiceBase
 	{
 	}
 
-	/// <summary>Loads the player's leaderboard scores and achievements from the platform.</summary>
 	public virtual void LoadPlayServiceData(PlayServiceDefines.ServiceType serviceType = PlayServiceDefines.ServiceType.Default)
 	{
 	}
@@ -117,7 +116,6 @@ public class PlayServiceManager
 		playService.SubmitLeaderboardScore(type, optainScore, isAddValue);
 	}
 
-	/// <summary>Keeps the player's loaded score on the leaderboard of that platform id.</summary>
 	public void SetLeaderboardScore(string leaderboardId, long score)
 	{
 		foreach (KeyValuePair<PlayServiceDefines.LeaderboardType, string> each in PlayServiceDefines.leaderboardTable)

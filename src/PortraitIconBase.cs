@@ -13,19 +13,16 @@ public class PortraitIconBase : MonoBehaviour
 	private int _level;
 	private bool _isLevelHidden;
 
-	/// <summary>Whether the portrait shows someone.</summary>
 	public bool isAdded
 	{
 		get { return _isAdded; }
 	}
 
-	/// <summary>Shows the icon of the atlas type.</summary>
 	protected void ShowIcon(AtlasType atlasType, string spriteName)
 	{
 		UpdateDisplayAtIcon(AtlasManager.GetAtlasAsCreatureIcon(atlasType, spriteName), spriteName);
 	}
 
-	/// <summary>Shows the sprite of the atlas as the icon.</summary>
 	public void UpdateDisplayAtIcon(UIAtlas atlas, string spriteName)
 	{
 		uiIcon.atlas = atlas;
@@ -41,7 +38,6 @@ public class PortraitIconBase : MonoBehaviour
 		uiLevel.gameObject.SetActive(level > 0 && !_isLevelHidden);
 	}
 
-	/// <summary>Shows the level (a level below 1 hides the label).</summary>
 	public void UpdateDisplayAtLevel(int level)
 	{
 		ShowLevel(level);

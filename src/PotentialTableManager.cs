@@ -41,9 +41,6 @@ public class PotentialTableManager : ScriptableObject
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The first row with this id, or null.
-    /// </summary>
     public static PotentialTable GetData(int id)
     {
         foreach (PotentialTable row in rows)
@@ -57,9 +54,6 @@ public class PotentialTableManager : ScriptableObject
         return null;
     }
 
-    /// <summary>
-    /// The row at the index, or null outside the table.
-    /// </summary>
     public static PotentialTable GetDataAtIndex(int index)
     {
         if (index >= 0 && index < rows.Length)

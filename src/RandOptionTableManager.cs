@@ -41,9 +41,6 @@ public class RandOptionTableManager : ScriptableObject
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The first row with this id, or null.
-    /// </summary>
     public static RandOptionTable GetData(int id)
     {
         foreach (RandOptionTable row in rows)
@@ -57,9 +54,6 @@ public class RandOptionTableManager : ScriptableObject
         return null;
     }
 
-    /// <summary>
-    /// The row at the index, or null outside the table.
-    /// </summary>
     public static RandOptionTable GetDataAtIndex(int index)
     {
         if (index >= 0 && index < rows.Length)

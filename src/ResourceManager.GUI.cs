@@ -27,7 +27,6 @@ public partial class ResourceManager
 		return go;
 	}
 
-	/// <summary>Creates the tutorial's piece (GUI/Tutorial/&lt;res&gt;), with no parent.</summary>
 	public static GameObject CreateGUIPrefab(TutorialGUIRes res)
 	{
 		return CreateGUIPrefab(TutorialGUIFolder + res);

@@ -16,9 +16,6 @@ public partial class ResourceManager : MonoBehaviour
         return System.IO.Path.Combine(Application.dataPath, folder, bundleName);
     }
 
-    /// <summary>
-    /// The named asset of the bundle at the path, or null when the bundle or the asset is missing.
-    /// </summary>
     public static T LoadResourceFromAssetBundle<T>(string bundlePath, string assetName, bool option = true) where T : Object
     {
         var bundle = AssetBundle.LoadFromFile(bundlePath);

@@ -14,7 +14,6 @@ public class RewardIcon : MonoBehaviour
 	[SerializeField] private UISprite uiCostIcon;
 	[SerializeField] private UILabel uiCount;
 
-	/// <summary>The portrait that shows the reward's icon and level.</summary>
 	public PortraitIconBase uiRewardIcon
 	{
 		get { return _uiRewardIcon; }
@@ -48,7 +47,6 @@ public class RewardIcon : MonoBehaviour
 		ShowCount(count, true);
 	}
 
-	/// <summary>Shows genes of a creature: the creature's icon and the count.</summary>
 	public void ShowIconAsGene(GeneData geneData, int count)
 	{
 		if (geneData == null)
@@ -58,7 +56,6 @@ public class RewardIcon : MonoBehaviour
 		ShowCount(count, true);
 	}
 
-	/// <summary>Shows an item of the item table: its icon and the count.</summary>
 	public void ShowIconAsItem(ItemData itemData, int count)
 	{
 		if (itemData == null)
@@ -68,7 +65,6 @@ public class RewardIcon : MonoBehaviour
 		ShowCount(count, true);
 	}
 
-	/// <summary>Shows a gacha sold in the shop: the shop row's icon (ShopData by shop id) and the count.</summary>
 	public void ShowIconAsGacha(RewardType rewardType, int shopId, int count)
 	{
 		ShopData shopData = ShopDataManager.GetData(shopId);

@@ -20,9 +20,6 @@ public class RewardPopupManager
 		}
 	}
 
-	/// <summary>
-	/// A hero to show and how he was got.
-	/// </summary>
 	public class RewardHero
 	{
 		public InventoryCreatureData creature;

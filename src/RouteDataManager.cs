@@ -38,9 +38,6 @@ public class RouteDataManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// The route step of a dungeon, or null.
-	/// </summary>
 	public static RouteData GetRouteAtDungeonId(int dungeonId)
 	{
 		return GetData(dungeonId);

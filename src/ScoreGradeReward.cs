@@ -14,9 +14,6 @@ public class ScoreGradeReward
 		this.instanceId = instanceId;
 	}
 
-	/// <summary>
-	/// The coocoo box's reward, by the kind the server names.
-	/// </summary>
 	public ScoreGradeReward(CoocooBoxReward reward)
 		: this(ToRewardType(reward.reward_type), reward.reward_count,
 			string.IsNullOrEmpty(reward.reward_code) ? -1 : DataFunc.ConvertHexU32(reward.reward_code))

@@ -33,9 +33,6 @@ public class ShopContentsDataManager : ScriptableObject
 		}
 	}
 
-	/// <summary>
-	/// The product with the shop id; null if there is none.
-	/// </summary>
 	public static ShopContentsData GetData(int shopId)
 	{
 		foreach (ShopContentsData row in instance.data)

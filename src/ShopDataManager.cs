@@ -33,9 +33,6 @@ public class ShopDataManager : ScriptableObject
 		}
 	}
 
-	/// <summary>
-	/// The product with the shop id; null if there is none.
-	/// </summary>
 	public static ShopData GetData(int shopId)
 	{
 		foreach (ShopData row in instance.data)
@@ -48,9 +45,6 @@ public class ShopDataManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// The products of a category (ShopCategory).
-	/// </summary>
 	public static List<ShopData> GetDatasWithCategory(int category)
 	{
 		List<ShopData> result = new List<ShopData>();

@@ -42,9 +42,6 @@ public class ShopListItem : MonoBehaviour
 	protected bool isContentsShopList;
 	protected RewardType priceRewardType = RewardType.Coin;
 
-	/// <summary>
-	/// The price as the row shows it.
-	/// </summary>
 	protected string priceText = string.Empty;
 
 	protected virtual void Awake() { }
@@ -121,9 +118,6 @@ public class ShopListItem : MonoBehaviour
 		UpdateLimitCount(currentShopData.purchaselimittype, buyResult.daily_limit_count.daily_count, currentShopData.purchasecountperlimit);
 	}
 
-	/// <summary>
-	/// Opens the reward detail popup on the row's product.
-	/// </summary>
 	protected void OnClickDetailButton(GameObject go)
 	{
 		SoundManager.PlayTouchSound(UITouchSoundType.ButtonOK);

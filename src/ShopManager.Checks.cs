@@ -6,9 +6,6 @@
 /// </summary>
 public partial class ShopManager
 {
-	/// <summary>
-	/// The lord's amount of a currency.
-	/// </summary>
 	public int GetLordCost(CostType costType)
 	{
 		LordUser lordUser = LordUserManager.instance.lordUser;
@@ -85,9 +82,6 @@ public partial class ShopManager
 		}
 	}
 
-	/// <summary>
-	/// Goes to the shop tab (the catalogue is fetched and the shop opens on it).
-	/// </summary>
 	partial void GoToShop(ShopUITabMenu shopTab);
 
 	/// <summary>
@@ -125,9 +119,6 @@ public partial class ShopManager
 		}, message, priceText);
 	}
 
-	/// <summary>
-	/// Sends the purchase of one of the product (it is then the purchase in flight).
-	/// </summary>
 	partial void SendPurchase(int shopId);
 
 	/// <summary>
@@ -200,9 +191,6 @@ public partial class ShopManager
 		return false;
 	}
 
-	/// <summary>
-	/// The equipment inventory has room for one more; if not, the lord is asked to expand it.
-	/// </summary>
 	public bool IsCanPurchaseEquipment()
 	{
 		InventoryEquipmentManager inventory = InventoryEquipmentManager.instance;
@@ -214,9 +202,6 @@ public partial class ShopManager
 		return false;
 	}
 
-	/// <summary>
-	/// The monster inventory has room for count more; if not, the lord is asked to expand it.
-	/// </summary>
 	public bool IsCanPurchaseMonster(int count)
 	{
 		InventoryMonsterManager inventory = InventoryMonsterManager.instance;
@@ -228,9 +213,6 @@ public partial class ShopManager
 		return false;
 	}
 
-	/// <summary>
-	/// The equipment inventory is full: the lord is offered the product that expands it.
-	/// </summary>
 	public void ProcessAskExpandEquipmentInven()
 	{
 		AskExpandInventory(ShopCategory.ExpandEquipInven, ShopPopupMessage.ExtendEquipInventory);

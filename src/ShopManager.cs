@@ -57,9 +57,6 @@ public partial class ShopManager
 	/// </summary>
 	public bool isNeedLoadShopDataCache = true;
 
-	/// <summary>
-	/// The server's local time when the catalogue was fetched.
-	/// </summary>
 	public DateTime openShopLocalTime = DateTime.MinValue;
 
 	/// <summary>
@@ -67,9 +64,6 @@ public partial class ShopManager
 	/// </summary>
 	public int purchasingShopID = -1;
 
-	/// <summary>
-	/// The lord's purchase tier this month and overall.
-	/// </summary>
 	public int monthTier;
 	public int totalTier;
 
@@ -78,24 +72,15 @@ public partial class ShopManager
 	/// </summary>
 	public ShopUITabMenu openTabMenu { get { return _openTabMenu; } }
 
-	/// <summary>
-	/// How many are bought (the count picker's choice); 1 by default.
-	/// </summary>
 	public int PotionCount { get { return _potionCount; } }
 
 	public IABCompleteInfo IABCompleteMessage { get { return _iabCompleteMessage; } }
 
-	/// <summary>
-	/// The tab (and product) the shop window is to open on, once the catalogue is fetched.
-	/// </summary>
 	public void SetOpenUITab(ShopUITabMenu tabMenu, int focusShopId = -1)
 	{
 		_openTabMenu = tabMenu;
 	}
 
-	/// <summary>
-	/// How many of a product the lord chose to buy, at what unit and total price.
-	/// </summary>
 	public void SetPotionCountData(int count, int unitPrice, int totalPrice)
 	{
 		_potionCount = Math.Max(1, count);
@@ -107,9 +92,6 @@ public partial class ShopManager
 		_firstPurchases.Add(shopCode);
 	}
 
-	/// <summary>
-	/// The lord has bought the product before (its first-purchase bonus is gone).
-	/// </summary>
 	public bool IsHaveFirstPurchase(int shopCode)
 	{
 		return _firstPurchases.Contains(shopCode);
@@ -191,9 +173,6 @@ public partial class ShopManager
 	#endregion
 
 	#region Prices
-	/// <summary>
-	/// The store's currency: the device region's.
-	/// </summary>
 	public string GetCurrencyCode()
 	{
 		try
@@ -315,9 +294,6 @@ public partial class ShopManager
 		RewardPopupManager.instance.PlayReward();
 	}
 
-	/// <summary>
-	/// Keeps a granted in-app purchase until the store consumed it.
-	/// </summary>
 	public void StorePurchasedInfo(int shopCode, Result_SHOP_BUY result)
 	{
 		_iabCompleteMessage.shopID = shopCode;

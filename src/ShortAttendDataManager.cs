@@ -17,17 +17,11 @@ public class ShortAttendDataManager
 
 	public List<ShortAttendData> data { get { return _file.rows; } }
 
-	/// <summary>
-	/// Takes the server's rewards; false when it sent none.
-	/// </summary>
 	public bool SetShortTermAttendanceData(List<ShortAttendData> list)
 	{
 		return _file.Set(list);
 	}
 
-	/// <summary>
-	/// Keeps the rewards on the device as the given version.
-	/// </summary>
 	public static void SaveData(int version)
 	{
 		instance._file.Save(version);

@@ -18,17 +18,11 @@ public class ShortAttendPopupManager
 
 	public List<ShortAttendPopup> data { get { return _file.rows; } }
 
-	/// <summary>
-	/// Takes the server's popups; false when it sent none.
-	/// </summary>
 	public bool SetShortTermAttendanceData(List<ShortAttendPopup> list)
 	{
 		return _file.Set(list);
 	}
 
-	/// <summary>
-	/// Keeps the popups on the device as the given version.
-	/// </summary>
 	public static void SaveData(int version)
 	{
 		instance._file.Save(version);

@@ -45,9 +45,6 @@ public class ShortAttendSaveFile<T>
 		return true;
 	}
 
-	/// <summary>
-	/// Keeps the rows held on the device as the given version.
-	/// </summary>
 	public void Save(int version)
 	{
 		if (_file == null)

@@ -14,9 +14,6 @@ public class Skill
 		this.effectData = effectData ?? new SkillEffectTable[0];
 	}
 
-	/// <summary>
-	/// The skill of the table with its effect rows, at a level.
-	/// </summary>
 	public Skill(int skillId, int level)
 		: this(SkillDataManager.GetData(skillId), level, SkillEffectTableManager.GetEffectsOfSkill(skillId))
 	{
@@ -98,9 +95,6 @@ public class Skill
 		return finalEffectValue(SkillEffectType.DamageUpWithTargetNum) * targetNum;
 	}
 
-	/// <summary>
-	/// Whether one of the skill's effects can land on the caster himself.
-	/// </summary>
 	public bool CouldCasterBeAffectableTargetByEffect(Character caster)
 	{
 		foreach (SkillEffectTable effect in effectData)

@@ -33,9 +33,6 @@ public class SkillDataManager : ScriptableObject
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The first row with this skill id, or null.
-    /// </summary>
     public static SkillData GetData(int id)
     {
         foreach (SkillData data in instance.data)

@@ -165,9 +165,6 @@ public class SkillEffectTable
 		return skillAffectedType == SkillAffectedType.Utility;
 	}
 
-	/// <summary>
-	/// Whether the effect's targets take in the caster himself.
-	/// </summary>
 	public bool IsSelfAffectable(Character caster)
 	{
 		switch ((SkillEffectTargetType)targetType)

@@ -29,9 +29,6 @@ public class SkillEffectTableManager : ScriptableObject
 		return _instance;
 	}
 
-	/// <summary>
-	/// The effects of a skill, in table order.
-	/// </summary>
 	public static SkillEffectTable[] GetEffectsOfSkill(int skillId)
 	{
 		List<SkillEffectTable> effects = new List<SkillEffectTable>();

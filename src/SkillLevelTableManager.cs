@@ -41,9 +41,6 @@ public class SkillLevelTableManager : ScriptableObject
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The row of a skill, or null.
-    /// </summary>
     public static SkillLevelTable GetData(int id)
     {
         foreach (SkillLevelTable row in rows)

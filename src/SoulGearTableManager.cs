@@ -41,9 +41,6 @@ public class SoulGearTableManager : ScriptableObject
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The first row with this id, or null.
-    /// </summary>
     public static SoulGearTable GetData(int id)
     {
         foreach (SoulGearTable row in rows)

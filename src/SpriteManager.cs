@@ -11,7 +11,6 @@ public static class SpriteManager
 		return row != null ? row.spriteName : null;
 	}
 
-	/// <summary>The sprite of a shop row's icon (its display).</summary>
 	public static string GetSpriteAsShopData(ShopData shopData)
 	{
 		return shopData != null ? GetSpriteAsAtlasTableDisplay(shopData.display) : null;

@@ -50,9 +50,6 @@ public partial class StatusEffectContainer
 		return _containers[type];
 	}
 
-	/// <summary>
-	/// The invoked effects of a type in a container.
-	/// </summary>
 	public List<StatusEffect> GetAllTakableEffects(SkillEffectType type, StatusEffectContainerType containerType = StatusEffectContainerType.All)
 	{
 		return GetEffectContainer(containerType).FindAll(e => e.isInvoked && e.statusEffectData.IsEqual(type));
@@ -63,9 +60,6 @@ public partial class StatusEffectContainer
 		return GetEffectContainer(containerType).Exists(e => e.isInvoked && e.statusEffectData.IsEqual(type));
 	}
 
-	/// <summary>
-	/// The sum of the values of the invoked effects of a type; 0 when there are none.
-	/// </summary>
 	public float GetSumOfAllTakableEffectValues(SkillEffectType type, StatusEffectContainerType containerType = StatusEffectContainerType.All)
 	{
 		float sum = 0f;
@@ -74,9 +68,6 @@ public partial class StatusEffectContainer
 		return sum;
 	}
 
-	/// <summary>
-	/// The first invoked effect of a type, or null.
-	/// </summary>
 	public StatusEffect GetEffect(SkillEffectType type)
 	{
 		List<StatusEffect> effects = GetAllTakableEffects(type);

@@ -19,7 +19,6 @@ public class StringTableManager
 	}
 
 	public const string TableFolder = "StringTable/";
-	/// <summary>What a number with no row gives in front of the number.</summary>
 	public const string MissingMark = "§";
 
 	private readonly LanguageStringTable table = new LanguageStringTable(TableFolder);
@@ -29,7 +28,6 @@ public class StringTableManager
 		get { return table.rows; }
 	}
 
-	/// <summary>The key of an enum value's row.</summary>
 	public static string KeyOf(Enum key)
 	{
 		return key.GetType().Name + "." + key;
@@ -50,7 +48,6 @@ public class StringTableManager
 		return GetString(key);
 	}
 
-	/// <summary>The text found by number; "§" and the number when there is none.</summary>
 	public static string GetStringAtValue(int value)
 	{
 		string text;

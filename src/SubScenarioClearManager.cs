@@ -16,9 +16,6 @@ public class SubScenarioClearManager
 	private readonly HashSet<int> _readStories = new HashSet<int>();
 	private readonly HashSet<int> _rewardStories = new HashSet<int>();
 
-	/// <summary>
-	/// Takes a story of the server's list: read, and rewarded when the server says so.
-	/// </summary>
 	public void VerifyStoryListData(ReadSubStoryInfo info)
 	{
 		if (info == null)
@@ -29,17 +26,11 @@ public class SubScenarioClearManager
 			_rewardStories.Add(info.ss_code);
 	}
 
-	/// <summary>
-	/// A story was read.
-	/// </summary>
 	public void ReadStoryResponse(int subStoryCode)
 	{
 		_readStories.Add(subStoryCode);
 	}
 
-	/// <summary>
-	/// A story's reward was got (it was read, too).
-	/// </summary>
 	public void SubScenarioRewardGet(int subStoryCode)
 	{
 		_readStories.Add(subStoryCode);

@@ -41,9 +41,6 @@ public class SubSceneDataManager : ScriptableObject
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The first row with this id, or null.
-    /// </summary>
     public static SubSceneData GetData(int id)
     {
         foreach (SubSceneData row in rows)

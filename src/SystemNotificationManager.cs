@@ -40,9 +40,6 @@ public class SystemNotificationManager
 		_queue.Clear();
 	}
 
-	/// <summary>
-	/// Shows and empties the queue.
-	/// </summary>
 	public void Notify()
 	{
 		if (_queue.Count == 0)

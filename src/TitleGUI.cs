@@ -60,14 +60,12 @@ public class TitleGUI : WindowGUI
 		SetButtonsEnabled(true);
 	}
 
-	/// <summary>The login is on its way: the buttons go off and the wait for the lobby shows.</summary>
 	public void OpenWaitGoLobby()
 	{
 		SetButtonsEnabled(false);
 		uiWaitGoLobby.SetActive(true);
 	}
 
-	/// <summary>Closes and opens the window again, as it first opened.</summary>
 	public void ReopenWindow()
 	{
 		CloseWindow();

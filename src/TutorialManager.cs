@@ -29,9 +29,6 @@ public partial class TutorialManager
 	private bool _isWaitServerRequest = false;
 	private bool _isPushButtonEnabled = true;
 
-	/// <summary>
-	/// The tutorial running, None when none is.
-	/// </summary>
 	public TutorialNumbering curTutorialState = TutorialNumbering.None;
 
 	/// <summary>
@@ -39,9 +36,6 @@ public partial class TutorialManager
 	/// </summary>
 	public Result_CLEAR_TUTORIAL serverReward = null;
 
-	/// <summary>
-	/// A step was sent and the server has not confirmed it yet.
-	/// </summary>
 	public bool IsWaitServerRequest { get { return _isWaitServerRequest; } }
 
 	public void SetTutorialClear(TutorialNumbering tutorial)
@@ -55,9 +49,6 @@ public partial class TutorialManager
 		return _clearTutorials.Contains(tutorial);
 	}
 
-	/// <summary>
-	/// No tutorial runs: the running state, the wait and the reply held are dropped.
-	/// </summary>
 	public void InitTutorialManager()
 	{
 		curTutorialState = TutorialNumbering.None;
@@ -100,18 +91,12 @@ public partial class TutorialManager
 		return !IsGetTutorialClear(TutorialNumbering.SetPartyAlfredo) || !IsGetTutorialClear(TutorialNumbering.SetPartySraca);
 	}
 
-	/// <summary>
-	/// Sends the step that failed again.
-	/// </summary>
 	public void ReSendServerRequest()
 	{
 		if (_pendingStep != TutorialNumbering.None)
 			SendStep(_pendingStep, _pendingInstanceID, _pendingPotentialID);
 	}
 
-	/// <summary>
-	/// The server confirmed a step: it is cleared, the wait is over and its reply is kept.
-	/// </summary>
 	public void ResultTutorial(Packet_CLEAR_TUTORIAL packet, Result_CLEAR_TUTORIAL result)
 	{
 		int code;

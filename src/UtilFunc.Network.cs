@@ -26,7 +26,6 @@ public static partial class UtilFunc
         return DateTime.UtcNow;
     }
 
-    /// <summary>The device's time zone offset now.</summary>
     public static int GetUtcOffset()
     {
         return (int)Math.Round(TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalMinutes);
@@ -74,7 +73,6 @@ public static partial class UtilFunc
         return (int)Math.Round(minutes / 15d) * 15;
     }
 
-    /// <summary>The lord's time zone changed on the server.</summary>
     public static void SetGameTimeZoneOffset(int offsetMinutes)
     {
         _gameTimeZoneOffset = offsetMinutes;

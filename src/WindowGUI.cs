@@ -9,7 +9,6 @@ public class WindowGUI : MonoBehaviour
 {
 	private bool _isOpened;
 
-	/// <summary>True between OpenWindow and CloseWindow while the window's object is active.</summary>
 	public bool isOpened
 	{
 		get { return _isOpened && gameObject.activeSelf; }
@@ -34,7 +33,6 @@ public class WindowGUI : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
-	/// <summary>Shows the window. False when it was open already.</summary>
 	public virtual bool OpenWindow()
 	{
 		bool wasOpened = isOpened;
@@ -43,7 +41,6 @@ public class WindowGUI : MonoBehaviour
 		return !wasOpened;
 	}
 
-	/// <summary>Hides the window. False when it was not open.</summary>
 	public virtual bool CloseWindow()
 	{
 		bool wasOpened = isOpened;
