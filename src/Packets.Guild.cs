@@ -127,9 +127,6 @@ public partial class Result_REQ_DO_GUILD : ResultPacket
 {
 }
 
-/// <summary>
-/// The guild mark changed: the guild with its new mark and the lord after paying.
-/// </summary>
 public partial class Packet_GUID_MARK : PacketAuth
 {
 	public Packet_GUID_MARK()

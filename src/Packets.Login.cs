@@ -192,9 +192,6 @@ public partial class Packet_UPDATE_DAILY_DATA : PacketAuth
 	}
 }
 
-/// <summary>
-/// The daily reset: the seconds until the next one and the limits counted afresh.
-/// </summary>
 public partial class Result_UPDATE_DAILY_DATA : ResultPacket
 {
 	public int left_seconds;

@@ -20,9 +20,6 @@ public partial class RankingList
 	public List<SoulGearInfo> soulgear_info;
 }
 
-/// <summary>
-/// The hero a ranked lord is shown with.
-/// </summary>
 public partial class HonourInfo
 {
 	public long crs_idx;
@@ -35,9 +32,6 @@ public partial class HistoryInfo
 {
 }
 
-/// <summary>
-/// An opponent offered by matching (or the lord to take revenge on), kept by PVPManager.
-/// </summary>
 public partial class PVPMatchingInfo
 {
 }

@@ -14,9 +14,6 @@ public partial class ShopSetEquipEvent
 {
 }
 
-/// <summary>
-/// A row of the package table (GET_SHOP_LIST.shop_package_list), kept by PackageDataManager.
-/// </summary>
 public partial class ShopPackageInfo
 {
 }
@@ -90,11 +87,6 @@ public partial class Packet_SHOP_BUY : PacketAuth
 	}
 }
 
-/// <summary>
-/// What a purchase gave: the lord's new amounts, event coins, genes, heroes, equipment (with the
-/// dictionary entries added), monsters, costumes and items, the achievements completed, and the
-/// purchase count of a limited product.
-/// </summary>
 public partial class Result_SHOP_BUY : ResultPacket
 {
 	public string shop_code;

@@ -19,7 +19,6 @@ public class PatchGUI : WindowGUI
 	[SerializeField] private UISlider uiTaskProgress;
 	[SerializeField] private UISlider uiTotalProgress;
 
-	/// <summary>Starts the patch from nothing done.</summary>
 	public void ReadyPatch()
 	{
 		uiPatchModeLabel.text = string.Empty;
@@ -40,7 +39,6 @@ public class PatchGUI : WindowGUI
 		uiPercentLabel.text = string.Format("{0} {1}%", StringTableManager.GetString(UIText.PatchingPercent), Mathf.RoundToInt(totalPercentage * 100f));
 	}
 
-	/// <summary>Tells of the failure; OK runs the handler (the retry) when there is one.</summary>
 	public void ShowPatchRetryMessageBox(ERRORLEVEL errorLevel, MessageBoxData.DelegateResultHanlder resultHandler)
 	{
 		MessageBoxData data = new MessageBoxData();

@@ -59,7 +59,6 @@ public abstract class PlayServiceBase
 	{
 	}
 
-	/// <summary>Answers the platform's sign-in for the game server, or null.</summary>
 	public virtual void GetLoginCredentials(Action<LoginCredentials> callback)
 	{
 		callback(null);
@@ -79,7 +78,6 @@ public class PlayServiceManager
 	private readonly PlayServiceBase playService = new GooglePlayServiceNPA();
 	private Action<bool> onConnected;
 
-	/// <summary>The game's names of the achievements the platform reports completed.</summary>
 	public List<string> completedAchievements = new List<string>();
 
 	/// <summary>True when the lord's NPA account signs in with Google.</summary>
@@ -88,7 +86,6 @@ public class PlayServiceManager
 		return GameConfig.npaLoginType == NPLoginType.NPLoginTypeGooglePlus;
 	}
 
-	/// <summary>Connects the service and answers whether the player is signed in to it.</summary>
 	public void Connect(Action<bool> onConnected)
 	{
 		this.onConnected = onConnected;
@@ -97,7 +94,6 @@ public class PlayServiceManager
 			OnPlayServiceConnected(playService.IsAuthenticated());
 	}
 
-	/// <summary>The service's answer to a connect: the waiting caller hears whether the player is signed in.</summary>
 	public void OnPlayServiceConnected(bool connected)
 	{
 		Action<bool> callback = onConnected;

@@ -19,7 +19,6 @@ public class PortraitIconAsMonster : PortraitIconBase
 		UpdateDisplayAtBoss(monsterData.boss == BossValue);
 	}
 
-	/// <summary>Shows or hides the boss mark.</summary>
 	public void UpdateDisplayAtBoss(bool isBoss)
 	{
 		uiBossMark.SetActive(isBoss);

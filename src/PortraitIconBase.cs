@@ -30,7 +30,6 @@ public class PortraitIconBase : MonoBehaviour
 		_isAdded = true;
 	}
 
-	/// <summary>Shows the level, or hides the label for a level below 1.</summary>
 	protected void ShowLevel(int level)
 	{
 		_level = level;
@@ -43,7 +42,6 @@ public class PortraitIconBase : MonoBehaviour
 		ShowLevel(level);
 	}
 
-	/// <summary>Hides the level label (true) or lets it show the level again (false).</summary>
 	public void HideLevelOnOff(bool hide)
 	{
 		_isLevelHidden = hide;

@@ -24,17 +24,12 @@ public class PotentialTableManager : ScriptableObject
 
     private static PotentialTableManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<PotentialTableManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "potentialtable", false), "potentialtable", false);
 
         return _instance;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static PotentialTable[] rows
     {
         get { return instance != null ? instance.data : new PotentialTable[0]; }

@@ -24,8 +24,6 @@ public class ProductCodeGoogleManager : ScriptableObject
 
     private static ProductCodeGoogleManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<ProductCodeGoogleManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "productcodegoogle", false), "productcodegoogle", false);
 

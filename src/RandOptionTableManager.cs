@@ -24,17 +24,12 @@ public class RandOptionTableManager : ScriptableObject
 
     private static RandOptionTableManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<RandOptionTableManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "randoptiontable", false), "randoptiontable", false);
 
         return _instance;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static RandOptionTable[] rows
     {
         get { return instance != null ? instance.data : new RandOptionTable[0]; }

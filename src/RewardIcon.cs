@@ -19,10 +19,6 @@ public class RewardIcon : MonoBehaviour
 		get { return _uiRewardIcon; }
 	}
 
-	/// <summary>
-	/// Shows an equipment of the equipment table: its icon, its level when isShowLevel and the level is given
-	/// (-1 for none), and a count of 1 when isShowCount.
-	/// </summary>
 	public void ShowIconAsEquipment(int equipId, bool isShowLevel, int level = -1, bool isShowCount = false)
 	{
 		EquipTable equipTable = EquipTableManager.GetData(equipId);
@@ -33,10 +29,6 @@ public class RewardIcon : MonoBehaviour
 		ShowCount(1, isShowCount);
 	}
 
-	/// <summary>
-	/// Shows a monster of the monster table by its creature's icon, its level when isShowLevel and the level
-	/// is given (-1 for none; UpdateDisplayAtLevel of uiRewardIcon sets it later), and the count.
-	/// </summary>
 	public void ShowIconAsMonster(int monsterId, bool isShowLevel, int level = -1, int count = 0)
 	{
 		MonsterData monsterData = MonsterDataManager.GetData(monsterId);

@@ -7,7 +7,6 @@ public class RewardManager
 	public bool isLordLevelUp { get; private set; }
 	public int beforeLordLevel { get; private set; }
 	public int afterLordLevel { get; private set; }
-	/// <summary>The lord's maximum stamina, battle and support points at the new level.</summary>
 	public int maxStamina { get; private set; }
 	public int battlePoint { get; private set; }
 	public int supportPoint { get; private set; }
@@ -19,9 +18,6 @@ public class RewardManager
 		maxStamina = battlePoint = supportPoint = 0;
 	}
 
-	/// <summary>
-	/// Records a level up when the new level is above the old one; nothing else is recorded.
-	/// </summary>
 	public void LordLevelUpReward(int beforeLevel, int afterLevel, int newMaxStamina, int newBattlePoint, int newSupportPoint)
 	{
 		if (afterLevel <= beforeLevel)

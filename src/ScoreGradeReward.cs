@@ -31,9 +31,6 @@ public class ScoreGradeReward
 	/// </summary>
 	public InventoryDataBase inventoryData;
 
-	/// <summary>
-	/// The reward kind of a server resource; None for a resource that is no reward.
-	/// </summary>
 	public static RewardType ToRewardType(ServerResourceType type)
 	{
 		switch (type)

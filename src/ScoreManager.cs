@@ -11,9 +11,6 @@ public class ScoreManager
 	public int score;
 	public int killCount;
 
-	/// <summary>
-	/// A run with no score to count starts from nothing.
-	/// </summary>
 	public void Clear()
 	{
 		score = 0;

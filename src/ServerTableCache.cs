@@ -6,7 +6,6 @@ using System.Collections.Generic;
 /// </summary>
 public static class ServerTableCache
 {
-	/// <summary>The rows of the list that are there; none when the list is missing.</summary>
 	public static T[] NonNullRows<T>(List<T> rows) where T : class
 	{
 		List<T> data = new List<T>();
@@ -28,7 +27,6 @@ public static class ServerTableCache
 		ES2.Save(UtilFunc.JsonSerialize(rows), FileName(tableName));
 	}
 
-	/// <summary>The rows saved by Save; null without a saved copy.</summary>
 	public static T[] Load<T>(string tableName)
 	{
 		string fileName = FileName(tableName);

@@ -13,9 +13,6 @@ public class ShopContentsDataManager : ScriptableObject
 
 	public ShopContentsData[] data { get { return _data; } }
 
-	/// <summary>
-	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
-	/// </summary>
 	public static ShopContentsDataManager instance
 	{
 		get
@@ -59,9 +56,6 @@ public class ShopContentsDataManager : ScriptableObject
 		ServerTableCache.Save("ShopContentsData", _data);
 	}
 
-	/// <summary>
-	/// Loads the table saved by SaveDataCache; without a saved one the table stays as it is.
-	/// </summary>
 	public void LoadDataCache()
 	{
 		ShopContentsData[] saved = ServerTableCache.Load<ShopContentsData>("ShopContentsData");

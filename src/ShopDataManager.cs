@@ -13,9 +13,6 @@ public class ShopDataManager : ScriptableObject
 
 	public ShopData[] data { get { return _data; } }
 
-	/// <summary>
-	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
-	/// </summary>
 	public static ShopDataManager instance
 	{
 		get
@@ -72,9 +69,6 @@ public class ShopDataManager : ScriptableObject
 		ServerTableCache.Save("ShopData", _data);
 	}
 
-	/// <summary>
-	/// Loads the table saved by SaveDataCache; without a saved one the table stays as it is.
-	/// </summary>
 	public void LoadDataCache()
 	{
 		ShopData[] saved = ServerTableCache.Load<ShopData>("ShopData");

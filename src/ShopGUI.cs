@@ -38,7 +38,6 @@ public class ShopGUI : PopupGUI
 		return TopInfoGUI.CloseWithMenu(WindowType.ShopTopMenu, () => base.CloseWindow());
 	}
 
-	/// <summary>The tab the shop shows.</summary>
 	public ShopUITabMenu GetTabMenuType()
 	{
 		return _tabMenuType;
@@ -50,7 +49,6 @@ public class ShopGUI : PopupGUI
 		ShowTab((ShopUITabMenu)Array.IndexOf(uiTabButtons, go.GetComponent<UIButton>()));
 	}
 
-	/// <summary>Lists the products whose tab (ShopData.tap) is the tab.</summary>
 	private void ShowTab(ShopUITabMenu tab)
 	{
 		_tabMenuType = tab;

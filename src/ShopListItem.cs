@@ -74,9 +74,6 @@ public class ShopListItem : MonoBehaviour
 		UpdateShopInfo(shopContentsData.shopId, shopContentsData.name, shopContentsData.purchaseNum, shopContentsData.purchaselimittype, shopContentsData.purchasecountperlimit);
 	}
 
-	/// <summary>
-	/// Name, price and, for a limited product, how many of the limit are bought.
-	/// </summary>
 	private void UpdateShopInfo(int shopId, string shopName, int price, byte limitType, int limitCount)
 	{
 		shopNameLabel.text = shopName;
@@ -86,9 +83,6 @@ public class ShopListItem : MonoBehaviour
 		UpdateLimitCount(limitType, LimitCountManager.instance.GetLimitCount(LimitCountType.ShopPurchaseCount, shopId), limitCount);
 	}
 
-	/// <summary>
-	/// A row whose limit is reached cannot be bought.
-	/// </summary>
 	private void UpdateLimitCount(byte limitType, int purchasedCount, int limitCount)
 	{
 		disablePurchase.SetActive(false);
@@ -106,9 +100,6 @@ public class ShopListItem : MonoBehaviour
 		disablePurchase.SetActive(purchasedCount >= limitCount);
 	}
 
-	/// <summary>
-	/// A purchase of this row's product came back: the count bought that it carries is shown.
-	/// </summary>
 	protected void OnShopBuyReadyComplete(int shopID, Result_SHOP_BUY buyResult)
 	{
 		if (currentShopData == null || currentShopData.shopId != shopID || buyResult.daily_limit_count == null)

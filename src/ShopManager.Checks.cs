@@ -57,9 +57,6 @@ public partial class ShopManager
 		return false;
 	}
 
-	/// <summary>
-	/// The shop tab that sells a currency; None when the shop sells none of it.
-	/// </summary>
 	private static ShopUITabMenu GetShopTabSelling(CostType costType)
 	{
 		switch (costType)

@@ -67,9 +67,6 @@ public partial class ShopManager
 	public int monthTier;
 	public int totalTier;
 
-	/// <summary>
-	/// The tab the shop window opens on (None: no shop window to open).
-	/// </summary>
 	public ShopUITabMenu openTabMenu { get { return _openTabMenu; } }
 
 	public int PotionCount { get { return _potionCount; } }

@@ -27,9 +27,6 @@ public class ShortAttendDataManager
 		instance._file.Save(version);
 	}
 
-	/// <summary>
-	/// The rewards of a popup's event, in day order (empty for no popup).
-	/// </summary>
 	public ShortAttendData[] GetShortAttendanceData(ShortAttendPopup popup)
 	{
 		List<ShortAttendData> list = new List<ShortAttendData>();

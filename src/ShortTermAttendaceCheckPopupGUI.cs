@@ -14,9 +14,6 @@ public class ShortTermAttendaceCheckPopupGUI : PopupGUI
 	[SerializeField] private UILabel uiWarning;
 	[SerializeField] private UIGrid uiRewardGrid;
 
-	/// <summary>
-	/// The reward kind of a reward row's resource type (a ServerResourceType number).
-	/// </summary>
 	public static RewardType GetRewardType(byte resourceType)
 	{
 		return ScoreGradeReward.ToRewardType((ServerResourceType)resourceType);
@@ -24,7 +21,6 @@ public class ShortTermAttendaceCheckPopupGUI : PopupGUI
 
 	public override bool OpenWindow()
 	{
-		// The list the reply stored holds the popup shown.
 		ShortAttendPopup popup = ShortAttendPopupManager.instance.data.Count > 0 ? ShortAttendPopupManager.instance.data[0] : null;
 		if (popup != null)
 		{

@@ -12,10 +12,6 @@ public class ShortTermAttendanceCheckElement : MonoBehaviour
 	[SerializeField] private GameObject uiToday;
 	public UILabel rewardText;
 
-	/// <summary>
-	/// Shows the reward of a day (counted from the event's first day, startDay): the reward's kind, name
-	/// (a string id), picture and values.
-	/// </summary>
 	public void SetReward(int day, int startDay, RewardType rewardType, int name, string display, int value01, int value02, bool isReceived, bool isToday)
 	{
 		uiDay.text = (day - startDay + 1).ToString();

@@ -47,9 +47,6 @@ public class Skill
 		return effect == null ? 0f : effect.finalEffectValue(level);
 	}
 
-	/// <summary>
-	/// A passive skill works on its own, without being cast: its effects are passive.
-	/// </summary>
 	public bool IsPassive()
 	{
 		if (effectData.Length == 0)
@@ -62,9 +59,6 @@ public class Skill
 		return true;
 	}
 
-	/// <summary>
-	/// Whether a row rolls its own chance: a row after the main one that has a chance of its own.
-	/// </summary>
 	public bool HasEffectInvocationIndividualChance(SkillEffectTable effect)
 	{
 		if (effect == null || effectData.Length == 0 || effect == effectData[0])

@@ -24,8 +24,6 @@ public class SkillDataManager : ScriptableObject
 
     private static SkillDataManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<SkillDataManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "skilldata", false), "skilldata", false);
 

@@ -4,9 +4,6 @@
 /// </summary>
 public static class SkillDataOverlappedManager
 {
-	/// <summary>
-	/// The skill in a skill slot of an owned creature, or null.
-	/// </summary>
 	public static SkillData GetDataAtIndexInCreatureData(InventoryCreatureData creature, int index)
 	{
 		if (creature == null)

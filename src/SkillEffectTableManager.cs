@@ -16,9 +16,6 @@ public class SkillEffectTableManager : ScriptableObject
 
 	public static SkillEffectTableManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static SkillEffectTableManager LoadInstance()
 	{
 		if (_instance == null)

@@ -24,17 +24,12 @@ public class SkillLevelTableManager : ScriptableObject
 
     private static SkillLevelTableManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<SkillLevelTableManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "skillleveltable", false), "skillleveltable", false);
 
         return _instance;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static SkillLevelTable[] rows
     {
         get { return instance != null ? instance.data : new SkillLevelTable[0]; }

@@ -9,7 +9,6 @@ public class SkillRangeUsedTileIconGUI : MonoBehaviour
 	[SerializeField] private UISprite[] uiRangeTiles = new UISprite[(int)SkillTargetKindType.Max];
 	[SerializeField] private UILabel[] uiRangeSizes = new UILabel[(int)SkillTargetKindType.Max];
 
-	/// <summary>Shows the tiles of every target kind.</summary>
 	public void CreateSkilRangeTiles()
 	{
 		for (int i = 0; i < uiRangeTiles.Length; ++i)

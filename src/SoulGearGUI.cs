@@ -9,9 +9,6 @@ public class SoulGearGUI : WindowGUI
 	[SerializeField] private UILabel uiCreatureName;
 	[SerializeField] private UIButton uiCloseButton;
 
-	/// <summary>
-	/// Opened from a package shop to show a gear the lord may buy.
-	/// </summary>
 	public bool isPackageShopPreview;
 
 	private CreatureData _creatureData;

@@ -24,17 +24,12 @@ public class SoulGearTableManager : ScriptableObject
 
     private static SoulGearTableManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<SoulGearTableManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "soulgeartable", false), "soulgeartable", false);
 
         return _instance;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static SoulGearTable[] rows
     {
         get { return instance != null ? instance.data : new SoulGearTable[0]; }

@@ -3,7 +3,6 @@
 /// </summary>
 public partial class SoundManager
 {
-	/// <summary>The sound of a touch on a button or popup.</summary>
 	public static void PlayTouchSound(UITouchSoundType type)
 	{
 	}

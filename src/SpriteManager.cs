@@ -4,7 +4,6 @@
 /// </summary>
 public static class SpriteManager
 {
-	/// <summary>The sprite of the atlas table row that a display value names; null when no row has it.</summary>
 	public static string GetSpriteAsAtlasTableDisplay(string display)
 	{
 		AtlasTable row = AtlasManager.GetAtlasTable(display);

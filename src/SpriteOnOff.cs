@@ -72,7 +72,6 @@ public class SpriteOnOff : MonoBehaviour
 			part.SetActive(shown.Contains(part));
 	}
 
-	/// <summary>Gives all three looks the text.</summary>
 	public void SetLabel(string text)
 	{
 		SetOnLabel(text);

@@ -59,10 +59,6 @@ public class StackCountPopupGUI : WindowGUI
 		return base.CloseWindow();
 	}
 
-	/// <summary>
-	/// The product (shopID, in the contents shop or not), what one purchase gives (resourceCount of the
-	/// resource), the count to start at and the most that may be bought; onResult gets the count chosen.
-	/// </summary>
 	public void SetStackCountData(int startCount, int maxCount, int resourceCount, bool isContentsShop, ServerResourceType resourceType,
 		RewardType rewardType, string iconName, int shopID, string title, string message, Action<int> onResult, int resourceCount2)
 	{

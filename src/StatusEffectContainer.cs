@@ -96,10 +96,6 @@ public partial class StatusEffectContainer
 		return _conditionCounts.TryGetValue(type, out count) ? count : 0;
 	}
 
-	/// <summary>
-	/// Takes the effects of a container off the unit (All: every effect), announcing each removal
-	/// when asked to.
-	/// </summary>
 	public void RemoveAllEffects(StatusEffectContainerType type, bool isNotify)
 	{
 		List<StatusEffect> removed = new List<StatusEffect>(GetEffectContainer(type));

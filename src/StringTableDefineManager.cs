@@ -23,7 +23,6 @@ public class StringTableDefineManager
 		get { return table.rows; }
 	}
 
-	/// <summary>The text of the value; its name when the table has no row for it.</summary>
 	public static string GetString(ClientMessageDefine key)
 	{
 		string text;
@@ -32,7 +31,6 @@ public class StringTableDefineManager
 		return key.ToString();
 	}
 
-	/// <summary>The text found by number; "§" and the number when there is none.</summary>
 	public static string GetStringAtValue(int value)
 	{
 		string text;

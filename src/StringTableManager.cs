@@ -33,8 +33,6 @@ public class StringTableManager
 		return key.GetType().Name + "." + key;
 	}
 
-	/// <summary>The text of the enum value (UIText, ClientMessage, MenuType, ErrorCodes, ...); its name when
-	/// the table has no row for it.</summary>
 	public static string GetString(Enum key)
 	{
 		string text;

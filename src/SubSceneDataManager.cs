@@ -24,17 +24,12 @@ public class SubSceneDataManager : ScriptableObject
 
     private static SubSceneDataManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<SubSceneDataManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "subscenedata", false), "subscenedata", false);
 
         return _instance;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static SubSceneData[] rows
     {
         get { return instance != null ? instance.data : new SubSceneData[0]; }

@@ -23,9 +23,6 @@ public class SystemNotificationManager
 
 	private readonly Queue<Achievement> _queue = new Queue<Achievement>();
 
-	/// <summary>
-	/// Queues a done achievement; null (no such achievement) is ignored.
-	/// </summary>
 	public void Enqueue(Achievement achievement)
 	{
 		if (achievement == null || achievement.desc == null)

@@ -14,9 +14,6 @@ public class TagManager
 	public List<SoulGearInfo> mercenarySoulGears { get; private set; }
 	public List<SoulGearInfo> mercenaryAllSoulGears { get; private set; }
 
-	/// <summary>
-	/// The hired hero; null when no ally was hired.
-	/// </summary>
 	public InventoryCreatureData mercenaryCreatureData
 	{
 		get { return mercenaryFriendInfo == null ? null : mercenaryFriendInfo.firstCreatureData; }

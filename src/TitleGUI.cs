@@ -109,7 +109,6 @@ public class TitleGUI : WindowGUI
 		FacebookIntegration.Instance.Login(credentials => LoginAfterSignIn(credentials, NPA.NPLoginType.NPLoginTypeFacebook));
 	}
 
-	/// <summary>Logs in with the type once its platform has signed in; otherwise the buttons come back.</summary>
 	private void LoginAfterSignIn(LoginCredentials credentials, NPA.NPLoginType loginType)
 	{
 		if (credentials == null)

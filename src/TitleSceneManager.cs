@@ -20,7 +20,6 @@ public class TitleSceneManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>The patch window, once the patch has started.</summary>
 	public PatchGUI uiPatchGUI;
 
 	private readonly PatchHandler patchHandler = new PatchHandler();
@@ -53,7 +52,6 @@ public class TitleSceneManager : MonoBehaviour
 		uiPatchGUI.ReadyPatch();
 	}
 
-	/// <summary>Runs the patch launcher, which reports to the title's handler.</summary>
 	public void StartPatch()
 	{
 		NPatchLauncherBehaviour.Instance.StartLauncher(patchHandler);

@@ -71,9 +71,6 @@ public partial class TutorialManager
 		return SendStep(tutorial, 0, 0);
 	}
 
-	/// <summary>
-	/// A tutorial of the attack team (setting a creature in the party) is done: its step is sent.
-	/// </summary>
 	public void SetAttackTeamMember(TutorialNumbering tutorial)
 	{
 		if (IsGetTutorialClear(tutorial))
@@ -138,9 +135,6 @@ public partial class TutorialManager
 		return isSent;
 	}
 
-	/// <summary>
-	/// The tutorial a tutorial file plays, None for a file with no tutorial of its own.
-	/// </summary>
 	private static TutorialNumbering GetTutorialNumbering(TutorialFileList file)
 	{
 		switch (file)

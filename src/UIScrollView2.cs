@@ -10,7 +10,6 @@ public class UIScrollView2 : UIScrollView
 {
 	public delegate void UpdateItemDelegate(UIListItem item, int index);
 
-	/// <summary>The distance from one row to the next.</summary>
 	[SerializeField] private float itemHeight = 100f;
 
 	private readonly List<UIListItem> items = new List<UIListItem>();
@@ -36,7 +35,6 @@ public class UIScrollView2 : UIScrollView
 		}
 	}
 
-	/// <summary>Asks the owner to fill every row with its entry.</summary>
 	public void UpdateItemCallback()
 	{
 		if (updateItem == null)

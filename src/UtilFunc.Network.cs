@@ -8,7 +8,6 @@ using UnityEngine;
 /// </summary>
 public static partial class UtilFunc
 {
-    /// <summary>Whether the file is there; a path in the persistent folder when isPersistentPath.</summary>
     public static bool DoesFileExist(string path, bool isPersistentPath)
     {
         if (string.IsNullOrEmpty(path))
@@ -56,7 +55,6 @@ public static partial class UtilFunc
         }
     }
 
-    /// <summary>The universal time at which userLoginLocalTime was given (MinValue before).</summary>
     public static DateTime userLoginUniversalTime { get; private set; } = DateTime.MinValue;
 
     /// <summary>

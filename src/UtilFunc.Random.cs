@@ -1,6 +1,3 @@
-/// <summary>
-/// The random pick the screens use.
-/// </summary>
 public static partial class UtilFunc
 {
 	/// <summary>

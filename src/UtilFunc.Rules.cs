@@ -6,10 +6,6 @@ using System;
 /// </summary>
 public static partial class UtilFunc
 {
-	/// <summary>
-	/// The value kept between min and max: min when it is below min, max when it is above max, the
-	/// value itself otherwise. Its arguments come in the order of the range: MinMax(0, 5, 3) is 3.
-	/// </summary>
 	public static T MinMax<T>(T min, T value, T max) where T : IComparable<T>
 	{
 		if (value.CompareTo(min) < 0)
