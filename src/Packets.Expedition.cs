@@ -63,9 +63,6 @@ public partial class Packet_START_EXPEDITION : PacketAuth
 	}
 }
 
-/// <summary>
-/// The expedition started and the friendship points left after paying the friends.
-/// </summary>
 public partial class Result_START_EXPEDITION : ResultPacket
 {
 	public ExpeditionGroupInfo expedition;
@@ -86,10 +83,6 @@ public partial class Packet_EXPEDITION_RESULT : PacketAuth
 	}
 }
 
-/// <summary>
-/// The slot freed, the jewels paid, the lord and the lord's hero after the reward, and the event
-/// coins the lord holds now.
-/// </summary>
 public partial class Result_EXPEDITION_RESULT : ResultPacket
 {
 	public byte ex_slot;

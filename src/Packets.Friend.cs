@@ -40,9 +40,6 @@ public partial class Packet_GET_FRIEND_REQ_LIST : PacketAuth
 	}
 }
 
-/// <summary>
-/// The lords asking to be friends, oldest first.
-/// </summary>
 public partial class Result_GET_FRIEND_REQ_LIST : ResultPacket
 {
 	public List<LordFriend> friend_req_lists;
@@ -80,9 +77,6 @@ public partial class Result_REQ_ADD_FRIEND : ResultPacket
 {
 }
 
-/// <summary>
-/// Accepts (accept true) or refuses the request list_idx of the lord friend_idx.
-/// </summary>
 public partial class Packet_ACCEPT_FRIEND : PacketAuth
 {
 	public long list_idx;

@@ -39,9 +39,6 @@ public partial class Packet_GET_MY_GUILD_INFO : PacketAuth
 	}
 }
 
-/// <summary>
-/// The lord's guild (null for none) and its members.
-/// </summary>
 public partial class Result_GET_MY_GUILD_INFO : ResultPacket
 {
 	public GuildInfo guild_info;
@@ -210,9 +207,6 @@ public partial class Result_GET_VISIT_GUILD : ResultPacket
 	public List<GuildMemberInfo> guild_member;
 }
 
-/// <summary>
-/// The guild of a lord being visited (a friend or a PVP lord).
-/// </summary>
 public partial class Packet_GET_FRIEND_GUILD_INFO : PacketAuth
 {
 	public long req_lord_idx;

@@ -90,10 +90,6 @@ public partial class Packet_REQ_START_GAME_GUILD : Packet_START_GAME_2ND
 	}
 }
 
-/// <summary>
-/// A raid start answers as START_GAME_2ND does, with the dungeon key, the members' ranks, the raid's
-/// count of the day, the lord, the items used, and the bonus score's limit.
-/// </summary>
 public partial class Result_REQ_START_GAME_GUILD : Result_START_GAME_2ND
 {
 	public int dungeon_key;
@@ -143,9 +139,6 @@ public partial class Result_REQ_RECEVE_REWARD_GUILDRAID : ResultPacket
 	public string reward_guild;
 }
 
-/// <summary>
-/// Checks that the raid run saved on the device can be restored.
-/// </summary>
 public partial class Packet_REQ_GUILD_RAID_CHECK_DUNGEONK_KEY : PacketAuth
 {
 	public Packet_REQ_GUILD_RAID_CHECK_DUNGEONK_KEY()

@@ -125,9 +125,6 @@ public partial class Packet_SOULGEAR_SET : PacketAuth
 	}
 }
 
-/// <summary>
-/// The soul gears whose hero changed: the one set on and the one taken off.
-/// </summary>
 public partial class Result_SET_SOULGEAR : ResultPacket
 {
 	public List<SoulGearInfo> soulgears;

@@ -73,10 +73,6 @@ public partial class Packet_REQ_TRANSFORM_GENE : PacketAuth
 	}
 }
 
-/// <summary>
-/// The culture's result: the gene count reached (reward_genes) or the hero made (reward_creature),
-/// the item left, the tool and the lord after it.
-/// </summary>
 public partial class Result_REQ_TRANSFORM_GENE : ResultPacket
 {
 	public GeneInfo reward_genes;

@@ -150,9 +150,6 @@ public partial class Packet_GET_MY_INFO : PacketAuth
 public partial class Result_GET_MY_INFO : ResultPacket
 {
 	public LordInfo my_info;
-	/// <summary>
-	/// The lord's own word shown to friends.
-	/// </summary>
 	public string line;
 	public long hired_soldier_idx = -1L;
 	public TotalTierInfo total_tier_info;

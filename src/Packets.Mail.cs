@@ -26,9 +26,6 @@ public partial class MailListInfo
 	public int item_type;
 }
 
-/// <summary>
-/// A mail of READ_MAIL_ALL that could not be read, and why.
-/// </summary>
 public partial class MailErrorInfo
 {
 	public long mail_idx;
@@ -43,9 +40,6 @@ public partial class Packet_GET_MAIL_INFO : PacketAuth
 	}
 }
 
-/// <summary>
-/// The mail counts per kind and how many mails expired since the last look.
-/// </summary>
 public partial class Result_GET_MAIL_INFO : ResultPacket
 {
 	public int mail_expire_count;
@@ -82,10 +76,6 @@ public partial class Packet_READ_MAIL : PacketAuth
 	}
 }
 
-/// <summary>
-/// The mail read and what it gave: the lord's new amounts, event coins, equipment (with the
-/// dictionary entries added), monsters, costumes, items, soul gears, genes and heroes.
-/// </summary>
 public partial class Result_READ_MAIL : ResultPacket
 {
 	public MailListInfo recv_mail;
@@ -112,9 +102,6 @@ public partial class Packet_READ_MAIL_ALL : PacketAuth
 	}
 }
 
-/// <summary>
-/// What all the mails read gave together, and the mails that could not be read (error_list).
-/// </summary>
 public partial class Result_READ_MAIL_ALL : ResultPacket
 {
 	public MailErrorInfo[] error_list;

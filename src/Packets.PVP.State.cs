@@ -34,9 +34,6 @@ public partial class HistoryInfo
 	public DateTime reg_date;
 }
 
-/// <summary>
-/// The lord's honour points and season with his rank, and his PVP stamina.
-/// </summary>
 public partial class Result_GET_MY_RANKING_INFO_PVP
 {
 	public int pvp_point;
@@ -51,9 +48,6 @@ public partial class Result_UPDATE_STAMINA_TIME_PVP
 	public int max_stamina;
 }
 
-/// <summary>
-/// The lord's honour points after the fight (with his new rank, my_rank).
-/// </summary>
 public partial class Result_REQ_RESULT_PVP
 {
 	public int pvp_point;

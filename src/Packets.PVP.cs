@@ -170,9 +170,6 @@ public partial class Result_REQ_MATCHING_PVP : ResultPacket
 	public List<PVPMatchingInfo> pvp_matching_list;
 }
 
-/// <summary>
-/// Fights the lord opp_lord_idx (is_revenge: one who beat the lord) with the PVP team.
-/// </summary>
 public partial class Packet_REQ_START_PVP : PacketAuth
 {
 	/// <summary>
@@ -216,10 +213,6 @@ public partial class Packet_REQ_RESULT_PVP : PacketAuth
 	}
 }
 
-/// <summary>
-/// The fight's reward: the lord, the stamina given back (reward_stamina, reward_stamina_pvp), an
-/// item stack (items), the achievements completed and the lord's new rank (0-based).
-/// </summary>
 public partial class Result_REQ_RESULT_PVP : ResultPacket
 {
 	public LordInfo lord_info;

@@ -37,9 +37,6 @@ public partial class ShopPopupInfo
 #endregion
 
 #region Shop tables
-/// <summary>
-/// Asks for the shop tables; they come only when the device's copy (shop_time_idx) is out of date.
-/// </summary>
 public partial class Packet_GET_SHOP_LIST : PacketAuth
 {
 	public int shop_time_idx;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 // Sub stories and the tutorial.
 
 #region Sub stories
-/// <summary>
-/// A sub story the lord has read, as the login list carries it.
-/// </summary>
 public partial class ReadSubStoryInfo
 {
 	public int ss_code;
@@ -48,9 +45,6 @@ public partial class Packet_RECV_REWARD_SUB_STORY : PacketAuth
 	}
 }
 
-/// <summary>
-/// The story's reward: the lord after it and the equipment given (add_equip, if any).
-/// </summary>
 public partial class Result_RECV_REWARD_SUB_STORY : ResultPacket
 {
 	public LordInfo lord_info;

@@ -1,6 +1,3 @@
-/// <summary>
-/// A hero's portrait: the creature's icon and its level.
-/// </summary>
 public class PortraitIconAsPlayer : PortraitIconBase
 {
 	public void UpdateDisplay(CreatureData creatureData, int level)

@@ -17,9 +17,6 @@ public class RepeatPlayManager
 	public int coocooBoxCount { get; private set; }
 	public RepeatPlayStopReason stopReason { get; private set; }
 
-	/// <summary>
-	/// Adds a cleared run's rewards; the last run ends the repeat, any other goes on to the next.
-	/// </summary>
 	public void AddReward(DungeonServerReward serverReward)
 	{
 		if (serverReward.coocooBoxReward != null)

@@ -10,10 +10,6 @@ public partial class ResourceManager
 	public const string TutorialGUIFolder = "Tutorial/";
 	public const string PopupImageGUIFolder = "PopupImage/";
 
-	/// <summary>
-	/// Creates the prefab at the path under GUI/ as it is in its file (shown), under the parent when one is
-	/// given; null when there is no such prefab.
-	/// </summary>
 	public static GameObject CreateGUIPrefab(string path, GameObject parent = null)
 	{
 		GameObject prefab = Resources.Load<GameObject>(GUIManager.WindowPrefabFolder + path);

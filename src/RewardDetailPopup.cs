@@ -37,9 +37,6 @@ public class RewardDetailPopup : WindowGUI
 		return base.CloseWindow();
 	}
 
-	/// <summary>
-	/// Shows the product of the shop (a contents shop product when the shop has none of that id).
-	/// </summary>
 	public void UpdateDisplay(RewardType rewardType, int shopId)
 	{
 		_rewardType = rewardType;

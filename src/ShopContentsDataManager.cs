@@ -42,9 +42,6 @@ public class ShopContentsDataManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// Takes the rows the server sent (GET_SHOP_LIST); a missing list leaves the table empty.
-	/// </summary>
 	public void SetShopContentsData(List<ShopContentsData> rows)
 	{
 		_data = ServerTableCache.NonNullRows(rows);

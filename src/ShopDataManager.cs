@@ -55,9 +55,6 @@ public class ShopDataManager : ScriptableObject
 		return result;
 	}
 
-	/// <summary>
-	/// Takes the rows the server sent (GET_SHOP_LIST); a missing list leaves the table empty.
-	/// </summary>
 	public void SetShopData(List<ShopData> rows)
 	{
 		_data = ServerTableCache.NonNullRows(rows);

@@ -50,9 +50,6 @@ public class ShopListItem : MonoBehaviour
 	protected virtual void OnDisable() { }
 	protected virtual void OnDestroy() { }
 
-	/// <summary>
-	/// A shop product, paid in coins.
-	/// </summary>
 	public virtual void SetShopData(ShopData shopData)
 	{
 		currentShopData = shopData;
@@ -62,9 +59,6 @@ public class ShopListItem : MonoBehaviour
 		UpdateShopInfo(shopData.shopId, shopData.name, shopData.coinPrice, shopData.purchaselimittype, shopData.purchasecountperlimit);
 	}
 
-	/// <summary>
-	/// A contents shop product, paid in the currency of rewardType.
-	/// </summary>
 	public virtual void SetShopData(ShopContentsData shopContentsData, RewardType rewardType)
 	{
 		currentShopContentsData = shopContentsData;

@@ -81,10 +81,6 @@ public partial class ShopManager
 
 	partial void GoToShop(ShopUITabMenu shopTab);
 
-	/// <summary>
-	/// Asks the lord (with message) to buy one of the product; on OK, and when he can pay it, the
-	/// purchase is sent. One purchase at a time.
-	/// </summary>
 	public void PurchaseShopData(int shopId, string message)
 	{
 		ShopData shopData = ShopDataManager.GetData(shopId);

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 
 /// <summary>
-/// The shop's state: the catalogue's version and when it opened, the tab to open it on, the timed
-/// sales and set equipment events, the products the lord has bought before, the lord's purchase
-/// tiers, the product being bought and how many, the in-app purchase waiting for its store
-/// confirmation, and the shop's message boxes and prices.
+/// The shop's state, and the shop's message boxes and prices.
 /// </summary>
 public partial class ShopManager
 {
@@ -51,10 +48,6 @@ public partial class ShopManager
 	/// </summary>
 	public int shopOpenTimeIdx;
 
-	/// <summary>
-	/// The catalogue cache is still to be loaded (once per session, when the server says it is
-	/// current).
-	/// </summary>
 	public bool isNeedLoadShopDataCache = true;
 
 	public DateTime openShopLocalTime = DateTime.MinValue;
@@ -250,11 +243,6 @@ public partial class ShopManager
 		manager.RequestOpen(ref data);
 	}
 
-	/// <summary>
-	/// A purchase was applied: the purchase in flight ends, the contents shop tells its rows (and the
-	/// lord, in a box), the shop tells its listeners, and a purchase started by PurchaseShopData gets
-	/// its own box.
-	/// </summary>
 	public void ShowCompletePurchaseMessageBox(int shopCode, Result_SHOP_BUY result, bool isContentsShop, ShopContentsData shopContentsData)
 	{
 		bool isOwnPurchase = purchasingShopID == shopCode;
@@ -297,9 +285,6 @@ public partial class ShopManager
 		_iabCompleteMessage.result = result;
 	}
 
-	/// <summary>
-	/// The store consumed the purchase: its completion is shown, if it is the one kept.
-	/// </summary>
 	public void ShowStoredPurchaseMessage(int shopCode)
 	{
 		if (Global.IsInvalidValue(shopCode) || _iabCompleteMessage.shopID != shopCode)

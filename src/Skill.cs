@@ -81,9 +81,6 @@ public class Skill
 		return source.effectChance;
 	}
 
-	/// <summary>
-	/// The damage rate the skill adds for each target it reaches (DamageUpWithTargetNum).
-	/// </summary>
 	public float damageRate(int targetNum)
 	{
 		return finalEffectValue(SkillEffectType.DamageUpWithTargetNum) * targetNum;

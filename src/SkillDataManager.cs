@@ -54,10 +54,6 @@ public class SkillDataManager : ScriptableObject
         return skillId > 0 ? GetData(skillId) : null;
     }
 
-    /// <summary>
-    /// The skill id in a skill slot of a creature, -1 for an empty slot, a slot out of 0 to 4, or no
-    /// creature.
-    /// </summary>
     public static int GetSkillIdAtIndex(CreatureData creatureData, int index)
     {
         if (creatureData == null)

@@ -100,9 +100,6 @@ public class SkillEffectTable
 		return IsEqual(SkillEffectType.MotRecover) || IsEqual(SkillEffectType.MotRecoverByRate);
 	}
 
-	/// <summary>
-	/// An effect whose power lands at once: damage, healing and mana.
-	/// </summary>
 	public bool IsDirectSkill()
 	{
 		switch ((SkillEffectType)skillEffectType)

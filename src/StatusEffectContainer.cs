@@ -74,9 +74,6 @@ public partial class StatusEffectContainer
 		return effects.Count > 0 ? effects[0] : null;
 	}
 
-	/// <summary>
-	/// The damage rate the unit's buffs add for each target a cast reaches (DamageUpWithTargetNumBuff).
-	/// </summary>
 	public float damageRate(int targetNum)
 	{
 		return GetSumOfAllTakableEffectValues(SkillEffectType.DamageUpWithTargetNumBuff) * targetNum;
@@ -87,9 +84,6 @@ public partial class StatusEffectContainer
 		_conditionCounts[type] = count;
 	}
 
-	/// <summary>
-	/// The count kept for a per-event precondition; 0 before any was set.
-	/// </summary>
 	public int GetConditionCount(EffectConditionType type)
 	{
 		int count;

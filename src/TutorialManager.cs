@@ -31,9 +31,6 @@ public partial class TutorialManager
 
 	public TutorialNumbering curTutorialState = TutorialNumbering.None;
 
-	/// <summary>
-	/// The reply of the step the server confirmed, until the tutorial's direction uses it.
-	/// </summary>
 	public Result_CLEAR_TUTORIAL serverReward = null;
 
 	public bool IsWaitServerRequest { get { return _isWaitServerRequest; } }
@@ -57,10 +54,6 @@ public partial class TutorialManager
 		serverReward = null;
 	}
 
-	/// <summary>
-	/// Starts the tutorial of a tutorial file by sending its step; false when it was cleared before,
-	/// the file has no tutorial, or the step could not be sent.
-	/// </summary>
 	public bool SendServerRequestTutorial(TutorialFileList file)
 	{
 		TutorialNumbering tutorial = GetTutorialNumbering(file);
@@ -114,10 +107,6 @@ public partial class TutorialManager
 		_isPushButtonEnabled = isEnable;
 	}
 
-	/// <summary>
-	/// The equipment tutorial puts its piece on: the reply kept for it is used, and the tutorial is
-	/// over.
-	/// </summary>
 	public void DirectionSetEquipment()
 	{
 		serverReward = null;
