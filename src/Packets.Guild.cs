@@ -14,9 +14,6 @@ public partial class GuildInfo
 	public string guild_name;
 }
 
-/// <summary>
-/// A member of a guild, as GET_MY_GUILD_INFO and GET_VISIT_GUILD list them for GuildSystemManager.
-/// </summary>
 public partial class GuildMemberInfo
 {
 }
@@ -42,9 +39,6 @@ public partial class Packet_GET_MY_GUILD_INFO : PacketAuth
 	}
 }
 
-/// <summary>
-/// The lord's guild (null for none) and its members.
-/// </summary>
 public partial class Result_GET_MY_GUILD_INFO : ResultPacket
 {
 	public GuildInfo guild_info;
@@ -130,9 +124,6 @@ public partial class Result_REQ_DO_GUILD : ResultPacket
 {
 }
 
-/// <summary>
-/// The guild mark changed: the guild with its new mark and the lord after paying.
-/// </summary>
 public partial class Packet_GUID_MARK : PacketAuth
 {
 	public Packet_GUID_MARK()
@@ -162,9 +153,6 @@ public partial class Result_REQ_SEARCH_GUILD : ResultPacket
 	public List<GuildInfo> guild_lists;
 }
 
-/// <summary>
-/// The guilds that invited the lord.
-/// </summary>
 public partial class Packet_GET_INVITED_LIST : PacketAuth
 {
 	public Packet_GET_INVITED_LIST()
@@ -178,9 +166,6 @@ public partial class Result_GET_INVITED_LIST : ResultPacket
 	public List<GuildInfo> guild_list;
 }
 
-/// <summary>
-/// The lords asking to join the guild.
-/// </summary>
 public partial class Packet_GET_REQ_LIST : PacketAuth
 {
 	public Packet_GET_REQ_LIST()
@@ -222,9 +207,6 @@ public partial class Result_GET_VISIT_GUILD : ResultPacket
 	public List<GuildMemberInfo> guild_member;
 }
 
-/// <summary>
-/// The guild of a lord being visited (a friend or a PVP lord).
-/// </summary>
 public partial class Packet_GET_FRIEND_GUILD_INFO : PacketAuth
 {
 	public long req_lord_idx;

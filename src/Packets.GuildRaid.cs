@@ -42,9 +42,6 @@ public partial class Packet_GET_MAIN_RAID_GUILD : PacketAuth
 	}
 }
 
-/// <summary>
-/// The raids of the week, read by GuildRaidManager.SetGuildRaidList.
-/// </summary>
 public partial class Result_GET_MAIN_RAID_GUILD : ResultPacket
 {
 }
@@ -62,9 +59,6 @@ public partial class Result_GET_MY_RANK_LIST_GUILD : ResultPacket
 	public List<GuildRaidMemberRankingList> rank_list;
 }
 
-/// <summary>
-/// Asks for the guild ranks of a kind (req_type, a GuildRaidGuildRankType).
-/// </summary>
 public partial class Packet_GET_RANK_LIST_GUILD : PacketAuth
 {
 	public int req_type;
@@ -96,10 +90,6 @@ public partial class Packet_REQ_START_GAME_GUILD : Packet_START_GAME_2ND
 	}
 }
 
-/// <summary>
-/// A raid start answers as START_GAME_2ND does, with the dungeon key, the members' ranks, the raid's
-/// count of the day, the lord, the items used, and the bonus score's limit.
-/// </summary>
 public partial class Result_REQ_START_GAME_GUILD : Result_START_GAME_2ND
 {
 	public int dungeon_key;
@@ -149,9 +139,6 @@ public partial class Result_REQ_RECEVE_REWARD_GUILDRAID : ResultPacket
 	public string reward_guild;
 }
 
-/// <summary>
-/// Checks that the raid run saved on the device can be restored.
-/// </summary>
 public partial class Packet_REQ_GUILD_RAID_CHECK_DUNGEONK_KEY : PacketAuth
 {
 	public Packet_REQ_GUILD_RAID_CHECK_DUNGEONK_KEY()

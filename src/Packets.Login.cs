@@ -150,9 +150,6 @@ public partial class Packet_GET_MY_INFO : PacketAuth
 public partial class Result_GET_MY_INFO : ResultPacket
 {
 	public LordInfo my_info;
-	/// <summary>
-	/// The lord's own word shown to friends.
-	/// </summary>
 	public string line;
 	public long hired_soldier_idx = -1L;
 	public TotalTierInfo total_tier_info;
@@ -177,9 +174,6 @@ public partial class Packet_UPDATE_STAMINA_TIME : PacketAuth
 	}
 }
 
-/// <summary>
-/// The lord's stamina now and the seconds until the next point comes back.
-/// </summary>
 public partial class Result_UPDATE_STAMINA_TIME : ResultPacket
 {
 	public int left_stamina;
@@ -195,9 +189,6 @@ public partial class Packet_UPDATE_DAILY_DATA : PacketAuth
 	}
 }
 
-/// <summary>
-/// The daily reset: the seconds until the next one and the limits counted afresh.
-/// </summary>
 public partial class Result_UPDATE_DAILY_DATA : ResultPacket
 {
 	public int left_seconds;
@@ -268,9 +259,6 @@ public partial class Packet_LOG_EXCEPTION_ERRORS : PacketCmd
 	}
 }
 
-/// <summary>
-/// How long a command took (latency) for the lord's region and time zone.
-/// </summary>
 public partial class Packet_LOG_LATENCY : PacketAuth
 {
 	public string region;

@@ -20,9 +20,6 @@ public partial class RankingList
 	public List<SoulGearInfo> soulgear_info;
 }
 
-/// <summary>
-/// The hero a ranked lord is shown with.
-/// </summary>
 public partial class HonourInfo
 {
 	public long crs_idx;
@@ -31,16 +28,10 @@ public partial class HonourInfo
 	public int grade;
 }
 
-/// <summary>
-/// A past PVP fight, kept by PVPBattleHistoryManager as a PVPBattleHistoryInfo.
-/// </summary>
 public partial class HistoryInfo
 {
 }
 
-/// <summary>
-/// An opponent offered by matching (or the lord to take revenge on), kept by PVPManager.
-/// </summary>
 public partial class PVPMatchingInfo
 {
 }
@@ -63,9 +54,6 @@ public partial class Result_GET_ATTACK_TEAM_PVP : ResultPacket
 	public long[] pvp_attack_teams;
 }
 
-/// <summary>
-/// Registers the PVP team and its combat power.
-/// </summary>
 public partial class Packet_REQ_REGISTER_PVP : PacketAuth
 {
 	public long[] pvp_attack_teams;
@@ -101,9 +89,6 @@ public partial class Packet_UPDATE_STAMINA_TIME_PVP : PacketAuth
 	}
 }
 
-/// <summary>
-/// The lord's PVP stamina, read by PVPManager.SetMyPVPStaminaInfo.
-/// </summary>
 public partial class Result_UPDATE_STAMINA_TIME_PVP : ResultPacket
 {
 }
@@ -157,9 +142,6 @@ public partial class Packet_REQ_MY_REWARD_PVP : PacketAuth
 	}
 }
 
-/// <summary>
-/// The season reward, taken by PVPManager.TakeAndApplyReward.
-/// </summary>
 public partial class Result_REQ_MY_REWARD_PVP : ResultPacket
 {
 }
@@ -188,9 +170,6 @@ public partial class Result_REQ_MATCHING_PVP : ResultPacket
 	public List<PVPMatchingInfo> pvp_matching_list;
 }
 
-/// <summary>
-/// Fights the lord opp_lord_idx (is_revenge: one who beat the lord) with the PVP team.
-/// </summary>
 public partial class Packet_REQ_START_PVP : PacketAuth
 {
 	/// <summary>
@@ -234,10 +213,6 @@ public partial class Packet_REQ_RESULT_PVP : PacketAuth
 	}
 }
 
-/// <summary>
-/// The fight's reward: the lord, the stamina given back (reward_stamina, reward_stamina_pvp), an
-/// item stack (items), the achievements completed and the lord's new rank (0-based).
-/// </summary>
 public partial class Result_REQ_RESULT_PVP : ResultPacket
 {
 	public LordInfo lord_info;

@@ -6,37 +6,22 @@ using System.Collections.Generic;
 // hex table ids.
 
 #region Parts
-/// <summary>
-/// A timed sale of the shop, kept by ShopManager.AddEventInfo.
-/// </summary>
 public partial class ShopSellTime
 {
 }
 
-/// <summary>
-/// A set equipment event of the shop, kept by ShopManager.AddEventSetEquip.
-/// </summary>
 public partial class ShopSetEquipEvent
 {
 }
 
-/// <summary>
-/// A row of the package table (GET_SHOP_LIST.shop_package_list), kept by PackageDataManager.
-/// </summary>
 public partial class ShopPackageInfo
 {
 }
 
-/// <summary>
-/// A row of the package sale control table, kept by PackageEventControlManager.
-/// </summary>
 public partial class ShopPackageControlInfo
 {
 }
 
-/// <summary>
-/// A row of the package popup table, kept by PackagePopUpTableManager.
-/// </summary>
 public partial class ShopPackagePopupInfo
 {
 }
@@ -52,9 +37,6 @@ public partial class ShopPopupInfo
 #endregion
 
 #region Shop tables
-/// <summary>
-/// Asks for the shop tables; they come only when the device's copy (shop_time_idx) is out of date.
-/// </summary>
 public partial class Packet_GET_SHOP_LIST : PacketAuth
 {
 	public int shop_time_idx;
@@ -102,11 +84,6 @@ public partial class Packet_SHOP_BUY : PacketAuth
 	}
 }
 
-/// <summary>
-/// What a purchase gave: the lord's new amounts, event coins, genes, heroes, equipment (with the
-/// dictionary entries added), monsters, costumes and items, the achievements completed, and the
-/// purchase count of a limited product.
-/// </summary>
 public partial class Result_SHOP_BUY : ResultPacket
 {
 	public string shop_code;
@@ -141,9 +118,6 @@ public partial class Result_SHOP_BUY_CONTENTS : Result_SHOP_BUY
 {
 }
 
-/// <summary>
-/// Asks before an in-app purchase whether the product may be bought.
-/// </summary>
 public partial class Packet_SHOP_ENABLE_BUY : PacketAuth
 {
 	public string shop_code;

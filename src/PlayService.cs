@@ -55,12 +55,10 @@ public abstract class PlayServiceBase
 	{
 	}
 
-	/// <summary>Loads the player's leaderboard scores and achievements from the platform.</summary>
 	public virtual void LoadPlayServiceData(PlayServiceDefines.ServiceType serviceType = PlayServiceDefines.ServiceType.Default)
 	{
 	}
 
-	/// <summary>Answers the platform's sign-in for the game server, or null.</summary>
 	public virtual void GetLoginCredentials(Action<LoginCredentials> callback)
 	{
 		callback(null);
@@ -80,7 +78,6 @@ public class PlayServiceManager
 	private readonly PlayServiceBase playService = new GooglePlayServiceNPA();
 	private Action<bool> onConnected;
 
-	/// <summary>The game's names of the achievements the platform reports completed.</summary>
 	public List<string> completedAchievements = new List<string>();
 
 	/// <summary>True when the lord's NPA account signs in with Google.</summary>
@@ -89,7 +86,6 @@ public class PlayServiceManager
 		return GameConfig.npaLoginType == NPLoginType.NPLoginTypeGooglePlus;
 	}
 
-	/// <summary>Connects the service and answers whether the player is signed in to it.</summary>
 	public void Connect(Action<bool> onConnected)
 	{
 		this.onConnected = onConnected;
@@ -98,7 +94,6 @@ public class PlayServiceManager
 			OnPlayServiceConnected(playService.IsAuthenticated());
 	}
 
-	/// <summary>The service's answer to a connect: the waiting caller hears whether the player is signed in.</summary>
 	public void OnPlayServiceConnected(bool connected)
 	{
 		Action<bool> callback = onConnected;
@@ -117,7 +112,6 @@ public class PlayServiceManager
 		playService.SubmitLeaderboardScore(type, optainScore, isAddValue);
 	}
 
-	/// <summary>Keeps the player's loaded score on the leaderboard of that platform id.</summary>
 	public void SetLeaderboardScore(string leaderboardId, long score)
 	{
 		foreach (KeyValuePair<PlayServiceDefines.LeaderboardType, string> each in PlayServiceDefines.leaderboardTable)

@@ -24,26 +24,18 @@ public class PotentialTableManager : ScriptableObject
 
     private static PotentialTableManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<PotentialTableManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "potentialtable", false), "potentialtable", false);
 
         return _instance;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static PotentialTable[] rows
     {
         get { return instance != null ? instance.data : new PotentialTable[0]; }
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The first row with this id, or null.
-    /// </summary>
     public static PotentialTable GetData(int id)
     {
         foreach (PotentialTable row in rows)
@@ -57,9 +49,6 @@ public class PotentialTableManager : ScriptableObject
         return null;
     }
 
-    /// <summary>
-    /// The row at the index, or null outside the table.
-    /// </summary>
     public static PotentialTable GetDataAtIndex(int index)
     {
         if (index >= 0 && index < rows.Length)

@@ -14,16 +14,11 @@ public class RewardIcon : MonoBehaviour
 	[SerializeField] private UISprite uiCostIcon;
 	[SerializeField] private UILabel uiCount;
 
-	/// <summary>The portrait that shows the reward's icon and level.</summary>
 	public PortraitIconBase uiRewardIcon
 	{
 		get { return _uiRewardIcon; }
 	}
 
-	/// <summary>
-	/// Shows an equipment of the equipment table: its icon, its level when isShowLevel and the level is given
-	/// (-1 for none), and a count of 1 when isShowCount.
-	/// </summary>
 	public void ShowIconAsEquipment(int equipId, bool isShowLevel, int level = -1, bool isShowCount = false)
 	{
 		EquipTable equipTable = EquipTableManager.GetData(equipId);
@@ -34,10 +29,6 @@ public class RewardIcon : MonoBehaviour
 		ShowCount(1, isShowCount);
 	}
 
-	/// <summary>
-	/// Shows a monster of the monster table by its creature's icon, its level when isShowLevel and the level
-	/// is given (-1 for none; UpdateDisplayAtLevel of uiRewardIcon sets it later), and the count.
-	/// </summary>
 	public void ShowIconAsMonster(int monsterId, bool isShowLevel, int level = -1, int count = 0)
 	{
 		MonsterData monsterData = MonsterDataManager.GetData(monsterId);
@@ -48,7 +39,6 @@ public class RewardIcon : MonoBehaviour
 		ShowCount(count, true);
 	}
 
-	/// <summary>Shows genes of a creature: the creature's icon and the count.</summary>
 	public void ShowIconAsGene(GeneData geneData, int count)
 	{
 		if (geneData == null)
@@ -58,7 +48,6 @@ public class RewardIcon : MonoBehaviour
 		ShowCount(count, true);
 	}
 
-	/// <summary>Shows an item of the item table: its icon and the count.</summary>
 	public void ShowIconAsItem(ItemData itemData, int count)
 	{
 		if (itemData == null)
@@ -68,7 +57,6 @@ public class RewardIcon : MonoBehaviour
 		ShowCount(count, true);
 	}
 
-	/// <summary>Shows a gacha sold in the shop: the shop row's icon (ShopData by shop id) and the count.</summary>
 	public void ShowIconAsGacha(RewardType rewardType, int shopId, int count)
 	{
 		ShopData shopData = ShopDataManager.GetData(shopId);

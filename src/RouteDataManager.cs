@@ -15,9 +15,6 @@ public class RouteDataManager : ScriptableObject
 
 	public static RouteDataManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static RouteDataManager LoadInstance()
 	{
 		if (_instance == null)
@@ -38,9 +35,6 @@ public class RouteDataManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// The route step of a dungeon, or null.
-	/// </summary>
 	public static RouteData GetRouteAtDungeonId(int dungeonId)
 	{
 		return GetData(dungeonId);

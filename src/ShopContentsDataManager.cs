@@ -13,9 +13,6 @@ public class ShopContentsDataManager : ScriptableObject
 
 	public ShopContentsData[] data { get { return _data; } }
 
-	/// <summary>
-	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
-	/// </summary>
 	public static ShopContentsDataManager instance
 	{
 		get
@@ -33,9 +30,6 @@ public class ShopContentsDataManager : ScriptableObject
 		}
 	}
 
-	/// <summary>
-	/// The product with the shop id; null if there is none.
-	/// </summary>
 	public static ShopContentsData GetData(int shopId)
 	{
 		foreach (ShopContentsData row in instance.data)
@@ -48,9 +42,6 @@ public class ShopContentsDataManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// Takes the rows the server sent (GET_SHOP_LIST); a missing list leaves the table empty.
-	/// </summary>
 	public void SetShopContentsData(List<ShopContentsData> rows)
 	{
 		_data = ServerTableCache.NonNullRows(rows);
@@ -62,9 +53,6 @@ public class ShopContentsDataManager : ScriptableObject
 		ServerTableCache.Save("ShopContentsData", _data);
 	}
 
-	/// <summary>
-	/// Loads the table saved by SaveDataCache; without a saved one the table stays as it is.
-	/// </summary>
 	public void LoadDataCache()
 	{
 		ShopContentsData[] saved = ServerTableCache.Load<ShopContentsData>("ShopContentsData");

@@ -13,9 +13,6 @@ public class ShopDataManager : ScriptableObject
 
 	public ShopData[] data { get { return _data; } }
 
-	/// <summary>
-	/// The table shipped in the datatable bundle, or an empty one until the server sends it.
-	/// </summary>
 	public static ShopDataManager instance
 	{
 		get
@@ -33,9 +30,6 @@ public class ShopDataManager : ScriptableObject
 		}
 	}
 
-	/// <summary>
-	/// The product with the shop id; null if there is none.
-	/// </summary>
 	public static ShopData GetData(int shopId)
 	{
 		foreach (ShopData row in instance.data)
@@ -48,9 +42,6 @@ public class ShopDataManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// The products of a category (ShopCategory).
-	/// </summary>
 	public static List<ShopData> GetDatasWithCategory(int category)
 	{
 		List<ShopData> result = new List<ShopData>();
@@ -64,9 +55,6 @@ public class ShopDataManager : ScriptableObject
 		return result;
 	}
 
-	/// <summary>
-	/// Takes the rows the server sent (GET_SHOP_LIST); a missing list leaves the table empty.
-	/// </summary>
 	public void SetShopData(List<ShopData> rows)
 	{
 		_data = ServerTableCache.NonNullRows(rows);
@@ -78,9 +66,6 @@ public class ShopDataManager : ScriptableObject
 		ServerTableCache.Save("ShopData", _data);
 	}
 
-	/// <summary>
-	/// Loads the table saved by SaveDataCache; without a saved one the table stays as it is.
-	/// </summary>
 	public void LoadDataCache()
 	{
 		ShopData[] saved = ServerTableCache.Load<ShopData>("ShopData");

@@ -42,9 +42,6 @@ public class ShopListItem : MonoBehaviour
 	protected bool isContentsShopList;
 	protected RewardType priceRewardType = RewardType.Coin;
 
-	/// <summary>
-	/// The price as the row shows it.
-	/// </summary>
 	protected string priceText = string.Empty;
 
 	protected virtual void Awake() { }
@@ -53,9 +50,6 @@ public class ShopListItem : MonoBehaviour
 	protected virtual void OnDisable() { }
 	protected virtual void OnDestroy() { }
 
-	/// <summary>
-	/// A shop product, paid in coins.
-	/// </summary>
 	public virtual void SetShopData(ShopData shopData)
 	{
 		currentShopData = shopData;
@@ -65,9 +59,6 @@ public class ShopListItem : MonoBehaviour
 		UpdateShopInfo(shopData.shopId, shopData.name, shopData.coinPrice, shopData.purchaselimittype, shopData.purchasecountperlimit);
 	}
 
-	/// <summary>
-	/// A contents shop product, paid in the currency of rewardType.
-	/// </summary>
 	public virtual void SetShopData(ShopContentsData shopContentsData, RewardType rewardType)
 	{
 		currentShopContentsData = shopContentsData;
@@ -77,9 +68,6 @@ public class ShopListItem : MonoBehaviour
 		UpdateShopInfo(shopContentsData.shopId, shopContentsData.name, shopContentsData.purchaseNum, shopContentsData.purchaselimittype, shopContentsData.purchasecountperlimit);
 	}
 
-	/// <summary>
-	/// Name, price and, for a limited product, how many of the limit are bought.
-	/// </summary>
 	private void UpdateShopInfo(int shopId, string shopName, int price, byte limitType, int limitCount)
 	{
 		shopNameLabel.text = shopName;
@@ -89,9 +77,6 @@ public class ShopListItem : MonoBehaviour
 		UpdateLimitCount(limitType, LimitCountManager.instance.GetLimitCount(LimitCountType.ShopPurchaseCount, shopId), limitCount);
 	}
 
-	/// <summary>
-	/// A row whose limit is reached cannot be bought.
-	/// </summary>
 	private void UpdateLimitCount(byte limitType, int purchasedCount, int limitCount)
 	{
 		disablePurchase.SetActive(false);
@@ -109,9 +94,6 @@ public class ShopListItem : MonoBehaviour
 		disablePurchase.SetActive(purchasedCount >= limitCount);
 	}
 
-	/// <summary>
-	/// A purchase of this row's product came back: the count bought that it carries is shown.
-	/// </summary>
 	protected void OnShopBuyReadyComplete(int shopID, Result_SHOP_BUY buyResult)
 	{
 		if (currentShopData == null || currentShopData.shopId != shopID || buyResult.daily_limit_count == null)
@@ -121,9 +103,6 @@ public class ShopListItem : MonoBehaviour
 		UpdateLimitCount(currentShopData.purchaselimittype, buyResult.daily_limit_count.daily_count, currentShopData.purchasecountperlimit);
 	}
 
-	/// <summary>
-	/// Opens the reward detail popup on the row's product.
-	/// </summary>
 	protected void OnClickDetailButton(GameObject go)
 	{
 		SoundManager.PlayTouchSound(UITouchSoundType.ButtonOK);

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 
 /// <summary>
-/// The shop's state: the catalogue's version and when it opened, the tab to open it on, the timed
-/// sales and set equipment events, the products the lord has bought before, the lord's purchase
-/// tiers, the product being bought and how many, the in-app purchase waiting for its store
-/// confirmation, and the shop's message boxes and prices.
+/// The shop's state, and the shop's message boxes and prices.
 /// </summary>
 public partial class ShopManager
 {
@@ -51,15 +48,8 @@ public partial class ShopManager
 	/// </summary>
 	public int shopOpenTimeIdx;
 
-	/// <summary>
-	/// The catalogue cache is still to be loaded (once per session, when the server says it is
-	/// current).
-	/// </summary>
 	public bool isNeedLoadShopDataCache = true;
 
-	/// <summary>
-	/// The server's local time when the catalogue was fetched.
-	/// </summary>
 	public DateTime openShopLocalTime = DateTime.MinValue;
 
 	/// <summary>
@@ -67,35 +57,20 @@ public partial class ShopManager
 	/// </summary>
 	public int purchasingShopID = -1;
 
-	/// <summary>
-	/// The lord's purchase tier this month and overall.
-	/// </summary>
 	public int monthTier;
 	public int totalTier;
 
-	/// <summary>
-	/// The tab the shop window opens on (None: no shop window to open).
-	/// </summary>
 	public ShopUITabMenu openTabMenu { get { return _openTabMenu; } }
 
-	/// <summary>
-	/// How many are bought (the count picker's choice); 1 by default.
-	/// </summary>
 	public int PotionCount { get { return _potionCount; } }
 
 	public IABCompleteInfo IABCompleteMessage { get { return _iabCompleteMessage; } }
 
-	/// <summary>
-	/// The tab (and product) the shop window is to open on, once the catalogue is fetched.
-	/// </summary>
 	public void SetOpenUITab(ShopUITabMenu tabMenu, int focusShopId = -1)
 	{
 		_openTabMenu = tabMenu;
 	}
 
-	/// <summary>
-	/// How many of a product the lord chose to buy, at what unit and total price.
-	/// </summary>
 	public void SetPotionCountData(int count, int unitPrice, int totalPrice)
 	{
 		_potionCount = Math.Max(1, count);
@@ -107,9 +82,6 @@ public partial class ShopManager
 		_firstPurchases.Add(shopCode);
 	}
 
-	/// <summary>
-	/// The lord has bought the product before (its first-purchase bonus is gone).
-	/// </summary>
 	public bool IsHaveFirstPurchase(int shopCode)
 	{
 		return _firstPurchases.Contains(shopCode);
@@ -191,9 +163,6 @@ public partial class ShopManager
 	#endregion
 
 	#region Prices
-	/// <summary>
-	/// The store's currency: the device region's.
-	/// </summary>
 	public string GetCurrencyCode()
 	{
 		try
@@ -274,11 +243,6 @@ public partial class ShopManager
 		manager.RequestOpen(ref data);
 	}
 
-	/// <summary>
-	/// A purchase was applied: the purchase in flight ends, the contents shop tells its rows (and the
-	/// lord, in a box), the shop tells its listeners, and a purchase started by PurchaseShopData gets
-	/// its own box.
-	/// </summary>
 	public void ShowCompletePurchaseMessageBox(int shopCode, Result_SHOP_BUY result, bool isContentsShop, ShopContentsData shopContentsData)
 	{
 		bool isOwnPurchase = purchasingShopID == shopCode;
@@ -315,18 +279,12 @@ public partial class ShopManager
 		RewardPopupManager.instance.PlayReward();
 	}
 
-	/// <summary>
-	/// Keeps a granted in-app purchase until the store consumed it.
-	/// </summary>
 	public void StorePurchasedInfo(int shopCode, Result_SHOP_BUY result)
 	{
 		_iabCompleteMessage.shopID = shopCode;
 		_iabCompleteMessage.result = result;
 	}
 
-	/// <summary>
-	/// The store consumed the purchase: its completion is shown, if it is the one kept.
-	/// </summary>
 	public void ShowStoredPurchaseMessage(int shopCode)
 	{
 		if (Global.IsInvalidValue(shopCode) || _iabCompleteMessage.shopID != shopCode)

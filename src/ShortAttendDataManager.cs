@@ -17,25 +17,16 @@ public class ShortAttendDataManager
 
 	public List<ShortAttendData> data { get { return _file.rows; } }
 
-	/// <summary>
-	/// Takes the server's rewards; false when it sent none.
-	/// </summary>
 	public bool SetShortTermAttendanceData(List<ShortAttendData> list)
 	{
 		return _file.Set(list);
 	}
 
-	/// <summary>
-	/// Keeps the rewards on the device as the given version.
-	/// </summary>
 	public static void SaveData(int version)
 	{
 		instance._file.Save(version);
 	}
 
-	/// <summary>
-	/// The rewards of a popup's event, in day order (empty for no popup).
-	/// </summary>
 	public ShortAttendData[] GetShortAttendanceData(ShortAttendPopup popup)
 	{
 		List<ShortAttendData> list = new List<ShortAttendData>();

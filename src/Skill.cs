@@ -14,9 +14,6 @@ public class Skill
 		this.effectData = effectData ?? new SkillEffectTable[0];
 	}
 
-	/// <summary>
-	/// The skill of the table with its effect rows, at a level.
-	/// </summary>
 	public Skill(int skillId, int level)
 		: this(SkillDataManager.GetData(skillId), level, SkillEffectTableManager.GetEffectsOfSkill(skillId))
 	{
@@ -50,9 +47,6 @@ public class Skill
 		return effect == null ? 0f : effect.finalEffectValue(level);
 	}
 
-	/// <summary>
-	/// A passive skill works on its own, without being cast: its effects are passive.
-	/// </summary>
 	public bool IsPassive()
 	{
 		if (effectData.Length == 0)
@@ -65,9 +59,6 @@ public class Skill
 		return true;
 	}
 
-	/// <summary>
-	/// Whether a row rolls its own chance: a row after the main one that has a chance of its own.
-	/// </summary>
 	public bool HasEffectInvocationIndividualChance(SkillEffectTable effect)
 	{
 		if (effect == null || effectData.Length == 0 || effect == effectData[0])
@@ -90,17 +81,11 @@ public class Skill
 		return source.effectChance;
 	}
 
-	/// <summary>
-	/// The damage rate the skill adds for each target it reaches (DamageUpWithTargetNum).
-	/// </summary>
 	public float damageRate(int targetNum)
 	{
 		return finalEffectValue(SkillEffectType.DamageUpWithTargetNum) * targetNum;
 	}
 
-	/// <summary>
-	/// Whether one of the skill's effects can land on the caster himself.
-	/// </summary>
 	public bool CouldCasterBeAffectableTargetByEffect(Character caster)
 	{
 		foreach (SkillEffectTable effect in effectData)

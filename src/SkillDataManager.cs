@@ -24,8 +24,6 @@ public class SkillDataManager : ScriptableObject
 
     private static SkillDataManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<SkillDataManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "skilldata", false), "skilldata", false);
 
@@ -33,9 +31,6 @@ public class SkillDataManager : ScriptableObject
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The first row with this skill id, or null.
-    /// </summary>
     public static SkillData GetData(int id)
     {
         foreach (SkillData data in instance.data)
@@ -59,10 +54,6 @@ public class SkillDataManager : ScriptableObject
         return skillId > 0 ? GetData(skillId) : null;
     }
 
-    /// <summary>
-    /// The skill id in a skill slot of a creature, -1 for an empty slot, a slot out of 0 to 4, or no
-    /// creature.
-    /// </summary>
     public static int GetSkillIdAtIndex(CreatureData creatureData, int index)
     {
         if (creatureData == null)

@@ -100,9 +100,6 @@ public class SkillEffectTable
 		return IsEqual(SkillEffectType.MotRecover) || IsEqual(SkillEffectType.MotRecoverByRate);
 	}
 
-	/// <summary>
-	/// An effect whose power lands at once: damage, healing and mana.
-	/// </summary>
 	public bool IsDirectSkill()
 	{
 		switch ((SkillEffectType)skillEffectType)
@@ -165,9 +162,6 @@ public class SkillEffectTable
 		return skillAffectedType == SkillAffectedType.Utility;
 	}
 
-	/// <summary>
-	/// Whether the effect's targets take in the caster himself.
-	/// </summary>
 	public bool IsSelfAffectable(Character caster)
 	{
 		switch ((SkillEffectTargetType)targetType)

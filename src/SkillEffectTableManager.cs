@@ -16,9 +16,6 @@ public class SkillEffectTableManager : ScriptableObject
 
 	public static SkillEffectTableManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static SkillEffectTableManager LoadInstance()
 	{
 		if (_instance == null)
@@ -29,9 +26,6 @@ public class SkillEffectTableManager : ScriptableObject
 		return _instance;
 	}
 
-	/// <summary>
-	/// The effects of a skill, in table order.
-	/// </summary>
 	public static SkillEffectTable[] GetEffectsOfSkill(int skillId)
 	{
 		List<SkillEffectTable> effects = new List<SkillEffectTable>();

@@ -4,14 +4,12 @@
 /// </summary>
 public static class SpriteManager
 {
-	/// <summary>The sprite of the atlas table row that a display value names; null when no row has it.</summary>
 	public static string GetSpriteAsAtlasTableDisplay(string display)
 	{
 		AtlasTable row = AtlasManager.GetAtlasTable(display);
 		return row != null ? row.spriteName : null;
 	}
 
-	/// <summary>The sprite of a shop row's icon (its display).</summary>
 	public static string GetSpriteAsShopData(ShopData shopData)
 	{
 		return shopData != null ? GetSpriteAsAtlasTableDisplay(shopData.display) : null;

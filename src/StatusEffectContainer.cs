@@ -50,9 +50,6 @@ public partial class StatusEffectContainer
 		return _containers[type];
 	}
 
-	/// <summary>
-	/// The invoked effects of a type in a container.
-	/// </summary>
 	public List<StatusEffect> GetAllTakableEffects(SkillEffectType type, StatusEffectContainerType containerType = StatusEffectContainerType.All)
 	{
 		return GetEffectContainer(containerType).FindAll(e => e.isInvoked && e.statusEffectData.IsEqual(type));
@@ -63,9 +60,6 @@ public partial class StatusEffectContainer
 		return GetEffectContainer(containerType).Exists(e => e.isInvoked && e.statusEffectData.IsEqual(type));
 	}
 
-	/// <summary>
-	/// The sum of the values of the invoked effects of a type; 0 when there are none.
-	/// </summary>
 	public float GetSumOfAllTakableEffectValues(SkillEffectType type, StatusEffectContainerType containerType = StatusEffectContainerType.All)
 	{
 		float sum = 0f;
@@ -74,18 +68,12 @@ public partial class StatusEffectContainer
 		return sum;
 	}
 
-	/// <summary>
-	/// The first invoked effect of a type, or null.
-	/// </summary>
 	public StatusEffect GetEffect(SkillEffectType type)
 	{
 		List<StatusEffect> effects = GetAllTakableEffects(type);
 		return effects.Count > 0 ? effects[0] : null;
 	}
 
-	/// <summary>
-	/// The damage rate the unit's buffs add for each target a cast reaches (DamageUpWithTargetNumBuff).
-	/// </summary>
 	public float damageRate(int targetNum)
 	{
 		return GetSumOfAllTakableEffectValues(SkillEffectType.DamageUpWithTargetNumBuff) * targetNum;
@@ -96,19 +84,12 @@ public partial class StatusEffectContainer
 		_conditionCounts[type] = count;
 	}
 
-	/// <summary>
-	/// The count kept for a per-event precondition; 0 before any was set.
-	/// </summary>
 	public int GetConditionCount(EffectConditionType type)
 	{
 		int count;
 		return _conditionCounts.TryGetValue(type, out count) ? count : 0;
 	}
 
-	/// <summary>
-	/// Takes the effects of a container off the unit (All: every effect), announcing each removal
-	/// when asked to.
-	/// </summary>
 	public void RemoveAllEffects(StatusEffectContainerType type, bool isNotify)
 	{
 		List<StatusEffect> removed = new List<StatusEffect>(GetEffectContainer(type));

@@ -60,14 +60,12 @@ public class TitleGUI : WindowGUI
 		SetButtonsEnabled(true);
 	}
 
-	/// <summary>The login is on its way: the buttons go off and the wait for the lobby shows.</summary>
 	public void OpenWaitGoLobby()
 	{
 		SetButtonsEnabled(false);
 		uiWaitGoLobby.SetActive(true);
 	}
 
-	/// <summary>Closes and opens the window again, as it first opened.</summary>
 	public void ReopenWindow()
 	{
 		CloseWindow();
@@ -111,7 +109,6 @@ public class TitleGUI : WindowGUI
 		FacebookIntegration.Instance.Login(credentials => LoginAfterSignIn(credentials, NPA.NPLoginType.NPLoginTypeFacebook));
 	}
 
-	/// <summary>Logs in with the type once its platform has signed in; otherwise the buttons come back.</summary>
 	private void LoginAfterSignIn(LoginCredentials credentials, NPA.NPLoginType loginType)
 	{
 		if (credentials == null)

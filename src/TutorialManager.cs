@@ -29,19 +29,10 @@ public partial class TutorialManager
 	private bool _isWaitServerRequest = false;
 	private bool _isPushButtonEnabled = true;
 
-	/// <summary>
-	/// The tutorial running, None when none is.
-	/// </summary>
 	public TutorialNumbering curTutorialState = TutorialNumbering.None;
 
-	/// <summary>
-	/// The reply of the step the server confirmed, until the tutorial's direction uses it.
-	/// </summary>
 	public Result_CLEAR_TUTORIAL serverReward = null;
 
-	/// <summary>
-	/// A step was sent and the server has not confirmed it yet.
-	/// </summary>
 	public bool IsWaitServerRequest { get { return _isWaitServerRequest; } }
 
 	public void SetTutorialClear(TutorialNumbering tutorial)
@@ -55,9 +46,6 @@ public partial class TutorialManager
 		return _clearTutorials.Contains(tutorial);
 	}
 
-	/// <summary>
-	/// No tutorial runs: the running state, the wait and the reply held are dropped.
-	/// </summary>
 	public void InitTutorialManager()
 	{
 		curTutorialState = TutorialNumbering.None;
@@ -66,10 +54,6 @@ public partial class TutorialManager
 		serverReward = null;
 	}
 
-	/// <summary>
-	/// Starts the tutorial of a tutorial file by sending its step; false when it was cleared before,
-	/// the file has no tutorial, or the step could not be sent.
-	/// </summary>
 	public bool SendServerRequestTutorial(TutorialFileList file)
 	{
 		TutorialNumbering tutorial = GetTutorialNumbering(file);
@@ -80,9 +64,6 @@ public partial class TutorialManager
 		return SendStep(tutorial, 0, 0);
 	}
 
-	/// <summary>
-	/// A tutorial of the attack team (setting a creature in the party) is done: its step is sent.
-	/// </summary>
 	public void SetAttackTeamMember(TutorialNumbering tutorial)
 	{
 		if (IsGetTutorialClear(tutorial))
@@ -100,18 +81,12 @@ public partial class TutorialManager
 		return !IsGetTutorialClear(TutorialNumbering.SetPartyAlfredo) || !IsGetTutorialClear(TutorialNumbering.SetPartySraca);
 	}
 
-	/// <summary>
-	/// Sends the step that failed again.
-	/// </summary>
 	public void ReSendServerRequest()
 	{
 		if (_pendingStep != TutorialNumbering.None)
 			SendStep(_pendingStep, _pendingInstanceID, _pendingPotentialID);
 	}
 
-	/// <summary>
-	/// The server confirmed a step: it is cleared, the wait is over and its reply is kept.
-	/// </summary>
 	public void ResultTutorial(Packet_CLEAR_TUTORIAL packet, Result_CLEAR_TUTORIAL result)
 	{
 		int code;
@@ -132,10 +107,6 @@ public partial class TutorialManager
 		_isPushButtonEnabled = isEnable;
 	}
 
-	/// <summary>
-	/// The equipment tutorial puts its piece on: the reply kept for it is used, and the tutorial is
-	/// over.
-	/// </summary>
 	public void DirectionSetEquipment()
 	{
 		serverReward = null;
@@ -153,9 +124,6 @@ public partial class TutorialManager
 		return isSent;
 	}
 
-	/// <summary>
-	/// The tutorial a tutorial file plays, None for a file with no tutorial of its own.
-	/// </summary>
 	private static TutorialNumbering GetTutorialNumbering(TutorialFileList file)
 	{
 		switch (file)

@@ -8,7 +8,6 @@ using UnityEngine;
 /// </summary>
 public static partial class UtilFunc
 {
-    /// <summary>Whether the file is there; a path in the persistent folder when isPersistentPath.</summary>
     public static bool DoesFileExist(string path, bool isPersistentPath)
     {
         if (string.IsNullOrEmpty(path))
@@ -26,7 +25,6 @@ public static partial class UtilFunc
         return DateTime.UtcNow;
     }
 
-    /// <summary>The device's time zone offset now.</summary>
     public static int GetUtcOffset()
     {
         return (int)Math.Round(TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalMinutes);
@@ -57,7 +55,6 @@ public static partial class UtilFunc
         }
     }
 
-    /// <summary>The universal time at which userLoginLocalTime was given (MinValue before).</summary>
     public static DateTime userLoginUniversalTime { get; private set; } = DateTime.MinValue;
 
     /// <summary>
@@ -74,7 +71,6 @@ public static partial class UtilFunc
         return (int)Math.Round(minutes / 15d) * 15;
     }
 
-    /// <summary>The lord's time zone changed on the server.</summary>
     public static void SetGameTimeZoneOffset(int offsetMinutes)
     {
         _gameTimeZoneOffset = offsetMinutes;
