@@ -17,8 +17,42 @@ public class ActiveData
 	#endregion // Members
 
 	#region Properties
-	public int activeId { get { return _activeId; } set { _activeId = value; } }
-	public int effectType { get { return _effectType; } set { _effectType = value; } }
-	public int openDungeon { get { return _openDungeon; } set { _openDungeon = value; } }
+
+	public int activeId
+	{
+		get
+		{
+			return _activeId;
+		}
+		set
+		{
+			_activeId = value;
+		}
+	}
+
+	public int effectType
+	{
+		get
+		{
+			return _effectType;
+		}
+		set
+		{
+			_effectType = value;
+		}
+	}
+
+	public int openDungeon
+	{
+		get
+		{
+			return _openDungeon;
+		}
+		set
+		{
+			_openDungeon = value;
+		}
+	}
+
 	#endregion // Properties
 }

@@ -18,9 +18,43 @@ public class AtlasTable
 	#endregion // Members
 
 	#region Properties
-	public int index { get { return _index; } set { _index = value; } }
-	public string atlasName { get { return _atlasName; } set { _atlasName = value; } }
-	public string spriteName { get { return _spriteName; } set { _spriteName = value; } }
+
+	public int index
+	{
+		get
+		{
+			return _index;
+		}
+		set
+		{
+			_index = value;
+		}
+	}
+
+	public string atlasName
+	{
+		get
+		{
+			return _atlasName;
+		}
+		set
+		{
+			_atlasName = value;
+		}
+	}
+
+	public string spriteName
+	{
+		get
+		{
+			return _spriteName;
+		}
+		set
+		{
+			_spriteName = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -19,9 +19,54 @@ public class CommentData
 	#endregion // Members
 
 	#region Properties
-	public int creatureNumbering { get { return _creatureNumbering; } set { _creatureNumbering = value; } }
-	public int commentType { get { return _commentType; } set { _commentType = value; } }
-	public int creatureFace { get { return _creatureFace; } set { _creatureFace = value; } }
-	public string creatureComment { get { return _creatureComment; } set { _creatureComment = value; } }
+
+	public int creatureNumbering
+	{
+		get
+		{
+			return _creatureNumbering;
+		}
+		set
+		{
+			_creatureNumbering = value;
+		}
+	}
+
+	public int commentType
+	{
+		get
+		{
+			return _commentType;
+		}
+		set
+		{
+			_commentType = value;
+		}
+	}
+
+	public int creatureFace
+	{
+		get
+		{
+			return _creatureFace;
+		}
+		set
+		{
+			_creatureFace = value;
+		}
+	}
+
+	public string creatureComment
+	{
+		get
+		{
+			return _creatureComment;
+		}
+		set
+		{
+			_creatureComment = value;
+		}
+	}
+
 	#endregion // Properties
 }

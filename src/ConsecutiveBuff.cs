@@ -17,9 +17,43 @@ public class ConsecutiveBuff
 	#endregion // Members
 
 	#region Properties
-	public int buffType { get { return _buffType; } set { _buffType = value; } }
-	public int consecutiveNo { get { return _consecutiveNo; } set { _consecutiveNo = value; } }
-	public int skillId { get { return _skillId; } set { _skillId = value; } }
+
+	public int buffType
+	{
+		get
+		{
+			return _buffType;
+		}
+		set
+		{
+			_buffType = value;
+		}
+	}
+
+	public int consecutiveNo
+	{
+		get
+		{
+			return _consecutiveNo;
+		}
+		set
+		{
+			_consecutiveNo = value;
+		}
+	}
+
+	public int skillId
+	{
+		get
+		{
+			return _skillId;
+		}
+		set
+		{
+			_skillId = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -20,11 +20,67 @@ public class ConvertTable
 	#endregion // Members
 
 	#region Properties
-	public int convertId { get { return _convertId; } set { _convertId = value; } }
-	public int optionHoldCount0 { get { return _optionHoldCount0; } set { _optionHoldCount0 = value; } }
-	public int optionHoldCount1 { get { return _optionHoldCount1; } set { _optionHoldCount1 = value; } }
-	public int optionHoldCount2 { get { return _optionHoldCount2; } set { _optionHoldCount2 = value; } }
-	public int optionHoldCount3 { get { return _optionHoldCount3; } set { _optionHoldCount3 = value; } }
+
+	public int convertId
+	{
+		get
+		{
+			return _convertId;
+		}
+		set
+		{
+			_convertId = value;
+		}
+	}
+
+	public int optionHoldCount0
+	{
+		get
+		{
+			return _optionHoldCount0;
+		}
+		set
+		{
+			_optionHoldCount0 = value;
+		}
+	}
+
+	public int optionHoldCount1
+	{
+		get
+		{
+			return _optionHoldCount1;
+		}
+		set
+		{
+			_optionHoldCount1 = value;
+		}
+	}
+
+	public int optionHoldCount2
+	{
+		get
+		{
+			return _optionHoldCount2;
+		}
+		set
+		{
+			_optionHoldCount2 = value;
+		}
+	}
+
+	public int optionHoldCount3
+	{
+		get
+		{
+			return _optionHoldCount3;
+		}
+		set
+		{
+			_optionHoldCount3 = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -12,7 +12,19 @@ public class CooperationGrade
 	#endregion // Members
 
 	#region Properties
-	public float cooperationGradeAttack { get { return _cooperationGradeAttack; } set { _cooperationGradeAttack = value; } }
+
+	public float cooperationGradeAttack
+	{
+		get
+		{
+			return _cooperationGradeAttack;
+		}
+		set
+		{
+			_cooperationGradeAttack = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -6,5 +6,15 @@ public partial class CreatureDataContainer
 {
 	private LordType _lordType = LordType.None;
 
-	public LordType lordType { get { return _lordType; } set { _lordType = value; } }
+	public LordType lordType
+	{
+		get
+		{
+			return _lordType;
+		}
+		set
+		{
+			_lordType = value;
+		}
+	}
 }

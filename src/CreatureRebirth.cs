@@ -25,13 +25,91 @@ public class CreatureRebirth
 	#endregion // Members
 
 	#region Properties
-	public int creatureId { get { return _creatureId; } set { _creatureId = value; } }
-	public int creatureId2 { get { return _creatureId2; } set { _creatureId2 = value; } }
-	public byte grade { get { return _grade; } set { _grade = value; } }
-	public int level { get { return _level; } set { _level = value; } }
-	public int monsterId1 { get { return _monsterId1; } set { _monsterId1 = value; } }
-	public int monsterId2 { get { return _monsterId2; } set { _monsterId2 = value; } }
-	public int monsterId3 { get { return _monsterId3; } set { _monsterId3 = value; } }
+
+	public int creatureId
+	{
+		get
+		{
+			return _creatureId;
+		}
+		set
+		{
+			_creatureId = value;
+		}
+	}
+
+	public int creatureId2
+	{
+		get
+		{
+			return _creatureId2;
+		}
+		set
+		{
+			_creatureId2 = value;
+		}
+	}
+
+	public byte grade
+	{
+		get
+		{
+			return _grade;
+		}
+		set
+		{
+			_grade = value;
+		}
+	}
+
+	public int level
+	{
+		get
+		{
+			return _level;
+		}
+		set
+		{
+			_level = value;
+		}
+	}
+
+	public int monsterId1
+	{
+		get
+		{
+			return _monsterId1;
+		}
+		set
+		{
+			_monsterId1 = value;
+		}
+	}
+
+	public int monsterId2
+	{
+		get
+		{
+			return _monsterId2;
+		}
+		set
+		{
+			_monsterId2 = value;
+		}
+	}
+
+	public int monsterId3
+	{
+		get
+		{
+			return _monsterId3;
+		}
+		set
+		{
+			_monsterId3 = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

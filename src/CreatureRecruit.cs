@@ -19,10 +19,55 @@ public class CreatureRecruit
 	#endregion // Members
 
 	#region Properties
-	public int creatureId { get { return _creatureId; } set { _creatureId = value; } }
-	public string recruit { get { return _recruit; } set { _recruit = value; } }
-	public int dungeon { get { return _dungeon; } set { _dungeon = value; } }
-	public int eventCode { get { return _eventCode; } set { _eventCode = value; } }
+
+	public int creatureId
+	{
+		get
+		{
+			return _creatureId;
+		}
+		set
+		{
+			_creatureId = value;
+		}
+	}
+
+	public string recruit
+	{
+		get
+		{
+			return _recruit;
+		}
+		set
+		{
+			_recruit = value;
+		}
+	}
+
+	public int dungeon
+	{
+		get
+		{
+			return _dungeon;
+		}
+		set
+		{
+			_dungeon = value;
+		}
+	}
+
+	public int eventCode
+	{
+		get
+		{
+			return _eventCode;
+		}
+		set
+		{
+			_eventCode = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -24,12 +24,61 @@ public class DungeonClear
 		Update(info);
 	}
 
-	public int dungeonID { get { return _dungeonID; } }
-	public int dungeonScore { get { return _dungeonScore; } }
-	public int scoreGrade { get { return _scoreGrade; } }
-	public int clearCount { get { return _clearCount; } set { _clearCount = value; } }
-	public int rechargeClearCount { get { return _rechargeClearCount; } set { _rechargeClearCount = value; } }
-	public LimitCountPeriodType limitCountPeriod { get { return _limitCountPeriod; } }
+	public int dungeonID
+	{
+		get
+		{
+			return _dungeonID;
+		}
+	}
+
+	public int dungeonScore
+	{
+		get
+		{
+			return _dungeonScore;
+		}
+	}
+
+	public int scoreGrade
+	{
+		get
+		{
+			return _scoreGrade;
+		}
+	}
+
+	public int clearCount
+	{
+		get
+		{
+			return _clearCount;
+		}
+		set
+		{
+			_clearCount = value;
+		}
+	}
+
+	public int rechargeClearCount
+	{
+		get
+		{
+			return _rechargeClearCount;
+		}
+		set
+		{
+			_rechargeClearCount = value;
+		}
+	}
+
+	public LimitCountPeriodType limitCountPeriod
+	{
+		get
+		{
+			return _limitCountPeriod;
+		}
+	}
 
 	/// <summary>
 	/// Takes the record's score and grade.

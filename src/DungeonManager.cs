@@ -53,14 +53,44 @@ public class DungeonManager : MonoBehaviour
 	/// </summary>
 	public int recentDungeonDetail = -1;
 
-	public int curDungeonId { get { return _curDungeonId; } }
-	public DungeonData curDungeon { get { return DungeonDataManager.GetData(_curDungeonId); } }
+	public int curDungeonId
+	{
+		get
+		{
+			return _curDungeonId;
+		}
+	}
+
+	public DungeonData curDungeon
+	{
+		get
+		{
+			return DungeonDataManager.GetData(_curDungeonId);
+		}
+	}
 
 	/// <summary>
 	/// The region shown (that of the dungeon being played once one is chosen).
 	/// </summary>
-	public int curRegionId { get { return _curRegionId; } set { _curRegionId = value; } }
-	public RegionData curRegion { get { return RegionDataManager.GetData(_curRegionId); } }
+	public int curRegionId
+	{
+		get
+		{
+			return _curRegionId;
+		}
+		set
+		{
+			_curRegionId = value;
+		}
+	}
+
+	public RegionData curRegion
+	{
+		get
+		{
+			return RegionDataManager.GetData(_curRegionId);
+		}
+	}
 
 	/// <summary>
 	/// The furthest dungeon reached on the lord's way through the story regions, and its region; -1

@@ -15,8 +15,31 @@ public class EXPComposeCost
 	#endregion // Members
 
 	#region Properties
-	public int level { get { return _level; } set { _level = value; } }
-	public int needGold { get { return _needGold; } set { _needGold = value; } }
+
+	public int level
+	{
+		get
+		{
+			return _level;
+		}
+		set
+		{
+			_level = value;
+		}
+	}
+
+	public int needGold
+	{
+		get
+		{
+			return _needGold;
+		}
+		set
+		{
+			_needGold = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

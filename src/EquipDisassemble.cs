@@ -16,9 +16,43 @@ public class EquipDisassemble
 	#endregion // Members
 
 	#region Properties
-	public int category { get { return _category; } set { _category = value; } }
-	public byte grade { get { return _grade; } set { _grade = value; } }
-	public int quality { get { return _quality; } set { _quality = value; } }
+
+	public int category
+	{
+		get
+		{
+			return _category;
+		}
+		set
+		{
+			_category = value;
+		}
+	}
+
+	public byte grade
+	{
+		get
+		{
+			return _grade;
+		}
+		set
+		{
+			_grade = value;
+		}
+	}
+
+	public int quality
+	{
+		get
+		{
+			return _quality;
+		}
+		set
+		{
+			_quality = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

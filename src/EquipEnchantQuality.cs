@@ -14,8 +14,31 @@ public class EquipEnchantQuality
 	#endregion // Members
 
 	#region Properties
-	public int enchantCount { get { return _enchantCount; } set { _enchantCount = value; } }
-	public int quality { get { return _quality; } set { _quality = value; } }
+
+	public int enchantCount
+	{
+		get
+		{
+			return _enchantCount;
+		}
+		set
+		{
+			_enchantCount = value;
+		}
+	}
+
+	public int quality
+	{
+		get
+		{
+			return _quality;
+		}
+		set
+		{
+			_quality = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

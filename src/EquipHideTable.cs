@@ -14,8 +14,31 @@ public class EquipHideTable
 	#endregion // Members
 
 	#region Properties
-	public int id { get { return _id; } set { _id = value; } }
-	public int collection { get { return _collection; } set { _collection = value; } }
+
+	public int id
+	{
+		get
+		{
+			return _id;
+		}
+		set
+		{
+			_id = value;
+		}
+	}
+
+	public int collection
+	{
+		get
+		{
+			return _collection;
+		}
+		set
+		{
+			_collection = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -14,8 +14,31 @@ public class EquipReward
 	#endregion // Members
 
 	#region Properties
-	public int weightNo { get { return _weightNo; } set { _weightNo = value; } }
-	public int equipCode { get { return _equipCode; } set { _equipCode = value; } }
+
+	public int weightNo
+	{
+		get
+		{
+			return _weightNo;
+		}
+		set
+		{
+			_weightNo = value;
+		}
+	}
+
+	public int equipCode
+	{
+		get
+		{
+			return _equipCode;
+		}
+		set
+		{
+			_equipCode = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -24,13 +24,91 @@ public class EquipSuccessProbability
 	#endregion // Members
 
 	#region Properties
-	public int baseEquipEnchant { get { return _baseEquipEnchant; } set { _baseEquipEnchant = value; } }
-	public float goldCost { get { return _goldCost; } set { _goldCost = value; } }
-	public float goldCost2 { get { return _goldCost2; } set { _goldCost2 = value; } }
-	public float goldCost3 { get { return _goldCost3; } set { _goldCost3 = value; } }
-	public float goldCost4 { get { return _goldCost4; } set { _goldCost4 = value; } }
-	public float goldCost5 { get { return _goldCost5; } set { _goldCost5 = value; } }
-	public float goldCost6 { get { return _goldCost6; } set { _goldCost6 = value; } }
+
+	public int baseEquipEnchant
+	{
+		get
+		{
+			return _baseEquipEnchant;
+		}
+		set
+		{
+			_baseEquipEnchant = value;
+		}
+	}
+
+	public float goldCost
+	{
+		get
+		{
+			return _goldCost;
+		}
+		set
+		{
+			_goldCost = value;
+		}
+	}
+
+	public float goldCost2
+	{
+		get
+		{
+			return _goldCost2;
+		}
+		set
+		{
+			_goldCost2 = value;
+		}
+	}
+
+	public float goldCost3
+	{
+		get
+		{
+			return _goldCost3;
+		}
+		set
+		{
+			_goldCost3 = value;
+		}
+	}
+
+	public float goldCost4
+	{
+		get
+		{
+			return _goldCost4;
+		}
+		set
+		{
+			_goldCost4 = value;
+		}
+	}
+
+	public float goldCost5
+	{
+		get
+		{
+			return _goldCost5;
+		}
+		set
+		{
+			_goldCost5 = value;
+		}
+	}
+
+	public float goldCost6
+	{
+		get
+		{
+			return _goldCost6;
+		}
+		set
+		{
+			_goldCost6 = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -36,19 +36,163 @@ public class FaceData
 	#endregion // Members
 
 	#region Properties
-	public string faceillust { get { return _faceillust; } set { _faceillust = value; } }
-	public string emo1 { get { return _emo1; } set { _emo1 = value; } }
-	public float emo1x { get { return _emo1x; } set { _emo1x = value; } }
-	public float emo1y { get { return _emo1y; } set { _emo1y = value; } }
-	public string emo2 { get { return _emo2; } set { _emo2 = value; } }
-	public float emo2x { get { return _emo2x; } set { _emo2x = value; } }
-	public float emo2y { get { return _emo2y; } set { _emo2y = value; } }
-	public string emo3 { get { return _emo3; } set { _emo3 = value; } }
-	public float emo3x { get { return _emo3x; } set { _emo3x = value; } }
-	public float emo3y { get { return _emo3y; } set { _emo3y = value; } }
-	public string emo4 { get { return _emo4; } set { _emo4 = value; } }
-	public float emo4x { get { return _emo4x; } set { _emo4x = value; } }
-	public float emo4y { get { return _emo4y; } set { _emo4y = value; } }
+
+	public string faceillust
+	{
+		get
+		{
+			return _faceillust;
+		}
+		set
+		{
+			_faceillust = value;
+		}
+	}
+
+	public string emo1
+	{
+		get
+		{
+			return _emo1;
+		}
+		set
+		{
+			_emo1 = value;
+		}
+	}
+
+	public float emo1x
+	{
+		get
+		{
+			return _emo1x;
+		}
+		set
+		{
+			_emo1x = value;
+		}
+	}
+
+	public float emo1y
+	{
+		get
+		{
+			return _emo1y;
+		}
+		set
+		{
+			_emo1y = value;
+		}
+	}
+
+	public string emo2
+	{
+		get
+		{
+			return _emo2;
+		}
+		set
+		{
+			_emo2 = value;
+		}
+	}
+
+	public float emo2x
+	{
+		get
+		{
+			return _emo2x;
+		}
+		set
+		{
+			_emo2x = value;
+		}
+	}
+
+	public float emo2y
+	{
+		get
+		{
+			return _emo2y;
+		}
+		set
+		{
+			_emo2y = value;
+		}
+	}
+
+	public string emo3
+	{
+		get
+		{
+			return _emo3;
+		}
+		set
+		{
+			_emo3 = value;
+		}
+	}
+
+	public float emo3x
+	{
+		get
+		{
+			return _emo3x;
+		}
+		set
+		{
+			_emo3x = value;
+		}
+	}
+
+	public float emo3y
+	{
+		get
+		{
+			return _emo3y;
+		}
+		set
+		{
+			_emo3y = value;
+		}
+	}
+
+	public string emo4
+	{
+		get
+		{
+			return _emo4;
+		}
+		set
+		{
+			_emo4 = value;
+		}
+	}
+
+	public float emo4x
+	{
+		get
+		{
+			return _emo4x;
+		}
+		set
+		{
+			_emo4x = value;
+		}
+	}
+
+	public float emo4y
+	{
+		get
+		{
+			return _emo4y;
+		}
+		set
+		{
+			_emo4y = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

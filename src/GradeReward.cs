@@ -15,8 +15,31 @@ public class GradeReward
 	#endregion // Members
 
 	#region Properties
-	public int creatureId { get { return _creatureId; } set { _creatureId = value; } }
-	public int creatureGrade { get { return _creatureGrade; } set { _creatureGrade = value; } }
+
+	public int creatureId
+	{
+		get
+		{
+			return _creatureId;
+		}
+		set
+		{
+			_creatureId = value;
+		}
+	}
+
+	public int creatureGrade
+	{
+		get
+		{
+			return _creatureGrade;
+		}
+		set
+		{
+			_creatureGrade = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -12,7 +12,19 @@ public class GuideTitle
 	#endregion // Members
 
 	#region Properties
-	public int titleId { get { return _titleId; } set { _titleId = value; } }
+
+	public int titleId
+	{
+		get
+		{
+			return _titleId;
+		}
+		set
+		{
+			_titleId = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

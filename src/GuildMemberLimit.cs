@@ -14,8 +14,31 @@ public class GuildMemberLimit
 	#endregion // Members
 
 	#region Properties
-	public int guildLevel { get { return _guildLevel; } set { _guildLevel = value; } }
-	public int memberLimit { get { return _memberLimit; } set { _memberLimit = value; } }
+
+	public int guildLevel
+	{
+		get
+		{
+			return _guildLevel;
+		}
+		set
+		{
+			_guildLevel = value;
+		}
+	}
+
+	public int memberLimit
+	{
+		get
+		{
+			return _memberLimit;
+		}
+		set
+		{
+			_memberLimit = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

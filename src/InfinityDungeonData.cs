@@ -17,9 +17,43 @@ public class InfinityDungeonData
 	#endregion // Members
 
 	#region Properties
-	public int stageId { get { return _stageId; } set { _stageId = value; } }
-	public string mapPrefeb { get { return _mapPrefeb; } set { _mapPrefeb = value; } }
-	public byte miNo { get { return _miNo; } set { _miNo = value; } }
+
+	public int stageId
+	{
+		get
+		{
+			return _stageId;
+		}
+		set
+		{
+			_stageId = value;
+		}
+	}
+
+	public string mapPrefeb
+	{
+		get
+		{
+			return _mapPrefeb;
+		}
+		set
+		{
+			_mapPrefeb = value;
+		}
+	}
+
+	public byte miNo
+	{
+		get
+		{
+			return _miNo;
+		}
+		set
+		{
+			_miNo = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

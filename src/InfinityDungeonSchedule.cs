@@ -26,12 +26,90 @@ public class InfinityDungeonSchedule
 	#endregion // Members
 
 	#region Properties
-	public byte stageMonth { get { return _stageMonth; } set { _stageMonth = value; } }
-	public int dgId { get { return _dgId; } set { _dgId = value; } }
-	public int stageId { get { return _stageId; } set { _stageId = value; } }
-	public byte endTurn { get { return _endTurn; } set { _endTurn = value; } }
-	public int extraLevel { get { return _extraLevel; } set { _extraLevel = value; } }
-	public byte extraSkillLevel { get { return _extraSkillLevel; } set { _extraSkillLevel = value; } }
-	public byte monsterFirstTurn { get { return _monsterFirstTurn; } set { _monsterFirstTurn = value; } }
+
+	public byte stageMonth
+	{
+		get
+		{
+			return _stageMonth;
+		}
+		set
+		{
+			_stageMonth = value;
+		}
+	}
+
+	public int dgId
+	{
+		get
+		{
+			return _dgId;
+		}
+		set
+		{
+			_dgId = value;
+		}
+	}
+
+	public int stageId
+	{
+		get
+		{
+			return _stageId;
+		}
+		set
+		{
+			_stageId = value;
+		}
+	}
+
+	public byte endTurn
+	{
+		get
+		{
+			return _endTurn;
+		}
+		set
+		{
+			_endTurn = value;
+		}
+	}
+
+	public int extraLevel
+	{
+		get
+		{
+			return _extraLevel;
+		}
+		set
+		{
+			_extraLevel = value;
+		}
+	}
+
+	public byte extraSkillLevel
+	{
+		get
+		{
+			return _extraSkillLevel;
+		}
+		set
+		{
+			_extraSkillLevel = value;
+		}
+	}
+
+	public byte monsterFirstTurn
+	{
+		get
+		{
+			return _monsterFirstTurn;
+		}
+		set
+		{
+			_monsterFirstTurn = value;
+		}
+	}
+
 	#endregion // Properties
 }

@@ -15,7 +15,30 @@ public class IntimacyData
 	#endregion // Members
 
 	#region Properties
-	public int creatureId { get { return _creatureId; } set { _creatureId = value; } }
-	public int[] friendCreatureIds { get { return _friendCreatureIds; } set { _friendCreatureIds = value; } }
+
+	public int creatureId
+	{
+		get
+		{
+			return _creatureId;
+		}
+		set
+		{
+			_creatureId = value;
+		}
+	}
+
+	public int[] friendCreatureIds
+	{
+		get
+		{
+			return _friendCreatureIds;
+		}
+		set
+		{
+			_friendCreatureIds = value;
+		}
+	}
+
 	#endregion // Properties
 }

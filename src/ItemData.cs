@@ -19,9 +19,54 @@ public class ItemData
 	#endregion // Members
 
 	#region Properties
-	public int itemId { get { return _itemId; } set { _itemId = value; } }
-	public string icon { get { return _icon; } set { _icon = value; } }
-	public int type { get { return _type; } set { _type = value; } }
-	public int function { get { return _function; } set { _function = value; } }
+
+	public int itemId
+	{
+		get
+		{
+			return _itemId;
+		}
+		set
+		{
+			_itemId = value;
+		}
+	}
+
+	public string icon
+	{
+		get
+		{
+			return _icon;
+		}
+		set
+		{
+			_icon = value;
+		}
+	}
+
+	public int type
+	{
+		get
+		{
+			return _type;
+		}
+		set
+		{
+			_type = value;
+		}
+	}
+
+	public int function
+	{
+		get
+		{
+			return _function;
+		}
+		set
+		{
+			_function = value;
+		}
+	}
+
 	#endregion // Properties
 }

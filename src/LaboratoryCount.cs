@@ -14,8 +14,31 @@ public class LaboratoryCount
 	#endregion // Members
 
 	#region Properties
-	public int workIdx { get { return _workIdx; } set { _workIdx = value; } }
-	public int exp { get { return _exp; } set { _exp = value; } }
+
+	public int workIdx
+	{
+		get
+		{
+			return _workIdx;
+		}
+		set
+		{
+			_workIdx = value;
+		}
+	}
+
+	public int exp
+	{
+		get
+		{
+			return _exp;
+		}
+		set
+		{
+			_exp = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

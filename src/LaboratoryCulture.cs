@@ -17,9 +17,43 @@ public class LaboratoryCulture
 	#endregion // Members
 
 	#region Properties
-	public int workIdx { get { return _workIdx; } set { _workIdx = value; } }
-	public int needItemid { get { return _needItemid; } set { _needItemid = value; } }
-	public int type { get { return _type; } set { _type = value; } }
+
+	public int workIdx
+	{
+		get
+		{
+			return _workIdx;
+		}
+		set
+		{
+			_workIdx = value;
+		}
+	}
+
+	public int needItemid
+	{
+		get
+		{
+			return _needItemid;
+		}
+		set
+		{
+			_needItemid = value;
+		}
+	}
+
+	public int type
+	{
+		get
+		{
+			return _type;
+		}
+		set
+		{
+			_type = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -17,8 +17,42 @@ public class LearnSkillTable
 	#endregion // Members
 
 	#region Properties
-	public int skillIndex { get { return _skillIndex; } set { _skillIndex = value; } }
-	public int grade { get { return _grade; } set { _grade = value; } }
-	public int level { get { return _level; } set { _level = value; } }
+
+	public int skillIndex
+	{
+		get
+		{
+			return _skillIndex;
+		}
+		set
+		{
+			_skillIndex = value;
+		}
+	}
+
+	public int grade
+	{
+		get
+		{
+			return _grade;
+		}
+		set
+		{
+			_grade = value;
+		}
+	}
+
+	public int level
+	{
+		get
+		{
+			return _level;
+		}
+		set
+		{
+			_level = value;
+		}
+	}
+
 	#endregion // Properties
 }

@@ -14,6 +14,18 @@ public class LevelTable
 	#endregion // Members
 
 	#region Properties
-	public int[] exps { get { return _exps; } set { _exps = value; } }
+
+	public int[] exps
+	{
+		get
+		{
+			return _exps;
+		}
+		set
+		{
+			_exps = value;
+		}
+	}
+
 	#endregion // Properties
 }

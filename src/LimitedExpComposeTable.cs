@@ -14,8 +14,31 @@ public class LimitedExpComposeTable
 	#endregion // Members
 
 	#region Properties
-	public int creatureId { get { return _creatureId; } set { _creatureId = value; } }
-	public int hero { get { return _hero; } set { _hero = value; } }
+
+	public int creatureId
+	{
+		get
+		{
+			return _creatureId;
+		}
+		set
+		{
+			_creatureId = value;
+		}
+	}
+
+	public int hero
+	{
+		get
+		{
+			return _hero;
+		}
+		set
+		{
+			_hero = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

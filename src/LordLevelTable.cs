@@ -12,7 +12,19 @@ public class LordLevelTable
 	#endregion // Members
 
 	#region Properties
-	public int totalExp { get { return _totalExp; } set { _totalExp = value; } }
+
+	public int totalExp
+	{
+		get
+		{
+			return _totalExp;
+		}
+		set
+		{
+			_totalExp = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

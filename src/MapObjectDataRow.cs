@@ -17,9 +17,43 @@ public class MapObjectData
 	#endregion // Members
 
 	#region Properties
-	public int objectId { get { return _objectId; } set { _objectId = value; } }
-	public int objectGroup { get { return _objectGroup; } set { _objectGroup = value; } }
-	public int summonRate { get { return _summonRate; } set { _summonRate = value; } }
+
+	public int objectId
+	{
+		get
+		{
+			return _objectId;
+		}
+		set
+		{
+			_objectId = value;
+		}
+	}
+
+	public int objectGroup
+	{
+		get
+		{
+			return _objectGroup;
+		}
+		set
+		{
+			_objectGroup = value;
+		}
+	}
+
+	public int summonRate
+	{
+		get
+		{
+			return _summonRate;
+		}
+		set
+		{
+			_summonRate = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

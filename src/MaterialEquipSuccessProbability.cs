@@ -15,8 +15,31 @@ public class MaterialEquipSuccessProbability
 	#endregion // Members
 
 	#region Properties
-	public int materialEquipGrade { get { return _materialEquipGrade; } set { _materialEquipGrade = value; } }
-	public int materialEquipQuality { get { return _materialEquipQuality; } set { _materialEquipQuality = value; } }
+
+	public int materialEquipGrade
+	{
+		get
+		{
+			return _materialEquipGrade;
+		}
+		set
+		{
+			_materialEquipGrade = value;
+		}
+	}
+
+	public int materialEquipQuality
+	{
+		get
+		{
+			return _materialEquipQuality;
+		}
+		set
+		{
+			_materialEquipQuality = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -16,8 +16,42 @@ public class MonsterData
 	#endregion // Members
 
 	#region Properties
-	public int creatureid { get { return _creatureid; } set { _creatureid = value; } }
-	public int boss { get { return _boss; } set { _boss = value; } }
-	public int monsterId { get { return _monsterId; } set { _monsterId = value; } }
+
+	public int creatureid
+	{
+		get
+		{
+			return _creatureid;
+		}
+		set
+		{
+			_creatureid = value;
+		}
+	}
+
+	public int boss
+	{
+		get
+		{
+			return _boss;
+		}
+		set
+		{
+			_boss = value;
+		}
+	}
+
+	public int monsterId
+	{
+		get
+		{
+			return _monsterId;
+		}
+		set
+		{
+			_monsterId = value;
+		}
+	}
+
 	#endregion // Properties
 }

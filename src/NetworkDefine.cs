@@ -31,11 +31,65 @@ public static class NetworkDefine
 		}
 	}
 
-	public static string urlGameServer { get { return settings.urlGameServer; } set { settings.urlGameServer = value; } }
-	public static string urlShopServer { get { return settings.urlShopServer; } set { settings.urlShopServer = value; } }
-	public static string urlExceptionServer { get { return settings.urlExceptionServer; } set { settings.urlExceptionServer = value; } }
-	public static string urlChatServer { get { return settings.urlChatServer; } set { settings.urlChatServer = value; } }
-	public static float PacketTimeOutSecond { get { return settings.packetTimeOutSecond; } set { settings.packetTimeOutSecond = value; } }
+	public static string urlGameServer
+	{
+		get
+		{
+			return settings.urlGameServer;
+		}
+		set
+		{
+			settings.urlGameServer = value;
+		}
+	}
+
+	public static string urlShopServer
+	{
+		get
+		{
+			return settings.urlShopServer;
+		}
+		set
+		{
+			settings.urlShopServer = value;
+		}
+	}
+
+	public static string urlExceptionServer
+	{
+		get
+		{
+			return settings.urlExceptionServer;
+		}
+		set
+		{
+			settings.urlExceptionServer = value;
+		}
+	}
+
+	public static string urlChatServer
+	{
+		get
+		{
+			return settings.urlChatServer;
+		}
+		set
+		{
+			settings.urlChatServer = value;
+		}
+	}
+
+	public static float PacketTimeOutSecond
+	{
+		get
+		{
+			return settings.packetTimeOutSecond;
+		}
+		set
+		{
+			settings.packetTimeOutSecond = value;
+		}
+	}
 
 	/// <summary>Whether the server node is still to be chosen from the country (it is not fixed by the settings).</summary>
 	public static bool IsNeedPatchServerNodeAddresses()

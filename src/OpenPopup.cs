@@ -23,8 +23,31 @@ public class OpenPopup
 	#endregion // Members
 
 	#region Properties
-	public int popupTag { get { return _popupTag; } set { _popupTag = value; } }
-	public int popupCondition { get { return _popupCondition; } set { _popupCondition = value; } }
+
+	public int popupTag
+	{
+		get
+		{
+			return _popupTag;
+		}
+		set
+		{
+			_popupTag = value;
+		}
+	}
+
+	public int popupCondition
+	{
+		get
+		{
+			return _popupCondition;
+		}
+		set
+		{
+			_popupCondition = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

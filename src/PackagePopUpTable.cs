@@ -33,30 +33,120 @@ public class PackagePopUpTable
 		_packagegroupImage = info.packagegroup_image;
 	}
 
-	public int popupId { get { return _popupId; } set { _popupId = value; } }
+	public int popupId
+	{
+		get
+		{
+			return _popupId;
+		}
+		set
+		{
+			_popupId = value;
+		}
+	}
 
 	/// <summary>
 	/// The package group it sells (ShopData.packageGroupid).
 	/// </summary>
-	public int packageGroupId { get { return _packageGroupId; } set { _packageGroupId = value; } }
+	public int packageGroupId
+	{
+		get
+		{
+			return _packageGroupId;
+		}
+		set
+		{
+			_packageGroupId = value;
+		}
+	}
 
-	public PackageShopPopupType popupType { get { return _popupType; } set { _popupType = value; } }
+	public PackageShopPopupType popupType
+	{
+		get
+		{
+			return _popupType;
+		}
+		set
+		{
+			_popupType = value;
+		}
+	}
 
 	/// <summary>
 	/// The screen it pops on.
 	/// </summary>
-	public PackageShopPopupSceneType sceneType { get { return _sceneType; } set { _sceneType = value; } }
+	public PackageShopPopupSceneType sceneType
+	{
+		get
+		{
+			return _sceneType;
+		}
+		set
+		{
+			_sceneType = value;
+		}
+	}
 
 	/// <summary>
 	/// How often it pops by itself: once a day, a month, or ever.
 	/// </summary>
-	public PackageShopPopupLimitType limitType { get { return _limitType; } set { _limitType = value; } }
+	public PackageShopPopupLimitType limitType
+	{
+		get
+		{
+			return _limitType;
+		}
+		set
+		{
+			_limitType = value;
+		}
+	}
 
-	public string eventButtonIcon { get { return _eventButtonIcon; } set { _eventButtonIcon = value; } }
+	public string eventButtonIcon
+	{
+		get
+		{
+			return _eventButtonIcon;
+		}
+		set
+		{
+			_eventButtonIcon = value;
+		}
+	}
 
-	public string eventButtonTitle { get { return _eventButtonTitle; } set { _eventButtonTitle = value; } }
+	public string eventButtonTitle
+	{
+		get
+		{
+			return _eventButtonTitle;
+		}
+		set
+		{
+			_eventButtonTitle = value;
+		}
+	}
 
-	public string packagegroupColor { get { return _packagegroupColor; } set { _packagegroupColor = value; } }
+	public string packagegroupColor
+	{
+		get
+		{
+			return _packagegroupColor;
+		}
+		set
+		{
+			_packagegroupColor = value;
+		}
+	}
 
-	public string packagegroupImage { get { return _packagegroupImage; } set { _packagegroupImage = value; } }
+	public string packagegroupImage
+	{
+		get
+		{
+			return _packagegroupImage;
+		}
+		set
+		{
+			_packagegroupImage = value;
+		}
+	}
 }

@@ -15,16 +15,76 @@ public class PotentialData
 	[SerializeField] private int _potentialPhase = 0;
 	[SerializeField] private int _potentialLevel = 0;
 
-	public long instanceID { get { return _instanceID; } set { _instanceID = value; } }
-	public int number { get { return _number; } set { _number = value; } }
-	public int dataID { get { return _dataID; } set { _dataID = value; } }
-	public int potentialPhase { get { return _potentialPhase; } set { _potentialPhase = value; } }
-	public int potentialLevel { get { return _potentialLevel; } set { _potentialLevel = value; } }
+	public long instanceID
+	{
+		get
+		{
+			return _instanceID;
+		}
+		set
+		{
+			_instanceID = value;
+		}
+	}
+
+	public int number
+	{
+		get
+		{
+			return _number;
+		}
+		set
+		{
+			_number = value;
+		}
+	}
+
+	public int dataID
+	{
+		get
+		{
+			return _dataID;
+		}
+		set
+		{
+			_dataID = value;
+		}
+	}
+
+	public int potentialPhase
+	{
+		get
+		{
+			return _potentialPhase;
+		}
+		set
+		{
+			_potentialPhase = value;
+		}
+	}
+
+	public int potentialLevel
+	{
+		get
+		{
+			return _potentialLevel;
+		}
+		set
+		{
+			_potentialLevel = value;
+		}
+	}
 
 	/// <summary>
 	/// The potential's row of the potential table, null for an empty slot.
 	/// </summary>
-	public PotentialTable data { get { return PotentialTableManager.GetData(_dataID); } }
+	public PotentialTable data
+	{
+		get
+		{
+			return PotentialTableManager.GetData(_dataID);
+		}
+	}
 
 	/// <summary>
 	/// The potential's grade (PotentialGrade) as the potential table gives it; 0 (None) for an

@@ -14,8 +14,31 @@ public class PotentialGoldTable
 	#endregion // Members
 
 	#region Properties
-	public int phase { get { return _phase; } set { _phase = value; } }
-	public int manastone { get { return _manastone; } set { _manastone = value; } }
+
+	public int phase
+	{
+		get
+		{
+			return _phase;
+		}
+		set
+		{
+			_phase = value;
+		}
+	}
+
+	public int manastone
+	{
+		get
+		{
+			return _manastone;
+		}
+		set
+		{
+			_manastone = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -19,9 +19,54 @@ public class PotentialTable
 	#endregion // Members
 
 	#region Properties
-	public int potentialId { get { return _potentialId; } set { _potentialId = value; } }
-	public int potentialtype { get { return _potentialtype; } set { _potentialtype = value; } }
-	public int grade { get { return _grade; } set { _grade = value; } }
-	public float value { get { return _value; } set { _value = value; } }
+
+	public int potentialId
+	{
+		get
+		{
+			return _potentialId;
+		}
+		set
+		{
+			_potentialId = value;
+		}
+	}
+
+	public int potentialtype
+	{
+		get
+		{
+			return _potentialtype;
+		}
+		set
+		{
+			_potentialtype = value;
+		}
+	}
+
+	public int grade
+	{
+		get
+		{
+			return _grade;
+		}
+		set
+		{
+			_grade = value;
+		}
+	}
+
+	public float value
+	{
+		get
+		{
+			return _value;
+		}
+		set
+		{
+			_value = value;
+		}
+	}
+
 	#endregion // Properties
 }

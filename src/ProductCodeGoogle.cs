@@ -14,7 +14,30 @@ public class ProductCodeGoogle
 	#endregion // Members
 
 	#region Properties
-	public string productId { get { return _productId; } set { _productId = value; } }
-	public int shopId { get { return _shopId; } set { _shopId = value; } }
+
+	public string productId
+	{
+		get
+		{
+			return _productId;
+		}
+		set
+		{
+			_productId = value;
+		}
+	}
+
+	public int shopId
+	{
+		get
+		{
+			return _shopId;
+		}
+		set
+		{
+			_shopId = value;
+		}
+	}
+
 	#endregion // Properties
 }

@@ -12,7 +12,19 @@ public class Raidcost
 	#endregion // Members
 
 	#region Properties
-	public int count { get { return _count; } set { _count = value; } }
+
+	public int count
+	{
+		get
+		{
+			return _count;
+		}
+		set
+		{
+			_count = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

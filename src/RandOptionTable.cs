@@ -17,8 +17,42 @@ public class RandOptionTable
 	#endregion // Members
 
 	#region Properties
-	public int randoptionId { get { return _randoptionId; } set { _randoptionId = value; } }
-	public int optionType { get { return _optionType; } set { _optionType = value; } }
-	public float optionValue { get { return _optionValue; } set { _optionValue = value; } }
+
+	public int randoptionId
+	{
+		get
+		{
+			return _randoptionId;
+		}
+		set
+		{
+			_randoptionId = value;
+		}
+	}
+
+	public int optionType
+	{
+		get
+		{
+			return _optionType;
+		}
+		set
+		{
+			_optionType = value;
+		}
+	}
+
+	public float optionValue
+	{
+		get
+		{
+			return _optionValue;
+		}
+		set
+		{
+			_optionValue = value;
+		}
+	}
+
 	#endregion // Properties
 }

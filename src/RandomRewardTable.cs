@@ -16,9 +16,43 @@ public class RandomRewardTable
 	#endregion // Members
 
 	#region Properties
-	public int weightTable { get { return _weightTable; } set { _weightTable = value; } }
-	public int category { get { return _category; } set { _category = value; } }
-	public int rewardId { get { return _rewardId; } set { _rewardId = value; } }
+
+	public int weightTable
+	{
+		get
+		{
+			return _weightTable;
+		}
+		set
+		{
+			_weightTable = value;
+		}
+	}
+
+	public int category
+	{
+		get
+		{
+			return _category;
+		}
+		set
+		{
+			_category = value;
+		}
+	}
+
+	public int rewardId
+	{
+		get
+		{
+			return _rewardId;
+		}
+		set
+		{
+			_rewardId = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -14,8 +14,31 @@ public class SSLineData
 	#endregion // Members
 
 	#region Properties
-	public int ssLineId { get { return _ssLineId; } set { _ssLineId = value; } }
-	public int subsceneId { get { return _subsceneId; } set { _subsceneId = value; } }
+
+	public int ssLineId
+	{
+		get
+		{
+			return _ssLineId;
+		}
+		set
+		{
+			_ssLineId = value;
+		}
+	}
+
+	public int subsceneId
+	{
+		get
+		{
+			return _subsceneId;
+		}
+		set
+		{
+			_subsceneId = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

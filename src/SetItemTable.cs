@@ -31,16 +31,127 @@ public class SetItemTable
 	#endregion // Members
 
 	#region Properties
-	public int setgroupid { get { return _setgroupid; } set { _setgroupid = value; } }
-	public int setitemNum { get { return _setitemNum; } set { _setitemNum = value; } }
-	public int equipType { get { return _equipType; } set { _equipType = value; } }
-	public int setPreconditionid { get { return _setPreconditionid; } set { _setPreconditionid = value; } }
-	public int preconValue2 { get { return _preconValue2; } set { _preconValue2 = value; } }
-	public int errerstringid { get { return _errerstringid; } set { _errerstringid = value; } }
-	public int setSkillid01 { get { return _setSkillid01; } set { _setSkillid01 = value; } }
-	public int setSkillid02 { get { return _setSkillid02; } set { _setSkillid02 = value; } }
-	public int setSkillid03 { get { return _setSkillid03; } set { _setSkillid03 = value; } }
-	public int setSkillid04 { get { return _setSkillid04; } set { _setSkillid04 = value; } }
+
+	public int setgroupid
+	{
+		get
+		{
+			return _setgroupid;
+		}
+		set
+		{
+			_setgroupid = value;
+		}
+	}
+
+	public int setitemNum
+	{
+		get
+		{
+			return _setitemNum;
+		}
+		set
+		{
+			_setitemNum = value;
+		}
+	}
+
+	public int equipType
+	{
+		get
+		{
+			return _equipType;
+		}
+		set
+		{
+			_equipType = value;
+		}
+	}
+
+	public int setPreconditionid
+	{
+		get
+		{
+			return _setPreconditionid;
+		}
+		set
+		{
+			_setPreconditionid = value;
+		}
+	}
+
+	public int preconValue2
+	{
+		get
+		{
+			return _preconValue2;
+		}
+		set
+		{
+			_preconValue2 = value;
+		}
+	}
+
+	public int errerstringid
+	{
+		get
+		{
+			return _errerstringid;
+		}
+		set
+		{
+			_errerstringid = value;
+		}
+	}
+
+	public int setSkillid01
+	{
+		get
+		{
+			return _setSkillid01;
+		}
+		set
+		{
+			_setSkillid01 = value;
+		}
+	}
+
+	public int setSkillid02
+	{
+		get
+		{
+			return _setSkillid02;
+		}
+		set
+		{
+			_setSkillid02 = value;
+		}
+	}
+
+	public int setSkillid03
+	{
+		get
+		{
+			return _setSkillid03;
+		}
+		set
+		{
+			_setSkillid03 = value;
+		}
+	}
+
+	public int setSkillid04
+	{
+		get
+		{
+			return _setSkillid04;
+		}
+		set
+		{
+			_setSkillid04 = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

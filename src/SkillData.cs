@@ -25,12 +25,90 @@ public class SkillData
 	#endregion // Members
 
 	#region Properties
-	public int skillId { get { return _skillId; } set { _skillId = value; } }
-	public string skillName { get { return _skillName; } set { _skillName = value; } }
-	public string skillDesc { get { return _skillDesc; } set { _skillDesc = value; } }
-	public byte skillRangeType { get { return _skillRangeType; } set { _skillRangeType = value; } }
-	public int range { get { return _range; } set { _range = value; } }
-	public byte skillEffectRangeType { get { return _skillEffectRangeType; } set { _skillEffectRangeType = value; } }
-	public int skillEffectRange { get { return _skillEffectRange; } set { _skillEffectRange = value; } }
+
+	public int skillId
+	{
+		get
+		{
+			return _skillId;
+		}
+		set
+		{
+			_skillId = value;
+		}
+	}
+
+	public string skillName
+	{
+		get
+		{
+			return _skillName;
+		}
+		set
+		{
+			_skillName = value;
+		}
+	}
+
+	public string skillDesc
+	{
+		get
+		{
+			return _skillDesc;
+		}
+		set
+		{
+			_skillDesc = value;
+		}
+	}
+
+	public byte skillRangeType
+	{
+		get
+		{
+			return _skillRangeType;
+		}
+		set
+		{
+			_skillRangeType = value;
+		}
+	}
+
+	public int range
+	{
+		get
+		{
+			return _range;
+		}
+		set
+		{
+			_range = value;
+		}
+	}
+
+	public byte skillEffectRangeType
+	{
+		get
+		{
+			return _skillEffectRangeType;
+		}
+		set
+		{
+			_skillEffectRangeType = value;
+		}
+	}
+
+	public int skillEffectRange
+	{
+		get
+		{
+			return _skillEffectRange;
+		}
+		set
+		{
+			_skillEffectRange = value;
+		}
+	}
+
 	#endregion // Properties
 }

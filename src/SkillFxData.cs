@@ -14,8 +14,31 @@ public class SkillFxData
 	#endregion // Members
 
 	#region Properties
-	public int creatureId { get { return _creatureId; } set { _creatureId = value; } }
-	public string creaturePrefeb { get { return _creaturePrefeb; } set { _creaturePrefeb = value; } }
+
+	public int creatureId
+	{
+		get
+		{
+			return _creatureId;
+		}
+		set
+		{
+			_creatureId = value;
+		}
+	}
+
+	public string creaturePrefeb
+	{
+		get
+		{
+			return _creaturePrefeb;
+		}
+		set
+		{
+			_creaturePrefeb = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

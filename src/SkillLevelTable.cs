@@ -17,8 +17,42 @@ public class SkillLevelTable
 	#endregion // Members
 
 	#region Properties
-	public int skillId { get { return _skillId; } set { _skillId = value; } }
-	public int maxLevel { get { return _maxLevel; } set { _maxLevel = value; } }
-	public int[] needGenes { get { return _needGenes; } set { _needGenes = value; } }
+
+	public int skillId
+	{
+		get
+		{
+			return _skillId;
+		}
+		set
+		{
+			_skillId = value;
+		}
+	}
+
+	public int maxLevel
+	{
+		get
+		{
+			return _maxLevel;
+		}
+		set
+		{
+			_maxLevel = value;
+		}
+	}
+
+	public int[] needGenes
+	{
+		get
+		{
+			return _needGenes;
+		}
+		set
+		{
+			_needGenes = value;
+		}
+	}
+
 	#endregion // Properties
 }

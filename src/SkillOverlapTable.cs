@@ -14,8 +14,31 @@ public class SkillOverlapTable
 	#endregion // Members
 
 	#region Properties
-	public int groupId { get { return _groupId; } set { _groupId = value; } }
-	public int equipLevel { get { return _equipLevel; } set { _equipLevel = value; } }
+
+	public int groupId
+	{
+		get
+		{
+			return _groupId;
+		}
+		set
+		{
+			_groupId = value;
+		}
+	}
+
+	public int equipLevel
+	{
+		get
+		{
+			return _equipLevel;
+		}
+		set
+		{
+			_equipLevel = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -14,8 +14,31 @@ public class SmeltExchangeTable
 	#endregion // Members
 
 	#region Properties
-	public int baseMetal { get { return _baseMetal; } set { _baseMetal = value; } }
-	public int exchange { get { return _exchange; } set { _exchange = value; } }
+
+	public int baseMetal
+	{
+		get
+		{
+			return _baseMetal;
+		}
+		set
+		{
+			_baseMetal = value;
+		}
+	}
+
+	public int exchange
+	{
+		get
+		{
+			return _exchange;
+		}
+		set
+		{
+			_exchange = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -19,10 +19,55 @@ public class SoulGearTable
 	#endregion // Members
 
 	#region Properties
-	public int soulGearId { get { return _soulGearId; } set { _soulGearId = value; } }
-	public int creatureId { get { return _creatureId; } set { _creatureId = value; } }
-	public string name { get { return _name; } set { _name = value; } }
-	public byte parts { get { return _parts; } set { _parts = value; } }
+
+	public int soulGearId
+	{
+		get
+		{
+			return _soulGearId;
+		}
+		set
+		{
+			_soulGearId = value;
+		}
+	}
+
+	public int creatureId
+	{
+		get
+		{
+			return _creatureId;
+		}
+		set
+		{
+			_creatureId = value;
+		}
+	}
+
+	public string name
+	{
+		get
+		{
+			return _name;
+		}
+		set
+		{
+			_name = value;
+		}
+	}
+
+	public byte parts
+	{
+		get
+		{
+			return _parts;
+		}
+		set
+		{
+			_parts = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -14,8 +14,31 @@ public class StagerematchingData
 	#endregion // Members
 
 	#region Properties
-	public int stagerematchingNo { get { return _stagerematchingNo; } set { _stagerematchingNo = value; } }
-	public int shopId { get { return _shopId; } set { _shopId = value; } }
+
+	public int stagerematchingNo
+	{
+		get
+		{
+			return _stagerematchingNo;
+		}
+		set
+		{
+			_stagerematchingNo = value;
+		}
+	}
+
+	public int shopId
+	{
+		get
+		{
+			return _shopId;
+		}
+		set
+		{
+			_shopId = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -14,7 +14,13 @@ public class StatContainer
 
 	public Character owner { get; private set; }
 
-	private CreatureData cdata { get { return owner == null || owner.data == null ? null : owner.data.cdata; } }
+	private CreatureData cdata
+	{
+		get
+		{
+			return owner == null || owner.data == null ? null : owner.data.cdata;
+		}
+	}
 
 	/// <summary>
 	/// A table value at the unit's level: base + (level - 1) * factor.
@@ -24,15 +30,77 @@ public class StatContainer
 		return baseValue + (owner.data.level - 1) * factor;
 	}
 
-	public float baseHp { get { return cdata == null ? 0f : AtLevel(cdata.baseHp, cdata.hpf); } }
-	public float baseMp { get { return cdata == null ? 0f : AtLevel(cdata.baseMp, cdata.mpf); } }
-	public float baseAp { get { return cdata == null ? 0f : AtLevel(cdata.baseAttackPoint, cdata.apf); } }
-	public float baseDr { get { return cdata == null ? 0f : AtLevel(cdata.baseDr, cdata.drf); } }
-	public float baseCr { get { return cdata == null ? 0f : AtLevel(cdata.baseCr, cdata.crf); } }
-	public float baseDgr { get { return cdata == null ? 0f : AtLevel(cdata.baseDgr, cdata.dgrf); } }
-	public float baseHr { get { return cdata == null ? 0f : AtLevel(cdata.baseHr, cdata.hrf); } }
-	public float baseCadr { get { return cdata == null ? 0f : AtLevel(cdata.baseCadr, cdata.cadrf); } }
-	public float baseMastery { get { return cdata == null ? 0f : cdata.mastery; } }
+	public float baseHp
+	{
+		get
+		{
+			return cdata == null ? 0f : AtLevel(cdata.baseHp, cdata.hpf);
+		}
+	}
+
+	public float baseMp
+	{
+		get
+		{
+			return cdata == null ? 0f : AtLevel(cdata.baseMp, cdata.mpf);
+		}
+	}
+
+	public float baseAp
+	{
+		get
+		{
+			return cdata == null ? 0f : AtLevel(cdata.baseAttackPoint, cdata.apf);
+		}
+	}
+
+	public float baseDr
+	{
+		get
+		{
+			return cdata == null ? 0f : AtLevel(cdata.baseDr, cdata.drf);
+		}
+	}
+
+	public float baseCr
+	{
+		get
+		{
+			return cdata == null ? 0f : AtLevel(cdata.baseCr, cdata.crf);
+		}
+	}
+
+	public float baseDgr
+	{
+		get
+		{
+			return cdata == null ? 0f : AtLevel(cdata.baseDgr, cdata.dgrf);
+		}
+	}
+
+	public float baseHr
+	{
+		get
+		{
+			return cdata == null ? 0f : AtLevel(cdata.baseHr, cdata.hrf);
+		}
+	}
+
+	public float baseCadr
+	{
+		get
+		{
+			return cdata == null ? 0f : AtLevel(cdata.baseCadr, cdata.cadrf);
+		}
+	}
+
+	public float baseMastery
+	{
+		get
+		{
+			return cdata == null ? 0f : cdata.mastery;
+		}
+	}
 
 	private float? _hp;
 	private float? _mp;
@@ -40,17 +108,50 @@ public class StatContainer
 	/// <summary>
 	/// The health and mana left; full until the battle changes them.
 	/// </summary>
-	public float hp { get { return _hp ?? maxHp; } set { _hp = value; } }
-	public float mp { get { return _mp ?? maxMp; } set { _mp = value; } }
+	public float hp
+	{
+		get
+		{
+			return _hp ?? maxHp;
+		}
+		set
+		{
+			_hp = value;
+		}
+	}
+
+	public float mp
+	{
+		get
+		{
+			return _mp ?? maxMp;
+		}
+		set
+		{
+			_mp = value;
+		}
+	}
 
 	/// <summary>
 	/// The tiles the unit moved this turn (the moving bonuses grow with it).
 	/// </summary>
 	public int movedRangeNum;
 
-	public float maxHp { get { return Sum(baseHp, SkillEffectType.HPUpConst, SkillEffectType.None, SkillEffectType.HPUpRate, SkillEffectType.HPDownRate, PotentialType.HPConstUp, PotentialType.HPRateUp, null, "MaxHP"); } }
+	public float maxHp
+	{
+		get
+		{
+			return Sum(baseHp, SkillEffectType.HPUpConst, SkillEffectType.None, SkillEffectType.HPUpRate, SkillEffectType.HPDownRate, PotentialType.HPConstUp, PotentialType.HPRateUp, null, "MaxHP");
+		}
+	}
 
-	public float maxMp { get { return Sum(baseMp, SkillEffectType.MPUpConst, SkillEffectType.None, SkillEffectType.MPUpRate, SkillEffectType.None, PotentialType.MPConstUp, PotentialType.MPRateUp, null, "MaxMP"); } }
+	public float maxMp
+	{
+		get
+		{
+			return Sum(baseMp, SkillEffectType.MPUpConst, SkillEffectType.None, SkillEffectType.MPUpRate, SkillEffectType.None, PotentialType.MPConstUp, PotentialType.MPRateUp, null, "MaxMP");
+		}
+	}
 
 	public bool IsDead()
 	{

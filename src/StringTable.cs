@@ -14,8 +14,31 @@ public class StringTable
 	#endregion // Members
 
 	#region Properties
-	public int id { get { return _id; } set { _id = value; } }
-	public string text { get { return _text; } set { _text = value; } }
+
+	public int id
+	{
+		get
+		{
+			return _id;
+		}
+		set
+		{
+			_id = value;
+		}
+	}
+
+	public string text
+	{
+		get
+		{
+			return _text;
+		}
+		set
+		{
+			_text = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -12,6 +12,18 @@ public class SubSceneData
 	#endregion // Members
 
 	#region Properties
-	public int subsceneId { get { return _subsceneId; } set { _subsceneId = value; } }
+
+	public int subsceneId
+	{
+		get
+		{
+			return _subsceneId;
+		}
+		set
+		{
+			_subsceneId = value;
+		}
+	}
+
 	#endregion // Properties
 }

@@ -14,8 +14,31 @@ public class TimeStringListDefine
 	#endregion // Members
 
 	#region Properties
-	public int stringId { get { return _stringId; } set { _stringId = value; } }
-	public byte define { get { return _define; } set { _define = value; } }
+
+	public int stringId
+	{
+		get
+		{
+			return _stringId;
+		}
+		set
+		{
+			_stringId = value;
+		}
+	}
+
+	public byte define
+	{
+		get
+		{
+			return _define;
+		}
+		set
+		{
+			_define = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

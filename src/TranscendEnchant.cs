@@ -21,11 +21,67 @@ public class TranscendEnchant
 	#endregion // Members
 
 	#region Properties
-	public int weaponKind { get { return _weaponKind; } set { _weaponKind = value; } }
-	public int grade { get { return _grade; } set { _grade = value; } }
-	public int equipType { get { return _equipType; } set { _equipType = value; } }
-	public int secretgrade { get { return _secretgrade; } set { _secretgrade = value; } }
-	public byte enchantNum { get { return _enchantNum; } set { _enchantNum = value; } }
+
+	public int weaponKind
+	{
+		get
+		{
+			return _weaponKind;
+		}
+		set
+		{
+			_weaponKind = value;
+		}
+	}
+
+	public int grade
+	{
+		get
+		{
+			return _grade;
+		}
+		set
+		{
+			_grade = value;
+		}
+	}
+
+	public int equipType
+	{
+		get
+		{
+			return _equipType;
+		}
+		set
+		{
+			_equipType = value;
+		}
+	}
+
+	public int secretgrade
+	{
+		get
+		{
+			return _secretgrade;
+		}
+		set
+		{
+			_secretgrade = value;
+		}
+	}
+
+	public byte enchantNum
+	{
+		get
+		{
+			return _enchantNum;
+		}
+		set
+		{
+			_enchantNum = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -16,9 +16,43 @@ public class TranscendTable
 	#endregion // Members
 
 	#region Properties
-	public byte equipType { get { return _equipType; } set { _equipType = value; } }
-	public int secretGrade { get { return _secretGrade; } set { _secretGrade = value; } }
-	public int transcendMax { get { return _transcendMax; } set { _transcendMax = value; } }
+
+	public byte equipType
+	{
+		get
+		{
+			return _equipType;
+		}
+		set
+		{
+			_equipType = value;
+		}
+	}
+
+	public int secretGrade
+	{
+		get
+		{
+			return _secretGrade;
+		}
+		set
+		{
+			_secretGrade = value;
+		}
+	}
+
+	public int transcendMax
+	{
+		get
+		{
+			return _transcendMax;
+		}
+		set
+		{
+			_transcendMax = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

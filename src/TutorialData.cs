@@ -12,7 +12,19 @@ public class TutorialData
 	#endregion // Members
 
 	#region Properties
-	public int tutorialNumber { get { return _tutorialNumber; } set { _tutorialNumber = value; } }
+
+	public int tutorialNumber
+	{
+		get
+		{
+			return _tutorialNumber;
+		}
+		set
+		{
+			_tutorialNumber = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)
