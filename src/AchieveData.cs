@@ -39,9 +39,6 @@ public class AchieveData
 		}
 	}
 
-	/// <summary>
-	/// The achievement's code as a number (the managed achievement id).
-	/// </summary>
 	public int achieveNumber
 	{
 		get
@@ -132,9 +129,6 @@ public class AchieveData
 		}
 	}
 
-	/// <summary>
-	/// The count to reach.
-	/// </summary>
 	public int achieveCondition
 	{
 		get

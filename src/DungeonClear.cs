@@ -80,18 +80,12 @@ public class DungeonClear
 		}
 	}
 
-	/// <summary>
-	/// Takes the record's score and grade.
-	/// </summary>
 	public void Update(ClearStageInfo info)
 	{
 		_dungeonScore = info.score;
 		_scoreGrade = info.score_type;
 	}
 
-	/// <summary>
-	/// Period, clears counted and clears bought together from one server count.
-	/// </summary>
 	public void UpdateDungeonClearCount(DailyCountInfo info)
 	{
 		_limitCountPeriod = info.limit_type;
@@ -99,9 +93,6 @@ public class DungeonClear
 		_rechargeClearCount = info.buy_count;
 	}
 
-	/// <summary>
-	/// The period ended: no clears counted, none bought.
-	/// </summary>
 	public void ResetClearCount()
 	{
 		_clearCount = 0;

@@ -99,9 +99,6 @@ public class DungeonManager : MonoBehaviour
 	public int lastDungeonId { get; private set; } = -1;
 	public int lastRegionId { get; private set; } = -1;
 
-	/// <summary>
-	/// The dungeon to be played, and its region.
-	/// </summary>
 	public void SetCurrentDungeon(int dungeonId)
 	{
 		_curDungeonId = dungeonId;
@@ -152,9 +149,6 @@ public class DungeonManager : MonoBehaviour
 		return clear;
 	}
 
-	/// <summary>
-	/// Updates the dungeon's clear record from the server's, adding it when there is none.
-	/// </summary>
 	public DungeonClear UpdateDungeonClear(ClearStageInfo info)
 	{
 		return AddDungeonClear(info);
@@ -216,9 +210,6 @@ public class DungeonManager : MonoBehaviour
 	#endregion
 
 	#region Regions
-	/// <summary>
-	/// The dungeons of a region in their order there.
-	/// </summary>
 	public List<DungeonData> GetDungeonsInRegion(int regionId)
 	{
 		List<DungeonData> dungeons = new List<DungeonData>();
@@ -399,9 +390,6 @@ public class DungeonManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Keeps a dungeon just opened as new on the device.
-	/// </summary>
 	public void SaveNewDungeon(int dungeonId)
 	{
 		if (newDungeons.Contains(dungeonId))

@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// One title row of the guide.
-/// </summary>
 [Serializable]
 public class GuideTitle
 {

@@ -72,9 +72,6 @@ public class PackagePopUpTable
 		}
 	}
 
-	/// <summary>
-	/// The screen it pops on.
-	/// </summary>
 	public PackageShopPopupSceneType sceneType
 	{
 		get

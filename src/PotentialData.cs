@@ -99,9 +99,6 @@ public class PotentialData
 		}
 	}
 
-	/// <summary>
-	/// Takes the slot as the server sends it.
-	/// </summary>
 	public void CopyPotential(PotentialInfo info)
 	{
 		if (info == null)
@@ -126,9 +123,6 @@ public class PotentialData
 		_number = info.pt_no;
 	}
 
-	/// <summary>
-	/// Takes every value of another slot.
-	/// </summary>
 	public void DeepCopy(PotentialData other)
 	{
 		if (other == null)

@@ -22,9 +22,6 @@ public class StatContainer
 		}
 	}
 
-	/// <summary>
-	/// A table value at the unit's level: base + (level - 1) * factor.
-	/// </summary>
 	private float AtLevel(float baseValue, float factor)
 	{
 		return baseValue + (owner.data.level - 1) * factor;

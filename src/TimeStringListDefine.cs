@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// A string id listed under a time-string define.
-/// </summary>
 [Serializable]
 public class TimeStringListDefine
 {

@@ -38,10 +38,8 @@ namespace IXMERO.Util
         public static string GetPrivacyUrl() { return support.privacyUrl; }
         public static string GetUsefulTipsUrl() { return support.usefulTipsUrl; }
 
-        /// <summary>The option screen shows the coupon's row.</summary>
         public static bool ShowCouponButton() { return support.showCouponButton; }
 
-        /// <summary>The option screen shows the server's row.</summary>
         public static bool ShowServerList() { return support.showServerList; }
     }
 }
