@@ -24,25 +24,68 @@ public class DungeonClear
 		Update(info);
 	}
 
-	public int dungeonID { get { return _dungeonID; } }
-	public int dungeonScore { get { return _dungeonScore; } }
-	public int scoreGrade { get { return _scoreGrade; } }
-	public int clearCount { get { return _clearCount; } set { _clearCount = value; } }
-	public int rechargeClearCount { get { return _rechargeClearCount; } set { _rechargeClearCount = value; } }
-	public LimitCountPeriodType limitCountPeriod { get { return _limitCountPeriod; } }
+	public int dungeonID
+	{
+		get
+		{
+			return _dungeonID;
+		}
+	}
 
-	/// <summary>
-	/// Takes the record's score and grade.
-	/// </summary>
+	public int dungeonScore
+	{
+		get
+		{
+			return _dungeonScore;
+		}
+	}
+
+	public int scoreGrade
+	{
+		get
+		{
+			return _scoreGrade;
+		}
+	}
+
+	public int clearCount
+	{
+		get
+		{
+			return _clearCount;
+		}
+		set
+		{
+			_clearCount = value;
+		}
+	}
+
+	public int rechargeClearCount
+	{
+		get
+		{
+			return _rechargeClearCount;
+		}
+		set
+		{
+			_rechargeClearCount = value;
+		}
+	}
+
+	public LimitCountPeriodType limitCountPeriod
+	{
+		get
+		{
+			return _limitCountPeriod;
+		}
+	}
+
 	public void Update(ClearStageInfo info)
 	{
 		_dungeonScore = info.score;
 		_scoreGrade = info.score_type;
 	}
 
-	/// <summary>
-	/// Period, clears counted and clears bought together from one server count.
-	/// </summary>
 	public void UpdateDungeonClearCount(DailyCountInfo info)
 	{
 		_limitCountPeriod = info.limit_type;
@@ -50,9 +93,6 @@ public class DungeonClear
 		_rechargeClearCount = info.buy_count;
 	}
 
-	/// <summary>
-	/// The period ended: no clears counted, none bought.
-	/// </summary>
 	public void ResetClearCount()
 	{
 		_clearCount = 0;

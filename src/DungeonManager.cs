@@ -53,14 +53,44 @@ public class DungeonManager : MonoBehaviour
 	/// </summary>
 	public int recentDungeonDetail = -1;
 
-	public int curDungeonId { get { return _curDungeonId; } }
-	public DungeonData curDungeon { get { return DungeonDataManager.GetData(_curDungeonId); } }
+	public int curDungeonId
+	{
+		get
+		{
+			return _curDungeonId;
+		}
+	}
+
+	public DungeonData curDungeon
+	{
+		get
+		{
+			return DungeonDataManager.GetData(_curDungeonId);
+		}
+	}
 
 	/// <summary>
 	/// The region shown (that of the dungeon being played once one is chosen).
 	/// </summary>
-	public int curRegionId { get { return _curRegionId; } set { _curRegionId = value; } }
-	public RegionData curRegion { get { return RegionDataManager.GetData(_curRegionId); } }
+	public int curRegionId
+	{
+		get
+		{
+			return _curRegionId;
+		}
+		set
+		{
+			_curRegionId = value;
+		}
+	}
+
+	public RegionData curRegion
+	{
+		get
+		{
+			return RegionDataManager.GetData(_curRegionId);
+		}
+	}
 
 	/// <summary>
 	/// The furthest dungeon reached on the lord's way through the story regions, and its region; -1
@@ -69,9 +99,6 @@ public class DungeonManager : MonoBehaviour
 	public int lastDungeonId { get; private set; } = -1;
 	public int lastRegionId { get; private set; } = -1;
 
-	/// <summary>
-	/// The dungeon to be played, and its region.
-	/// </summary>
 	public void SetCurrentDungeon(int dungeonId)
 	{
 		_curDungeonId = dungeonId;
@@ -122,9 +149,6 @@ public class DungeonManager : MonoBehaviour
 		return clear;
 	}
 
-	/// <summary>
-	/// Updates the dungeon's clear record from the server's, adding it when there is none.
-	/// </summary>
 	public DungeonClear UpdateDungeonClear(ClearStageInfo info)
 	{
 		return AddDungeonClear(info);
@@ -186,9 +210,6 @@ public class DungeonManager : MonoBehaviour
 	#endregion
 
 	#region Regions
-	/// <summary>
-	/// The dungeons of a region in their order there.
-	/// </summary>
 	public List<DungeonData> GetDungeonsInRegion(int regionId)
 	{
 		List<DungeonData> dungeons = new List<DungeonData>();
@@ -369,9 +390,6 @@ public class DungeonManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Keeps a dungeon just opened as new on the device.
-	/// </summary>
 	public void SaveNewDungeon(int dungeonId)
 	{
 		if (newDungeons.Contains(dungeonId))

@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// One title row of the guide.
-/// </summary>
 [Serializable]
 public class GuideTitle
 {
@@ -12,7 +9,19 @@ public class GuideTitle
 	#endregion // Members
 
 	#region Properties
-	public int titleId { get { return _titleId; } set { _titleId = value; } }
+
+	public int titleId
+	{
+		get
+		{
+			return _titleId;
+		}
+		set
+		{
+			_titleId = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)

@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// A string id listed under a time-string define.
-/// </summary>
 [Serializable]
 public class TimeStringListDefine
 {
@@ -14,8 +11,31 @@ public class TimeStringListDefine
 	#endregion // Members
 
 	#region Properties
-	public int stringId { get { return _stringId; } set { _stringId = value; } }
-	public byte define { get { return _define; } set { _define = value; } }
+
+	public int stringId
+	{
+		get
+		{
+			return _stringId;
+		}
+		set
+		{
+			_stringId = value;
+		}
+	}
+
+	public byte define
+	{
+		get
+		{
+			return _define;
+		}
+		set
+		{
+			_define = value;
+		}
+	}
+
 	#endregion // Properties
 
 	public object GetValueAtIndex(int index)
