@@ -25,9 +25,6 @@ public class AchieveDataManager : ScriptableObject
 		}
 	}
 
-	/// <summary>
-	/// The step whose code is managedAchievementId; null if the table has none.
-	/// </summary>
 	public AchieveData GetDataByManagedAchievementId(int managedAchievementId)
 	{
 		foreach (AchieveData row in _data)

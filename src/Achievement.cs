@@ -29,16 +29,10 @@ public class Achievement
 
 	public AchieveData desc { get { return _desc; } }
 
-	/// <summary>
-	/// The chain this achievement belongs to (the code without its order).
-	/// </summary>
 	public int managedSubjectId { get { return GetSubjectId(_managedId); } }
 
 	public int subjectedConditionCount { get { return _subjectedConditionCount; } }
 
-	/// <summary>
-	/// The step's condition is met.
-	/// </summary>
 	public bool isSubjected { get { return _isSubjected; } }
 
 	/// <summary>
@@ -46,9 +40,6 @@ public class Achievement
 	/// </summary>
 	public bool isRewarded { get { return _isRewarded; } }
 
-	/// <summary>
-	/// Done and its reward not yet taken.
-	/// </summary>
 	public bool isRewardable { get { return _isSubjected && _isRewarded == false; } }
 
 	public AchievementType achievementType { get { return GetAchievementType(_managedId); } }
@@ -87,9 +78,6 @@ public class Achievement
 		_isSubjected = _desc != null && count >= _desc.achieveCondition;
 	}
 
-	/// <summary>
-	/// A daily achievement's state from the daily list.
-	/// </summary>
 	public void Update(AchieveList achieveList)
 	{
 		SetCount(achieveList.count);

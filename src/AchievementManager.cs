@@ -78,9 +78,6 @@ public partial class AchievementManager
 		return list[index];
 	}
 
-	/// <summary>
-	/// The achievement of the tab that is at the step managedId.
-	/// </summary>
 	public Achievement GetAchievement(AchievementType type, int managedId)
 	{
 		return GetList(type).Find(a => a.managedId == managedId);
@@ -161,9 +158,6 @@ public partial class AchievementManager
 		return a.managedId.CompareTo(b.managedId);
 	}
 
-	/// <summary>
-	/// Forgets every achievement and the points (at log-out).
-	/// </summary>
 	public void Clear()
 	{
 		_achievements.Clear();

@@ -15,9 +15,6 @@ public enum AchievementType : int
 	Hidden = 6,
 }
 
-/// <summary>
-/// What an achievement request ended with (EventGenerator.UpdateAchievementNetwork).
-/// </summary>
 public enum AchievementNetworkEventType
 {
 	GetAchievementsSucceeded,

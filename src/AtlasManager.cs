@@ -36,7 +36,6 @@ public class AtlasManager
 		return atlas;
 	}
 
-	/// <summary>The atlas of the type.</summary>
 	public static UIAtlas GetAtlasSelf(AtlasType type)
 	{
 		return GetAtlas(type.ToString());
@@ -60,13 +59,11 @@ public class AtlasManager
 		return GetAtlas(row.atlasName);
 	}
 
-	/// <summary>The atlas of a shop row's icon (its display).</summary>
 	public static UIAtlas GetAtlasAsShopData(ShopData shopData)
 	{
 		return shopData != null ? GetAtlasAsAtalsTableSprite(shopData.display) : null;
 	}
 
-	/// <summary>The atlas table row that a display value names by its index value, or null.</summary>
 	public static AtlasTable GetAtlasTable(string display)
 	{
 		int indexValue;

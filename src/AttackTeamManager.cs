@@ -10,9 +10,6 @@ public partial class AttackTeamManager
 	public const int TeamCount = 5;
 	public const int MemberCount = 5;
 
-	/// <summary>
-	/// One lord's teams.
-	/// </summary>
 	public class TeamSet
 	{
 		public readonly long[,] members = new long[TeamCount, MemberCount];
@@ -40,8 +37,6 @@ public partial class AttackTeamManager
 	private readonly Dictionary<long, TeamSet> _visitTeams = new Dictionary<long, TeamSet>();
 
 	/// <summary>
-	/// The team the lord plays with (0 to 4).
-	/// </summary>
 	public int playedTeamIndex = 0;
 
 	private TeamSet teams
@@ -62,27 +57,17 @@ public partial class AttackTeamManager
 		}
 	}
 
-	/// <summary>
-	/// The teams loaded of a visited lord, null when none are.
-	/// </summary>
 	public TeamSet GetVisitCache(long lordId)
 	{
 		TeamSet visitTeams;
 		return _visitTeams.TryGetValue(lordId, out visitTeams) ? visitTeams : null;
 	}
 
-	/// <summary>
-	/// Forgets the teams loaded of a visited lord.
-	/// </summary>
 	public void ClearVisitCache(long userId)
 	{
 		_visitTeams.Remove(userId);
 	}
 
-	/// <summary>
-	/// Puts a creature (instance id, -1 for none) in a slot of a team; a slot or team out of range
-	/// is ignored.
-	/// </summary>
 	public void SetMember(int team, int slot, long instanceId)
 	{
 		if (!IsInRange(team, slot))
@@ -91,9 +76,6 @@ public partial class AttackTeamManager
 		teams.members[team, slot] = instanceId;
 	}
 
-	/// <summary>
-	/// The creature in a slot of a team, -1 for none.
-	/// </summary>
 	public long GetMember(int team, int slot)
 	{
 		return IsInRange(team, slot) ? teams.members[team, slot] : -1;
@@ -107,9 +89,6 @@ public partial class AttackTeamManager
 		teams.names[team] = name;
 	}
 
-	/// <summary>
-	/// The creatures of the team played, in slot order, empty slots left out.
-	/// </summary>
 	public List<long> GetCurrentTeamInstanceIdList()
 	{
 		List<long> list = new List<long>();

@@ -6,9 +6,6 @@ using System.Collections.Generic;
 /// </summary>
 public class AttendanceDataManager
 {
-	/// <summary>
-	/// What the device keeps.
-	/// </summary>
 	[System.Serializable]
 	public class SaveFile
 	{
@@ -38,9 +35,6 @@ public class AttendanceDataManager
 
 	private SaveFile _file = new SaveFile();
 
-	/// <summary>
-	/// The days held, in day order.
-	/// </summary>
 	public List<AttendanceInfo> attendances { get { return _file.attendances; } }
 
 	/// <summary>
@@ -56,9 +50,6 @@ public class AttendanceDataManager
 		return true;
 	}
 
-	/// <summary>
-	/// Keeps the list held on the device as the given version.
-	/// </summary>
 	public static void SaveData(int version)
 	{
 		instance._file.version = version;

@@ -12,9 +12,6 @@ public enum CharacterType
 	MapObject,
 }
 
-/// <summary>
-/// The side a camp fights for: the player's camp and the opponents' camps.
-/// </summary>
 public enum GameCampType
 {
 	Player,

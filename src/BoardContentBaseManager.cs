@@ -28,17 +28,11 @@ public abstract class BoardContentBaseManager
 		return GetList(boardCode);
 	}
 
-	/// <summary>
-	/// The post's copy of the given kind (best or not); null if not held.
-	/// </summary>
 	public BoardBaseContent GetBoardContent(string boardCode, long contentId, bool isBestContent)
 	{
 		return GetList(boardCode).Find(e => e.contentId == contentId && e.isBestContent == isBestContent);
 	}
 
-	/// <summary>
-	/// Every copy of the post held (best and not); empty if none.
-	/// </summary>
 	public List<BoardBaseContent> FindBoardContents(string boardCode, long contentId)
 	{
 		return GetList(boardCode).FindAll(e => e.contentId == contentId);
@@ -53,9 +47,6 @@ public abstract class BoardContentBaseManager
 		GetList(boardCode).Add(boardContent);
 	}
 
-	/// <summary>
-	/// Drops every copy of the post.
-	/// </summary>
 	public void RemoveBoardContent(string boardCode, long contentId)
 	{
 		GetList(boardCode).RemoveAll(e => e.contentId == contentId);

@@ -31,9 +31,6 @@ public class Character : MonoBehaviour
 
 	public CharacterType characterType { get; protected set; }
 
-	/// <summary>
-	/// Whether the unit is taking its action now (between StartAction and EndAction).
-	/// </summary>
 	public bool isInAction { get; private set; }
 
 	/// <summary>
@@ -91,9 +88,6 @@ public class Character : MonoBehaviour
 			camp.Remove(this);
 	}
 
-	/// <summary>
-	/// Units of one camp are allies (a unit is its own ally).
-	/// </summary>
 	public virtual bool IsAlly(Character rhs)
 	{
 		if (rhs == null)
@@ -101,9 +95,6 @@ public class Character : MonoBehaviour
 		return rhs == this || (camp != null && rhs.camp == camp);
 	}
 
-	/// <summary>
-	/// Units of two different camps are opponents.
-	/// </summary>
 	public virtual bool IsOpponent(Character rhs)
 	{
 		if (rhs == null || rhs == this)
@@ -119,9 +110,6 @@ public class Character : MonoBehaviour
 		return _immuneEffects.Contains(type);
 	}
 
-	/// <summary>
-	/// The ai starts with the game.
-	/// </summary>
 	public virtual void StartGame()
 	{
 		if (ai != null)
@@ -138,9 +126,6 @@ public class Character : MonoBehaviour
 		isInAction = false;
 	}
 
-	/// <summary>
-	/// The unit starts dying.
-	/// </summary>
 	public virtual void CallDieHandler()
 	{
 		if (OnDie != null)

@@ -20,9 +20,6 @@ public enum ChattingAlertCMD
 	GuildTakeOver,
 }
 
-/// <summary>
-/// Why the chat failed: no connection to the chat server, or a line that could not be sent.
-/// </summary>
 public enum ChattingErrorType
 {
 	ServerConnectFail,
@@ -67,14 +64,8 @@ public class ChattingManager
 	public long guild_idx_temp = -1;
 	public string guild_name_temp;
 
-	/// <summary>
-	/// Raised for each line added, with its tab.
-	/// </summary>
 	public event Action<ChatTabType, ChattingLine> OnChattingText;
 
-	/// <summary>
-	/// Raised for each error.
-	/// </summary>
 	public event Action<ChattingErrorType> OnChattingError;
 
 	public List<ChattingLine> GetChattingLines(ChatTabType tabType)
@@ -110,17 +101,11 @@ public class ChattingManager
 		}
 	}
 
-	/// <summary>
-	/// The lord's lines are not shown.
-	/// </summary>
 	public bool IsContainBlockUser(long lordIdx)
 	{
 		return _blockUsers.Contains(lordIdx);
 	}
 
-	/// <summary>
-	/// Tells the error in the common tab.
-	/// </summary>
 	public void ResponseError(ChattingErrorType errorType)
 	{
 		UpdateChattingText(StringTableManager.GetString(errorType), null, ChatTabType.Common);

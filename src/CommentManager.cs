@@ -52,9 +52,6 @@ public class CommentManager : ScriptableObject
             _instance = null;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static CommentData[] rows
     {
         get { return instance != null ? instance.data : new CommentData[0]; }

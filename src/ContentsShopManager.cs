@@ -63,9 +63,6 @@ public partial class ContentsShopManager
 		return true;
 	}
 
-	/// <summary>
-	/// Buys count of the product if it can be bought (IsEnablePurchase); false when not.
-	/// </summary>
 	public bool PurchaseShopItem(ShopContentsData shopContentsData, int count)
 	{
 		if (IsEnablePurchase(shopContentsData, count) == false)

@@ -23,9 +23,6 @@ public partial class CreatureDataContainer
 
 	public CreatureData cdata { get; protected set; }
 
-	/// <summary>
-	/// The monster row when the unit is a monster; null otherwise.
-	/// </summary>
 	public MonsterData mdata { get; set; }
 
 	public int level { get; set; } = 1;
@@ -42,18 +39,12 @@ public partial class CreatureDataContainer
 		return SkillDataManager.GetSkillIdAtIndex(cdata, index);
 	}
 
-	/// <summary>
-	/// The creature's own potentials of a kind; 0 when it has none.
-	/// </summary>
 	public float GetPotentialValue(PotentialType type)
 	{
 		float value;
 		return _potentials.TryGetValue(type, out value) ? value : 0f;
 	}
 
-	/// <summary>
-	/// The potentials of a kind on the creature's equipment; 0 when it has none.
-	/// </summary>
 	public float GetEquipmentPotentialValue(PotentialType type)
 	{
 		float value;

@@ -52,18 +52,12 @@ public class CreatureDataManager : ScriptableObject
             _instance = null;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static CreatureData[] rows
     {
         get { return instance != null ? instance.data : new CreatureData[0]; }
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The first row with this id, or null.
-    /// </summary>
     public static CreatureData GetData(int id)
     {
         foreach (CreatureData row in rows)

@@ -15,9 +15,6 @@ public class CreatureEXPResult
 	public int currentLevel = 0;
 	public InventoryCreatureData baseCreature = null;
 
-	/// <summary>
-	/// The creature before the merge.
-	/// </summary>
 	public void SetPostBaseCreature(InventoryCreatureData creature)
 	{
 		StartIfDone();
@@ -26,9 +23,6 @@ public class CreatureEXPResult
 		currentLevel = pastLevel;
 	}
 
-	/// <summary>
-	/// The creature after the merge; the merge's result is complete.
-	/// </summary>
 	public void SetCurrentBaseCreature(InventoryCreatureData creature)
 	{
 		baseCreature = creature;
@@ -87,9 +81,6 @@ public partial class CreatureRebirthResult
 	public int afterCombat = 0;
 	public List<float> afterStat = new List<float>();
 
-	/// <summary>
-	/// The creature before the rebirth; the result starts anew with it.
-	/// </summary>
 	public void SetPostBaseCreature(InventoryCreatureData creature)
 	{
 		_materialCreatures.Clear();
@@ -108,9 +99,6 @@ public partial class CreatureRebirthResult
 		RecordCombatPower(creature, true);
 	}
 
-	/// <summary>
-	/// The creature after the rebirth.
-	/// </summary>
 	public void SetCurrentBaseCreature(InventoryCreatureData creature)
 	{
 		baseCreature = creature;
@@ -126,9 +114,6 @@ public partial class CreatureRebirthResult
 		RecordCombatPower(creature, false);
 	}
 
-	/// <summary>
-	/// A monster spent.
-	/// </summary>
 	public void AddMaterialCreature(InventoryMonsterData monster)
 	{
 		if (monster != null)
@@ -161,9 +146,6 @@ public class CreatureUpgradeResult
 	public List<PotentialData> afterPotentials { get { return _afterPotentials; } }
 	public List<int> afterCombatPower { get { return _afterCombatPower; } }
 
-	/// <summary>
-	/// Empties the result for a new reroll.
-	/// </summary>
 	public void Clear()
 	{
 		resultType = PotentialGrade.None;
@@ -175,9 +157,6 @@ public class CreatureUpgradeResult
 		_afterCombatPower.Clear();
 	}
 
-	/// <summary>
-	/// The creature and its slot before the reroll (the slot as a copy).
-	/// </summary>
 	public void SetBeforeBaseCreature(InventoryCreatureData creature, PotentialData potential)
 	{
 		baseCreature = creature;

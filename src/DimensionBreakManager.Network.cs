@@ -45,17 +45,11 @@ public partial class DimensionBreakManager
 		EventGenerator.instance.UpdateDimensionBreakNetwork(DimensionBreakNetworkEventType.RecvPartyView);
 	}
 
-	/// <summary>
-	/// After a restart: the first stage's matching is asked for.
-	/// </summary>
 	public void RestartDimensionBreakAsync()
 	{
 		NetworkManager.instance.SendReqDimensionStageMatching(1, GetStageDungeonId(1), myDimensionTeam.GetTeamCP(), true);
 	}
 
-	/// <summary>
-	/// The fight starts as a dungeon does.
-	/// </summary>
 	public void OnStartGameCompleted()
 	{
 		GUIManager.instance.dungeonGUIManager.OnStartGameCompleted();

@@ -13,9 +13,6 @@ public partial class DimensionBreakManager
 
 	public static DimensionBreakManager instance { get { return _instance ?? (_instance = new DimensionBreakManager()); } }
 
-	/// <summary>
-	/// The save file, and the version of its layout.
-	/// </summary>
 	public const string SaveFilePath = "DimensionBreakInfo";
 	public const int FileFormatVersion = 1;
 
@@ -95,10 +92,6 @@ public partial class DimensionBreakManager
 		}
 	}
 
-	/// <summary>
-	/// The dimension break starts over: no stage known, the first stage next, no wins in a row, no
-	/// rematches used.
-	/// </summary>
 	public void ReinitMyDimensionBreakInfo()
 	{
 		file.stages.Clear();
@@ -125,9 +118,6 @@ public partial class DimensionBreakManager
 		Save();
 	}
 
-	/// <summary>
-	/// The stage the device knows; null when it knows none.
-	/// </summary>
 	public DimensionStageInfo GetDimensionStageInfo(int stage)
 	{
 		return file.stages.Find(e => e.stage == stage);
@@ -157,9 +147,6 @@ public partial class DimensionBreakManager
 		Save();
 	}
 
-	/// <summary>
-	/// A stage was won: it is cleared, its fight is over, and the lord takes what it gave.
-	/// </summary>
 	public void TakeAndApplyReward(Result_REQ_STAGE_RESULT result, string dgCode)
 	{
 		DimensionStageInfo info = file.stages.Find(e => string.Equals(e.dg_code, dgCode, StringComparison.OrdinalIgnoreCase));
@@ -179,9 +166,6 @@ public partial class DimensionBreakManager
 		}
 	}
 
-	/// <summary>
-	/// The fight could not start: the server's reason is shown.
-	/// </summary>
 	public void OnStartGameFailed(string cmd, ErrorCodes error)
 	{
 		AlarmManager.instance.AlarmServerMessage(cmd, error);

@@ -26,9 +26,6 @@ public enum DungeonMissionType : byte
 	None = 255,
 }
 
-/// <summary>
-/// What kind of battle a region plays (GameRule.GetGameStageTypeFromRegionId).
-/// </summary>
 public enum GameStageType
 {
 	Normal,
@@ -74,9 +71,6 @@ public enum DungeonEvent
 	UpdateRegionClearCount,
 }
 
-/// <summary>
-/// What EventGenerator.UpdateInfinityDungeonEvent announces to the infinity dungeon screens.
-/// </summary>
 public enum InfinityDungeonEvent
 {
 	UpdateClearList,

@@ -31,9 +31,6 @@ public class DungeonInfinityManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// The device's record of the month and the stage list version it holds.
-	/// </summary>
 	public const string SaveKey = "InfinityDungeonInfo";
 
 	[System.Serializable]
@@ -135,18 +132,12 @@ public class DungeonInfinityManager : MonoBehaviour
 		canEtnerNextDungeon = true;
 	}
 
-	/// <summary>
-	/// Keeps the month's schedule (as the server overwrote it) and the month on the device.
-	/// </summary>
 	public void SaveInfinityDungeonSchedule()
 	{
 		InfinityDungeonScheduleManager.instance.SaveDataCache();
 		SaveInfo();
 	}
 
-	/// <summary>
-	/// Keeps the stage list (as the server overwrote it) and its version on the device.
-	/// </summary>
 	public void SaveInfinityDungeonData()
 	{
 		InfinityDungeonDataManager.instance.SaveDataCache();
@@ -169,9 +160,6 @@ public class DungeonInfinityManager : MonoBehaviour
 		return true;
 	}
 
-	/// <summary>
-	/// Forgets the device's stage list: no version is held any more.
-	/// </summary>
 	public void ClearLocalCache()
 	{
 		infinityDungeonSystemListVersion = -1;

@@ -61,9 +61,6 @@ public class DungeonServerReward
 		return reward;
 	}
 
-	/// <summary>
-	/// Fills in the inventory entry a reward became (the hero, monster, equipment or item given).
-	/// </summary>
 	public void SetRewardAddtionalData(ScoreGradeReward reward)
 	{
 		if (reward == null || Global.IsInvalidValue(reward.instanceId))
@@ -101,9 +98,6 @@ public class DungeonServerReward
 		this.returnStamina = returnStamina;
 	}
 
-	/// <summary>
-	/// A hero's new level and experience: the hero in the inventory takes them.
-	/// </summary>
 	public void RewardCreatureStatus(long instanceId, int grade, int nowExp, int nowLevel, int heroEXP)
 	{
 		InventoryCreatureData creature = InventoryCreatureManager.instance.GetItem(instanceId);
@@ -182,9 +176,6 @@ public class DungeonServerReward
 		}
 	}
 
-	/// <summary>
-	/// A monster gained.
-	/// </summary>
 	public void RewardNewCreature(InventoryMonsterData monster)
 	{
 		SetRewardAddtionalData(AddRewardInfo(RewardType.Monster, 1, monster.dataId, monster.level, monster.instanceId));
@@ -211,9 +202,6 @@ public class DungeonServerReward
 		AddRewardInfo(RewardType.Gene, info.gene_count, DataFunc.ConvertHexU32(info.gene_code), -1, -1);
 	}
 
-	/// <summary>
-	/// A hero made from genes.
-	/// </summary>
 	public void RewardGeneCreature(InventoryCreatureData creature)
 	{
 		SetRewardAddtionalData(AddRewardInfo(RewardType.Creature, 1, creature.dataId, creature.level, creature.instanceId));

@@ -42,7 +42,6 @@ public class EquipmentDetailPopup : WindowGUI
 		get { return _invenEquipData; }
 	}
 
-	/// <summary>The category of the piece shown, None when none is.</summary>
 	public EquipCategory category
 	{
 		get { return _invenEquipData != null && _invenEquipData.data != null ? (EquipCategory)(byte)_invenEquipData.data.equipCategory : EquipCategory.None; }
@@ -74,7 +73,6 @@ public class EquipmentDetailPopup : WindowGUI
 		UIEventListener.Get(uiOptionButton.gameObject).onClick += OnOptionButtonPressed;
 	}
 
-	/// <summary>Shows the piece for what it is shown for, and opens.</summary>
 	public virtual void UpdateDisplay(InventoryEquipmentData equipData, EquipmentDetailPopupType type)
 	{
 		_invenEquipData = equipData;

@@ -40,17 +40,11 @@ public class EquipmentDictionaryManager
 		_books[DataFunc.ConvertHexU32(equipCode)] = bookIdx;
 	}
 
-	/// <summary>
-	/// Forgets every entry (the server's full list follows).
-	/// </summary>
 	public void ClearDictionary()
 	{
 		_books.Clear();
 	}
 
-	/// <summary>
-	/// Keeps the dictionary on the device.
-	/// </summary>
 	public void SaveEquipmentDictionary()
 	{
 		ES2.Save(_books, saveKey);

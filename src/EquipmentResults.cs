@@ -15,9 +15,6 @@ public class EquipmentGradeUPResult
 
 	public List<InventoryEquipmentData> materialEquipments { get { return _materialEquipments; } }
 
-	/// <summary>
-	/// The piece before the enchant; the result starts anew with it.
-	/// </summary>
 	public void SetPostBaseEquipment(InventoryEquipmentData equipment)
 	{
 		_materialEquipments.Clear();
@@ -65,9 +62,6 @@ public class EquipmentSmeltResult
 	}
 }
 
-/// <summary>
-/// An option change: the piece before it and the stones it cost.
-/// </summary>
 public class EquipmentOptionChangeResult
 {
 	public ResultType resultType = ResultType.None;
@@ -95,9 +89,6 @@ public class EquipmentDisAssemblyResult
 	public List<DisassembleReward> disAssemblyRewards { get { return _disAssemblyRewards; } }
 	public List<long> rewardEquipments { get { return _rewardEquipments; } }
 
-	/// <summary>
-	/// The pieces taken apart; the result starts anew with them.
-	/// </summary>
 	public void SetDisAssemblyReward(List<DisassembleReward> rewards)
 	{
 		_disAssemblyRewards.Clear();
@@ -107,9 +98,6 @@ public class EquipmentDisAssemblyResult
 			_disAssemblyRewards.AddRange(rewards);
 	}
 
-	/// <summary>
-	/// A piece the disassembly gave.
-	/// </summary>
 	public void AddRewardEquipment(long instanceId)
 	{
 		_rewardEquipments.Add(instanceId);

@@ -36,7 +36,6 @@ public class EquipmentSetListGUI : MonoBehaviour
 	private InventoryEquipmentData _arrowEquip = null;
 	private readonly List<InventoryCreatureData> _shownCreatures = new List<InventoryCreatureData>();
 
-	/// <summary>The category of the slot picked, None when none is.</summary>
 	public EquipCategory selectEquipCateogry
 	{
 		get { return _selectCategory; }
@@ -48,7 +47,6 @@ public class EquipmentSetListGUI : MonoBehaviour
 		get { return _shownCreatures.Count > 0 && uiGrid.transform.childCount > 1 ? uiGrid.transform.GetChild(1).gameObject : null; }
 	}
 
-	/// <summary>The first hero wears a weapon of the grade shown.</summary>
 	public bool IsEquipWeapone
 	{
 		get { return _shownCreatures.Count > 0 && _shownCreatures[0].GetEquipment(EquipCategory.Weapon, _grade) != null; }
@@ -82,7 +80,6 @@ public class EquipmentSetListGUI : MonoBehaviour
 		UpdateAllItemAtCurrentIndex();
 	}
 
-	/// <summary>Shows the heroes with their slots of the grade.</summary>
 	public void UpdateDisplay(int grade)
 	{
 		_grade = grade;
@@ -90,7 +87,6 @@ public class EquipmentSetListGUI : MonoBehaviour
 		UpdateAllItemAtCurrentIndex();
 	}
 
-	/// <summary>Shows the list again at the grade and hero it shows first.</summary>
 	public void UpdateAllItemAtCurrentIndex()
 	{
 		List<EquipCategory> categories = GetCategories(_grade);
@@ -139,21 +135,18 @@ public class EquipmentSetListGUI : MonoBehaviour
 		UpdateAllItemAtCurrentIndex();
 	}
 
-	/// <summary>The pieces newly obtained are marked again.</summary>
 	public void UpdateNewDisplay()
 	{
 		if (gameObject.activeSelf)
 			UpdateAllItemAtCurrentIndex();
 	}
 
-	/// <summary>Shows the hero first.</summary>
 	public void MoveAtFirst(long creatureID)
 	{
 		_firstCreatureID = creatureID;
 		UpdateAllItemAtCurrentIndex();
 	}
 
-	/// <summary>Picks the hero's slot of the category.</summary>
 	public void SelectElementWithCategory(long creatureID, EquipCategory category)
 	{
 		_selectCreatureID = creatureID;
@@ -192,7 +185,6 @@ public class EquipmentSetListGUI : MonoBehaviour
 		EquipmentListRows.HideFrom(uiGrid.transform, 0);
 	}
 
-	/// <summary>The categories of the grade's equipment (the equipment table's), in their order.</summary>
 	private static List<EquipCategory> GetCategories(int grade)
 	{
 		List<EquipCategory> categories = new List<EquipCategory>();

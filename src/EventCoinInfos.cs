@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// An event coin event as EventManager keeps it.
-/// </summary>
 [Serializable]
 public class EventCoinEventInfo
 {
@@ -29,9 +26,6 @@ public class EventCoinEventInfo
 		eventTitle = table.event_title != null ? table.event_title.ToArray() : new string[0];
 	}
 
-	/// <summary>
-	/// The event runs at a time.
-	/// </summary>
 	public bool IsRunning(DateTime now)
 	{
 		return startDay <= now && now < endDay;

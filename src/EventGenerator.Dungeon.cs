@@ -22,9 +22,6 @@ public partial class EventGenerator
 			OnDungeonEvent(type);
 	}
 
-	/// <summary>
-	/// A dungeon was cleared (isFirstClear: for the first time).
-	/// </summary>
 	public void UpdateDungeonClear(int dungeonId, bool isFirstClear)
 	{
 		if (OnUpdateDungeonClear != null)

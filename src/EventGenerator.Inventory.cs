@@ -32,9 +32,6 @@ public partial class EventGenerator
 	public event Action OnTutorialEquipExtractPopup;
 	public event Action OnLaboratoryOpenComplete;
 
-	/// <summary>
-	/// The lord's fields named by the flags changed.
-	/// </summary>
 	public void UpdateLordInfo(LordFlag flag, LordFlagParameter parameter = LordFlagParameter.None)
 	{
 		if (OnUpdateLordInfo != null)
@@ -62,18 +59,12 @@ public partial class EventGenerator
 			OnInventoryCreature(type, creatureInstanceId, isSuccess);
 	}
 
-	/// <summary>
-	/// A creature rose from one level to another.
-	/// </summary>
 	public void UpdateCreatureLevelUP(string creatureName, int beforeLevel, int afterLevel)
 	{
 		if (OnUpdateCreatureLevelUP != null)
 			OnUpdateCreatureLevelUP(creatureName, beforeLevel, afterLevel);
 	}
 
-	/// <summary>
-	/// A creature reached its last rebirth.
-	/// </summary>
 	public void UpdateRebirthMaxAlram(int creatureDataId)
 	{
 		if (OnUpdateRebirthMaxAlram != null)
@@ -92,9 +83,6 @@ public partial class EventGenerator
 			OnUpdateMonsterInventory(type);
 	}
 
-	/// <summary>
-	/// Something happened to the equipment: the piece, whether it worked, and the creature wearing it.
-	/// </summary>
 	public void UpdateEquipInventory(EquipInventoryEventType type, long instanceId = -1, bool isSuccess = true, long creatureInstanceId = -1)
 	{
 		if (OnEquipInventory != null)
@@ -117,9 +105,6 @@ public partial class EventGenerator
 			OnUpdateEquipmentDictionraty();
 	}
 
-	/// <summary>
-	/// The count of an item (table id) changed.
-	/// </summary>
 	public void UpdateItem(int itemDataId)
 	{
 		if (OnUpdateItem != null)
@@ -172,18 +157,12 @@ public partial class EventGenerator
 			OnUpdateLimitCount(type, limitID);
 	}
 
-	/// <summary>
-	/// The day's data was reset.
-	/// </summary>
 	public void UpdateDailyData()
 	{
 		if (OnUpdateDailyData != null)
 			OnUpdateDailyData();
 	}
 
-	/// <summary>
-	/// The timed events were loaded again.
-	/// </summary>
 	public void UpdateOnTimeEvent()
 	{
 		if (OnUpdateOnTimeEvent != null)
@@ -214,7 +193,6 @@ public partial class EventGenerator
 			OnUpdateSubScenarioEvent(type, subSceneId);
 	}
 
-	/// <summary>The laboratory window opened.</summary>
 	public void UpdateLaboratoryOpenComplete()
 	{
 		if (OnLaboratoryOpenComplete != null)

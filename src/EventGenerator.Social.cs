@@ -8,9 +8,6 @@ using System.Collections.Generic;
 public partial class EventGenerator
 {
 	#region Achievements
-	/// <summary>
-	/// An achievement request ended (its result and the server's error).
-	/// </summary>
 	public event Action<AchievementNetworkEventType, ErrorCodes> OnAchievementNetworkEvent;
 
 	public void UpdateAchievementNetwork(AchievementNetworkEventType eventType, ErrorCodes errorCode)
@@ -19,9 +16,6 @@ public partial class EventGenerator
 			OnAchievementNetworkEvent(eventType, errorCode);
 	}
 
-	/// <summary>
-	/// An achievement's reward was taken.
-	/// </summary>
 	public event Action<int> OnAchievementRewardEvent;
 
 	public void UpdateAchievementReward(int managedAchievementId)
@@ -58,9 +52,6 @@ public partial class EventGenerator
 			OnFriendEvent(eventType, userId);
 	}
 
-	/// <summary>
-	/// A mailbox changed.
-	/// </summary>
 	public event Action<MailEventType, int> OnMailEvent;
 
 	public void UpdateMail(MailEventType eventType, int value = 0)
@@ -83,9 +74,6 @@ public partial class EventGenerator
 			OnShopBuyReadyComplete(shopId, result);
 	}
 
-	/// <summary>
-	/// A purchase was applied.
-	/// </summary>
 	public event Action<int, Result_SHOP_BUY> OnShopBuyComplete;
 
 	public void UpdateShopBuyComplete(int shopId, Result_SHOP_BUY result)
@@ -94,9 +82,6 @@ public partial class EventGenerator
 			OnShopBuyComplete(shopId, result);
 	}
 
-	/// <summary>
-	/// The shop window opened.
-	/// </summary>
 	public event Action OnShopOpenComplete;
 
 	public void UpdateShopOpenComplete()
@@ -105,9 +90,6 @@ public partial class EventGenerator
 			OnShopOpenComplete();
 	}
 
-	/// <summary>
-	/// Items were sold to the shop.
-	/// </summary>
 	public event Action OnShopSellItem;
 
 	public void UpdateShopSellItem()
@@ -127,9 +109,6 @@ public partial class EventGenerator
 			OnContentsShopEvent(contentsShopEvent, shopId, itemId);
 	}
 
-	/// <summary>
-	/// A step of the restoration of bought products.
-	/// </summary>
 	public event Action<PurchaseRestorationEvent> OnPurchaseRestorationEvent;
 
 	public void UpdatePurchaseRestorationEvent(PurchaseRestorationEvent restorationEvent)
@@ -141,9 +120,6 @@ public partial class EventGenerator
 	#endregion
 
 	#region Guild
-	/// <summary>
-	/// A guild result for the guild windows.
-	/// </summary>
 	public event Action<GuildEventType> OnGuildEvent;
 
 	public void UpdateGuildEvent(GuildEventType eventType)
@@ -152,9 +128,6 @@ public partial class EventGenerator
 			OnGuildEvent(eventType);
 	}
 
-	/// <summary>
-	/// A guild event to tell (and what it is about, when known).
-	/// </summary>
 	public event Action<GuildEvent, GuildReserveEventData> OnGuildNoticeEvent;
 
 	public void UpdateGuildNoticeEvent(GuildEvent guildEvent, GuildReserveEventData data)
@@ -196,9 +169,6 @@ public partial class EventGenerator
 			OnGuildAttendanceNewMark(rewardCount);
 	}
 
-	/// <summary>
-	/// The guild lobby is to open, as what the lord is there.
-	/// </summary>
 	public event Action<GuildUserType> OnGuildOpenLobby;
 
 	public void UpdateGuildOpenLobby(GuildUserType guildUserType)
@@ -207,9 +177,6 @@ public partial class EventGenerator
 			OnGuildOpenLobby(guildUserType);
 	}
 
-	/// <summary>
-	/// A tab of the no-member guild screen is to open.
-	/// </summary>
 	public event Action<GuildNoMemberTabType> OnGuildOpenTab;
 
 	public void UpdateGuildOpenTab(GuildNoMemberTabType tabType)
@@ -218,9 +185,6 @@ public partial class EventGenerator
 			OnGuildOpenTab(tabType);
 	}
 
-	/// <summary>
-	/// The guild lobby is to close.
-	/// </summary>
 	public event Action OnGuildLobbyClose;
 
 	public void UpdateGuildLobbyClose()
@@ -240,9 +204,6 @@ public partial class EventGenerator
 			OnGuildDirectingEvent();
 	}
 
-	/// <summary>
-	/// The master's act on a member was done.
-	/// </summary>
 	public event Action<GuildManageType> OnGuildMasterRequestMember;
 
 	public void UpdateGuildMasterRequestMember(GuildManageType manageType)
@@ -251,9 +212,6 @@ public partial class EventGenerator
 			OnGuildMasterRequestMember(manageType);
 	}
 
-	/// <summary>
-	/// The guild's notice or introduction changed.
-	/// </summary>
 	public event Action<GuildIntroType, string> OnGuildNotice;
 
 	public void UpdateGuildNotice(GuildIntroType introType, string message)
@@ -262,9 +220,6 @@ public partial class EventGenerator
 			OnGuildNotice(introType, message);
 	}
 
-	/// <summary>
-	/// The recommended guilds arrived.
-	/// </summary>
 	public event Action OnGuildRecommendGuild;
 
 	public void UpdateGuildRecommendGuild()
@@ -284,9 +239,6 @@ public partial class EventGenerator
 			OnGuildRequstErrorProcess(errorCode);
 	}
 
-	/// <summary>
-	/// The lords the master can invite arrived.
-	/// </summary>
 	public event Action OnInviteMemberList;
 
 	public void UpdateInviteMemberList()
@@ -295,9 +247,6 @@ public partial class EventGenerator
 			OnInviteMemberList();
 	}
 
-	/// <summary>
-	/// The lords asking to join arrived.
-	/// </summary>
 	public event Action OnRequestMember;
 
 	public void UpdateRequestMember()
@@ -339,9 +288,6 @@ public partial class EventGenerator
 			OnCloseMainLobbyEnterGuildEvent();
 	}
 
-	/// <summary>
-	/// The lord's guild attendance was recorded.
-	/// </summary>
 	public event Action OnCheckCompletedAttendanceEvent;
 
 	public void UpdateCheckCompletedAttendanceEvent()
@@ -350,9 +296,6 @@ public partial class EventGenerator
 			OnCheckCompletedAttendanceEvent();
 	}
 
-	/// <summary>
-	/// The guild attendance reward changed (taken, or not to be taken).
-	/// </summary>
 	public event Action OnAttendaceRewradUpdateEvent;
 
 	public void UpdateAttendaceRewradUpdateEvent()
@@ -364,9 +307,6 @@ public partial class EventGenerator
 	#endregion
 
 	#region Guild raid
-	/// <summary>
-	/// A guild raid request ended.
-	/// </summary>
 	public event Action<GuildRaidEventType> OnGuildRaidEvent;
 
 	public void UpdateGuildRaidEvent(GuildRaidEventType eventType)
@@ -375,9 +315,6 @@ public partial class EventGenerator
 			OnGuildRaidEvent(eventType);
 	}
 
-	/// <summary>
-	/// A guild raid rank request ended.
-	/// </summary>
 	public event Action<GuildRaidRankEventType> OnGuildRaidRankEvent;
 
 	public void UpdateGuildRaidRankEvent(GuildRaidRankEventType eventType)
@@ -389,9 +326,6 @@ public partial class EventGenerator
 	#endregion
 
 	#region Chat
-	/// <summary>
-	/// A chat room was joined.
-	/// </summary>
 	public event Action<ChatTabType> OnChattingChanelChange;
 
 	public void UpdateChattingChanelChange(ChatTabType tabType)
@@ -400,9 +334,6 @@ public partial class EventGenerator
 			OnChattingChanelChange(tabType);
 	}
 
-	/// <summary>
-	/// The guild chat room was joined.
-	/// </summary>
 	public event Action OnChattingJoinWhenGuildJoin;
 
 	public void UpdateChattingJoinWhenGuildJoin()

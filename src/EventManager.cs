@@ -42,9 +42,6 @@ public class EventManager
 	}
 
 	#region Timed events
-	/// <summary>
-	/// The timed events held.
-	/// </summary>
 	public List<GameEventInfo> eventList { get { return _eventList; } }
 
 	/// <summary>
@@ -59,25 +56,16 @@ public class EventManager
 		_eventList.Add(eventInfo);
 	}
 
-	/// <summary>
-	/// Forgets every timed event (the server's list follows).
-	/// </summary>
 	public void ClearOnTimeEvent()
 	{
 		_eventList.Clear();
 	}
 
-	/// <summary>
-	/// The event of an id, or null.
-	/// </summary>
 	public GameEventInfo GetEventInfo(int idx)
 	{
 		return _eventList.Find(held => held.idx == idx);
 	}
 
-	/// <summary>
-	/// The event held for a dungeon, or null.
-	/// </summary>
 	public GameEventInfo GetEventInfoFromDungeonID(int dungeonId)
 	{
 		return _eventList.Find(held => Global.IsValidValue(held.dungeonID) && held.dungeonID == dungeonId);
@@ -101,18 +89,12 @@ public class EventManager
 		_eventList.RemoveAll(held => Global.IsValidValue(held.dungeonID) && held.dungeonID == dungeonId);
 	}
 
-	/// <summary>
-	/// An event runs now in a region (eventInfo is it, else null).
-	/// </summary>
 	public bool IsValidEventRegion(int regionId, out GameEventInfo eventInfo)
 	{
 		eventInfo = _eventList.Find(held => held.IsValidEventRegion(regionId));
 		return eventInfo != null;
 	}
 
-	/// <summary>
-	/// The extra reward an event gives while it runs; None for no event.
-	/// </summary>
 	public RewardType GetEventRewardType(GameEventInfo eventInfo)
 	{
 		if (eventInfo == null || !eventInfo.IsRunning())
@@ -123,18 +105,12 @@ public class EventManager
 	#endregion
 
 	#region Event coin
-	/// <summary>
-	/// The version of the coin tables held.
-	/// </summary>
 	public int eventCoinEventTableIdx
 	{
 		get { return _eventCoin.eventCoinEventTableIdx; }
 		set { _eventCoin.eventCoinEventTableIdx = value; }
 	}
 
-	/// <summary>
-	/// Forgets the coin tables (new ones, or the device's copy, follow).
-	/// </summary>
 	public void EventCoinClear()
 	{
 		int tableIdx = _eventCoin.eventCoinEventTableIdx;
@@ -161,17 +137,11 @@ public class EventManager
 			_eventCoin.equipSuccesses.Add(info);
 	}
 
-	/// <summary>
-	/// Keeps the coin tables and their version on the device.
-	/// </summary>
 	public void SaveEventCoinDataCache()
 	{
 		ES2.Save(UtilFunc.JsonSerialize(_eventCoin), EventCoinCacheFilePath);
 	}
 
-	/// <summary>
-	/// Takes the coin tables the device kept (nothing when it kept none).
-	/// </summary>
 	public void LoadEventCoinDataCache()
 	{
 		if (!ES2.Exists(EventCoinCacheFilePath))
@@ -182,18 +152,12 @@ public class EventManager
 			_eventCoin = cache;
 	}
 
-	/// <summary>
-	/// Picks the coin event that runs now (none when no event runs).
-	/// </summary>
 	public void SetCurrentEventCoin()
 	{
 		DateTime now = DateTime.Now;
 		_currentEventCoin = _eventCoin.events.Find(info => info.IsRunning(now));
 	}
 
-	/// <summary>
-	/// The coin event running now whose coin is spent where asked, or null.
-	/// </summary>
 	public EventCoinEventInfo GetCoinEventInfo(CoinEventUseType useType)
 	{
 		if (_currentEventCoin != null && _currentEventCoin.useType == useType && _currentEventCoin.IsRunning(DateTime.Now))
@@ -203,9 +167,6 @@ public class EventManager
 		return _eventCoin.events.Find(info => info.useType == useType && info.IsRunning(now));
 	}
 
-	/// <summary>
-	/// The coin event of a code, or null.
-	/// </summary>
 	public EventCoinEventInfo GetCoinEventInfoAtCode(int eventCode)
 	{
 		return _eventCoin.events.Find(info => info.eventCode == eventCode);

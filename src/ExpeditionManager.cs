@@ -47,9 +47,6 @@ public class ExpeditionManager
 		}
 	}
 
-	/// <summary>
-	/// Keeps an expedition as the server told it (a new one, or one known already).
-	/// </summary>
 	public ExpeditionInfo UpdateExpedition(ExpeditionGroupInfo info)
 	{
 		ExpeditionInfo expedition;
@@ -75,9 +72,6 @@ public class ExpeditionManager
 		_expeditions.Remove(expeditionId);
 	}
 
-	/// <summary>
-	/// The expedition a friend's hero is on; null when he is on none.
-	/// </summary>
 	public ExpeditionInfo GetExpeditionFromFriendID(long friendId)
 	{
 		foreach (ExpeditionInfo expedition in _expeditions.Values)
