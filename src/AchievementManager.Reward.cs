@@ -1,7 +1,3 @@
-/// <summary>
-/// Taking an achievement's reward: the lord's new amounts and items from the reply, the points, and
-/// the achievement moved on.
-/// </summary>
 public partial class AchievementManager
 {
 	public void TakeAndApplyReward(AchievementType type, int managedId, Result_REQ_REWARD_ACHIEVE result)

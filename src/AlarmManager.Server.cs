@@ -4,25 +4,21 @@
 /// </summary>
 public partial class AlarmManager
 {
-	/// <summary>Shows why the server refused the command.</summary>
 	public void AlarmServerMessage(string cmd, ResultPacket packet, MessageBoxData.DelegateResultHanlder resultHandler = null, bool isDevelopeMessage = false)
 	{
 		AlarmServerMessageWithParams(cmd, packet, resultHandler, isDevelopeMessage);
 	}
 
-	/// <summary>Shows why the server refused the command, with the values in the text.</summary>
 	public void AlarmServerMessageWithParams(string cmd, ResultPacket packet, MessageBoxData.DelegateResultHanlder resultHandler, bool isDevelopeMessage, params object[] values)
 	{
 		AlarmServerMessage(cmd, packet.ERROR, resultHandler, isDevelopeMessage, values);
 	}
 
-	/// <summary>Shows the error of the command.</summary>
 	public void AlarmServerMessage(string cmd, ErrorCodes error)
 	{
 		AlarmServerMessage(cmd, error, null, false);
 	}
 
-	/// <summary>Shows the error of the command with the value in its text.</summary>
 	public void AlarmServerMessage(string cmd, ErrorCodes error, string value, MessageBoxData.DelegateResultHanlder resultHandler)
 	{
 		AlarmServerMessage(cmd, error, resultHandler, false, value);
@@ -34,7 +30,6 @@ public partial class AlarmManager
 		Show(string.Format("{0}\n({1} {2})", message, errorName, errorCode), null, null, isDevelopeMessage);
 	}
 
-	/// <summary>Shows the error's text.</summary>
 	public void AlarmClientMessage(ErrorCodes error)
 	{
 		Show(StringTableManager.GetString(error), null, null, false);

@@ -11,19 +11,16 @@ public partial class AlarmManager
 		get { return _instance ?? (_instance = new AlarmManager()); }
 	}
 
-	/// <summary>Shows the text.</summary>
 	public void AlarmClientMessage(string message, MessageBoxData.DelegateResultHanlder resultHandler = null, bool isDevelopeMessage = false)
 	{
 		Show(message, null, resultHandler, isDevelopeMessage);
 	}
 
-	/// <summary>Shows the message's text from the string table.</summary>
 	public void AlarmClientMessage(ClientMessage message, MessageBoxData.DelegateResultHanlder resultHandler = null, bool isDevelopeMessage = false)
 	{
 		Show(StringTableManager.GetString(message), null, resultHandler, isDevelopeMessage);
 	}
 
-	/// <summary>Shows a tip.</summary>
 	public void AlarmTipMessage(string message)
 	{
 		Show(message, null, null, false);

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public static class AnimationUtil
 {
-	/// <summary>Plays the object's tweens from their start, forward or in reverse.</summary>
 	public static void PlayTween(GameObject go, bool forward)
 	{
 		foreach (UITweener tween in go.GetComponents<UITweener>())

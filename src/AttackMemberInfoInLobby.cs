@@ -56,7 +56,6 @@ public class AttackMemberInfoInLobby : MonoBehaviour
 		ShowFace(CreatureFaceType.Normal);
 	}
 
-	/// <summary>Takes the illustration off.</summary>
 	public void ClearIllust()
 	{
 		uiIllust.atlas = null;

@@ -1,6 +1,3 @@
-/// <summary>
-/// What a save of the attack teams changed (EventGenerator.UpdateAttackTeamSave).
-/// </summary>
 public enum AttackTeamSaveKind
 {
 	ChangeMember,

@@ -9,9 +9,6 @@ public class CameraZoomInfo
 {
 }
 
-/// <summary>
-/// The camera zoom of one skill's cast.
-/// </summary>
 [Serializable]
 public class SkillCameraZoomInfo : CameraZoomInfo
 {

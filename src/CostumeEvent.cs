@@ -1,7 +1,3 @@
-/// <summary>
-/// What happened to a costume (EventGenerator.CostumeEvent, with its data id, instance id and the
-/// creature wearing it).
-/// </summary>
 public enum CostumeEvent
 {
 	PutCostumeOnServer,

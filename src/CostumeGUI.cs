@@ -40,9 +40,6 @@ public class CostumeGUI : WindowGUI
 		return base.CloseWindow();
 	}
 
-	/// <summary>
-	/// A hero from the tables, with the costume it wears (null for none).
-	/// </summary>
 	public void SetCreatureCostume(CreatureData creatureData, CostumeData costumeData, bool isContentsShop)
 	{
 		_creatureData = creatureData;
@@ -52,9 +49,6 @@ public class CostumeGUI : WindowGUI
 		UpdateDisplay();
 	}
 
-	/// <summary>
-	/// A hero the lord owns, with its costume.
-	/// </summary>
 	public void SetCreatureCostume(InventoryCreatureData inventoryCreatureData, bool isContentsShop)
 	{
 		_inventoryCreatureData = inventoryCreatureData;

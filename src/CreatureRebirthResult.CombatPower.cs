@@ -1,6 +1,3 @@
-/// <summary>
-/// The combat power a rebirth result shows before and after.
-/// </summary>
 public partial class CreatureRebirthResult
 {
 	partial void RecordCombatPower(InventoryCreatureData creature, bool isBefore)

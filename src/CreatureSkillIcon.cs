@@ -19,13 +19,11 @@ public class CreatureSkillIcon : MonoBehaviour
 	private SkillData _curSkillData;
 	private int _curIndex = -1;
 
-	/// <summary>The skill shown.</summary>
 	public SkillData curSkillData
 	{
 		get { return _curSkillData; }
 	}
 
-	/// <summary>The skill slot of the skill shown.</summary>
 	public int curIndex
 	{
 		get { return _curIndex; }

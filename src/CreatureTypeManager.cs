@@ -15,9 +15,6 @@ public class CreatureTypeManager : ScriptableObject
 
 	public static CreatureTypeManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static CreatureTypeManager LoadInstance()
 	{
 		if (_instance == null)

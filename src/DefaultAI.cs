@@ -13,9 +13,6 @@ public class DefaultAI
 
 	public bool isStarted { get; private set; }
 
-	/// <summary>
-	/// The opponent of the last turn.
-	/// </summary>
 	public Character target { get; private set; }
 
 	public virtual void StartGame()

@@ -32,7 +32,6 @@ public class DungeonDataManager : ScriptableObject
 
 	private static DungeonDataManager CreateInstanceWithLanguage(VALRITOLanguage language)
 	{
-		// The English table has no suffix; the others append the language's name.
 		string resourceName = (language == VALRITOLanguage.English) ? "dungeondata" : "dungeondata" + language.ToString();
 		string bundlePath = ResourceManager.GetAssetBundlePath("/Resources/datatable", resourceName, false);
 		return ResourceManager.LoadResourceFromAssetBundle<DungeonDataManager>(bundlePath, resourceName, false);

@@ -15,9 +15,6 @@ public class DungeonListTableManager : ScriptableObject
 
 	public static DungeonListTableManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static DungeonListTableManager LoadInstance()
 	{
 		if (_instance == null)
@@ -38,9 +35,6 @@ public class DungeonListTableManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// The reward a dungeon is known for; None for a dungeon the table does not list.
-	/// </summary>
 	public RewardType GetRewardType(DungeonListTable table)
 	{
 		if (table == null)

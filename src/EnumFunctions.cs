@@ -19,9 +19,6 @@ public class EnumFunctions
 		}
 	}
 
-	/// <summary>
-	/// The reward kind of a server resource; None for a resource that is no reward.
-	/// </summary>
 	public RewardType GetRewardType(ServerResourceType resourceType)
 	{
 		return ScoreGradeReward.ToRewardType(resourceType);

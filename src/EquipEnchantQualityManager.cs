@@ -24,8 +24,6 @@ public class EquipEnchantQualityManager : ScriptableObject
 
     private static EquipEnchantQualityManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<EquipEnchantQualityManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "equipenchantquality", false), "equipenchantquality", false);
 

@@ -24,8 +24,6 @@ public class EquipHideTableManager : ScriptableObject
 
     private static EquipHideTableManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<EquipHideTableManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "equiphidetable", false), "equiphidetable", false);
 

@@ -1,6 +1,3 @@
-/// <summary>
-/// What happened to the equipment inventory or the equipment screens (EventGenerator.UpdateEquipInventory).
-/// </summary>
 public enum EquipInventoryEventType
 {
 	Upgrade,

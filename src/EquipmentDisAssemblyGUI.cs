@@ -22,7 +22,6 @@ public class EquipmentDisAssemblyGUI : WindowGUI
 	[SerializeField] private UILabel uiResultLabel;
 	[SerializeField] private UIButton uiResultOkButton;
 
-	/// <summary>The grade the screen shows.</summary>
 	[HideInInspector]
 	public int currentShowGrade = 1;
 
@@ -147,7 +146,6 @@ public class EquipmentDisAssemblyGUI : WindowGUI
 		EventGenerator.instance.UpdateEquipmentMenuBack(EquipmentMenuTransferType.None);
 	}
 
-	/// <summary>The pieces were taken apart: the picks are let go and the result shows.</summary>
 	private void OnEquipInventory(EquipInventoryEventType type, long instanceID, bool isSuccess, long creatureInstanceID)
 	{
 		if (type != EquipInventoryEventType.DisAssembly)

@@ -36,7 +36,6 @@ public class EquipmentDivertGUI : WindowGUI
 			EventGenerator.instance.OnEquipInventory -= OnEquipInventory;
 	}
 
-	/// <summary>Shows the set piece and the other pieces of its set and grade it may become.</summary>
 	public void DisplaySetEquipments(InventoryEquipmentData equipData)
 	{
 		_baseEquipData = equipData;

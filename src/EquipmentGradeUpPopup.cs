@@ -16,7 +16,6 @@ public class EquipmentGradeUpPopup : WindowGUI
 	[SerializeField] private UIButton uiGradeUPButton;
 	[SerializeField] private UIButton uiBackButton;
 
-	/// <summary>The enchant was sent.</summary>
 	public event Action OnGradeUPEquipmentEvent;
 	public event Action OnForceBackEvent;
 	/// <summary>The enchant's result was shown (the piece's instance id).</summary>
@@ -48,7 +47,6 @@ public class EquipmentGradeUpPopup : WindowGUI
 			EventGenerator.instance.OnEquipInventory -= OnEquipInventory;
 	}
 
-	/// <summary>Shows the piece to enchant (and opens).</summary>
 	public void UpdateDisplay(long baseEquipID)
 	{
 		_baseEquipID = baseEquipID;

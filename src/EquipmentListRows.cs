@@ -32,14 +32,12 @@ public static class EquipmentListRows
 		return row;
 	}
 
-	/// <summary>Hides the rows of the list from the index on.</summary>
 	public static void HideFrom(Transform list, int index)
 	{
 		for (int i = index; i < list.childCount; ++i)
 			list.GetChild(i).gameObject.SetActive(false);
 	}
 
-	/// <summary>What a row stands for.</summary>
 	public static T ParameterOf<T>(GameObject row) where T : class
 	{
 		return UIEventListener.Get(row).parameter as T;

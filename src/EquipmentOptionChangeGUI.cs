@@ -16,7 +16,6 @@ public class EquipmentOptionChangeGUI : WindowGUI
 	[SerializeField] private UIButton uiBaseButton;
 	[SerializeField] private UIButton uiOptionChangeButton;
 
-	/// <summary>The change was sent.</summary>
 	public event Action OnOptionChangeEquipmentEvent;
 	public event Action<long> OnBaseEquipmentSelectEvent;
 
@@ -40,7 +39,6 @@ public class EquipmentOptionChangeGUI : WindowGUI
 			EventGenerator.instance.OnEquipInventory -= OnEquipInventory;
 	}
 
-	/// <summary>Shows the piece whose options change, none locked (and opens).</summary>
 	public void UpdateDisplay(long baseEquipID)
 	{
 		_baseEquipID = baseEquipID;

@@ -16,7 +16,6 @@ public class EquipmentSmeltPopup : WindowGUI
 	[SerializeField] private UIButton uiSmeltButton;
 	[SerializeField] private UIButton uiBackButton;
 
-	/// <summary>The smelt was sent.</summary>
 	public event Action OnSmeltEquipmentEvent;
 	public event Action OnForceBackEvent;
 	/// <summary>The smelt's result was shown (the piece's instance id).</summary>
@@ -43,7 +42,6 @@ public class EquipmentSmeltPopup : WindowGUI
 			EventGenerator.instance.OnEquipInventory -= OnEquipInventory;
 	}
 
-	/// <summary>Shows the piece to smelt (and opens).</summary>
 	public void UpdateDisplay(long baseEquipID)
 	{
 		_baseEquipID = baseEquipID;

@@ -39,7 +39,6 @@ public class EquipmentTranscendPopupGUI : WindowGUI
 			EventGenerator.instance.OnEquipInventory -= OnEquipInventory;
 	}
 
-	/// <summary>Shows the piece to transcend, with no material yet.</summary>
 	public void UpdateDisplay(InventoryEquipmentData equipData)
 	{
 		_baseEquipData = equipData;
@@ -47,7 +46,6 @@ public class EquipmentTranscendPopupGUI : WindowGUI
 		ShowEquipments();
 	}
 
-	/// <summary>The material picked, null when none is.</summary>
 	public void AddMaterial(InventoryEquipmentData equipData)
 	{
 		_materialEquipData = equipData;

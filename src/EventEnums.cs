@@ -7,9 +7,6 @@ public enum EventState
 	EVENT_STONE_LIBRARY = 1,
 }
 
-/// <summary>
-/// What happened to the event coin (EventGenerator.UpdateEventCoinChangeState).
-/// </summary>
 public enum CoinEventStateType
 {
 	Changed,

@@ -13,9 +13,6 @@ public partial class EventGenerator
 			OnUpdateGUI(type, windowType);
 	}
 
-	/// <summary>
-	/// A menu's new-mark goes on or off (isOn).
-	/// </summary>
 	public event Action<MenuNotifyType, bool> OnUpdateMenuNotify;
 
 	public void UpdateMenuNotify(MenuNotifyType type, bool isOn)

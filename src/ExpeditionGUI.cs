@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// The expedition menu (WindowType.Expedetion): a line for each expedition under way (ExpeditionManager),
-/// its slot, region and length.
-/// </summary>
 public class ExpeditionGUI : LobbyMenuGUI
 {
 	[SerializeField] private UILabel uiExpeditions;

@@ -15,9 +15,6 @@ public class ExpeditionLevelTableManager : ScriptableObject
 
 	public static ExpeditionLevelTableManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static ExpeditionLevelTableManager LoadInstance()
 	{
 		if (_instance == null)
