@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// The battle's searches for the ai and the skills: which units a skill reaches.
-/// </summary>
 public class AIManager
 {
 	static AIManager _instance;

@@ -37,9 +37,6 @@ public class AchieveDataManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// The next step of the same achievement (same subject, order + 1); null at the last step.
-	/// </summary>
 	public AchieveData GetNextData(AchieveData desc)
 	{
 		if (desc == null)

@@ -126,9 +126,6 @@ public class Achievement
 		_isRewarded = true;
 	}
 
-	/// <summary>
-	/// The step with code managedId (or the current one) has its condition met.
-	/// </summary>
 	public void SetSubjected(int managedId)
 	{
 		AchieveData step = FindStep(managedId);

@@ -25,9 +25,6 @@ public partial class AchievementManager
 	private readonly Dictionary<AchievementType, List<Achievement>> _achievements = new Dictionary<AchievementType, List<Achievement>>();
 	private int _achievementPoint;
 
-	/// <summary>
-	/// Raised when an achievement's condition is met (SetAchievementToSubjected).
-	/// </summary>
 	public event Action<Achievement> AchievementCompletedNotification;
 
 	private List<Achievement> GetList(AchievementType type)
@@ -83,20 +80,12 @@ public partial class AchievementManager
 		return GetList(type).Find(a => a.managedId == managedId);
 	}
 
-	/// <summary>
-	/// The achievement of the tab that belongs to the same chain as managedId, at whatever step.
-	/// </summary>
 	public Achievement GetAchievementByManagedSubjectId(AchievementType type, int managedId)
 	{
 		int subject = Achievement.GetSubjectId(managedId);
 		return GetList(type).Find(a => a.managedSubjectId == subject);
 	}
 
-	/// <summary>
-	/// Marks the step managedId as done (its tab is the code's first hex digit) and tells the
-	/// listeners; returns the achievement for the notification queue, or null when the lord has no
-	/// such achievement.
-	/// </summary>
 	public Achievement SetAchievementToSubjected(int managedId)
 	{
 		Achievement achievement = GetAchievementByManagedSubjectId(Achievement.GetAchievementType(managedId), managedId);

@@ -2,9 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The popup that tells an achievement's reward: its name and the reward's icon, with the amount for a currency. It is a
-/// piece created hidden under its owner (GUIPrefabPaths.AchievementPopup); OpenPopup shows it and the OK
-/// button hides it again and tells OnOkButton.
+/// The popup that tells an achievement's reward: a piece created hidden under its owner
+/// (GUIPrefabPaths.AchievementPopup).
 /// </summary>
 public class AchievementRewardPopup : MonoBehaviour
 {

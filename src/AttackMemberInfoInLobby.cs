@@ -1,10 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A member of the attack team as the lobby shows it: the portrait (a tap on it raises
-/// OnSelectPortraitEvent), the name, the illustration and the face the illustration wears
-/// (CreatureFaceType, from the face table's row of the illustration). curItem is the owned hero shown,
-/// null for a creature not owned or the lord.
+/// A member of the attack team as the lobby shows it. curItem is the owned hero shown, null for a
+/// creature not owned or the lord.
 /// </summary>
 public class AttackMemberInfoInLobby : MonoBehaviour
 {

@@ -36,7 +36,6 @@ public partial class AttackTeamManager
 	private readonly TeamSet _ownTeams = new TeamSet();
 	private readonly Dictionary<long, TeamSet> _visitTeams = new Dictionary<long, TeamSet>();
 
-	/// <summary>
 	public int playedTeamIndex = 0;
 
 	private TeamSet teams
@@ -115,10 +114,6 @@ public partial class AttackTeamManager
 		return false;
 	}
 
-	/// <summary>
-	/// A member's creature changed (e.g. reborn): its stats are worked out again, so the team fights
-	/// with the new ones.
-	/// </summary>
 	public void ReCreateMember(long instanceId)
 	{
 		for (int team = 0; team < TeamCount; ++team)

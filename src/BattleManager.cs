@@ -3,8 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The battle's bookkeeping that lives beyond one map: the hired ally (tagManager), the guild raid
-/// score (raidScoreManager), and the units leaving play in the current action. Found in the scene,
-/// or created there on first use and kept across scene loads.
+/// score (raidScoreManager), and the units leaving play in the current action.
 /// </summary>
 public partial class BattleManager : MonoBehaviour
 {

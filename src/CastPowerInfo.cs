@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// What one cast does to one of its targets: an EffectPowerInfo per effect row that applied, in row
-/// order.
-/// </summary>
 public class CastPowerInfo
 {
 	private readonly List<EffectPowerInfo> _epInfos = new List<EffectPowerInfo>();

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// A unit on the battle map (Player, Monster, Npc derive from it). Its data holds the battle data
-/// of the creature it plays; its stats, effects, states, skills and assets are built when it is
-/// set up (Init), and its camp is the side it fights for. Its ai picks its actions.
+/// A unit on the battle map (Player, Monster, Npc derive from it).
 /// </summary>
 public class Character : MonoBehaviour
 {
@@ -40,9 +38,6 @@ public class Character : MonoBehaviour
 	public event Action<Character> OnDie;
 	public event Action<Character> OnDead;
 
-	/// <summary>
-	/// A unit placed on the map has its containers before it is set up.
-	/// </summary>
 	protected virtual void Awake()
 	{
 		CreateContainers();
@@ -102,9 +97,6 @@ public class Character : MonoBehaviour
 		return camp != null && rhs.camp != null && rhs.camp != camp;
 	}
 
-	/// <summary>
-	/// Whether the unit cannot be touched by effects of a type (a setting of its prefab).
-	/// </summary>
 	public bool HasImmuneEffect(SkillEffectType type)
 	{
 		return _immuneEffects.Contains(type);
@@ -146,10 +138,6 @@ public class Character : MonoBehaviour
 		Destroy(gameObject);
 	}
 
-	/// <summary>
-	/// A state the unit was in has ended: a unit whose death has played is gone, and a unit left
-	/// without health goes on to die.
-	/// </summary>
 	public virtual void OnExitState(GameState exitedState)
 	{
 		if (exitedState is DeathState)

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// What a unit shows on the map: the tile it stands on and its head-up display (the child object
-/// "hud" of the unit, null when the prefab has none).
-/// </summary>
 public class CharacterAsset
 {
 	public CharacterAsset(Character owner)

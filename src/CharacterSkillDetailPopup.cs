@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The detail of one skill of a creature: its name, the slot's kind, its level and its description. The
-/// close button closes it and raises OnCloseEvent.
-/// </summary>
 public class CharacterSkillDetailPopup : WindowGUI
 {
 	public delegate void OnCloseHandler();

@@ -1,6 +1,3 @@
-/// <summary>
-/// The piece of equipment an equipment chat line tells about.
-/// </summary>
 public partial class ChatPacket_Equipment
 {
 	public InventoryEquipmentData equipData;

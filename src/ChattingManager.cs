@@ -79,10 +79,6 @@ public class ChattingManager
 		return list;
 	}
 
-	/// <summary>
-	/// Adds a line to a tab. Tab None takes the line's own tab (its chat info's), and a line with
-	/// neither goes to the common tab.
-	/// </summary>
 	public void UpdateChattingText(string text, ChatPacket_ChatInfo chatInfo, ChatTabType tabType)
 	{
 		if (tabType == ChatTabType.None)

@@ -2,8 +2,6 @@ using UnityEngine;
 
 /// <summary>
 /// Comment table: the lines the creatures say.
-/// The table of the game's language, or the English one when that language has none; loaded lazily
-/// and dropped when the language changes.
 /// </summary>
 public class CommentManager : ScriptableObject
 {

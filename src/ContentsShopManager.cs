@@ -18,9 +18,6 @@ public partial class ContentsShopManager
 		}
 	}
 
-	/// <summary>
-	/// The contents shop to open once the catalogue is fetched (None: none).
-	/// </summary>
 	public ShopContentMenuType openTabMenu = ShopContentMenuType.None;
 
 	/// <summary>

@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The costume window: a hero and the costume it wears, opened on a hero the lord owns or, from a shop
-/// row, on a hero from the tables (with the lord's own costume for the lord). The close button or the back
-/// key closes it.
+/// row, on a hero from the tables (with the lord's own costume for the lord).
 /// </summary>
 public class CostumeGUI : WindowGUI
 {

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// What the battle reads of the creature a unit plays: its table row (cdata; mdata as well for a
-/// monster), its level, its job (the creature's type, the spoke of the job wheel), its co-operative
-/// grade, its skills by slot, and the potentials of the creature and of its equipment (the sum of
-/// the values of a kind).
+/// What the battle reads of the creature a unit plays; a potential is the sum of the values of its kind.
 /// </summary>
 public partial class CreatureDataContainer
 {

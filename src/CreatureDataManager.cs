@@ -2,8 +2,6 @@ using UnityEngine;
 
 /// <summary>
 /// Creature table: the creatures and monsters by id (the grade is the id's lowest hex digit).
-/// The table of the game's language, or the English one when that language has none; loaded lazily
-/// and dropped when the language changes.
 /// </summary>
 public class CreatureDataManager : ScriptableObject
 {

@@ -120,9 +120,6 @@ public partial class CreatureRebirthResult
 			_materialCreatures.Add(monster);
 	}
 
-	/// <summary>
-	/// Sets beforeCombat or afterCombat to the creature's combat power (CreatureRebirthResult.CombatPower.cs).
-	/// </summary>
 	partial void RecordCombatPower(InventoryCreatureData creature, bool isBefore);
 }
 
@@ -171,9 +168,6 @@ public class CreatureUpgradeResult
 		_afterPotentials.Add(Copy(potential));
 	}
 
-	/// <summary>
-	/// The candidate giving the highest combat power (the first of equals), 0 with none.
-	/// </summary>
 	public int GetHigherPowerIndex()
 	{
 		int highIndex = 0;

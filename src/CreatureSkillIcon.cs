@@ -1,10 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A hero's skill as its screens show it: the skill's name, its level out of its highest (hidden with -1),
-/// and marks for the selected skill, a skill the hero cannot cast yet and a skill that can level up. A tap
-/// on it raises OnSkillIConClickEvent.
-/// </summary>
 public class CreatureSkillIcon : MonoBehaviour
 {
 	public delegate void OnSkillIconClickHandler(CreatureSkillIcon icon);

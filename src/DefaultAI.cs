@@ -21,9 +21,6 @@ public class DefaultAI
 		target = null;
 	}
 
-	/// <summary>
-	/// The unit's turn: a living unit with an opponent in play queues its attack on it.
-	/// </summary>
 	public virtual void Execute()
 	{
 		if (!isStarted || owner.stats == null || owner.stats.IsDead())

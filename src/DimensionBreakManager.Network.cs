@@ -14,11 +14,6 @@ public partial class DimensionBreakManager
 		return (stage >= 1 && stage <= dungeons.Count) ? dungeons[stage - 1].dgId : -1;
 	}
 
-	/// <summary>
-	/// Opens the dimension break's list: the party view shows at once when the stage being played
-	/// is known; otherwise its matching is asked for first, and the view shows when it came (or the
-	/// failure is announced).
-	/// </summary>
 	public void OnEnterDungeonList(int regionId)
 	{
 		DimensionStageInfo info = GetDimensionStageInfo(currentStage);

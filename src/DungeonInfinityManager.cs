@@ -4,10 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The infinity dungeon's state: the month of its schedule (yymm), the version of the stage list
 /// the device holds (kept on the device with the month, so the server can answer that nothing
-/// changed), the level played, the dungeons cleared this month, the lord's rank, and the flags of
-/// the run (a new season to announce, whether the next stage may still be entered). The schedule
-/// and stage tables the server overwrites are kept as the tables' caches. Found in the scene, or
-/// created there on first use and kept across scene loads.
+/// changed). The schedule and stage tables the server overwrites are kept as the tables' caches.
 /// </summary>
 public class DungeonInfinityManager : MonoBehaviour
 {
@@ -124,9 +121,6 @@ public class DungeonInfinityManager : MonoBehaviour
 	}
 	#endregion
 
-	/// <summary>
-	/// A run starts: the next stage may be entered again.
-	/// </summary>
 	public void ClearGameFlag()
 	{
 		canEtnerNextDungeon = true;

@@ -32,9 +32,6 @@ public class DungeonInfinityRankingManager
 
 	private readonly Dictionary<DungeonInfinityLevelType, List<DungeonInfinityRankInfo>> _ranks = new Dictionary<DungeonInfinityLevelType, List<DungeonInfinityRankInfo>>();
 
-	/// <summary>
-	/// The lord visited from the ranking and the region it was opened in.
-	/// </summary>
 	public long currentVisitLordID = -1;
 	public int currentRegionID = -1;
 

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// The dungeon list table ("dungeonlisttable"), looked up by dungeon id.
-/// </summary>
 public class DungeonListTableManager : ScriptableObject
 {
 	static DungeonListTableManager _instance;

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// What the server gave for a dungeon run, as the result screens show it: the lord's gains (levels,
-/// mastery points, experience, gold, stamina given back), the rewards in a list (first-clear
-/// rewards, drops, genes, heroes; each a ScoreGradeReward), the grade of the run, the coocoo box,
-/// the event coins, and whether the first clear was this run. What goes to the inventory is put
-/// there as it is recorded.
+/// What the server gave for a dungeon run, as the result screens show it. What goes to the
+/// inventory is put there as it is recorded.
 /// </summary>
 public class DungeonServerReward
 {
@@ -83,10 +80,6 @@ public class DungeonServerReward
 		}
 	}
 
-	/// <summary>
-	/// The lord's gains: levels gained, mastery points gained, and (on a win) the experience and gold
-	/// of the client reward, with the stamina the server gave back.
-	/// </summary>
 	public void DungeonLordReward(byte lordLevelUp, int battlePoint, int supportPoint, int lordEXP, int gold, int manaStone, int returnStamina)
 	{
 		this.lordLevelUp = lordLevelUp;
@@ -193,9 +186,6 @@ public class DungeonServerReward
 		SetRewardAddtionalData(AddRewardInfo(RewardType.Item, count, item.dataId, -1, item.instanceId));
 	}
 
-	/// <summary>
-	/// Genes gained: the lord's genes take the server's count.
-	/// </summary>
 	public void RewardGene(GeneInfo info, string source, string action, string target)
 	{
 		GeneDataManager.instance.UpdateGene(info, source, action, target);

@@ -34,10 +34,6 @@ public class EffectManager : MonoBehaviour
 			_instance = null;
 	}
 
-	/// <summary>
-	/// Creates the effect at its owner's place, on the owner's layer; an interface effect (isUIEffect) is
-	/// registered to follow the interface's depth. Null when the effect has no prefab.
-	/// </summary>
 	public static GameObject CreateEffect(EffectId effectId, GameObject owner, bool isUIEffect)
 	{
 		GameObject prefab = Resources.Load<GameObject>(EffectFolder + effectId);

@@ -1,7 +1,5 @@
 /// <summary>
-/// What one effect row of a cast does to one target (GameRule.CalculateCastPower): its power and
-/// the factors behind it, whether it hit critically, was dodged, ignored or resisted, what the
-/// screen shows for it, and the log of its calculation.
+/// What one effect row of a cast does to one target (GameRule.CalculateCastPower).
 /// </summary>
 public class EffectPowerInfo
 {

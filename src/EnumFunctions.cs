@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// Conversions between the game's kinds of resources.
-/// </summary>
 public class EnumFunctions
 {
 	private static EnumFunctions _instance;

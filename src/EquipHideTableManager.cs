@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Equipment hide table, a lazily loaded single asset.
-/// </summary>
 public class EquipHideTableManager : ScriptableObject
 {
     static EquipHideTableManager _instance = null;

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Equipment table, a lazily loaded single asset.
-/// </summary>
 public class EquipTableManager : ScriptableObject
 {
     static EquipTableManager _instance = null;

@@ -119,10 +119,6 @@ public class EquipmentDetailPopup : WindowGUI
 		uiEquipChangeButton.gameObject.SetActive(false);
 	}
 
-	/// <summary>
-	/// Shows the piece's enchant and, against the piece compared with (null none), how far above or
-	/// below it the piece is.
-	/// </summary>
 	public void UpdateEquipStat(InventoryEquipmentData compareData, bool isCompare)
 	{
 		if (_invenEquipData == null)
@@ -255,9 +251,6 @@ public class EquipmentDetailWithSetPopup : EquipmentDetailPopup
 	}
 }
 
-/// <summary>
-/// The details of a platinum piece, in a popup of its own look.
-/// </summary>
 public class EquipmentDetailWithPlatinumPopup : EquipmentDetailPopup
 {
 }

@@ -73,7 +73,6 @@ public class EquipmentDisAssemblyGUI : WindowGUI
 		return isOpen;
 	}
 
-	/// <summary>Closes, and tells the screen when it was open.</summary>
 	public override bool CloseWindow()
 	{
 		bool wasOpened = base.CloseWindow();

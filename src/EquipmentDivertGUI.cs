@@ -91,7 +91,6 @@ public class EquipmentDivertGUI : WindowGUI
 		NetworkManager.instance.SendEquipmentDivert(_baseEquipData.instanceId, _targetData.equipId, divertItemID.ToString("X"));
 	}
 
-	/// <summary>The piece was diverted: the screen shows the new piece (its instance id).</summary>
 	private void OnEquipInventory(EquipInventoryEventType type, long instanceID, bool isSuccess, long creatureInstanceID)
 	{
 		if (type != EquipInventoryEventType.Divert)

@@ -18,7 +18,6 @@ public class EquipmentGradeUpPopup : WindowGUI
 
 	public event Action OnGradeUPEquipmentEvent;
 	public event Action OnForceBackEvent;
-	/// <summary>The enchant's result was shown (the piece's instance id).</summary>
 	public event Action<long> OnCompleteComposeEffectEvent;
 	public event Action<long> OnBaseEquipmentSelectEvent;
 

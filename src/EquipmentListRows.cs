@@ -43,7 +43,6 @@ public static class EquipmentListRows
 		return UIEventListener.Get(row).parameter as T;
 	}
 
-	/// <summary>A piece as the lists and popups name it: its name and enchant count.</summary>
 	public static string GetEquipmentText(InventoryEquipmentData equip)
 	{
 		if (equip == null || equip.data == null)

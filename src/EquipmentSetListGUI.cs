@@ -63,10 +63,6 @@ public class EquipmentSetListGUI : MonoBehaviour
 			EventGenerator.instance.OnEquipInventory -= OnEquipInventory;
 	}
 
-	/// <summary>
-	/// What the heroes wear changed (a piece put on, enchanted, smelted, transcended, its options
-	/// changed): the list shows it; a piece put on ends the pick and the wait for a hero.
-	/// </summary>
 	private void OnEquipInventory(EquipInventoryEventType type, long instanceID, bool isSuccess, long creatureInstanceID)
 	{
 		if (type == EquipInventoryEventType.SetEquipment)

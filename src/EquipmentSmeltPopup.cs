@@ -18,7 +18,6 @@ public class EquipmentSmeltPopup : WindowGUI
 
 	public event Action OnSmeltEquipmentEvent;
 	public event Action OnForceBackEvent;
-	/// <summary>The smelt's result was shown (the piece's instance id).</summary>
 	public event Action<long> OnCompleteComposeEffectEvent;
 	public event Action<long> OnBaseEquipmentSelectEvent;
 

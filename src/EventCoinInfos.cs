@@ -32,9 +32,6 @@ public class EventCoinEventInfo
 	}
 }
 
-/// <summary>
-/// A reward bought with an event's coin, as EventManager keeps it.
-/// </summary>
 [Serializable]
 public class EventCoinRewardInfo
 {

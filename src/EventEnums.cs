@@ -14,9 +14,6 @@ public enum CoinEventStateType
 	ServerError,
 }
 
-/// <summary>
-/// Where an event coin is spent: each coin event names its use (EventCoinEventInfo.useType).
-/// </summary>
 public enum CoinEventUseType
 {
 	None,

@@ -1,9 +1,7 @@
 using System;
 
 /// <summary>
-/// The events of the dungeons and the battle modes: dungeon results and clears, the infinity
-/// dungeon, the dimension break, PVP, expeditions and repeat play. Each Update... raises its On...
-/// event to the listeners.
+/// The events of the dungeons and the battle modes.
 /// </summary>
 public partial class EventGenerator
 {

@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// The events of the player's state: lord, inventory, equipment, mastery, teams, limits, events,
-/// attendance and stories. Each Update... raises its On... event to the listeners.
+/// attendance and stories.
 /// </summary>
 public partial class EventGenerator
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The events of the social side: achievements, strategy boards, friends, mail, the shop and
-/// purchases, the guild and its raid, and the chat. Each UpdateX raises its OnX to the listeners.
+/// purchases, the guild and its raid, and the chat.
 /// </summary>
 public partial class EventGenerator
 {
@@ -136,9 +136,6 @@ public partial class EventGenerator
 			OnGuildNoticeEvent(guildEvent, data);
 	}
 
-	/// <summary>
-	/// The guild mark changed (its part ids).
-	/// </summary>
 	public event Action<int[]> OnGuildMarkComplete;
 
 	public void UpdateGuildMarkComplete(int[] markData)
@@ -228,9 +225,6 @@ public partial class EventGenerator
 			OnGuildRecommendGuild();
 	}
 
-	/// <summary>
-	/// A join request failed.
-	/// </summary>
 	public event Action<ErrorCodes> OnGuildRequstErrorProcess;
 
 	public void UpdateGuildRequstErrorProcess(ErrorCodes errorCode)

@@ -21,9 +21,6 @@ public partial class EventGenerator
 			OnUpdateMenuNotify(type, isOn);
 	}
 
-	/// <summary>
-	/// The server took the lord's answer to an agreement (the age asked before a purchase).
-	/// </summary>
 	public event Action<GameAgreementEvent> OnUpdateGameAgreement;
 
 	public void UpdateGameAgreement(GameAgreementEvent type)

@@ -8,9 +8,6 @@ using System.Collections.Generic;
 /// </summary>
 public class EventManager
 {
-	/// <summary>
-	/// What the device keeps of the event coin tables.
-	/// </summary>
 	[Serializable]
 	public class EventCoinDataCache
 	{
@@ -44,9 +41,6 @@ public class EventManager
 	#region Timed events
 	public List<GameEventInfo> eventList { get { return _eventList; } }
 
-	/// <summary>
-	/// Holds an event; one with the same id is replaced.
-	/// </summary>
 	public void AddEvent(GameEventInfo eventInfo)
 	{
 		if (eventInfo == null)

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// The expedition level table ("expeditionleveltable"), looked up by level.
-/// </summary>
 public class ExpeditionLevelTableManager : ScriptableObject
 {
 	static ExpeditionLevelTableManager _instance;

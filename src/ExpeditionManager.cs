@@ -1,10 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// The lord's expeditions: those under way by their id, the hero he lends to others (mercenaryID),
-/// his expedition level and its row of the level table, and the reward of the last expedition
-/// ended. A plain class with one instance.
-/// </summary>
 public class ExpeditionManager
 {
 	static ExpeditionManager _instance;
@@ -29,10 +24,6 @@ public class ExpeditionManager
 
 	public IEnumerable<ExpeditionInfo> expeditions { get { return _expeditions.Values; } }
 
-	/// <summary>
-	/// The level table's row of the lord's level (the last of them when there are several); null
-	/// when the table lacks it.
-	/// </summary>
 	public ExpeditionLevelTable expeditionLevelTable
 	{
 		get
