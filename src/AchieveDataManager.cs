@@ -25,9 +25,6 @@ public class AchieveDataManager : ScriptableObject
 		}
 	}
 
-	/// <summary>
-	/// The step whose code is managedAchievementId; null if the table has none.
-	/// </summary>
 	public AchieveData GetDataByManagedAchievementId(int managedAchievementId)
 	{
 		foreach (AchieveData row in _data)
@@ -40,9 +37,6 @@ public class AchieveDataManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// The next step of the same achievement (same subject, order + 1); null at the last step.
-	/// </summary>
 	public AchieveData GetNextData(AchieveData desc)
 	{
 		if (desc == null)

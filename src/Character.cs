@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// A unit on the battle map (Player, Monster, Npc derive from it). Its data holds the battle data
-/// of the creature it plays; its stats, effects, states, skills and assets are built when it is
-/// set up (Init), and its camp is the side it fights for. Its ai picks its actions.
+/// A unit on the battle map (Player, Monster, Npc derive from it).
 /// </summary>
 public class Character : MonoBehaviour
 {
@@ -31,9 +29,6 @@ public class Character : MonoBehaviour
 
 	public CharacterType characterType { get; protected set; }
 
-	/// <summary>
-	/// Whether the unit is taking its action now (between StartAction and EndAction).
-	/// </summary>
 	public bool isInAction { get; private set; }
 
 	/// <summary>
@@ -43,9 +38,6 @@ public class Character : MonoBehaviour
 	public event Action<Character> OnDie;
 	public event Action<Character> OnDead;
 
-	/// <summary>
-	/// A unit placed on the map has its containers before it is set up.
-	/// </summary>
 	protected virtual void Awake()
 	{
 		CreateContainers();
@@ -91,9 +83,6 @@ public class Character : MonoBehaviour
 			camp.Remove(this);
 	}
 
-	/// <summary>
-	/// Units of one camp are allies (a unit is its own ally).
-	/// </summary>
 	public virtual bool IsAlly(Character rhs)
 	{
 		if (rhs == null)
@@ -101,9 +90,6 @@ public class Character : MonoBehaviour
 		return rhs == this || (camp != null && rhs.camp == camp);
 	}
 
-	/// <summary>
-	/// Units of two different camps are opponents.
-	/// </summary>
 	public virtual bool IsOpponent(Character rhs)
 	{
 		if (rhs == null || rhs == this)
@@ -111,17 +97,11 @@ public class Character : MonoBehaviour
 		return camp != null && rhs.camp != null && rhs.camp != camp;
 	}
 
-	/// <summary>
-	/// Whether the unit cannot be touched by effects of a type (a setting of its prefab).
-	/// </summary>
 	public bool HasImmuneEffect(SkillEffectType type)
 	{
 		return _immuneEffects.Contains(type);
 	}
 
-	/// <summary>
-	/// The ai starts with the game.
-	/// </summary>
 	public virtual void StartGame()
 	{
 		if (ai != null)
@@ -138,9 +118,6 @@ public class Character : MonoBehaviour
 		isInAction = false;
 	}
 
-	/// <summary>
-	/// The unit starts dying.
-	/// </summary>
 	public virtual void CallDieHandler()
 	{
 		if (OnDie != null)
@@ -161,10 +138,6 @@ public class Character : MonoBehaviour
 		Destroy(gameObject);
 	}
 
-	/// <summary>
-	/// A state the unit was in has ended: a unit whose death has played is gone, and a unit left
-	/// without health goes on to die.
-	/// </summary>
 	public virtual void OnExitState(GameState exitedState)
 	{
 		if (exitedState is DeathState)

@@ -2,8 +2,6 @@ using UnityEngine;
 
 /// <summary>
 /// Comment table: the lines the creatures say.
-/// The table of the game's language, or the English one when that language has none; loaded lazily
-/// and dropped when the language changes.
 /// </summary>
 public class CommentManager : ScriptableObject
 {
@@ -52,9 +50,6 @@ public class CommentManager : ScriptableObject
             _instance = null;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static CommentData[] rows
     {
         get { return instance != null ? instance.data : new CommentData[0]; }

@@ -18,9 +18,6 @@ public partial class ContentsShopManager
 		}
 	}
 
-	/// <summary>
-	/// The contents shop to open once the catalogue is fetched (None: none).
-	/// </summary>
 	public ShopContentMenuType openTabMenu = ShopContentMenuType.None;
 
 	/// <summary>
@@ -63,9 +60,6 @@ public partial class ContentsShopManager
 		return true;
 	}
 
-	/// <summary>
-	/// Buys count of the product if it can be bought (IsEnablePurchase); false when not.
-	/// </summary>
 	public bool PurchaseShopItem(ShopContentsData shopContentsData, int count)
 	{
 		if (IsEnablePurchase(shopContentsData, count) == false)

@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The costume window: a hero and the costume it wears, opened on a hero the lord owns or, from a shop
-/// row, on a hero from the tables (with the lord's own costume for the lord). The close button or the back
-/// key closes it.
+/// row, on a hero from the tables (with the lord's own costume for the lord).
 /// </summary>
 public class CostumeGUI : WindowGUI
 {
@@ -40,9 +39,6 @@ public class CostumeGUI : WindowGUI
 		return base.CloseWindow();
 	}
 
-	/// <summary>
-	/// A hero from the tables, with the costume it wears (null for none).
-	/// </summary>
 	public void SetCreatureCostume(CreatureData creatureData, CostumeData costumeData, bool isContentsShop)
 	{
 		_creatureData = creatureData;
@@ -52,9 +48,6 @@ public class CostumeGUI : WindowGUI
 		UpdateDisplay();
 	}
 
-	/// <summary>
-	/// A hero the lord owns, with its costume.
-	/// </summary>
 	public void SetCreatureCostume(InventoryCreatureData inventoryCreatureData, bool isContentsShop)
 	{
 		_inventoryCreatureData = inventoryCreatureData;

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// What the battle reads of the creature a unit plays: its table row (cdata; mdata as well for a
-/// monster), its level, its job (the creature's type, the spoke of the job wheel), its co-operative
-/// grade, its skills by slot, and the potentials of the creature and of its equipment (the sum of
-/// the values of a kind).
+/// What the battle reads of the creature a unit plays; a potential is the sum of the values of its kind.
 /// </summary>
 public partial class CreatureDataContainer
 {
@@ -23,9 +20,6 @@ public partial class CreatureDataContainer
 
 	public CreatureData cdata { get; protected set; }
 
-	/// <summary>
-	/// The monster row when the unit is a monster; null otherwise.
-	/// </summary>
 	public MonsterData mdata { get; set; }
 
 	public int level { get; set; } = 1;
@@ -42,18 +36,12 @@ public partial class CreatureDataContainer
 		return SkillDataManager.GetSkillIdAtIndex(cdata, index);
 	}
 
-	/// <summary>
-	/// The creature's own potentials of a kind; 0 when it has none.
-	/// </summary>
 	public float GetPotentialValue(PotentialType type)
 	{
 		float value;
 		return _potentials.TryGetValue(type, out value) ? value : 0f;
 	}
 
-	/// <summary>
-	/// The potentials of a kind on the creature's equipment; 0 when it has none.
-	/// </summary>
 	public float GetEquipmentPotentialValue(PotentialType type)
 	{
 		float value;

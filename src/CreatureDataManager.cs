@@ -2,8 +2,6 @@ using UnityEngine;
 
 /// <summary>
 /// Creature table: the creatures and monsters by id (the grade is the id's lowest hex digit).
-/// The table of the game's language, or the English one when that language has none; loaded lazily
-/// and dropped when the language changes.
 /// </summary>
 public class CreatureDataManager : ScriptableObject
 {
@@ -52,18 +50,12 @@ public class CreatureDataManager : ScriptableObject
             _instance = null;
     }
 
-    /// <summary>
-    /// The rows of the table, none when its asset is missing.
-    /// </summary>
     private static CreatureData[] rows
     {
         get { return instance != null ? instance.data : new CreatureData[0]; }
     }
 
     // FUNCTIONS =======================================================
-    /// <summary>
-    /// The first row with this id, or null.
-    /// </summary>
     public static CreatureData GetData(int id)
     {
         foreach (CreatureData row in rows)

@@ -14,11 +14,6 @@ public partial class DimensionBreakManager
 		return (stage >= 1 && stage <= dungeons.Count) ? dungeons[stage - 1].dgId : -1;
 	}
 
-	/// <summary>
-	/// Opens the dimension break's list: the party view shows at once when the stage being played
-	/// is known; otherwise its matching is asked for first, and the view shows when it came (or the
-	/// failure is announced).
-	/// </summary>
 	public void OnEnterDungeonList(int regionId)
 	{
 		DimensionStageInfo info = GetDimensionStageInfo(currentStage);
@@ -45,17 +40,11 @@ public partial class DimensionBreakManager
 		EventGenerator.instance.UpdateDimensionBreakNetwork(DimensionBreakNetworkEventType.RecvPartyView);
 	}
 
-	/// <summary>
-	/// After a restart: the first stage's matching is asked for.
-	/// </summary>
 	public void RestartDimensionBreakAsync()
 	{
 		NetworkManager.instance.SendReqDimensionStageMatching(1, GetStageDungeonId(1), myDimensionTeam.GetTeamCP(), true);
 	}
 
-	/// <summary>
-	/// The fight starts as a dungeon does.
-	/// </summary>
 	public void OnStartGameCompleted()
 	{
 		GUIManager.instance.dungeonGUIManager.OnStartGameCompleted();

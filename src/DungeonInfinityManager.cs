@@ -4,10 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The infinity dungeon's state: the month of its schedule (yymm), the version of the stage list
 /// the device holds (kept on the device with the month, so the server can answer that nothing
-/// changed), the level played, the dungeons cleared this month, the lord's rank, and the flags of
-/// the run (a new season to announce, whether the next stage may still be entered). The schedule
-/// and stage tables the server overwrites are kept as the tables' caches. Found in the scene, or
-/// created there on first use and kept across scene loads.
+/// changed). The schedule and stage tables the server overwrites are kept as the tables' caches.
 /// </summary>
 public class DungeonInfinityManager : MonoBehaviour
 {
@@ -31,9 +28,6 @@ public class DungeonInfinityManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// The device's record of the month and the stage list version it holds.
-	/// </summary>
 	public const string SaveKey = "InfinityDungeonInfo";
 
 	[System.Serializable]
@@ -127,26 +121,17 @@ public class DungeonInfinityManager : MonoBehaviour
 	}
 	#endregion
 
-	/// <summary>
-	/// A run starts: the next stage may be entered again.
-	/// </summary>
 	public void ClearGameFlag()
 	{
 		canEtnerNextDungeon = true;
 	}
 
-	/// <summary>
-	/// Keeps the month's schedule (as the server overwrote it) and the month on the device.
-	/// </summary>
 	public void SaveInfinityDungeonSchedule()
 	{
 		InfinityDungeonScheduleManager.instance.SaveDataCache();
 		SaveInfo();
 	}
 
-	/// <summary>
-	/// Keeps the stage list (as the server overwrote it) and its version on the device.
-	/// </summary>
 	public void SaveInfinityDungeonData()
 	{
 		InfinityDungeonDataManager.instance.SaveDataCache();
@@ -169,9 +154,6 @@ public class DungeonInfinityManager : MonoBehaviour
 		return true;
 	}
 
-	/// <summary>
-	/// Forgets the device's stage list: no version is held any more.
-	/// </summary>
 	public void ClearLocalCache()
 	{
 		infinityDungeonSystemListVersion = -1;

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// The dungeon list table ("dungeonlisttable"), looked up by dungeon id.
-/// </summary>
 public class DungeonListTableManager : ScriptableObject
 {
 	static DungeonListTableManager _instance;
@@ -15,9 +12,6 @@ public class DungeonListTableManager : ScriptableObject
 
 	public static DungeonListTableManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static DungeonListTableManager LoadInstance()
 	{
 		if (_instance == null)
@@ -38,9 +32,6 @@ public class DungeonListTableManager : ScriptableObject
 		return null;
 	}
 
-	/// <summary>
-	/// The reward a dungeon is known for; None for a dungeon the table does not list.
-	/// </summary>
 	public RewardType GetRewardType(DungeonListTable table)
 	{
 		if (table == null)

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// What the server gave for a dungeon run, as the result screens show it: the lord's gains (levels,
-/// mastery points, experience, gold, stamina given back), the rewards in a list (first-clear
-/// rewards, drops, genes, heroes; each a ScoreGradeReward), the grade of the run, the coocoo box,
-/// the event coins, and whether the first clear was this run. What goes to the inventory is put
-/// there as it is recorded.
+/// What the server gave for a dungeon run, as the result screens show it. What goes to the
+/// inventory is put there as it is recorded.
 /// </summary>
 public class DungeonServerReward
 {
@@ -61,9 +58,6 @@ public class DungeonServerReward
 		return reward;
 	}
 
-	/// <summary>
-	/// Fills in the inventory entry a reward became (the hero, monster, equipment or item given).
-	/// </summary>
 	public void SetRewardAddtionalData(ScoreGradeReward reward)
 	{
 		if (reward == null || Global.IsInvalidValue(reward.instanceId))
@@ -86,10 +80,6 @@ public class DungeonServerReward
 		}
 	}
 
-	/// <summary>
-	/// The lord's gains: levels gained, mastery points gained, and (on a win) the experience and gold
-	/// of the client reward, with the stamina the server gave back.
-	/// </summary>
 	public void DungeonLordReward(byte lordLevelUp, int battlePoint, int supportPoint, int lordEXP, int gold, int manaStone, int returnStamina)
 	{
 		this.lordLevelUp = lordLevelUp;
@@ -101,9 +91,6 @@ public class DungeonServerReward
 		this.returnStamina = returnStamina;
 	}
 
-	/// <summary>
-	/// A hero's new level and experience: the hero in the inventory takes them.
-	/// </summary>
 	public void RewardCreatureStatus(long instanceId, int grade, int nowExp, int nowLevel, int heroEXP)
 	{
 		InventoryCreatureData creature = InventoryCreatureManager.instance.GetItem(instanceId);
@@ -182,9 +169,6 @@ public class DungeonServerReward
 		}
 	}
 
-	/// <summary>
-	/// A monster gained.
-	/// </summary>
 	public void RewardNewCreature(InventoryMonsterData monster)
 	{
 		SetRewardAddtionalData(AddRewardInfo(RewardType.Monster, 1, monster.dataId, monster.level, monster.instanceId));
@@ -202,18 +186,12 @@ public class DungeonServerReward
 		SetRewardAddtionalData(AddRewardInfo(RewardType.Item, count, item.dataId, -1, item.instanceId));
 	}
 
-	/// <summary>
-	/// Genes gained: the lord's genes take the server's count.
-	/// </summary>
 	public void RewardGene(GeneInfo info, string source, string action, string target)
 	{
 		GeneDataManager.instance.UpdateGene(info, source, action, target);
 		AddRewardInfo(RewardType.Gene, info.gene_count, DataFunc.ConvertHexU32(info.gene_code), -1, -1);
 	}
 
-	/// <summary>
-	/// A hero made from genes.
-	/// </summary>
 	public void RewardGeneCreature(InventoryCreatureData creature)
 	{
 		SetRewardAddtionalData(AddRewardInfo(RewardType.Creature, 1, creature.dataId, creature.level, creature.instanceId));

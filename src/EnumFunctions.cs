@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// Conversions between the game's kinds of resources.
-/// </summary>
 public class EnumFunctions
 {
 	private static EnumFunctions _instance;
@@ -19,9 +16,6 @@ public class EnumFunctions
 		}
 	}
 
-	/// <summary>
-	/// The reward kind of a server resource; None for a resource that is no reward.
-	/// </summary>
 	public RewardType GetRewardType(ServerResourceType resourceType)
 	{
 		return ScoreGradeReward.ToRewardType(resourceType);

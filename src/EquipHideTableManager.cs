@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Equipment hide table, a lazily loaded single asset.
-/// </summary>
 public class EquipHideTableManager : ScriptableObject
 {
     static EquipHideTableManager _instance = null;
@@ -24,8 +21,6 @@ public class EquipHideTableManager : ScriptableObject
 
     private static EquipHideTableManager LoadInstance()
     {
-        // Loaded from the asset bundle on first access only; later calls reuse the cached
-        // instance.
         if (_instance == null)
             _instance = ResourceManager.LoadResourceFromAssetBundle<EquipHideTableManager>(ResourceManager.GetAssetBundlePath("/Resources/datatable", "equiphidetable", false), "equiphidetable", false);
 

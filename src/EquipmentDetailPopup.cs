@@ -42,7 +42,6 @@ public class EquipmentDetailPopup : WindowGUI
 		get { return _invenEquipData; }
 	}
 
-	/// <summary>The category of the piece shown, None when none is.</summary>
 	public EquipCategory category
 	{
 		get { return _invenEquipData != null && _invenEquipData.data != null ? (EquipCategory)(byte)_invenEquipData.data.equipCategory : EquipCategory.None; }
@@ -74,7 +73,6 @@ public class EquipmentDetailPopup : WindowGUI
 		UIEventListener.Get(uiOptionButton.gameObject).onClick += OnOptionButtonPressed;
 	}
 
-	/// <summary>Shows the piece for what it is shown for, and opens.</summary>
 	public virtual void UpdateDisplay(InventoryEquipmentData equipData, EquipmentDetailPopupType type)
 	{
 		_invenEquipData = equipData;
@@ -121,10 +119,6 @@ public class EquipmentDetailPopup : WindowGUI
 		uiEquipChangeButton.gameObject.SetActive(false);
 	}
 
-	/// <summary>
-	/// Shows the piece's enchant and, against the piece compared with (null none), how far above or
-	/// below it the piece is.
-	/// </summary>
 	public void UpdateEquipStat(InventoryEquipmentData compareData, bool isCompare)
 	{
 		if (_invenEquipData == null)
@@ -257,9 +251,6 @@ public class EquipmentDetailWithSetPopup : EquipmentDetailPopup
 	}
 }
 
-/// <summary>
-/// The details of a platinum piece, in a popup of its own look.
-/// </summary>
 public class EquipmentDetailWithPlatinumPopup : EquipmentDetailPopup
 {
 }

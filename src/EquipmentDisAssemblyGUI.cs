@@ -22,7 +22,6 @@ public class EquipmentDisAssemblyGUI : WindowGUI
 	[SerializeField] private UILabel uiResultLabel;
 	[SerializeField] private UIButton uiResultOkButton;
 
-	/// <summary>The grade the screen shows.</summary>
 	[HideInInspector]
 	public int currentShowGrade = 1;
 
@@ -74,7 +73,6 @@ public class EquipmentDisAssemblyGUI : WindowGUI
 		return isOpen;
 	}
 
-	/// <summary>Closes, and tells the screen when it was open.</summary>
 	public override bool CloseWindow()
 	{
 		bool wasOpened = base.CloseWindow();
@@ -147,7 +145,6 @@ public class EquipmentDisAssemblyGUI : WindowGUI
 		EventGenerator.instance.UpdateEquipmentMenuBack(EquipmentMenuTransferType.None);
 	}
 
-	/// <summary>The pieces were taken apart: the picks are let go and the result shows.</summary>
 	private void OnEquipInventory(EquipInventoryEventType type, long instanceID, bool isSuccess, long creatureInstanceID)
 	{
 		if (type != EquipInventoryEventType.DisAssembly)

@@ -16,10 +16,8 @@ public class EquipmentSmeltPopup : WindowGUI
 	[SerializeField] private UIButton uiSmeltButton;
 	[SerializeField] private UIButton uiBackButton;
 
-	/// <summary>The smelt was sent.</summary>
 	public event Action OnSmeltEquipmentEvent;
 	public event Action OnForceBackEvent;
-	/// <summary>The smelt's result was shown (the piece's instance id).</summary>
 	public event Action<long> OnCompleteComposeEffectEvent;
 	public event Action<long> OnBaseEquipmentSelectEvent;
 
@@ -43,7 +41,6 @@ public class EquipmentSmeltPopup : WindowGUI
 			EventGenerator.instance.OnEquipInventory -= OnEquipInventory;
 	}
 
-	/// <summary>Shows the piece to smelt (and opens).</summary>
 	public void UpdateDisplay(long baseEquipID)
 	{
 		_baseEquipID = baseEquipID;

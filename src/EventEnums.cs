@@ -7,9 +7,6 @@ public enum EventState
 	EVENT_STONE_LIBRARY = 1,
 }
 
-/// <summary>
-/// What happened to the event coin (EventGenerator.UpdateEventCoinChangeState).
-/// </summary>
 public enum CoinEventStateType
 {
 	Changed,
@@ -17,9 +14,6 @@ public enum CoinEventStateType
 	ServerError,
 }
 
-/// <summary>
-/// Where an event coin is spent: each coin event names its use (EventCoinEventInfo.useType).
-/// </summary>
 public enum CoinEventUseType
 {
 	None,

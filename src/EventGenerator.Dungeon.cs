@@ -1,9 +1,7 @@
 using System;
 
 /// <summary>
-/// The events of the dungeons and the battle modes: dungeon results and clears, the infinity
-/// dungeon, the dimension break, PVP, expeditions and repeat play. Each Update... raises its On...
-/// event to the listeners.
+/// The events of the dungeons and the battle modes.
 /// </summary>
 public partial class EventGenerator
 {
@@ -22,9 +20,6 @@ public partial class EventGenerator
 			OnDungeonEvent(type);
 	}
 
-	/// <summary>
-	/// A dungeon was cleared (isFirstClear: for the first time).
-	/// </summary>
 	public void UpdateDungeonClear(int dungeonId, bool isFirstClear)
 	{
 		if (OnUpdateDungeonClear != null)

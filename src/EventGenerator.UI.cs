@@ -13,9 +13,6 @@ public partial class EventGenerator
 			OnUpdateGUI(type, windowType);
 	}
 
-	/// <summary>
-	/// A menu's new-mark goes on or off (isOn).
-	/// </summary>
 	public event Action<MenuNotifyType, bool> OnUpdateMenuNotify;
 
 	public void UpdateMenuNotify(MenuNotifyType type, bool isOn)
@@ -24,9 +21,6 @@ public partial class EventGenerator
 			OnUpdateMenuNotify(type, isOn);
 	}
 
-	/// <summary>
-	/// The server took the lord's answer to an agreement (the age asked before a purchase).
-	/// </summary>
 	public event Action<GameAgreementEvent> OnUpdateGameAgreement;
 
 	public void UpdateGameAgreement(GameAgreementEvent type)

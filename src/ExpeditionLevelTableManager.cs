@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// The expedition level table ("expeditionleveltable"), looked up by level.
-/// </summary>
 public class ExpeditionLevelTableManager : ScriptableObject
 {
 	static ExpeditionLevelTableManager _instance;
@@ -15,9 +12,6 @@ public class ExpeditionLevelTableManager : ScriptableObject
 
 	public static ExpeditionLevelTableManager instance { get { return LoadInstance(); } }
 
-	/// <summary>
-	/// Lazy load on first access; a failed load leaves _instance null and is retried on the next call.
-	/// </summary>
 	private static ExpeditionLevelTableManager LoadInstance()
 	{
 		if (_instance == null)
