@@ -68,7 +68,7 @@ public class InfinityDungeonTests : NetworkTest
 		network.SendInfinityDungeonStartGame(0x600110, true);
 
 		Assert.True(RunUntil(() => events.Contains(InfinityDungeonEvent.EnterPreventByNotUpdate)));
-		for (int i = 0; i < 3; i++) UnityEngine.Player.Frame();
+		Frames(3);
 		Assert.DoesNotContain("ERROR_INFINITY_NOT_MATCH_MONTH", Touchscreen.Describe());
 		Assert.False(GUIManager.instance.IsOpen(WindowType.InventoryCreatureSmall));
 	}

@@ -77,7 +77,7 @@ public class NetworkManagerTests : NetworkTest
         Assert.True(RunUntil(() => Touchscreen.Describe().Contains("Maintenance until noon.")));
         Assert.False(network.isEnableLivePacket);
         network.SendLive();
-        for (int i = 0; i < 5; i++) UnityEngine.Player.Frame();
+        Frames(5);
         Assert.Equal(2, server.ReceivedPackets().Length);
     }
 }

@@ -51,7 +51,7 @@ public class TutorialStepTests : NetworkTest
 		Type("OK");
 
 		Assert.True(RunUntil(() => TutorialManager.instance.IsGetTutorialClear(TutorialNumbering.ComposeExp)));
-		for (int i = 0; i < 5; i++) UnityEngine.Player.Frame();
+		Frames(5);
 		Assert.Equal(2, server.ReceivedPackets().Length);
 	}
 }

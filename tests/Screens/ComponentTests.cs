@@ -4,11 +4,6 @@ using Xunit;
 
 public class ComponentTests : UITest
 {
-    static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++) UnityEngine.Player.Frame();
-    }
-
     [Fact]
     public void SpriteSheetStepsThroughItsFramesAndStopsAfterItsCycles()
     {
@@ -74,7 +69,7 @@ public class TouchInputTests : NetworkTest
         button.transform.SetParent(GUIManager.instance.uiAnchor, false);
         button.transform.position = new Vector3(3f, 4f, 1f);
         button.AddComponent<UIButton>();
-        for (int i = 0; i < 5; i++) UnityEngine.Player.Frame();
+        Frames(5);
 
         Type("Hit");
         Type("Hit");

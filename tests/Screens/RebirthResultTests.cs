@@ -33,7 +33,7 @@ public class RebirthResultTests : NetworkTest
 
         var result = GUIManager.LoadGUI("GUI/ComposeResultPopupRebirth", GUIManager.instance.uiAnchor).GetComponent<ComposeResultPopupRebirth>();
         result.UpdateDisplay();
-        for (int i = 0; i < 30; i++) UnityEngine.Player.Frame();
+        Frames(30);
 
         Assert.True(result.isOpened);
         Assert.Equal("100", Text(result, "Before/HP"));

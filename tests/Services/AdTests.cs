@@ -25,7 +25,7 @@ public class AdTests : NetworkTest
 
         // No video to show: nothing is bought.
         new RewardVideoFlow(4194305, "ShopVideo").Start();
-        for (int i = 0; i < 200; i++) UnityEngine.Player.Frame();
+        Frames(200);
         Assert.Equal(0, ShopBuys());
 
         IronSource.Agent.rewardedVideoAvailable = true;

@@ -32,9 +32,9 @@ public class GuideQuestTests : UITest
         Assert.True(guide.newMarker.activeSelf);
         GUIManager.instance.CloseWindow(WindowType.MainLobby);
         GUIManager.instance.OpenWindow(WindowType.MainLobby);
-        for (int i = 0; i < 10; i++) UnityEngine.Player.Frame();
+        Frames(10);
         Assert.False(GUIManager.instance.IsOpen(WindowType.GuideQuestPopup));
-        for (int i = 0; i < 60; i++) UnityEngine.Player.Frame();
+        Frames(60);
         Assert.True(GUIManager.instance.IsOpen(WindowType.GuideQuestPopup));
         var display = GUIManager.instance.GetWindow(WindowType.GuideQuestPopup).GetComponent<AchievementDisplay>();
         Assert.Equal("Clear a dungeon", display.achievementName.text);

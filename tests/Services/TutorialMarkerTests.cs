@@ -25,7 +25,7 @@ public class TutorialMarkerTests : UITest
         Assert.Equal(0, other.transform.childCount);
         // Taken off, the marker goes with its spawner.
         MarkerEvaluator.RemoveFrom(element);
-        for (int i = 0; i < 2; i++) UnityEngine.Player.Frame();
+        Frames(2);
         Assert.Equal(0, element.transform.childCount);
 
         // The next dungeon cleared: the list shows the element again without the marker.

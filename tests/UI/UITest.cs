@@ -33,6 +33,11 @@ public abstract class UITest : GameTest
         return new GameObject("UI Root").AddComponent<GUIManager>();
     }
 
+    protected static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) UnityEngine.Player.Frame();
+    }
+
     /// <summary>Types a line on the device and runs the frame that handles it.</summary>
     protected static void Type(string line)
     {
