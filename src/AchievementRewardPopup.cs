@@ -1,4 +1,5 @@
 using System;
+using IXMERO.UI.Achievements;
 using UnityEngine;
 
 /// <summary>
@@ -8,8 +9,7 @@ using UnityEngine;
 public class AchievementRewardPopup : MonoBehaviour
 {
 	public UILabel achievementName;
-	public RewardIcon icon;
-	public UILabel reward;
+	public RewardDisplay rewardDisplay;
 	public UIButton okButton;
 
 	public event Action OnOkButton;
@@ -22,36 +22,7 @@ public class AchievementRewardPopup : MonoBehaviour
 	public void OpenPopup(AchieveData data)
 	{
 		achievementName.text = data.achieveName;
-
-		RewardType rewardType;
-		int value, value2;
-		AchieveDataManager.GetReward(data, out rewardType, out value, out value2);
-		icon.gameObject.SetActive(rewardType != RewardType.None);
-		reward.text = string.Empty;
-		switch (rewardType)
-		{
-			case RewardType.None:
-				break;
-			case RewardType.Equipment:
-				icon.ShowIconAsEquipment(value, true, -1, true);
-				break;
-			case RewardType.Monster:
-				icon.ShowIconAsMonster(value, true, -1, value2);
-				break;
-			case RewardType.Gene:
-				icon.ShowIconAsGene(GeneDataManager.instance.GetGeneData(value), value2);
-				break;
-			case RewardType.Item:
-				icon.ShowIconAsItem(ItemManager.GetItem(value), value2);
-				break;
-			case RewardType.Gacha:
-				icon.ShowIconAsGacha(RewardType.Gacha, value, value2);
-				break;
-			default:
-				icon.ShowIconAsCost(rewardType, value);
-				reward.text = string.Format("{0}", value);
-				break;
-		}
+		rewardDisplay.Set(new Achievement(data.achieveNumber));
 		gameObject.SetActive(true);
 	}
 
