@@ -4,40 +4,15 @@ using UnityEngine;
 /// The costume window: a hero and the costume it wears, opened on a hero the lord owns or, from a shop
 /// row, on a hero from the tables (with the lord's own costume for the lord).
 /// </summary>
-public class CostumeGUI : WindowGUI
+public class CostumeGUI : PopupGUI
 {
 	[SerializeField] private UILabel uiCreatureName;
 	[SerializeField] private UILabel uiCostumeName;
-	[SerializeField] private UIButton uiCloseButton;
 
 	private CreatureData _creatureData;
 	private InventoryCreatureData _inventoryCreatureData;
 	private CostumeData _costumeData;
 	private bool _isContentsShop;
-
-	protected override void Awake()
-	{
-		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
-	}
-
-	protected override void OnDestroy()
-	{
-		if (uiCloseButton != null)
-			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
-	}
-
-	public override bool OpenWindow()
-	{
-		InputController.instance.PushPopup(OnCloseButtonPressed, false);
-		return base.OpenWindow();
-	}
-
-	public override bool CloseWindow()
-	{
-		if (InputController.instance != null)
-			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
-		return base.CloseWindow();
-	}
 
 	public void SetCreatureCostume(CreatureData creatureData, CostumeData costumeData, bool isContentsShop)
 	{
@@ -61,11 +36,5 @@ public class CostumeGUI : WindowGUI
 	{
 		uiCreatureName.text = _creatureData != null ? _creatureData.name : string.Empty;
 		uiCostumeName.text = _costumeData != null ? _costumeData.costumeName : string.Empty;
-	}
-
-	private void OnCloseButtonPressed(GameObject go)
-	{
-		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
-		CloseWindow();
 	}
 }

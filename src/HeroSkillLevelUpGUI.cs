@@ -5,13 +5,12 @@ using UnityEngine;
 /// takes. Its level-up button ("LevelUp") asks the server when GameRule.IsEnableSkillLevelUp allows, else
 /// shows why; the close button or the back key closes it.
 /// </summary>
-public class HeroSkillLevelUpGUI : WindowGUI
+public class HeroSkillLevelUpGUI : PopupGUI
 {
 	[SerializeField] private UILabel uiSkillName;
 	[SerializeField] private UILabel uiLevel;
 	[SerializeField] private UILabel uiGeneCount;
 	[SerializeField] private UIButton uiLevelUpButton;
-	[SerializeField] private UIButton uiCloseButton;
 
 	private InventoryCreatureData invenCreatureData;
 	private SkillData originalSkillData;
@@ -19,29 +18,15 @@ public class HeroSkillLevelUpGUI : WindowGUI
 
 	protected override void Awake()
 	{
+		base.Awake();
 		UIEventListener.Get(uiLevelUpButton.gameObject).onClick += OnLevelUpButtonPressed;
-		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
 	}
 
 	protected override void OnDestroy()
 	{
 		if (uiLevelUpButton != null)
 			UIEventListener.Get(uiLevelUpButton.gameObject).onClick -= OnLevelUpButtonPressed;
-		if (uiCloseButton != null)
-			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
-	}
-
-	public override bool OpenWindow()
-	{
-		InputController.instance.PushPopup(OnCloseButtonPressed, false);
-		return base.OpenWindow();
-	}
-
-	public override bool CloseWindow()
-	{
-		if (InputController.instance != null)
-			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
-		return base.CloseWindow();
+		base.OnDestroy();
 	}
 
 	/// <summary>
@@ -78,12 +63,6 @@ public class HeroSkillLevelUpGUI : WindowGUI
 
 		SoundManager.PlayTouchSound(UITouchSoundType.ButtonOK);
 		NetworkManager.instance.SendSkillLevelupCreature(GameRule.GetCreatureID(invenCreatureData.dataId, 1), originalSkillData.skillId);
-		CloseWindow();
-	}
-
-	private void OnCloseButtonPressed(GameObject go)
-	{
-		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
 		CloseWindow();
 	}
 }

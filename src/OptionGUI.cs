@@ -4,12 +4,11 @@ using UnityEngine;
 /// The option window (WindowType.Option): its tab pages, one shown at a time, chosen by their tab buttons
 /// (in the pages' order) or by the tab it is opened on.
 /// </summary>
-public class OptionGUI : WindowGUI
+public class OptionGUI : PopupGUI
 {
 	[SerializeField] private UILabel uiTitle;
 	[SerializeField] private OptionSubTabPage[] uiTabPages;
 	[SerializeField] private GameObject[] uiTabButtons;
-	[SerializeField] private UIButton uiCloseButton;
 
 	public OptionTabPageType currentTab = OptionTabPageType.General;
 
@@ -19,7 +18,7 @@ public class OptionGUI : WindowGUI
 
 		foreach (GameObject tabButton in uiTabButtons)
 			UIEventListener.Get(tabButton).onClick += OnTabButtonPressed;
-		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
+		base.Awake();
 	}
 
 	protected override void OnDestroy()
@@ -29,8 +28,7 @@ public class OptionGUI : WindowGUI
 			if (tabButton != null)
 				UIEventListener.Get(tabButton).onClick -= OnTabButtonPressed;
 		}
-		if (uiCloseButton != null)
-			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
+		base.OnDestroy();
 	}
 
 	public bool OpenWindow(OptionTabPageType tab)
@@ -42,17 +40,8 @@ public class OptionGUI : WindowGUI
 	public override bool OpenWindow()
 	{
 		bool opened = base.OpenWindow();
-		if (opened)
-			InputController.instance.PushPopup(OnCloseButtonPressed, false);
 		ShowTab(currentTab);
 		return opened;
-	}
-
-	public override bool CloseWindow()
-	{
-		if (InputController.instance != null)
-			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
-		return base.CloseWindow();
 	}
 
 	private void ShowTab(OptionTabPageType tab)
@@ -75,11 +64,5 @@ public class OptionGUI : WindowGUI
 
 		SoundManager.PlayTouchSound(UITouchSoundType.ButtonOK);
 		ShowTab(uiTabPages[index].tabPageType);
-	}
-
-	private void OnCloseButtonPressed(GameObject go)
-	{
-		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
-		CloseWindow();
 	}
 }

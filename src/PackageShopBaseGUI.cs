@@ -7,23 +7,20 @@ using UnityEngine;
 /// fills them at each opening and after each purchase (RefreshPackageProductInfo). The close button or the
 /// back key closes it.
 /// </summary>
-public class PackageShopBaseGUI : WindowGUI
+public class PackageShopBaseGUI : PopupGUI
 {
-	[SerializeField] private UIButton uiCloseButton;
-
 	protected List<PackageProductData> _packageProductDatas;
 	protected PackageSaleData _packageSaleData;
 
 	protected override void Awake()
 	{
-		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
+		base.Awake();
 		EventGenerator.instance.OnShopBuyComplete += OnShopBuyComplete;
 	}
 
 	protected override void OnDestroy()
 	{
-		if (uiCloseButton != null)
-			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
+		base.OnDestroy();
 		if (EventGenerator.instance != null)
 			EventGenerator.instance.OnShopBuyComplete -= OnShopBuyComplete;
 	}
@@ -39,15 +36,7 @@ public class PackageShopBaseGUI : WindowGUI
 	{
 		LoadPackageSaleData();
 		RefreshPackageProductInfo();
-		InputController.instance.PushPopup(OnCloseButtonPressed, false);
 		return base.OpenWindow();
-	}
-
-	public override bool CloseWindow()
-	{
-		if (InputController.instance != null)
-			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
-		return base.CloseWindow();
 	}
 
 	private void LoadPackageSaleData()
@@ -70,11 +59,5 @@ public class PackageShopBaseGUI : WindowGUI
 		{
 			RefreshPackageProductInfo();
 		}
-	}
-
-	private void OnCloseButtonPressed(GameObject go)
-	{
-		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
-		CloseWindow();
 	}
 }

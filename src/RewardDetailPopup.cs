@@ -4,38 +4,13 @@ using UnityEngine;
 /// The details of what a shop product gives: its name and description. UpdateDisplay fills it and opens
 /// it; the close button or the back key closes it.
 /// </summary>
-public class RewardDetailPopup : WindowGUI
+public class RewardDetailPopup : PopupGUI
 {
 	[SerializeField] private UILabel uiTitle;
 	[SerializeField] private UILabel uiDesc;
-	[SerializeField] private UIButton uiCloseButton;
 
 	private RewardType _rewardType = RewardType.None;
 	private int _shopId = -1;
-
-	protected override void Awake()
-	{
-		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
-	}
-
-	protected override void OnDestroy()
-	{
-		if (uiCloseButton != null)
-			UIEventListener.Get(uiCloseButton.gameObject).onClick -= OnCloseButtonPressed;
-	}
-
-	public override bool OpenWindow()
-	{
-		InputController.instance.PushPopup(OnCloseButtonPressed, false);
-		return base.OpenWindow();
-	}
-
-	public override bool CloseWindow()
-	{
-		if (InputController.instance != null)
-			InputController.instance.RemoveAtPopupAction(OnCloseButtonPressed);
-		return base.CloseWindow();
-	}
 
 	public void UpdateDisplay(RewardType rewardType, int shopId)
 	{
@@ -55,11 +30,5 @@ public class RewardDetailPopup : WindowGUI
 			uiDesc.text = contentsData != null ? contentsData.desc : string.Empty;
 		}
 		OpenWindow();
-	}
-
-	private void OnCloseButtonPressed(GameObject go)
-	{
-		SoundManager.PlayTouchSound(UITouchSoundType.ButtonCancel);
-		CloseWindow();
 	}
 }
