@@ -31,7 +31,22 @@ public class PurchaseRestorationGUI : WindowGUI
 	{
 		uiTitle.text = StringTableManager.GetString(UIText.OptionRestorationConsume);
 		ShowState();
-		return base.OpenWindow();
+		if (!base.OpenWindow())
+			return false;
+		InputController.instance.PushPopup(OnBackKey, false);
+		return true;
+	}
+
+	public override bool CloseWindow()
+	{
+		if (InputController.instance != null)
+			InputController.instance.RemoveAtPopupAction(OnBackKey);
+		return base.CloseWindow();
+	}
+
+	private void OnBackKey(GameObject go)
+	{
+		CloseWindow();
 	}
 
 	private void OnPurchaseRestorationEvent(PurchaseRestorationEvent restorationEvent)

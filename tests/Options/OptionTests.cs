@@ -199,7 +199,7 @@ public class OptionTests : NetworkTest
     }
 
     [Fact]
-    public void RestorePurchasesFindsNothingBoughtWithTheShippedProducts()
+    public void RestorePurchasesFindsNothingBoughtWithTheShippedProductsAndTheBackKeyClosesTheBox()
     {
         CopyShipped("datatable");
         StartNetwork();
@@ -209,5 +209,10 @@ public class OptionTests : NetworkTest
 
         Assert.True(RunUntil(() => Touchscreen.Describe().Contains("label: NotFoundPurchased")));
         Assert.Equal(RestorationPurchaseType.None, InAppPurchaseManager.instance.restorationPurchaseType);
+
+        Type("!back");
+        UnityEngine.Player.Frame();
+        Assert.False(GUIManager.instance.IsOpen(WindowType.PurchaseRestoration));
+        Assert.True(GUIManager.instance.IsOpen(WindowType.Option));
     }
 }
