@@ -60,6 +60,7 @@ public class ShopPromotionListItem : MonoBehaviour
 	{
 		// Data comes from shopID, so InitFillUpData must have run before a click.
 		ShopData data = ShopDataManager.GetData(shopID);
+		ShopManager.instance.SetPotionCountData(1, data.gamecashPrice, data.gamecashPrice);
 
         if (ShopManager.instance.IsEnablePurchasePrice(data) == false)
             return;

@@ -107,20 +107,33 @@ public class ShopScreenTests : NetworkTest
     }
 
     [Fact]
-    public void APromotionBuysItsItemAndShowsTheCompletionOnTheReply()
+    public void APromotionBuysOneAfterThePickerChoseTwoAndShowsTheCompletionOnTheReply()
     {
-        WriteTable("shopdata", new[] { new { _shopId = 0x380002, _category = 7, _gamecashPrice = 20, _cashPrice = 3, _purchaselimittype = 255, _name = "Weekend chest" } });
-        Reply("SHOP_BUY", "{ \"shop_code\": \"380002\", \"lord_info\": { \"cash_jewelry\": 5 } }");
+        WriteTable("shopdata", new object[] {
+            new { _shopId = 0x200101, _category = 11, _itemCategory = 18, _itemId = 0x10001, _count = 10, _coinPrice = 50,
+                _purchaselimittype = 1, _purchasecountperlimit = 3, _name = "Aria genes" },
+            new { _shopId = 0x380002, _category = 7, _gamecashPrice = 20, _cashPrice = 3, _purchaselimittype = 255, _name = "Weekend chest" } });
+        Reply("SHOP_BUY", "{ \"shop_code\": \"200101\", \"lord_info\": { \"coin\": 0 } }");
         StartLobby();
-        LordUserManager.instance.lordUser.cashJewelry = 25;
-        var row = CreateRow<ShopPromotionListItem>("ShopPromotionListItem");
-        row.InitFillUpData(ShopDataManager.GetData(0x380002));
+        LordUserManager.instance.lordUser.coin = 100;
+        LordUserManager.instance.lordUser.cashJewelry = 45;
+        GeneDataManager.instance.UpdateGene(new GeneInfo { gene_code = "10001", gene_count = 3 });
+        CreateRow<ShopCoinListItem>("ShopCoinListItem").SetShopData(ShopDataManager.GetData(0x200101));
+        Type("Select");
+        Type("Plus");
+        Type("OK");
+        Assert.True(RunUntil(() => Touchscreen.Describe().Contains("You bought Aria genes.")));
+        Type("OK");
 
+        Reply("SHOP_BUY", "{ \"shop_code\": \"380002\", \"lord_info\": { \"cash_jewelry\": 5 } }");
+        CreateRow<ShopPromotionListItem>("ShopPromotionListItem").InitFillUpData(ShopDataManager.GetData(0x380002));
         Type("Buy");
-        Assert.Empty(server.ReceivedPackets());
+        Assert.Single(server.ReceivedPackets());
         Type("OK");
         Assert.True(RunUntil(() => Touchscreen.Describe().Contains("You bought Weekend chest.")));
-        Assert.Equal("380002", server.ReceivedPackets().Single()["shop_code"].ToString());
+        var sent = server.ReceivedPackets().Last();
+        Assert.Equal("380002", sent["shop_code"].ToString());
+        Assert.Equal(1, (int)sent["buy_count"]);
         Assert.Equal(5, LordUserManager.instance.lordUser.cash);
     }
 
