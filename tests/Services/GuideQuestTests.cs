@@ -2,7 +2,7 @@ using IXMERO.UI.Achievements;
 using IXMERO.UI.GuideQuest;
 using Xunit;
 
-public class GuideQuestTests : UITest
+public class GuideQuestTests : NetworkTest
 {
     [Fact]
     public void TheLobbysGuideQuestShowsItsStepAndOpensItsPopupWhenRewardable()
@@ -47,7 +47,7 @@ public class GuideQuestTests : UITest
         WriteTable("achievedata", new[] { new { _achieveNumber = 0x600101, _achieveTap = 6, _achieveOrder = 1, _achieveCondition = 1, _achieveName = "Go", _place = (int)place } });
         AchievementManager.instance.AddAchievement(AchievementType.Hidden, new Achievement(0x600101));
         DungeonManager.instance.AddDungeonClear(new ClearStageInfo(unlockDungeon));
-        StartGUI();
+        StartNetwork();
         GUIManager.instance.OpenWindow(WindowType.MainLobby);
         Type("GuideQuestButton");
         Type("RewardButton");
@@ -77,18 +77,18 @@ public class GuideQuestTests : UITest
     }
 
     [Fact]
-    public void ThePVPMenuShowsTheLordsRankPointsAndAttackTeamAndGoesBackToTheLobby()
+    public void ThePVPMenuAsksForTheLordsRankAndShowsItWithHisPointsAndAttackTeamAndGoesBackToTheLobby()
     {
         WriteTable("creaturedata", new[] { new { _creatureId = 0x1231, _name = "Rook" }, new { _creatureId = 0x1232, _name = "Bishop" } });
         InventoryCreatureManager.instance.AddItem(new InventoryCreatureData(new CreatureInfo { crs_idx = 7, crs_code = "1231" }));
         InventoryCreatureManager.instance.AddItem(new InventoryCreatureData(new CreatureInfo { crs_idx = 8, crs_code = "1232" }));
         PVPManager.instance.SetMyPVPTeam(new long[] { 8, 7, -1, -1 });
-        PVPManager.instance.SetMyRankInfoWithPVPStaminaInfo(new Result_GET_MY_RANKING_INFO_PVP { my_rank = 12, pvp_point = 340 });
+        Reply("GET_MY_RANKING_INFO_PVP", "{ \"my_rank\": 11, \"pvp_point\": 340 }");
 
         MoveTo(AchievementToMenuType.PVPMenu, 0x102040, WindowType.PVP);
 
+        Assert.True(RunUntil(() => Touchscreen.Describe().Contains("label: Rank 12")));
         var screen = Touchscreen.Describe();
-        Assert.Contains("label: Rank 12", screen);
         Assert.Contains("label: Honour 340", screen);
         Assert.Contains("label: Bishop\nRook", screen);
         BackToTheLobby(WindowType.PVP);
