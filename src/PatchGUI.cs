@@ -43,7 +43,7 @@ public class PatchGUI : WindowGUI
 	{
 		MessageBoxData data = new MessageBoxData();
 		MessageBoxShowType buttonType = resultHandler != null ? MessageBoxShowType.OK_CANCEL : MessageBoxShowType.OK;
-		data.SetMessageBoxData(errorLevel.ToString(), resultHandler, buttonType, null, null);
+		data.SetMessageBoxData(StringTableDefineManager.GetString(errorLevel), resultHandler, buttonType, null, null);
 		MessageBoxManager.instance.RequestOpen(ref data);
 	}
 

@@ -23,7 +23,7 @@ public class StringTableDefineManager
 		get { return table.rows; }
 	}
 
-	public static string GetString(ClientMessageDefine key)
+	public static string GetString(Enum key)
 	{
 		string text;
 		if (instance.Rows.TryGetValue(StringTableManager.KeyOf(key), out text))

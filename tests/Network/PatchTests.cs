@@ -43,12 +43,12 @@ public class PatchTests : NetworkTest
 
         Assert.True(Shows("label: You are not on Wi-Fi."));
         Type("OK");
-        Assert.True(Shows("label: FILE_DOWNLOAD_ERROR"));
+        Assert.True(Shows("label: A file could not be downloaded. Try again?"));
         Assert.Contains("button: Cancel", Touchscreen.Describe());
 
         Launcher.Instance.failWith = ERRORLEVEL.LOCAL_DATA_ERROR;
         Type("OK");
-        Assert.True(Shows("label: LOCAL_DATA_ERROR"));
+        Assert.True(Shows("label: The game's data on this device is damaged."));
 
         Directory.CreateDirectory(Path.Combine(savePath, "Resources"));
         File.WriteAllText(Path.Combine(savePath, "Resources", "NPatchLog.txt"), "log");
