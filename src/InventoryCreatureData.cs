@@ -29,27 +29,7 @@ public partial class InventoryCreatureData : InventoryDataBase
 	private InventoryCostumeData _costume = null;
 	private readonly List<InventoryCostumeData> _retentionCostumes = new List<InventoryCostumeData>();
 	private readonly List<InventorySoulGearData> _retentionSoulGears = new List<InventorySoulGearData>();
-	private readonly float[] _stats = new float[(int)StatIndex.Count];
-
-	/// <summary>
-	/// The creature's stats in the order of the creature table's stat columns.
-	/// </summary>
-	public enum StatIndex
-	{
-		HP,
-		MP,
-		MPRegen,
-		AP,
-		MovePoint,
-		DR,
-		CR,
-		DGR,
-		HR,
-		CAR,
-		CADR,
-		Mastery,
-		Count
-	}
+	private readonly float[] _stats = new float[(int)HeroStatType.Count];
 
 	public InventoryCreatureData()
 	{
@@ -109,15 +89,15 @@ public partial class InventoryCreatureData : InventoryDataBase
 
 	public InventoryCostumeData costume { get { return _costume; } }
 
-	public int maxHp { get { return (int)_stats[(int)StatIndex.HP]; } }
-	public int maxMp { get { return (int)_stats[(int)StatIndex.MP]; } }
-	public float attackPoint { get { return _stats[(int)StatIndex.AP]; } }
-	public float defenseRate { get { return _stats[(int)StatIndex.DR]; } }
+	public int maxHp { get { return (int)_stats[(int)HeroStatType.HP]; } }
+	public int maxMp { get { return (int)_stats[(int)HeroStatType.MP]; } }
+	public float attackPoint { get { return _stats[(int)HeroStatType.AP]; } }
+	public float defenseRate { get { return _stats[(int)HeroStatType.DR]; } }
 
 	public List<float> GetStatList()
 	{
 		List<float> list = new List<float>();
-		for (int i = 0; i < (int)StatIndex.Count; ++i)
+		for (int i = 0; i < (int)HeroStatType.Count; ++i)
 			list.Add(_stats[i]);
 		return list;
 	}
@@ -370,34 +350,34 @@ public partial class InventoryCreatureData : InventoryDataBase
 			return;
 
 		int growth = Math.Max(_level - 1, 0);
-		_stats[(int)StatIndex.HP] = creature.baseHp + creature.hpf * growth;
-		_stats[(int)StatIndex.MP] = creature.baseMp + creature.mpf * growth;
-		_stats[(int)StatIndex.MPRegen] = creature.baseMpRegen + creature.mprf * growth;
-		_stats[(int)StatIndex.AP] = creature.baseAttackPoint + creature.apf * growth;
-		_stats[(int)StatIndex.MovePoint] = creature.movePoint;
-		_stats[(int)StatIndex.DR] = creature.baseDr + creature.drf * growth;
-		_stats[(int)StatIndex.CR] = creature.baseCr + creature.crf * growth;
-		_stats[(int)StatIndex.DGR] = creature.baseDgr + creature.dgrf * growth;
-		_stats[(int)StatIndex.HR] = creature.baseHr + creature.hrf * growth;
-		_stats[(int)StatIndex.CAR] = creature.baseCar + creature.carf * growth;
-		_stats[(int)StatIndex.CADR] = creature.baseCadr + creature.cadrf * growth;
-		_stats[(int)StatIndex.Mastery] = creature.mastery;
+		_stats[(int)HeroStatType.HP] = creature.baseHp + creature.hpf * growth;
+		_stats[(int)HeroStatType.MP] = creature.baseMp + creature.mpf * growth;
+		_stats[(int)HeroStatType.MPRegen] = creature.baseMpRegen + creature.mprf * growth;
+		_stats[(int)HeroStatType.AP] = creature.baseAttackPoint + creature.apf * growth;
+		_stats[(int)HeroStatType.MovePoint] = creature.movePoint;
+		_stats[(int)HeroStatType.DR] = creature.baseDr + creature.drf * growth;
+		_stats[(int)HeroStatType.CR] = creature.baseCr + creature.crf * growth;
+		_stats[(int)HeroStatType.DGR] = creature.baseDgr + creature.dgrf * growth;
+		_stats[(int)HeroStatType.HR] = creature.baseHr + creature.hrf * growth;
+		_stats[(int)HeroStatType.CAR] = creature.baseCar + creature.carf * growth;
+		_stats[(int)HeroStatType.CADR] = creature.baseCadr + creature.cadrf * growth;
+		_stats[(int)HeroStatType.Mastery] = creature.mastery;
 
 		CostumeData costumeData = _costume != null ? _costume.data : null;
 		if (costumeData != null)
 		{
-			_stats[(int)StatIndex.HP] += costumeData.costumeHp;
-			_stats[(int)StatIndex.MP] += costumeData.costumeMp;
-			_stats[(int)StatIndex.MPRegen] += costumeData.costumeMpRegen;
-			_stats[(int)StatIndex.AP] += costumeData.costumeAttack;
-			_stats[(int)StatIndex.MovePoint] += costumeData.costumeMovePoint;
-			_stats[(int)StatIndex.DR] += costumeData.costumeDr;
-			_stats[(int)StatIndex.CR] += costumeData.costumeCr;
-			_stats[(int)StatIndex.DGR] += costumeData.costumeDgr;
-			_stats[(int)StatIndex.HR] += costumeData.costumeHr;
-			_stats[(int)StatIndex.CAR] += costumeData.costumeCar;
-			_stats[(int)StatIndex.CADR] += costumeData.costumeCadr;
-			_stats[(int)StatIndex.Mastery] += costumeData.costumeMastery;
+			_stats[(int)HeroStatType.HP] += costumeData.costumeHp;
+			_stats[(int)HeroStatType.MP] += costumeData.costumeMp;
+			_stats[(int)HeroStatType.MPRegen] += costumeData.costumeMpRegen;
+			_stats[(int)HeroStatType.AP] += costumeData.costumeAttack;
+			_stats[(int)HeroStatType.MovePoint] += costumeData.costumeMovePoint;
+			_stats[(int)HeroStatType.DR] += costumeData.costumeDr;
+			_stats[(int)HeroStatType.CR] += costumeData.costumeCr;
+			_stats[(int)HeroStatType.DGR] += costumeData.costumeDgr;
+			_stats[(int)HeroStatType.HR] += costumeData.costumeHr;
+			_stats[(int)HeroStatType.CAR] += costumeData.costumeCar;
+			_stats[(int)HeroStatType.CADR] += costumeData.costumeCadr;
+			_stats[(int)HeroStatType.Mastery] += costumeData.costumeMastery;
 		}
 
 		if (!InventoryCreatureManager.instance.updateDynamicPotentialData)
@@ -412,12 +392,12 @@ public partial class InventoryCreatureData : InventoryDataBase
 
 			switch ((PotentialType)table.potentialtype)
 			{
-				case PotentialType.HPConstUp: _stats[(int)StatIndex.HP] += table.value; break;
-				case PotentialType.MPConstUp: _stats[(int)StatIndex.MP] += table.value; break;
-				case PotentialType.APConstUp: _stats[(int)StatIndex.AP] += table.value; break;
-				case PotentialType.DGRConstUp: _stats[(int)StatIndex.DGR] += table.value; break;
-				case PotentialType.DRConstUp: _stats[(int)StatIndex.DR] += table.value; break;
-				case PotentialType.CRConstUp: _stats[(int)StatIndex.CR] += table.value; break;
+				case PotentialType.HPConstUp: _stats[(int)HeroStatType.HP] += table.value; break;
+				case PotentialType.MPConstUp: _stats[(int)HeroStatType.MP] += table.value; break;
+				case PotentialType.APConstUp: _stats[(int)HeroStatType.AP] += table.value; break;
+				case PotentialType.DGRConstUp: _stats[(int)HeroStatType.DGR] += table.value; break;
+				case PotentialType.DRConstUp: _stats[(int)HeroStatType.DR] += table.value; break;
+				case PotentialType.CRConstUp: _stats[(int)HeroStatType.CR] += table.value; break;
 			}
 		}
 
@@ -429,12 +409,12 @@ public partial class InventoryCreatureData : InventoryDataBase
 
 			switch ((PotentialType)table.potentialtype)
 			{
-				case PotentialType.HPRateUp: _stats[(int)StatIndex.HP] *= 1f + table.value; break;
-				case PotentialType.MPRateUp: _stats[(int)StatIndex.MP] *= 1f + table.value; break;
-				case PotentialType.APRateUp: _stats[(int)StatIndex.AP] *= 1f + table.value; break;
-				case PotentialType.DGRRateUp: _stats[(int)StatIndex.DGR] *= 1f + table.value; break;
-				case PotentialType.DRRateUp: _stats[(int)StatIndex.DR] *= 1f + table.value; break;
-				case PotentialType.CRRateUp: _stats[(int)StatIndex.CR] *= 1f + table.value; break;
+				case PotentialType.HPRateUp: _stats[(int)HeroStatType.HP] *= 1f + table.value; break;
+				case PotentialType.MPRateUp: _stats[(int)HeroStatType.MP] *= 1f + table.value; break;
+				case PotentialType.APRateUp: _stats[(int)HeroStatType.AP] *= 1f + table.value; break;
+				case PotentialType.DGRRateUp: _stats[(int)HeroStatType.DGR] *= 1f + table.value; break;
+				case PotentialType.DRRateUp: _stats[(int)HeroStatType.DR] *= 1f + table.value; break;
+				case PotentialType.CRRateUp: _stats[(int)HeroStatType.CR] *= 1f + table.value; break;
 			}
 		}
 	}

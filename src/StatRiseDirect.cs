@@ -49,7 +49,7 @@ public class StatRiseDirect : MonoBehaviour
 }
 
 /// <summary>
-/// A hero's stats in the order of its stat list (InventoryCreatureData.GetStatList).
+/// A hero's stats in the order of its stat list (InventoryCreatureData.GetStatList), and their count.
 /// </summary>
 public enum HeroStatType
 {
@@ -65,4 +65,5 @@ public enum HeroStatType
 	CAR,
 	CADR,
 	Mastery,
+	Count
 }
