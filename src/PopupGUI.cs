@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A window its close button (uiCloseButton) or the back key closes.
+/// A window its close button (uiCloseButton, where it has one) or the back key closes.
 /// </summary>
 public class PopupGUI : WindowGUI
 {
@@ -9,7 +9,8 @@ public class PopupGUI : WindowGUI
 
 	protected override void Awake()
 	{
-		UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
+		if (uiCloseButton != null)
+			UIEventListener.Get(uiCloseButton.gameObject).onClick += OnCloseButtonPressed;
 	}
 
 	protected override void OnDestroy()

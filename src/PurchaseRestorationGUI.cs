@@ -3,9 +3,9 @@ using UnityEngine;
 /// <summary>
 /// The restoration of real-money purchases bought and not yet granted: it tells how the restoration
 /// stands (PurchaseRestorationEvent). When purchases were found, OK sends them to the server one by one
-/// (InAppPurchaseManager.NextRestoration); otherwise OK closes it.
+/// (InAppPurchaseManager.NextRestoration); otherwise OK closes it. The back key closes it.
 /// </summary>
-public class PurchaseRestorationGUI : WindowGUI
+public class PurchaseRestorationGUI : PopupGUI
 {
 	[SerializeField] private UILabel uiTitle;
 	[SerializeField] private UILabel uiMessage;
@@ -15,12 +15,14 @@ public class PurchaseRestorationGUI : WindowGUI
 
 	protected override void Awake()
 	{
+		base.Awake();
 		UIEventListener.Get(uiOKButton.gameObject).onClick += OnOKButtonPressed;
 		EventGenerator.instance.OnPurchaseRestorationEvent += OnPurchaseRestorationEvent;
 	}
 
 	protected override void OnDestroy()
 	{
+		base.OnDestroy();
 		if (uiOKButton != null)
 			UIEventListener.Get(uiOKButton.gameObject).onClick -= OnOKButtonPressed;
 		if (EventGenerator.instance != null)
@@ -31,22 +33,7 @@ public class PurchaseRestorationGUI : WindowGUI
 	{
 		uiTitle.text = StringTableManager.GetString(UIText.OptionRestorationConsume);
 		ShowState();
-		if (!base.OpenWindow())
-			return false;
-		InputController.instance.PushPopup(OnBackKey, false);
-		return true;
-	}
-
-	public override bool CloseWindow()
-	{
-		if (InputController.instance != null)
-			InputController.instance.RemoveAtPopupAction(OnBackKey);
-		return base.CloseWindow();
-	}
-
-	private void OnBackKey(GameObject go)
-	{
-		CloseWindow();
+		return base.OpenWindow();
 	}
 
 	private void OnPurchaseRestorationEvent(PurchaseRestorationEvent restorationEvent)
