@@ -211,8 +211,8 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 		string empty = string.Empty;
 		try
 		{
-			// Any missing field or parse error lands in the empty catch, so a malformed result is
-			// dropped silently.
+			// Any missing field or parse error lands in the catch, so a malformed result is
+			// dropped; a pending score load still releases the queue head there.
 			int asInt = npResult.resultJson["errorCode"].AsInt;
 			empty = (string)npResult.resultJson["errorText"];
 			if (npResult.requestTag == NPA.NPRequestTypeTag.NPRequestTypeGameServiceScreen)
@@ -227,6 +227,14 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 				if (asInt == 0)
 				{
 					this.isConnected = true;
+					try
+					{
+						int attendanceTotalCount = LordUserManager.instance.lordUser.attendanceTotalCount;
+						PlayServiceManager.instance.SubmitLeaderBoardScore(PlayServiceDefines.LeaderboardType.AttendanceCount, (long)attendanceTotalCount, false);
+					}
+					catch (Exception)
+					{
+					}
 				}
 				this.pendingConnect = false;
 			}
@@ -263,6 +271,10 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 		}
 		catch (Exception)
 		{
+			if (npResult != null && npResult.requestTag == NPA.NPRequestTypeTag.LoadCurrentPlayerScore)
+			{
+				this.PopLeaderboardRequest();
+			}
 		}
 	}
 }
