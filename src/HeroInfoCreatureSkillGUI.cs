@@ -335,8 +335,9 @@ public class HeroInfoCreatureSkillGUI : WindowGUI
 									widgetPrefabsGUI.creatureSkillIconPrefab.transform );
 
 			Vector3 v = Vector3.zero;
-			// Each icon sits gapPosition.y lower than the one before. With the default (140, 0)
-			// every offset is 0, and x is never used.
+			// Each icon sits gapPosition.x to the right of and gapPosition.y lower than the one
+			// before.
+			v.x = this.gapPosition.x * i;
 			v.y = -this.gapPosition.y * i;
 
 			uiSkillIcons[i].transform.localPosition = v;

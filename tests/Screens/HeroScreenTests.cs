@@ -55,6 +55,7 @@ public class HeroScreenTests : UITest
 
         var icons = screen.GetComponentsInChildren<CreatureSkillIcon>(false);
         Assert.Equal(new[] { "Slash", "Guard", "Storm", "Calm" }, icons.Select(i => i.curSkillData.skillName));
+        Assert.Equal(4, icons.Select(i => i.transform.localPosition).Distinct().Count());
         Assert.Equal("Rook the Great", Text(screen, "uiCasterName"));
         Assert.Equal("Hits one foe.", Text(screen, "uiSkillDesc"));
         Assert.Equal("Lv.1", Text(screen, "uiSkillLevel"));
