@@ -26,6 +26,7 @@ namespace IXMERO.Banner
     {
         private Queue<BannerDescription> pending = new Queue<BannerDescription>();
         private static BannerManager instance = null;
+        private Coroutine waitRoutine = null;
 
         void Awake()
         {
@@ -52,8 +53,12 @@ namespace IXMERO.Banner
                 return;
             }
 
-            // StopCoroutine with a new enumerator does not match the running Wait coroutine.
-            StopCoroutine(Wait());
+            // Stop the running Wait coroutine through its stored handle.
+            if (waitRoutine != null)
+            {
+                StopCoroutine(waitRoutine);
+                waitRoutine = null;
+            }
 
             BannerGUI banner = GUIManager.instance.CreateGUI<BannerGUI>(WindowType.Banner, GUIManager.instance.uiAnchor.transform);
             banner.OpenWindow();
@@ -63,8 +68,11 @@ namespace IXMERO.Banner
 
         private void ResetWait()
         {
-            StopCoroutine(Wait());
-            StartCoroutine(Wait());
+            if (waitRoutine != null)
+            {
+                StopCoroutine(waitRoutine);
+            }
+            waitRoutine = StartCoroutine(Wait());
         }
 
         /// <summary>
@@ -74,6 +82,7 @@ namespace IXMERO.Banner
         IEnumerator Wait()
         {
             yield return new WaitForSeconds(1f);
+            waitRoutine = null;
             RequestInternal(pending.Dequeue());
         }
 
