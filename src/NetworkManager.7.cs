@@ -355,12 +355,15 @@ public partial class NetworkManager : MonoBehaviour, NPA.INPListenerType, NPA.IN
                         EventGenerator.instance.UpdateEquipGoodsGet(EquipGoodsGetType.Gacha, equipmentDatas[i].instanceId, data.shopId);
                 }
 
-                foreach (var equip_book in result.equip_books)
+                if (result.equip_books != null)
                 {
-                    EquipmentDictionaryManager.instance.AddEquipmentDataID(equip_book.equip_code, equip_book.book_idx);
-                }
+                    foreach (var equip_book in result.equip_books)
+                    {
+                        EquipmentDictionaryManager.instance.AddEquipmentDataID(equip_book.equip_code, equip_book.book_idx);
+                    }
 
-                EquipmentDictionaryManager.instance.SaveEquipmentDictionary();
+                    EquipmentDictionaryManager.instance.SaveEquipmentDictionary();
+                }
 
                 for (int i = 0; i < result.items.Count; i++)
                 {

@@ -54,6 +54,18 @@ public class MailTests : NetworkTest
     }
 
     [Fact]
+    public void ReadingAGachaMailWhoseReplyAddsNoBookEntriesTakesTheMailOut()
+    {
+        var network = StartLobby();
+        var box = FetchMails(network, "{ \"mail_idx\": 30, \"m_kind\": 1, \"item_type\": 19, \"param\": [ \"0\" ] }");
+        Reply("READ_MAIL", "{ \"recv_mail\": { \"mail_idx\": 30, \"m_kind\": 1, \"item_type\": 19 }, \"equipments\": [], \"items\": [] }");
+
+        network.SendReadMail(30);
+
+        Assert.True(RunUntil(() => box.mailContainer.Count == 0));
+    }
+
+    [Fact]
     public void AnExpiredMailIsTakenOutOfTheBoxWhenItsReadFails()
     {
         var network = StartLobby();
