@@ -18,7 +18,6 @@ public class GameApp : MonoBehaviour
 		Title,
 		Lobby,
 		Dungeon,
-		Main,
 		TITLE = Title,
 		StartScene = Title,
 		Login = Lobby,

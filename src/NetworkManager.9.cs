@@ -782,9 +782,6 @@ public partial class NetworkManager : MonoBehaviour, INPListener
 		{
 			AlarmManager.instance.AlarmServerMessage(resultPacket.CMD, resultPacket);
 			
-			if (GameSceneType.Main == GameApp.instance.gameSceneType)
-				networkContentHelper.ProcessLogin();
-
 			if (whenLogin)
 				networkContentHelper.ProcessLogin();
 			return;
