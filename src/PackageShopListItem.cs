@@ -120,6 +120,7 @@ public class PackageShopListItem : MonoBehaviour
             if (Global.IsValidValue(shopPackageData.name))
             {
                 uiPackageName.text = shopPackageData.name;
+                uiPackageName.gameObject.SetActive(true);
             }
             else
             {
@@ -227,6 +228,7 @@ public class PackageShopListItem : MonoBehaviour
             if (uiTargetNameLabels != null && itemIndex < uiTargetNameLabels.Length && uiTargetNameLabels[itemIndex] != null)
             {
                 uiTargetNameLabels[itemIndex].text = countPair.Key.name;
+                uiTargetNameLabels[itemIndex].gameObject.SetActive(true);
             }
 
             if (uiTargetCountLabels != null && itemIndex < uiTargetCountLabels.Length && uiTargetCountLabels[itemIndex] != null)
@@ -235,6 +237,7 @@ public class PackageShopListItem : MonoBehaviour
                 // 12.
                 uiTargetCountLabels[itemIndex].text = string.Format(StringTableManager.GetString(UIText.StatInteger),
                                                                             (countPair.Value.itemCount + countPair.Value.bonusCount));
+                uiTargetCountLabels[itemIndex].gameObject.SetActive(true);
             }
 
             ++itemIndex;
@@ -260,8 +263,9 @@ public class PackageShopListItem : MonoBehaviour
             if (isDetailButtonUse)
             {
                 uiDetailButton.gameObject.SetActive(true);
-                // SetItemData can run repeatedly on the same slot; each call with a soul gear item
-                // adds the handler again, so it may fire more than once per click.
+                // SetItemData can run repeatedly on the same slot; the handler is removed before
+                // being added so it fires once per click.
+                UIEventListener.Get(uiDetailButton.gameObject).onClick -= OnSoulGearDetailButtonPressed;
                 UIEventListener.Get(uiDetailButton.gameObject).onClick += OnSoulGearDetailButtonPressed;
             }
             else
@@ -274,8 +278,8 @@ public class PackageShopListItem : MonoBehaviour
         //남는 셀들 Off시키기.
         if (uiTargetNameLabels != null)
         {
-            // Only labels from itemIndex on are hidden; labels before it are never reactivated
-            // here, so a slot hidden by an earlier, shorter package stays hidden.
+            // Only labels from itemIndex on are hidden; labels before it are reactivated in the
+            // item loop above.
             for (int i = itemIndex; i < uiTargetNameLabels.Length; ++i)
             {
                 if (uiTargetNameLabels[i] != null)

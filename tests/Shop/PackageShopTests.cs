@@ -11,6 +11,8 @@ public class PackageShopTests : NetworkTest
         WriteTable("shopdata", new object[] {
             new { _shopId = 0x300001, _category = 7, _packageId = 1, _packageGroupid = 7, _cashPrice = 5, _purchaselimittype = 1, _purchasecountperlimit = 1, _name = "Starter" },
             new { _shopId = 0x300002, _category = 7, _packageId = 2, _packageGroupid = 7, _cashPrice = 10, _purchaselimittype = 255, _name = "Hero pack" },
+            new { _shopId = 0x300003, _category = 7, _packageId = 2, _packageGroupid = 8, _cashPrice = 10, _purchaselimittype = 255, _name = "Jewel pack" },
+            new { _shopId = 0x300004, _category = 7, _packageId = 1, _packageGroupid = 8, _cashPrice = 5, _purchaselimittype = 255, _name = "Gold pack" },
             new { _shopId = 0x100001, _category = 1, _name = "Jewels" }, new { _shopId = 0x100002, _category = 2, _name = "Gold" } });
         WriteTable("packagedata", new[] { new { package_id = 1, shop_code = "100001", item_count = 100, bonus_count = 10 },
             new { package_id = 1, shop_code = "100002", item_count = 5000, bonus_count = 0 }, new { package_id = 2, shop_code = "100001", item_count = 300, bonus_count = 30 } });
@@ -20,7 +22,8 @@ public class PackageShopTests : NetworkTest
         UnityEngine.Player.Frame();
         PackagePopUpTableManager.instance.SetPackagePopupData(new List<ShopPackagePopupInfo> {
             new ShopPackagePopupInfo { popup_id = 70, package_group_id = 7, popup_type = (int)PackageShopPopupType.Triple },
-            new ShopPackagePopupInfo { popup_id = 71, package_group_id = 7, popup_type = (int)PackageShopPopupType.NewTriple } });
+            new ShopPackagePopupInfo { popup_id = 71, package_group_id = 7, popup_type = (int)PackageShopPopupType.NewTriple },
+            new ShopPackagePopupInfo { popup_id = 72, package_group_id = 8, popup_type = (int)PackageShopPopupType.Triple } });
     }
 
     [Fact]
@@ -43,6 +46,19 @@ public class PackageShopTests : NetworkTest
         Assert.Contains("Hero pack", screen);
         Assert.Contains("label: 5100", screen);
         Assert.Contains("label: 300", screen);
+    }
+
+    [Fact]
+    public void ARowReusedForALargerPackageShowsAllItsItems()
+    {
+        StartPackages();
+        PackageShopManager.instance.ShowPopup(PackagePopUpTableManager.GetDataWithPopupId(70));
+        GUIManager.instance.CloseWindow(WindowType.PackageShopTripleGUI);
+
+        PackageShopManager.instance.ShowPopup(PackagePopUpTableManager.GetDataWithPopupId(72));
+        var screen = Touchscreen.Describe();
+        Assert.Contains("Gold pack", screen);
+        Assert.Contains("5000", screen);
     }
 
     [Fact]
