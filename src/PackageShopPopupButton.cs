@@ -31,6 +31,7 @@ public class PackageShopPopupButton : MenuButton
 		}
 
 		_packagePopupId = popupConfigData.popupId;
+		gameObject.SetActive(true);
 
 		if (uiButtonIcon != null)
 		{
