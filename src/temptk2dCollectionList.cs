@@ -33,10 +33,10 @@ public class temptk2dCollectionList {
 	{
 		for(int i =0;i< tk2dCollectionList.Count;i++)
 		{
-			int index = tk2dCollectionList[i].GetSpriteIdByName(spriteName);
-			// A collection counts as holding the sprite only when the returned id is nonzero, and
+			int index = tk2dCollectionList[i].GetSpriteIdByName(spriteName, -1);
+			// A collection counts as holding the sprite only when a valid id is returned, and
 			// the first such collection in insertion order is returned.
-			if(index != 0)
+			if(index >= 0)
 			{
 				return tk2dCollectionList[i];
 			}
