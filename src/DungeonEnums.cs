@@ -1,7 +1,7 @@
 /// <summary>
 /// The kind of a dungeon (DungeonData.dgType, a byte). The infinity dungeon's boss stages are
 /// told apart by their level (the chat names them by it); 30 is the guild raid, whose ally comes
-/// from the guild members (NetworkManager.4).
+/// from the guild members (NetworkManager.DungeonResults).
 /// </summary>
 public enum DungeonType : byte
 {

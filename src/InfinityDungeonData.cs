@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// One stage of the infinity dungeon. The server's stage list overwrites stageId, mapPrefeb and miNo
-/// row by row (NetworkManager.4).
+/// row by row (NetworkManager.DungeonResults).
 /// </summary>
 [Serializable]
 public class InfinityDungeonData

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// One stage of the infinity dungeon's monthly schedule: the month it is played in, its dungeon and
 /// stage, its turn limit and the extra levels of its monsters. The server's stage list overwrites
-/// the rows of the month (NetworkManager.4); DungeonInfinityManager saves them.
+/// the rows of the month (NetworkManager.DungeonResults); DungeonInfinityManager saves them.
 /// </summary>
 [Serializable]
 public class InfinityDungeonSchedule
