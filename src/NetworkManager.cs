@@ -7,7 +7,7 @@ using BestHTTP.SocketIO;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 using NPA;
-using SimpleDJSON;
+using SimpleJSON;
 using System.Security;
 using BestHTTP.SocketIO.Events;
 
