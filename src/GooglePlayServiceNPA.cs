@@ -96,7 +96,7 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 				int attendanceTotalCount = LordUserManager.instance.lordUser.attendanceTotalCount;
 				// Connection completes asynchronously, so this submit usually returns early
 				// because isConnected is still false.
-				PlayServiceManager.instance.SubmitLeaderBoardScore(PlayServiceDefines.LeaderboardType.AttendanceCount, (long)attendanceTotalCount, false);
+				PlayServiceManager.instance.SubmitLeaderBoardScore(PlayServiceDefines.LeaderboardType.AttendanceCount, attendanceTotalCount, false);
 			}
 			catch (Exception)
 			{
@@ -151,33 +151,33 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 			return;
 		}
 		// Score not loaded yet: the submit is queued and retried after the load returns.
-		if ((long)this.leaderboardScore[type] == PlayServiceBase.UNINITIALIZED_SCORE)
+		if (this.leaderboardScore[type] == PlayServiceBase.UNINITIALIZED_SCORE)
 		{
 			this.PushLeaderboardRequest(new GooglePlayServiceNPA.LeaderboardQueueData(type, optainScore, isAddValue));
 			return;
 		}
 		// -1 is treated as no score, so an add starts from 0.
-		if ((long)this.leaderboardScore[type] == -1L)
+		if (this.leaderboardScore[type] == -1L)
 		{
 			this.leaderboardScore[type] = 0L;
 		}
 		if (isAddValue)
 		{
-			this.leaderboardScore[type] = (long)this.leaderboardScore[type] + optainScore;
+			this.leaderboardScore[type] = this.leaderboardScore[type] + optainScore;
 		}
 		else
 		{
 			// An unchanged absolute score is not sent again.
-			if ((long)this.leaderboardScore[type] == optainScore)
+			if (this.leaderboardScore[type] == optainScore)
 			{
 				return;
 			}
 			this.leaderboardScore[type] = optainScore;
 		}
-		string text = null;
-		if (PlayServiceDefines.leaderboardTable.TryGetValue(type, out text))
+		string leaderboardId = null;
+		if (PlayServiceDefines.leaderboardTable.TryGetValue(type, out leaderboardId))
 		{
-			NPA.NPAccount.Instance.submitScore(text, (long)this.leaderboardScore[type]);
+			NPA.NPAccount.Instance.submitScore(leaderboardId, this.leaderboardScore[type]);
 		}
 	}
 	private bool IsInvalidLeaderboard(PlayServiceDefines.LeaderboardType type)
@@ -190,10 +190,10 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 		{
 			return;
 		}
-		string text = null;
-		if (PlayServiceDefines.achievementTable.TryGetValue(achievementName, out text))
+		string achievementId = null;
+		if (PlayServiceDefines.achievementTable.TryGetValue(achievementName, out achievementId))
 		{
-			NPA.NPAccount.Instance.unlockAchievement(text);
+			NPA.NPAccount.Instance.unlockAchievement(achievementId);
 		}
 	}
 	public override void ResetAchievements(PlayServiceDefines.ServiceType serviceType)
@@ -208,13 +208,13 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 	}
 	public void OnResult(NPA.NPResult npResult)
 	{
-		string empty = string.Empty;
+		string errorText = string.Empty;
 		try
 		{
 			// Any missing field or parse error lands in the catch, so a malformed result is
 			// dropped; a pending score load still releases the queue head there.
 			int asInt = npResult.resultJson["errorCode"].AsInt;
-			empty = (string)npResult.resultJson["errorText"];
+			errorText = (string)npResult.resultJson["errorText"];
 			if (npResult.requestTag == NPA.NPRequestTypeTag.NPRequestTypeGameServiceScreen)
 			{
 				if (asInt == 10001)
@@ -230,7 +230,7 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 					try
 					{
 						int attendanceTotalCount = LordUserManager.instance.lordUser.attendanceTotalCount;
-						PlayServiceManager.instance.SubmitLeaderBoardScore(PlayServiceDefines.LeaderboardType.AttendanceCount, (long)attendanceTotalCount, false);
+						PlayServiceManager.instance.SubmitLeaderBoardScore(PlayServiceDefines.LeaderboardType.AttendanceCount, attendanceTotalCount, false);
 					}
 					catch (Exception)
 					{
@@ -247,20 +247,20 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 			{
 				if (asInt == 0)
 				{
-					long num = 0L;
+					long score = 0L;
 					// A score that cannot be parsed counts as 0, so it still fills the cache and
 					// unblocks the queued submit.
-					if (!long.TryParse((string)npResult.resultJson["result"]["score"]["rawScore"], out num))
+					if (!long.TryParse((string)npResult.resultJson["result"]["score"]["rawScore"], out score))
 					{
-						num = 0L;
+						score = 0L;
 					}
-					if (num >= 0L)
+					if (score >= 0L)
 					{
 						PlayServiceDefines.LeaderboardType type = this.currentRequestedLeaderboard.type;
-						PlayServiceManager.instance.SetLeaderboardScore(PlayServiceDefines.leaderboardTable[type], num);
+						PlayServiceManager.instance.SetLeaderboardScore(PlayServiceDefines.leaderboardTable[type], score);
 						// Replays the queued submit only once the cache holds a real score, so it
 						// cannot be queued a second time.
-						if ((long)this.leaderboardScore[type] != PlayServiceBase.UNINITIALIZED_SCORE && this.currentRequestedLeaderboard != null)
+						if (this.leaderboardScore[type] != PlayServiceBase.UNINITIALIZED_SCORE && this.currentRequestedLeaderboard != null)
 						{
 							this.SubmitLeaderboardScore(this.currentRequestedLeaderboard.type, this.currentRequestedLeaderboard.optainScore, this.currentRequestedLeaderboard.isAddValue);
 						}

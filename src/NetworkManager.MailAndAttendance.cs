@@ -763,8 +763,8 @@ public partial class NetworkManager : MonoBehaviour, NPA.INPListenerType, NPA.IN
             {
                 // Tutorial IDs arrive as numeric strings. A non-numeric entry makes int.Parse
                 // throw and login is not reached.
-                TutorialNumbering num = (TutorialNumbering)(int.Parse(tutorial));
-                TutorialManager.instance.SetTutorialClear(num);
+                TutorialNumbering numbering = (TutorialNumbering)(int.Parse(tutorial));
+                TutorialManager.instance.SetTutorialClear(numbering);
             }
 
             networkContentHelper.ProcessLogin();
