@@ -1012,7 +1012,7 @@ public partial class GameRule : MonoBehaviour {
 									return RewardType.Divert4Grade;
 								case 1179653:
 									return RewardType.Divert5Grade;
-								case 1048577:
+								case InventoryItemManager.DiamondItemID:
 									return RewardType.Diamond;
 							}
 

@@ -191,7 +191,7 @@ public class PackageShopListItem : MonoBehaviour
             if (diamondParent != null)
             {
                 // 다이아
-                if (shopPackageItemData.itemId == 1048577)
+                if (shopPackageItemData.itemId == InventoryItemManager.DiamondItemID)
                 {
                     isDiaExt = true;
                     // The extended layout has its own diamond row; exactly one of the two rows is
