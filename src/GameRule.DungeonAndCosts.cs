@@ -99,7 +99,7 @@ public partial class GameRule : MonoBehaviour {
 
 			return false;
 		}
-		if (regionID == 1280)
+		if (regionID == DimensionBreakManager.DimensionRegionId)
 		{
 			if (!CanOpenMenuByDungeonClear(MenuLockType.DimensionBreak))
 			{
@@ -414,7 +414,7 @@ public partial class GameRule : MonoBehaviour {
 			return GameStageType.ChallengeIsland;
 		if(regionId == 2304)
 			return GameStageType.PVP;
-		if(regionId == 1280)
+		if(regionId == DimensionBreakManager.DimensionRegionId)
 			return GameStageType.DimensionBreak;
 		if(regionId == 1024)
 			return GameStageType.GuildRaidDungeon;

@@ -373,7 +373,7 @@ public partial class NetworkManager : MonoBehaviour, INPListenerType, INPListene
                                 {
                                     resultMessage = string.Format(GetChatMessageAsTabType(tabIndex, ClientMessage.ChatGetEquipInLostIsland), from, equipColorText, dungeon.dgNo);
                                 }
-                                else if( dungeon.regionId == 1280 )
+                                else if( dungeon.regionId == DimensionBreakManager.DimensionRegionId )
                                 {
                                     resultMessage = string.Format(GetChatMessageAsTabType( tabIndex, ClientMessage.ChatGetEquipInDimension ), from, equipColorText );
                                 }

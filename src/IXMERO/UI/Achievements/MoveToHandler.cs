@@ -451,8 +451,8 @@ namespace IXMERO.UI.Achievements
             EventGenerator.instance.OnDimensionBreakNetworkEvent -= OnEventStartDimensionBreak;
             EventGenerator.instance.OnDimensionBreakNetworkEvent += OnEventStartDimensionBreak;
 
-            // The same list id 1280 is opened again once RecvPartyView arrives.
-            DimensionBreakManager.instance.OnEnterDungeonList(1280);
+            // The same region list is opened again once RecvPartyView arrives.
+            DimensionBreakManager.instance.OnEnterDungeonList(DimensionBreakManager.DimensionRegionId);
         }
 
         private void GoPVP()
@@ -504,7 +504,7 @@ namespace IXMERO.UI.Achievements
             {
                 GUIManager.instance.CloseWindow(windowType);
                 SoundManager.PlaySFX(UISoundType.Button_MainMenu, owner, SoundDirectoryType.UIEffect);
-                GUIManager.instance.dungeonGUIManager.OnEnterDungeonList(1280);
+                GUIManager.instance.dungeonGUIManager.OnEnterDungeonList(DimensionBreakManager.DimensionRegionId);
             }
             else
             {
