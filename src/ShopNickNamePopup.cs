@@ -97,7 +97,7 @@ public class ShopNickNamePopup : WindowGUI
 	{
 		// Only names longer than 12 are handled; for example, a 15-character entry loses its last
 		// 3 characters.
-		if(uiInput.value.Length > 12)
+		if(uiInput.value.Length > GameRule.MaxNickNameLength)
 		{
 
             if (isBlockEvent)
@@ -105,9 +105,9 @@ public class ShopNickNamePopup : WindowGUI
 
             isBlockEvent = true;
 
-			uiInput.value = uiInput.value.Remove(12, uiInput.value.Length - 12);
+			uiInput.value = uiInput.value.Remove(GameRule.MaxNickNameLength, uiInput.value.Length - GameRule.MaxNickNameLength);
 			
-			string text = string.Format(StringTableManager.GetString (ClientMessage.MaxNickNameLength), 12);
+			string text = string.Format(StringTableManager.GetString (ClientMessage.MaxNickNameLength), GameRule.MaxNickNameLength);
 
             AlarmManager.instance.AlarmClientMessage(text, CloseAlarm);
 		}
