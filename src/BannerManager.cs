@@ -21,14 +21,12 @@ public class BannerInfo
     {
         this._bannerPlace = bannerPlace;
         this._placementName = placement;
-        return;
     }
 
     public void Clear()
     {
         this._isAskedOpen = false;
         this._isHaveReply = false;
-        return;
     }
 
     public BannerPlace bannerPlace
@@ -40,7 +38,6 @@ public class BannerInfo
         set
         {
             this._bannerPlace = value;
-            return;
         }
     }
 
@@ -61,7 +58,6 @@ public class BannerInfo
         set
         {
             this._isAskedOpen = value;
-            return;
         }
     }
 
@@ -74,7 +70,6 @@ public class BannerInfo
         set
         {
             this._isHaveReply = value;
-            return;
         }
     }
 }
@@ -98,29 +93,20 @@ public class BannerManager
     /// </summary>
     private BannerManager()
     {
-        string[] textArray1;
-        int num1 = 0;
-        textArray1 = new string[] { "OutOfService", "Title1", "Title2", "Title3" };
-        this.bannerPlacementNames[num1] = textArray1;
-        num1 = 1;
-        textArray1 = new string[] { "Lobby1", "Lobby2", "Lobby3" };
-        this.bannerPlacementNames[num1] = textArray1;
-        num1 = 2;
-        textArray1 = new string[] { "Contact" };
-        this.bannerPlacementNames[num1] = textArray1;
-        int num2 = 0;
-        while (num2 < this.bannerPlacementNames.Length)
+        this.bannerPlacementNames[(int) BannerPlace.Title] = new string[] { "OutOfService", "Title1", "Title2", "Title3" };
+        this.bannerPlacementNames[(int) BannerPlace.Lobby] = new string[] { "Lobby1", "Lobby2", "Lobby3" };
+        this.bannerPlacementNames[(int) BannerPlace.Contact] = new string[] { "Contact" };
+        int row = 0;
+        while (row < this.bannerPlacementNames.Length)
         {
-            int num3 = 0;
-            while (num3 < this.bannerPlacementNames[num2].Length)
+            int i = 0;
+            while (i < this.bannerPlacementNames[row].Length)
             {
-                BannerInfo info1 = new BannerInfo((BannerPlace) num2, this.bannerPlacementNames[num2][num3]);
-                this.bannerList.Add(info1);
-                num3++;
+                this.bannerList.Add(new BannerInfo((BannerPlace) row, this.bannerPlacementNames[row][i]));
+                i++;
             }
-            num2++;
+            row++;
         }
-        return;
     }
 
     private event OnFinishBannerHandler OnFinishBannerEvent;
@@ -128,20 +114,18 @@ public class BannerManager
     public void Clear()
     {
         this.ClearBannerInfo();
-        return;
     }
 
     private void ClearBannerInfo()
     {
-        for (int num1 = 0; num1 < this.bannerList.Count; num1++)
+        for (int i = 0; i < this.bannerList.Count; i++)
         {
-            this.bannerList[num1].Clear();
+            this.bannerList[i].Clear();
         }
         this.currentBannerPlace = BannerPlace.None;
         this.bannerStepIndex = -1;
         this.OnFinishBannerEvent = null;
         this.isRunningOpen = false;
-        return;
     }
 
     /// <summary>
@@ -162,13 +146,11 @@ public class BannerManager
         {
             this.NotifyFinishBanner();
         }
-        return;
     }
 
     public void FinishBanner()
     {
         this.NotifyFinishBanner();
-        return;
     }
 
     private BannerInfo GetBannerInfo(string placementName)
@@ -190,14 +172,12 @@ public class BannerManager
     /// </summary>
     private void NotifyFinishBanner()
     {
-        OnFinishBannerHandler handler1;
-        handler1 = this.OnFinishBannerEvent;
-        if (handler1 != null)
+        OnFinishBannerHandler handler = this.OnFinishBannerEvent;
+        if (handler != null)
         {
-            handler1();
+            handler();
         }
         this.ClearBannerInfo();
-        return;
     }
 
     /// <summary>
@@ -223,18 +203,17 @@ public class BannerManager
 
     public void PreRequestBanner(BannerPlace bannerPlace)
     {
-        for (int num1 = 0; num1 < this.bannerList.Count; num1++)
+        for (int i = 0; i < this.bannerList.Count; i++)
         {
-            if (this.bannerList[num1].bannerPlace != bannerPlace)
+            if (this.bannerList[i].bannerPlace != bannerPlace)
             {
                 continue;
             }
-            if (this.bannerList[num1].isHaveReply)
+            if (this.bannerList[i].isHaveReply)
             {
                 continue;
             }
         }
-        return;
     }
 
     /// <summary>
@@ -251,25 +230,23 @@ public class BannerManager
         {
             return;
         }
-        for (int num1 = 0; num1 < this.bannerList.Count; num1++)
+        for (int i = 0; i < this.bannerList.Count; i++)
         {
-            if (this.bannerList[num1].bannerPlace != this.currentBannerPlace)
+            if (this.bannerList[i].bannerPlace != this.currentBannerPlace)
             {
                 continue;
             }
-            if (!this.bannerList[num1].isHaveReply)
+            if (!this.bannerList[i].isHaveReply)
             {
                 return;
             }
         }
         this.isRunningOpen = true;
         this.ShowNextBanner();
-        return;
     }
 
     private void ShowNextBanner()
     {
-        BannerInfo info1;
         if (this.currentBannerPlace == BannerPlace.None)
         {
             this.NotifyFinishBanner();
@@ -283,8 +260,7 @@ public class BannerManager
             this.NotifyFinishBanner();
             return;
         }
-        info1 = this.GetBannerInfo(this.bannerPlacementNames[(int) this.currentBannerPlace][this.bannerStepIndex]);
-        return;
+        BannerInfo bannerInfo = this.GetBannerInfo(this.bannerPlacementNames[(int) this.currentBannerPlace][this.bannerStepIndex]);
     }
 
     public delegate void OnFinishBannerHandler();
