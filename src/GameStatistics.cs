@@ -23,7 +23,6 @@ public class GameStatistics
 
     public void CoocooDungeon()
     {
-        return;
     }
 
     /// <summary>
@@ -37,47 +36,38 @@ public class GameStatistics
             return;
         }
         IXMERO.Tracking.EconomyEvent.SendImmediatly("tokens_ancient", optainCoin, LordUserManager.instance.lordUser.coin, action, source, target);
-        return;
     }
 
     public void CreatureUpgrade(InventoryCreatureData invenCreature, PotentialData beborePotential, List<PotentialData> afterPotential)
     {
-        return;
     }
 
     public void DimenstionBreakClear(int stageNumber)
     {
-        return;
     }
 
     public void DungeonClear()
     {
-        return;
     }
 
     public void EquipmentOptionChange(InventoryEquipmentData equipmentData)
     {
-        return;
     }
 
     public void EquipmentSlot(int amount, int balance)
     {
-        return;
     }
 
     public void EXPCompose(InventoryCreatureData invenCreature)
     {
-        return;
     }
 
     public void ExpeditionLevelUp()
     {
-        return;
     }
 
     public void FriendCount()
     {
-        return;
     }
 
     public void Friendship(string source, int optainFriendship, string action = null, string target = null)
@@ -87,7 +77,6 @@ public class GameStatistics
             return;
         }
         IXMERO.Tracking.EconomyEvent.SendImmediatly("hearts", optainFriendship, LordUserManager.instance.lordUser.friendShipPoint, action, source, target);
-        return;
     }
 
     public void Gold(string source, int optainGold, string action = null, string target = null)
@@ -97,43 +86,34 @@ public class GameStatistics
             return;
         }
         IXMERO.Tracking.EconomyEvent.SendImmediatly("gold", optainGold, LordUserManager.instance.lordUser.gold, action, source, target);
-        return;
     }
 
     private void LaboratoryProgression(string progressionTarget, Laboratory_tool_info info)
     {
-        IXMERO.Tracking.CampProgressionEvent event1;
-        event1 = new IXMERO.Tracking.CampProgressionEvent(progressionTarget, 0, info.exp, 0, info.level);
-        event1.Send();
-        return;
+        new IXMERO.Tracking.CampProgressionEvent(progressionTarget, 0, info.exp, 0, info.level).Send();
     }
 
     public void LaboratoryRewardGold(Laboratory_tool_info info)
     {
         this.LaboratoryProgression("gold", info);
-        return;
     }
 
     public void LaboratoryRewardManastone(Laboratory_tool_info info)
     {
         this.LaboratoryProgression("crystals", info);
-        return;
     }
 
     public void LaboratoryRewardStamina(Laboratory_tool_info info)
     {
         this.LaboratoryProgression("energy", info);
-        return;
     }
 
     public void LoginRatency(float elapsedTime)
     {
-        return;
     }
 
     public void LordLevel()
     {
-        return;
     }
 
     public void Manastone(string source, int optainManastone, string action = null, string target = null)
@@ -147,82 +127,66 @@ public class GameStatistics
         {
             IXMERO.Tracking.EconomyEvent.SendImmediatly("crystals", optainManastone, LordUserManager.instance.lordUser.manaStone, action, source, target);
         }
-        return;
     }
 
     public void MaterialSlot(int amount, int balance)
     {
-        return;
     }
 
     public void OptainCreature(string source, InventoryCreatureData invenCreature, string action = null)
     {
-        return;
     }
 
     public void OptainEquipment(string source, EquipmentInfo equipment, string action = null)
     {
-        return;
     }
 
     public void OptainMonster(string source, MonsterInfo monsterInfo, string action = null)
     {
-        return;
     }
 
     public void PackageShop(string eventName, string shopCode)
     {
-        return;
     }
 
     public void PackageShopOpen(string popupID, bool isAutoOpen)
     {
-        return;
     }
 
     public void PotentialLevelUpSlot(int potentialPhase, int slotNumber)
     {
-        return;
     }
 
     public void PotentialUnlockSlot(int creatureGrade, int slotNumber)
     {
-        return;
     }
 
     public void PVPRanking()
     {
-        return;
     }
 
     public void PVPResult(bool isRevenge, bool isWin, int pvpRanking, int honorPoint, List<InventoryCreatureData> creatures)
     {
-        return;
     }
 
     public void ReadyToLobby()
     {
-        return;
     }
 
     public void Rebirth(InventoryCreatureData invenCreature)
     {
-        return;
     }
 
     public void RemoveEquipment(string route, List<InventoryEquipmentData> equipments)
     {
-        return;
     }
 
     public void RemoveFriend(int friendLordLevel)
     {
-        return;
     }
 
     public void RemoveMonster(string route, List<InventoryMonsterData> monsters)
     {
-        return;
     }
 
     /// <summary>
@@ -231,7 +195,6 @@ public class GameStatistics
     /// </summary>
     public void SendFunnel(string funnelName)
     {
-        string str1;
         if (funnelName.CompareTo("lobby") == 0 || funnelName.CompareTo("world_map") == 0 || funnelName.CompareTo("tutorial_region") == 0)
         {
             if (LordUserManager.instance.lordData.lordLevel != 1)
@@ -239,20 +202,18 @@ public class GameStatistics
                 return;
             }
         }
-        str1 = UtilFunc.VALRITOSaveFilePath(VALRITOSaveDataType.VALRITOUserData, funnelName);
-        if (ES2.Exists(str1))
+        string saveFilePath = UtilFunc.VALRITOSaveFilePath(VALRITOSaveDataType.VALRITOUserData, funnelName);
+        if (ES2.Exists(saveFilePath))
         {
             return;
         }
         // The marker is saved before the event is sent, so a failed send is not retried.
-        ES2.Save<string>(funnelName, str1);
+        ES2.Save<string>(funnelName, saveFilePath);
         IXMERO.Tracking.FunnelEvent.SendImmediatly(funnelName);
-        return;
     }
 
     public void SendPurchaseResult(string shopCode, double price, string orderId)
     {
-        return;
     }
 
     public void SkullsFree(string source, int optainCash, string action = null, string target = null)
@@ -262,24 +223,17 @@ public class GameStatistics
             return;
         }
         IXMERO.Tracking.EconomyEvent.SendImmediatly("skulls_free", optainCash, LordUserManager.instance.lordUser.cash, action, source, target);
-        return;
     }
 
     public void SmeltEquipment(InventoryEquipmentData equipmentData)
     {
-        return;
     }
 
     public void StartExpedition(int mercenaryCount, string regionCode)
     {
-        int num1;
-        RegionData data1;
-        IXMERO.Tracking.ActivityEvent event1;
-        num1 = DataFunc.ConvertHexU32(regionCode);
-        data1 = RegionDataManager.GetDataWithValue(0, (object) num1);
-        event1 = new IXMERO.Tracking.ActivityEvent("start_quest", IXMERO.Tracking.PrefixUtil.GetQuestId(data1), "quest");
-        event1.Send();
-        return;
+        int regionId = DataFunc.ConvertHexU32(regionCode);
+        RegionData region = RegionDataManager.GetDataWithValue(0, regionId);
+        new IXMERO.Tracking.ActivityEvent("start_quest", IXMERO.Tracking.PrefixUtil.GetQuestId(region), "quest").Send();
     }
 
     /// <summary>
@@ -291,7 +245,6 @@ public class GameStatistics
         {
             new IXMERO.Tracking.EconomySourceEvent("energy", energy, maxEnergy, action, source, null).Send();
         }
-        return;
     }
 
     public static GameStatistics instance
@@ -308,12 +261,11 @@ public class GameStatistics
     /// </summary>
     public bool IsPackageShopFunnel(int shopId)
     {
-        ShopData data1;
-        data1 = ShopDataManager.GetData(shopId);
-        if (data1 == null || Global.IsInvalidValue(data1.packageGroupid))
+        ShopData shopData = ShopDataManager.GetData(shopId);
+        if (shopData == null || Global.IsInvalidValue(shopData.packageGroupid))
         {
             return false;
         }
-        return (PackagePopUpTableManager.GetData(data1.packageGroupid) != null);
+        return (PackagePopUpTableManager.GetData(shopData.packageGroupid) != null);
     }
 }
