@@ -75,8 +75,8 @@ public class DummyPacketWidget
     }
 
     /// <summary>
-    /// Returns the entry at the saved index, then moves the index to the next entry whose type
-    /// differs, wrapping at the end. If every entry shares one type, this never returns.
+    /// Moves the saved index to the next entry whose type differs from the entry at it, wrapping
+    /// at the end, and returns that entry. If every entry shares one type, this never returns.
     /// </summary>
     public PotentialTable GeneratePotential()
     {
