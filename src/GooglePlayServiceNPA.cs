@@ -91,16 +91,20 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 		{
 			this.pendingConnect = true;
 			NPA.NPAccount.Instance.ConnectGamePlatform(this);
-			try
-			{
-				int attendanceTotalCount = LordUserManager.instance.lordUser.attendanceTotalCount;
-				// Connection completes asynchronously, so this submit usually returns early
-				// because isConnected is still false.
-				PlayServiceManager.instance.SubmitLeaderBoardScore(PlayServiceDefines.LeaderboardType.AttendanceCount, attendanceTotalCount, false);
-			}
-			catch (Exception)
-			{
-			}
+			// Connection completes asynchronously, so this submit usually returns early because
+			// isConnected is still false; OnResult submits again once it is connected.
+			this.SubmitAttendanceCount();
+		}
+	}
+	private void SubmitAttendanceCount()
+	{
+		try
+		{
+			int attendanceTotalCount = LordUserManager.instance.lordUser.attendanceTotalCount;
+			PlayServiceManager.instance.SubmitLeaderBoardScore(PlayServiceDefines.LeaderboardType.AttendanceCount, attendanceTotalCount, false);
+		}
+		catch (Exception)
+		{
 		}
 	}
 	public override void Disconnect()
@@ -227,14 +231,7 @@ public class GooglePlayServiceNPA : PlayServiceBase, NPA.INPListenerType, NPA.IN
 				if (asInt == 0)
 				{
 					this.isConnected = true;
-					try
-					{
-						int attendanceTotalCount = LordUserManager.instance.lordUser.attendanceTotalCount;
-						PlayServiceManager.instance.SubmitLeaderBoardScore(PlayServiceDefines.LeaderboardType.AttendanceCount, attendanceTotalCount, false);
-					}
-					catch (Exception)
-					{
-					}
+					this.SubmitAttendanceCount();
 				}
 				this.pendingConnect = false;
 			}
