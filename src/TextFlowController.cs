@@ -136,6 +136,8 @@ public class TextFlowController
 					while (backCount > 0)
 					{
 						char backWord = newText[--backCount];							//newText의 글자 하나씩  backward find 
+						if (backWord.Equals('\n'))										// no blank on this line
+							break;
 						if (backWord.Equals(' ') || backWord.Equals(','))				//space or comma(각 아시아 문자)
 						{
 							flowCount -= newText.Length - backCount;					// read on from the blank again

@@ -53,6 +53,8 @@ public class ComponentTests : UITest
         Assert.Equal("[00FF00]green apples\nare sweet", flow.ChangeTextWithLine("[00FF00]green apples are sweet", 12, true));
         // Word wrap: a line that runs past the width goes back to its last blank and starts the word anew.
         Assert.Equal("[FF0000]roses \nare red \nand\nviolets \nare blue", flow.ChangeTextWithLine("[FF0000]roses are red and violets are blue", 6, false));
+        // A word too long for its line stays whole after the break before it: no letter is read twice.
+        Assert.Equal("ab cd \nefghijklmnop", flow.ChangeTextWithLine("ab cd efghijklmnop", 6, false));
     }
 }
 
