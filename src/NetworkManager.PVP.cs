@@ -677,7 +677,7 @@ public partial class NetworkManager : MonoBehaviour, NPA.INPListenerType, NPA.IN
 		}
 		if (resultPacket.lord_info.manastone - prevLordUser.manaStone > 0)
 		{
-			serverReward.AddRewardInfo(RewardType.Gold, resultPacket.lord_info.manastone - prevLordUser.manaStone);
+			serverReward.AddRewardInfo(RewardType.ManaStone, resultPacket.lord_info.manastone - prevLordUser.manaStone);
 			GameStatistics.instance.Manastone("challenge", resultPacket.lord_info.manastone - prevLordUser.manaStone,
 											  "complete_challenge",IXMERO.Tracking.PrefixUtil.GetDungeonId(DungeonManager.instance.curDungeonId));
 		}
