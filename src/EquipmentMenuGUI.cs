@@ -824,10 +824,6 @@ public class EquipmentMenuGUI : WindowGUI
 
     public void OnOpenOptionChange(long baseEquipID)
     {
-        // This closes the menus before checking, so a refused option change still leaves the Set
-        // state closed.
-        CloseAllMenu();
-
         string disableString = string.Empty;
         bool isSmelt = GameRule.CanEquipmentChangeOption(baseEquipID, out disableString);
 
@@ -838,6 +834,7 @@ public class EquipmentMenuGUI : WindowGUI
         }
 
         SoundManager.PlayTouchSound(UITouchSoundType.Popup);
+        CloseAllMenu();
 
         currentEquipMenuType = EquipmentMenuType.OptionChange;
 

@@ -148,6 +148,7 @@ public class EquipmentMenuTests : NetworkTest
             Tap("Grade2", "Grade1", "Equip1", step.button);
             Assert.Contains("label: " + step.refusal, Touchscreen.Describe());
             Tap("OK");
+            Assert.Contains("button: " + step.button, Touchscreen.Describe());
             step.allow();
 
             Tap("Grade2", "Grade1", "Equip1", step.button);
