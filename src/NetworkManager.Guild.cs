@@ -150,9 +150,9 @@ public partial class NetworkManager : MonoBehaviour, INPListenerType, INPListene
         if (result.equipment != null)
         {
             InventoryEquipmentManager.instance.UpdateItem(result.equipment);
-        }
 
-        EventGenerator.instance.UpdateEquipInventory(EquipInventoryEventType.DisAssemblyLock, result.equipment.equip_idx, true);
+            EventGenerator.instance.UpdateEquipInventory(EquipInventoryEventType.DisAssemblyLock, result.equipment.equip_idx, true);
+        }
     }
 
     /// <summary>
