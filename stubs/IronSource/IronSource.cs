@@ -10,7 +10,7 @@ public class IronSource
     private static IronSource _instance;
     public static IronSource Agent { get { return _instance ?? (_instance = new IronSource()); } }
 
-    /// <summary>Test settings: a rewarded video can be shown, and showing it rewards the player.</summary>
+    /// <summary>Test settings: a rewarded video can be shown, and showing it rewards the player (else it is closed unrewarded).</summary>
     public bool rewardedVideoAvailable, rewardVideo;
     /// <summary>Test setting: the offerwall can be shown (it opens and is closed at once).</summary>
     public bool offerwallAvailable;
@@ -29,10 +29,10 @@ public class IronSource
 
     public void showRewardedVideo(string placementName)
     {
-        if (rewardedVideoAvailable && rewardVideo)
-            IronSourceEvents.onRewardedVideoAdRewardedEvent?.Invoke(new IronSourcePlacement(placementName, "reward", 1));
-        else
+        if (!rewardedVideoAvailable)
             IronSourceEvents.onRewardedVideoAdShowFailedEvent?.Invoke(new IronSourceError(509, "Show Fail - No ads to show"));
+        else if (rewardVideo)
+            IronSourceEvents.onRewardedVideoAdRewardedEvent?.Invoke(new IronSourcePlacement(placementName, "reward", 1));
     }
 
     public void showOfferwall()

@@ -28,12 +28,19 @@ public class AdTests : NetworkTest
         Frames(200);
         Assert.Equal(0, ShopBuys());
 
+        // A video closed before its reward buys nothing, now or with the next video's reward.
         IronSource.Agent.rewardedVideoAvailable = true;
+        new RewardVideoFlow(4194306, "ShopVideo").Start();
+        Frames(200);
+        Assert.Equal(0, ShopBuys());
+
         IronSource.Agent.rewardVideo = true;
         Assert.True(ShopLookup.Show(4194305));
         new RewardVideoFlow(4194305, "ShopVideo").Start();
         Assert.Equal("100000001", IronSource.Agent.dynamicUserId);
         Assert.True(RunUntil(() => ShopBuys() == 1));
+        Frames(200);
+        Assert.Equal(1, ShopBuys());
         var buy = server.ReceivedPackets().Last(p => (string)p["CMD"] == "SHOP_BUY");
         Assert.Equal("400001", (string)buy["shop_code"]);
         Assert.Equal(-1, (int)buy["buy_count"]);

@@ -11,6 +11,8 @@ namespace IXMERO.Ads.Mediators.IronSourceRequests
     /// </summary>
     public class RewardVideoDisplay : AdDisplay
     {
+        static RewardVideoDisplay showing;
+
         public RewardVideoDisplay(Mediator mediator, string placementName)
             : base(mediator, placementName)
         {
@@ -25,6 +27,11 @@ namespace IXMERO.Ads.Mediators.IronSourceRequests
             if (IronSource.Agent.isRewardedVideoAvailable() && 
                 !IronSource.Agent.isRewardedVideoPlacementCapped(placementName))
             {
+                // A video closed before its reward never finishes, so its handlers go when the next one shows.
+                if (showing != null)
+                    showing.FinishInternal(false, string.Empty);
+                showing = this;
+
                 IronSourceEvents.onRewardedVideoAdRewardedEvent += SuccessInternal;
                 IronSourceEvents.onRewardedVideoAdShowFailedEvent += FailInternal;
 
@@ -58,7 +65,7 @@ namespace IXMERO.Ads.Mediators.IronSourceRequests
         }
 
         /// <summary>
-        /// Handlers are removed on every finish so they don't pile up across shows.
+        /// Handlers are removed on every finish, and by the next show, so they don't pile up across shows.
         /// </summary>
         protected override void FinishInternal(bool success, string description)
         {
