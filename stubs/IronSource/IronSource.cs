@@ -1,7 +1,8 @@
 // Stand-in for the ironSource ads SDK (IronSource.Agent, IronSourceEvents, IronSourceConfig, IronSourceError,
 // IronSourcePlacement, IronSourceAdUnits): no ad network is there. No video or offerwall is available and
 // nothing is shown or rewarded unless a test sets the agent's rewardedVideoAvailable / rewardVideo /
-// offerwallAvailable; a show then answers at once through IronSourceEvents.
+// offerwallAvailable; a show then answers at once through IronSourceEvents, except a video shown without
+// rewardVideo, which is closed unrewarded with no event.
 using System;
 using System.Collections.Generic;
 
